@@ -1,0 +1,13 @@
+using Xunit;
+
+namespace Tests
+{
+    public class SmokeTests
+    {
+        [Fact]
+        public void GlobalConstantsLoad()
+        {
+            Assert.NotNull(typeof(GlobalConstants.LPConstants).Assembly);
+        }
+    }
+}
