@@ -1,4 +1,4 @@
-using LiveProjectRemoteObj;
+using static LiveProjectRemoteServerLibrary.LiveProjectRemoteObj;
 
 namespace LiveProjectRemoteServerLibrary
 {
