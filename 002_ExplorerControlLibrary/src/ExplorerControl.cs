@@ -1068,8 +1068,8 @@ namespace ExplorerControlLibrary
 
         /// <summary>
         /// Moves the header sort arrow to newSortColumn. The arrow direction follows
-        /// listView.Sorting, not the order passed to SortListView. A sortedColumn of -1 means no
-        /// arrow has been drawn yet.
+        /// listView.Sorting, which SortListView sets to the order it sorts by. A sortedColumn of -1
+        /// means no arrow has been drawn yet.
         /// </summary>
         private void SetSortIcons(int newSortColumn)
         {
@@ -1253,6 +1253,7 @@ namespace ExplorerControlLibrary
             // Only the date column is compared as DateTime; every other column, including size, is
             // compared as text.
             if (columnIndex == DateColumnIndex) dataType = typeof(DateTime);
+            listView.Sorting = sortOrder;
             listView.ListViewItemSorter = new ListViewItemComparer(columnIndex, sortOrder, dataType);
             SetSortIcons(columnIndex);
         }

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using ObraRo.SystemFileInfo;
+using static ObraRo.SystemFileInfo;
 
 namespace ExplorerControlLibrary
 {

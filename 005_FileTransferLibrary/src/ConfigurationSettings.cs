@@ -2,7 +2,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Melnotia.ResourceUtilities;
 using Melnotia.ByteUtilities;
 
 namespace FileTransferLibrary

@@ -83,8 +83,14 @@ namespace FileTransferLibrary
 				base.OnFormClosing(e);		
 		}
 
+		// Mono raises Load again at the first Show after the form has hidden itself below, which
+		// would add every row twice; the rows are loaded only the first time.
+		private bool loaded = false;
+
 		protected override void OnLoad(EventArgs e)
 		{
+			if (loaded) return;
+			loaded = true;
 			// initialize the Form
 			base.OnLoad(e);
 			this.Visible = false;

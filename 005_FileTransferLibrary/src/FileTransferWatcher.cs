@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Runtime.Serialization.Formatters.Binary;
 
-using Melnotia.ResourceUtilities;
 
 namespace FileTransferLibrary
 {

@@ -894,7 +894,23 @@ namespace MelnoTia.LiveProject.UI
             /// ユーザは、うちメッセージ ボックスを確認するまで、<br/>
             /// 他のアプリケーションでは無いトラバースまたはアクセスのいずれかができます
             /// </summary>
-            SYSTEM = 0x1000
+            SYSTEM = 0x1000,
+            /// <summary>
+            /// APPLICATIONと同じ（MB_APPLMODAL）
+            /// </summary>
+            ApplicationModal = APPLICATION,
+            /// <summary>
+            /// TASKと同じ（MB_TASKMODAL）
+            /// </summary>
+            TaskModal = TASK,
+            /// <summary>
+            /// 他のすべてのウインドウより前面に表示します（MB_TOPMOST）
+            /// </summary>
+            TopMost = 0x40000,
+            /// <summary>
+            /// 前面に表示したまま、答えるか CloseMessageBox で閉じるまで呼出し側のタスクを止めます（MB_TOPMOST | MB_TASKMODAL）
+            /// </summary>
+            StickyWindow = TopMost | TASK
         }
 
         #endregion

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using ObraRo;
+using MelnoTia.Windows.PInvokes;
 
 namespace MileMex
 {

@@ -1,6 +1,7 @@
 namespace ObraRo
 {
   #region TZI
+  [System.Serializable]
   [System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Pack = 2)]
   internal struct TZI
   {

@@ -617,12 +617,362 @@ namespace ObraRo {
       [Description("Upgrade to premium activate premium")]
       UPGRADE_TO_PREMIUM_ACTIVATE_PREMIUM = 169,
       /// <summary>
-      /// This is the highest number, 170. A new counter should take the next unused number, 171, at
-      /// the end, so that no existing column changes position in exports.
+      /// New counters take the next unused number at the end (the ones below start at 171), so
+      /// that no existing column changes position in exports.
       /// </summary>
       [StatisticType(STATISTICS_TYPE.NUMBER)]
       [Description("TurboProject activation")]
-      TURBOPROJECTACTIVATION = 170
+      TURBOPROJECTACTIVATION = 170,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Accept task changes")]
+      ACCEPT_TASK_CHANGES = 171,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Add new custom field")]
+      ADD_NEW_CUSTOM_FIELD = 172,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Add new other field")]
+      ADD_NEW_OTHER_FIELD = 173,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Add project alarm entry")]
+      ADD_PROJECT_ALARM_ENTRY = 174,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Alarms triggered")]
+      ALARMS_TRIGGERED = 175,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Accept non conflict resources")]
+      AcceptNonConflictResources = 176,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Bugzilla monitors added")]
+      BUGZILLA_MONITORS_ADDED = 177,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Calendar timescale settings opened")]
+      CALENDAR_TIMESCALE_SETTINGS_OPENED = 178,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Cant edit task")]
+      CANT_EDIT_TASK = 179,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Cant move task")]
+      CANT_MOVE_TASK = 180,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Counter live project print gantt count")]
+      COUNTER_LIVE_PROJECT_PRINT_GANTT_COUNT = 181,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Counter live project print resource count")]
+      COUNTER_LIVE_PROJECT_PRINT_RESOURCE_COUNT = 182,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Counter live project viewer configure columns count")]
+      COUNTER_LIVE_PROJECT_VIEWER_CONFIGURE_COLUMNS_COUNT = 183,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Counter live project viewer configure columns task usage count")]
+      COUNTER_LIVE_PROJECT_VIEWER_CONFIGURE_COLUMNS_TASK_USAGE_COUNT = 184,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Clear all resources")]
+      ClearAllResources = 185,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Close live project")]
+      CloseLiveProject = 186,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Dashboardganttlayoutopened")]
+      DASHBOARDGANTTLAYOUTOPENED = 187,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Dashboard customizecolors")]
+      DASHBOARD_CUSTOMIZECOLORS = 188,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Dashboard custom color rules created")]
+      DASHBOARD_CUSTOM_COLOR_RULES_CREATED = 189,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Dashboard custom color rules deleted")]
+      DASHBOARD_CUSTOM_COLOR_RULES_DELETED = 190,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Dashboard custom color rules disabled")]
+      DASHBOARD_CUSTOM_COLOR_RULES_DISABLED = 191,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Dashboard custom color rules enabled")]
+      DASHBOARD_CUSTOM_COLOR_RULES_ENABLED = 192,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Dashboard custom color rule properties edited")]
+      DASHBOARD_CUSTOM_COLOR_RULE_PROPERTIES_EDITED = 193,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Dashboard suggestion tabshow current")]
+      DASHBOARD_SUGGESTION_TABSHOW_CURRENT = 194,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Dashboard suggestion tabshow suggested")]
+      DASHBOARD_SUGGESTION_TABSHOW_SUGGESTED = 195,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Delete project alarm entry")]
+      DELETE_PROJECT_ALARM_ENTRY = 196,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Delete resource cancel")]
+      DeleteResourceCancel = 197,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Delete resource send")]
+      DeleteResourceSend = 198,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Edit project alarm entry")]
+      EDIT_PROJECT_ALARM_ENTRY = 199,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Explorer file to server request")]
+      EXPLORER_FILE_TO_SERVER_REQUEST = 200,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Explorer invite users request")]
+      EXPLORER_INVITE_USERS_REQUEST = 201,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Explorer login request")]
+      EXPLORER_LOGIN_REQUEST = 202,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Explorer monitor from bugzilla request")]
+      EXPLORER_MONITOR_FROM_BUGZILLA_REQUEST = 203,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Explorer monitor from local file request")]
+      EXPLORER_MONITOR_FROM_LOCAL_FILE_REQUEST = 204,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Explorer monitor from server file request")]
+      EXPLORER_MONITOR_FROM_SERVER_FILE_REQUEST = 205,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Explorer signup trial request")]
+      EXPLORER_SIGNUP_TRIAL_REQUEST = 206,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Failed validation")]
+      FAILED_VALIDATION = 207,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Failsafe dialog")]
+      FAILSAFE_DIALOG = 208,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Feedback request")]
+      FEEDBACK_REQUEST = 209,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Gantt zoom count")]
+      GanttZoomCount = 210,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Help button press articles")]
+      HelpButtonPressArticles = 211,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Help button press bug")]
+      HelpButtonPressBug = 212,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Help button press home")]
+      HelpButtonPressHome = 213,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Help button press vote")]
+      HelpButtonPressVote = 214,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Is not logged in transaction")]
+      IS_NOT_LOGGED_IN_TRANSACTION = 215,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Launched demo user not logged in")]
+      LAUNCHED_DEMO_USER_NOT_LOGGED_IN = 216,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Launched evaluation user logged in")]
+      LAUNCHED_EVALUATION_USER_LOGGED_IN = 217,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Launched premium viewer evaluation user not logged in")]
+      LAUNCHED_PREMIUM_VIEWER_EVALUATION_USER_NOT_LOGGED_IN = 218,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Launched registered user logged in")]
+      LAUNCHED_REGISTERED_USER_LOGGED_IN = 219,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Launched registered user not logged in")]
+      LAUNCHED_REGISTERED_USER_NOT_LOGGED_IN = 220,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Logout")]
+      Logout = 221,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Monitor reset sort")]
+      MONITOR_RESET_SORT = 222,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Move task")]
+      MOVE_TASK = 223,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Name harvester")]
+      NAME_HARVESTER = 224,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("New transaction comment")]
+      NEW_TRANSACTION_COMMENT = 225,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Number of cancel listitem deletions")]
+      NUMBER_OF_CANCEL_LISTITEM_DELETIONS = 226,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Number of change group dialog accept noconflicts")]
+      NUMBER_OF_CHANGE_GROUP_DIALOG_ACCEPT_NOCONFLICTS = 227,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Number of change group dialog clears")]
+      NUMBER_OF_CHANGE_GROUP_DIALOG_CLEARS = 228,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Number of change group dialog reject alls")]
+      NUMBER_OF_CHANGE_GROUP_DIALOG_REJECT_ALLS = 229,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Number of listitem deletions")]
+      NUMBER_OF_LISTITEM_DELETIONS = 230,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Num invite sent")]
+      NUM_INVITE_SENT = 231,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Open live project")]
+      OpenLiveProject = 232,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Page setup used")]
+      PAGE_SETUP_USED = 233,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Pick calendar zoom")]
+      PICK_CALENDAR_ZOOM = 234,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Print options used")]
+      PRINT_OPTIONS_USED = 235,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Print preview project usage sheet")]
+      PRINT_PREVIEW_PROJECT_USAGE_SHEET = 236,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Print project usage sheet")]
+      PRINT_PROJECT_USAGE_SHEET = 237,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Projectediting rules created")]
+      PROJECTEDITING_RULES_CREATED = 238,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Projectediting rules enabled")]
+      PROJECTEDITING_RULES_ENABLED = 239,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Project filter created")]
+      PROJECT_FILTER_CREATED = 240,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Project filter deleted")]
+      PROJECT_FILTER_DELETED = 241,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Project filter edited")]
+      PROJECT_FILTER_EDITED = 242,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Project monitors added from local")]
+      PROJECT_MONITORS_ADDED_FROM_LOCAL = 243,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Project monitors added from server")]
+      PROJECT_MONITORS_ADDED_FROM_SERVER = 244,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Projtransmgr showconfigurationdialog")]
+      PROJTRANSMGR_SHOWCONFIGURATIONDIALOG = 245,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Projtransmgr showcurrentvaluesbutton")]
+      PROJTRANSMGR_SHOWCURRENTVALUESBUTTON = 246,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Projtransmgr showsuggestedvaluesbutton")]
+      PROJTRANSMGR_SHOWSUGGESTEDVALUESBUTTON = 247,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Proj filter changed")]
+      PROJ_FILTER_CHANGED = 248,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Proposal continue personal use")]
+      PROPOSAL_CONTINUE_PERSONAL_USE = 249,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Proposal premium viewer activate")]
+      PROPOSAL_PREMIUM_VIEWER_ACTIVATE = 250,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Proposal upgrade purchase")]
+      PROPOSAL_UPGRADE_PURCHASE = 251,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Print calendar")]
+      Print_Calendar = 252,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Print setup")]
+      Print_Setup = 253,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Questionaire import did not work")]
+      Questionaire_Import_Did_Not_Work = 254,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Reject all resources")]
+      RejectAllResources = 255,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Rotating bar login")]
+      RotatingBarLogin = 256,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Rotating bar premium trial")]
+      RotatingBarPremiumTrial = 257,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Server explored")]
+      SERVER_EXPLORED = 258,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Server resources opened in project")]
+      SERVER_RESOURCES_OPENED_IN_PROJECT = 259,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Signup trial request")]
+      SIGNUP_TRIAL_REQUEST = 260,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Statistics field export to excel")]
+      STATISTICS_FIELD_EXPORT_TO_EXCEL = 261,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Status form invokes")]
+      STATUS_FORM_INVOKES = 262,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Stat failed updates")]
+      STAT_FAILED_UPDATES = 263,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Stat remove monitor")]
+      STAT_REMOVE_MONITOR = 264,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Stat update counter")]
+      STAT_UPDATE_COUNTER = 265,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Suggestions login request")]
+      SUGGESTIONS_LOGIN_REQUEST = 266,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Suggestions signup trial request")]
+      SUGGESTIONS_SIGNUP_TRIAL_REQUEST = 267,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Switch to server collaboration transaction")]
+      SWITCH_TO_SERVER_COLLABORATION_TRANSACTION = 268,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Task alarm added")]
+      TASK_ALARM_ADDED = 269,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Undo new suggestions")]
+      UNDO_NEW_SUGGESTIONS = 270,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Upload to server collaboration transaction")]
+      UPLOAD_TO_SERVER_COLLABORATION_TRANSACTION = 271,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("User quit normally")]
+      USER_QUIT_NORMALLY = 272,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Value dashboard login from explorer")]
+      VALUE_DASHBOARD_LOGIN_FROM_EXPLORER = 273,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Created test project")]
+      createdTestProject = 274,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Dashboard calendar text styles")]
+      dashboard_calendar_text_styles = 275,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Invite users attempt")]
+      inviteUsersAttempt = 276,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Open viewers attempt")]
+      openViewersAttempt = 277,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Project add attempt")]
+      projectAddAttempt = 278,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Quit during add projects step")]
+      quitDuringAddProjectsStep = 279,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Quit during invite users step")]
+      quitDuringInviteUsersStep = 280,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Quit during open viewers step")]
+      quitDuringOpenViewersStep = 281,
+      [StatisticType(STATISTICS_TYPE.NUMBER)]
+      [Description("Show gantt timescale dialog")]
+      showGanttTimescaleDialog = 282
+    }
+
+    private static readonly object CountersLock = new object();
+    private static readonly System.Collections.Generic.Dictionary<STATISTICS_FIELDS, long> Counters = new System.Collections.Generic.Dictionary<STATISTICS_FIELDS, long>();
+
+    /// <summary>
+    /// Counts one more use of the feature the field stands for, for this run of the program.
+    /// </summary>
+    public static void Increment(STATISTICS_FIELDS field) {
+      lock (CountersLock) {
+        long count;
+        Counters.TryGetValue(field, out count);
+        Counters[field] = count + 1;
+      }
     }
   }
 }

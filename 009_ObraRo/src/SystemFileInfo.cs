@@ -11,12 +11,16 @@ namespace ObraRo
 		{
 			SMALL_ICON = 0,
 			LARGE_ICON = 1,
+			Small = SMALL_ICON,
+			Large = LARGE_ICON,
 		};
 
 		public enum FolderState : int
 		{
 			OPEN_FOLDER = 0,
 			CLOSED_FOLDER = 1,
+			Open = OPEN_FOLDER,
+			Closed = CLOSED_FOLDER,
 		};
 
 		/// <summary>

@@ -247,7 +247,7 @@ namespace ObraRo
 				sw.WriteLine(sr.ReadLine());
 
 			line = sr.ReadLine();
-			line = line.Substring(0, linePosition - 1) + replacement + line.Substring(linePosition + 1);
+			line = line.Substring(0, linePosition - 1) + replacement + line.Substring(linePosition);
 			sw.WriteLine(line);
 
 			line = sr.ReadToEnd();

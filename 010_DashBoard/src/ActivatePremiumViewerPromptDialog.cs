@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using LiveProjectClassLibrary;
 using ObraRo;
 using MelnoTia.LiveProject.Localization;
-using ACE.Melnotia.Plugin.Core;
 
 
 namespace DashBoard

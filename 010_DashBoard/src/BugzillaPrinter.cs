@@ -1,7 +1,6 @@
 using Dundas.Charting.WinControl;
 using System.Drawing;
 using System.Drawing.Printing;
-using ADCGlobal;
 
 namespace DashBoard
 {

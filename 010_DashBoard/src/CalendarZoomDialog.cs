@@ -77,7 +77,7 @@ namespace DashBoard
 			InitializeComponent();
 			GraphicsServices.FixScaling(this);
 
-			this.Icon = MelnoTia.LiveProject.Localization.ApplicationIcons.favicon;
+			this.Icon = ApplicationIcons.favicon;
 
 			Statistics.Increment(Statistics.STATISTICS_FIELDS.PICK_CALENDAR_ZOOM);
 			helpProvider1.SetHelpKeyword(this, "CalendarZoom.htm");

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Threading;
 using MelnoTia.LiveProject.UI;
+using ObraRo;
 
 namespace DashBoard
 {

@@ -7,14 +7,12 @@ using System.Xml.Serialization;
 using System.ComponentModel;
 using System.Drawing;
 
-using SeparatorListSource;
 
 using net.sf.mpxj;
 using net.sf.mpxj.reader;
 using net.sf.mpxj.writer;
 using net.sf.mpxj.listener;
 
-using LiveProjectTools;
 
 namespace DashBoard
 {

@@ -287,7 +287,7 @@ namespace DashBoard
             get { return this.workWeek; }
         }
 
-        public DMPCalendar(DataManagerProject DMP, net.sf.mpxj.ProjectCalendar mpxjCalendar)
+        public DMPCalendar(DataManagerProject DMP, global::net.sf.mpxj.ProjectCalendar mpxjCalendar)
         {
             this.DMP = DMP;
             this.mpxjCalendar = mpxjCalendar;

@@ -15,8 +15,8 @@ namespace DashBoard
         /// Each constructor sets exactly one of taskField or resourceField and leaves the other
         /// null. Test which one is non-null to tell a task mapping from a resource mapping.
         /// </summary>
-        public net.sf.mpxj.TaskField taskField;
-        public net.sf.mpxj.ResourceField resourceField;
+        public global::net.sf.mpxj.TaskField taskField;
+        public global::net.sf.mpxj.ResourceField resourceField;
         public string property;
         /// <summary>
         /// This is null when a two-argument constructor is used.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using ACE.Melnotia.Plugin.Core;
 
 namespace DashBoard
 {

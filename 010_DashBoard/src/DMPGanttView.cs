@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using MelnoTiaMPP;
 using System.Windows.Forms;
 
 namespace DashBoard

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
 using System.Text;
-using GanttInterfaceHelperClass;
 using System.IO;
 using System.Windows.Forms;
 

@@ -1,9 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing.Design;
-using DashBoard.Layout;
 using DashBoard.Controls;
-using MelnoTia.IO;
 using net.sf.mpxj.common;
 using net.sf.mpxj.MpxjUtilities;
 using net.sf.mpxj;

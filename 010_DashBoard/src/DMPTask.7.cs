@@ -12,7 +12,6 @@ using ObraRo;
 using Dundas.Charting.WinControl;
 using System.Drawing;
 using System.Windows.Forms;
-using DashBoard.Views.Gantt;
 
 
 #endregion

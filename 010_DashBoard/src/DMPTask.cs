@@ -12,7 +12,7 @@ namespace DashBoard
     [TypeConverter(typeof(DMPTaskTypeConverter))]
     public partial class DMPTask : DMBase, IDataGridViewMoveRow, IGanttTask, IMailTemplateObject, ICalendarTask
     {
-        public net.sf.mpxj.Task mpxjTask;
+        public global::net.sf.mpxj.Task mpxjTask;
 
         private DataManagerProject dmp = null;
 

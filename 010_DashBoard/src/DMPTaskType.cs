@@ -1,4 +1,3 @@
-using GanttInterfaceHelperClass;
 using System;
 using System.Windows.Forms;
 using System.ComponentModel;

@@ -2,9 +2,6 @@ namespace DashBoard
 {
 	using System;
 
-	using LiveProject.Runtime;
-	using LiveProject.Runtime.Server;
-	using LiveProject.Client.Runtime;
 
 	[Serializable()]
 	public class DMPWorkContour : IServerPackUnpack, IComparable

@@ -13,9 +13,6 @@ using ExceptionHandler;
 
 using ObraRo;
 
-using ServerDataServices;
-using ClientDataServices;
-using M2AndClientUpdateServices;
 
 using MelnoTia.Windows.PInvokes;
 

@@ -9,6 +9,7 @@ using System.Threading;
 using System.Xml.Serialization;
 
 using ObraRo;
+using Logging = ObraRo.Logging;
 using MelnoTia.LiveProject.UI;
 using LiveProjectClassLibrary;
 
@@ -21,6 +22,7 @@ using LPSReturnStatus = LiveProjectClassLibrary.LPSReturnStatus;
 using Kind = MelnoTia.LiveProject.Localization.strings;
 using MileMex;
 using MelnoTia.Windows.PInvokes;
+using MessageBoxPlus = MileMex.MessageBoxPlus;
 
 namespace DashBoard
 {

@@ -7,27 +7,17 @@ using System.Threading;
 using System.Windows.Forms;
 using MelnoTia.LiveProject;
 using LiveProjectClassLibrary;
-using DataManagersUIControls;
-using FrameworkUI;
 using DownloaderLibrary;
-using LiveProject.DocumentGallery;
-using LiveProject.EnterpriseCollaboration;
-using LiveProject.LiveProjectRemote;
 using LiveProjectRemoteClientLibrary;
-using LiveRecordingLib;
 using ExplorerControlLibrary;
 using ObraRo;
-using MelnoTia.DataViewer;
-using MelnoTia.Exceptions.WinForms;
-using MelnoTia.IRMS.HierarchyView;
+using Logging = ObraRo.Logging;
 using MelnoTia.Windows.PInvokes;
 using MelnoTia.LiveProject.UI;
-using MelnoTiaClassLibrary;
 using MileMex;
 using MelnoTia.LiveProject.Localization;
-using MelnoTiaServices;
-using LiveConfigMaker;
 using SharePointLibrary;
+using MessageBoxPlus = MileMex.MessageBoxPlus;
 
 
 #if (INTL_FR)
@@ -645,9 +635,9 @@ namespace DashBoard
 
             if (LicenseController.Trial(this))
             {
-                this.AccountLogin.Parent = this;
+                AccountLogin.Parent = this;
 
-                if (this.AccountLogin.Login(false))
+                if (AccountLogin.Login(false))
                 {
                     this.ShowGettingStartedWizard(filename);
                 }

@@ -46,28 +46,6 @@ namespace DashBoard
             /// </summary>
             All = 0x03
         }
-        private delegate void OpenFolderDeleg(IFileTransferResource resource);
-        private delegate void OpenProjectFileDeleg(LiveProjectClassLibrary.LPSResource resource);
-        /// <summary>
-        /// Each "2" variant takes a list of file paths where its partner takes a single resource;
-        /// parameters otherwise match.
-        /// </summary>
-        private delegate void OpenProjectFileDeleg2(List<string> files, bool reactivateUI);
-        private delegate void OpenProjectFileDeleg3(LiveProjectClassLibrary.ExplorerSharePointResource resource);
-        private delegate void OpenProjectFileFilteredDeleg(LiveProjectClassLibrary.LPSResource resource, ProjectFilter filter, bool taskView);
-        private delegate void OpenProjectFileFilteredDeleg2(List<string> files, ProjectFilter filter, bool taskView);
-        /// <summary>
-        /// The uint is the unique ID of the resource to open in the project.
-        /// </summary>
-        private delegate void OpenProjectFileResourceDeleg(LiveProjectClassLibrary.LPSResource resource, uint resourceUniqueID);
-        private delegate void OpenProjectFileResourceDeleg2(List<string> files, uint resourceUniqueID);
-        /// <summary>
-        /// The uint is the unique ID of the task to open in the project.
-        /// </summary>
-        private delegate void OpenProjectFileTaskDeleg(LiveProjectClassLibrary.LPSResource resource, uint taskUniqueID);
-        private delegate void OpenProjectFileTaskDeleg2(List<string> files, uint taskUniqueID);
-        private delegate void OpenProjectFilesDeleg(List<string> files);
         private delegate void ShowGettingStartedWizardDelegate(string filename);
-        private delegate void SignupForTrialDelegate(string filename);
     }
 }

@@ -3,17 +3,16 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DashBoard.FeatureManagement;
 using DashBoard.SharePoint;
 using FileTransferLibrary;
 using MelnoTia.LiveProject.Localization;
 using MelnoTia.LiveProject.UI;
 using MileMex;
 using ObraRo;
+using Logging = ObraRo.Logging;
 using LiveProjectClassLibrary;
 using SharePointLibrary;
 using StickyWindows;
-using DashBoard.Controls.Monitors;
 using DashBoard.Controls.Dashboards;
 using DashBoard.Controls;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using MelnoTia.LiveProject.Backend;
 using DownloaderLibrary;
 using FileTransferLibrary;
 using ExplorerControlLibrary;

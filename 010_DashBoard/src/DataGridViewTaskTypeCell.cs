@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Melnotia.Library;
 using System.Security.Principal;
 
 namespace DashBoard

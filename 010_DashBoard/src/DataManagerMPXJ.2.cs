@@ -5,7 +5,6 @@ using java.io;
 using net.sf.mpxj;
 using net.sf.mpxj.reader;
 using java.util;
-using MelnoTia.LiveProject.DataManagerLib;
 using MelnoTia.LiveProject.UI;
 using MelnoTia;
 using NGenerics.Misc;

@@ -135,7 +135,7 @@ namespace DashBoard
                             #region Load mpx
                             try
                             {
-                                net.sf.mpxj.mpx.MPXReader reader = new net.sf.mpxj.mpx.MPXReader();
+                                global::net.sf.mpxj.mpx.MPXReader reader = new global::net.sf.mpxj.mpx.MPXReader();
                                 if (isMemoryStreamLoaded)
                                 {
                                     mpx = reader.read(projectStream);
@@ -168,7 +168,7 @@ namespace DashBoard
                             #region Load Microsoft Project Server XML
                             try
                             {
-                                net.sf.mpxj.mspdi.MSPDIReader reader = new net.sf.mpxj.mspdi.MSPDIReader();
+                                global::net.sf.mpxj.mspdi.MSPDIReader reader = new global::net.sf.mpxj.mspdi.MSPDIReader();
                                 if (isMemoryStreamLoaded)
                                 {
                                     mpx = reader.read(projectStream);
@@ -202,7 +202,7 @@ namespace DashBoard
                             #region Load Microsoft Project 2000 binary
                             try
                             {
-                                net.sf.mpxj.mpp.MPPReader reader = new net.sf.mpxj.mpp.MPPReader();
+                                global::net.sf.mpxj.mpp.MPPReader reader = new global::net.sf.mpxj.mpp.MPPReader();
                                 reader.setUseRawTimephasedData(true);
                                 reader.setPreserveNoteFormatting(true);
                                 reader.setReadPassword(projectPassword);
@@ -222,7 +222,7 @@ namespace DashBoard
 
                                 checkForRTFNotes = true;
                             }
-                            catch (net.sf.mpxj.MPXJException e)
+                            catch (global::net.sf.mpxj.MPXJException e)
                             {
                                 exception = e;
                                 Logging.Log(e.toString());

@@ -7,9 +7,7 @@ using net.sf.mpxj.reader;
 using net.sf.mpxj.utility;
 
 using ObraRo;
-using MelnoTia.LiveProject.WinForms;
 using MelnoTia.LiveProject.Localization;
-using MelnoTia.Windows.Forms;
 
 namespace DashBoard
 {
@@ -24,9 +22,9 @@ namespace DashBoard
 				throw new System.Exception("User cancelled loading.");
 
 			java.util.List mpxTables = null;
-			net.sf.mpxj.Table mpxTable = null;
+			global::net.sf.mpxj.Table mpxTable = null;
 			java.util.List mpxColumns = null;
-			net.sf.mpxj.Column mpxColumn = null;
+			global::net.sf.mpxj.Column mpxColumn = null;
 
 			DMPTable dmpTable = null;
 			DMPColumn dmpColumn = null;
@@ -37,7 +35,7 @@ namespace DashBoard
 
 				for (int iTable = 0; iTable < mpxTables.size(); iTable++)
 				{
-					mpxTable = (net.sf.mpxj.Table)mpxTables.get(iTable);
+					mpxTable = (global::net.sf.mpxj.Table)mpxTables.get(iTable);
 
 					if (mpxTable.getResourceFlag())
 					{
@@ -89,7 +87,7 @@ namespace DashBoard
 
 						for (int iColumn = 0; iColumn < mpxColumns.size(); iColumn++)
 						{
-							mpxColumn = (net.sf.mpxj.Column)mpxColumns.get(iColumn);
+							mpxColumn = (global::net.sf.mpxj.Column)mpxColumns.get(iColumn);
 							DMPColumnMapping columnMapping = null;
 
 							switch (dmpTable.TypeOfTable)
@@ -100,10 +98,10 @@ namespace DashBoard
 									// fields. A cast failure goes to the outer catch, which stops
 									// processing the remaining tables, while tables already
 									// handled keep their changes.
-									columnMapping = GetTaskField((net.sf.mpxj.TaskField)mpxColumn.getFieldType());
+									columnMapping = GetTaskField((global::net.sf.mpxj.TaskField)mpxColumn.getFieldType());
 									break;
 								case DMPTable.TableType.RESOURCETABLE:
-									columnMapping = GetResourceField((net.sf.mpxj.ResourceField)mpxColumn.getFieldType());
+									columnMapping = GetResourceField((global::net.sf.mpxj.ResourceField)mpxColumn.getFieldType());
 									break;
 							}
 
@@ -176,7 +174,7 @@ namespace DashBoard
 			// Each call replaces projectData with a new instance that holds exactly one project.
 			projectData = new DMPProjectData();
 			DMPProject projectDMP = new DMPProject();
-			net.sf.mpxj.ProjectHeader mpx_projectHeader = mpx.getProjectHeader();
+			global::net.sf.mpxj.ProjectHeader mpx_projectHeader = mpx.getProjectHeader();
 
 			// Without a header an empty DMPProject is still added. If a getter throws partway
 			// through, the fields set before it are kept and the project is still added.
@@ -406,7 +404,7 @@ namespace DashBoard
 				DMPResource resourceDMP;
 				string resNotes;
 
-				foreach (net.sf.mpxj.Resource resource in resources)
+				foreach (global::net.sf.mpxj.Resource resource in resources)
 				{
 					// The resource is created outside the try so that the catch can still read its
 					// name.

@@ -68,11 +68,11 @@ namespace DashBoard
             int serverResourceID = GetServerResourceID();
 
             // header may be null. It is passed on as is to every duration conversion.
-            net.sf.mpxj.ProjectHeader header = mpx.getProjectHeader();
+            global::net.sf.mpxj.ProjectHeader header = mpx.getProjectHeader();
 
             if (tasks != null)
             {
-                foreach (net.sf.mpxj.Task task in tasks)
+                foreach (global::net.sf.mpxj.Task task in tasks)
                 {
                     DMPTask dmpTask = new DMPTask();
                     // The back-references let later code reach this manager and the source MPXJ
@@ -83,18 +83,18 @@ namespace DashBoard
                     try
                     {
                         //DMPTask Properties
-                        dmpTask.TaskUniqueID = net.sf.mpxj.utility.NumberUtility.getInt(task.getUniqueID());
+                        dmpTask.TaskUniqueID = global::net.sf.mpxj.utility.NumberUtility.getInt(task.getUniqueID());
                         // The original IDs are captured before anything else can change
                         // TaskUniqueID or TaskParentUniqueID.
                         dmpTask.TaskOriginalUniqueID = dmpTask.TaskUniqueID;
                         dmpTask.TaskResourceID = serverResourceID;
-                        dmpTask.TaskID = net.sf.mpxj.utility.NumberUtility.getInt(task.getID());
-                        net.sf.mpxj.Task parentTask = task.getParentTask();
+                        dmpTask.TaskID = global::net.sf.mpxj.utility.NumberUtility.getInt(task.getID());
+                        global::net.sf.mpxj.Task parentTask = task.getParentTask();
                         // Top-level tasks have no parent, so their parent IDs keep their initial
                         // values.
                         if (parentTask != null)
                         {
-                            dmpTask.TaskParentUniqueID = net.sf.mpxj.utility.NumberUtility.getInt(parentTask.getUniqueID());
+                            dmpTask.TaskParentUniqueID = global::net.sf.mpxj.utility.NumberUtility.getInt(parentTask.getUniqueID());
                             dmpTask.TaskOriginalParentUniqueID = dmpTask.TaskParentUniqueID;
                         }
 
@@ -138,14 +138,14 @@ namespace DashBoard
                             }
                         }
 
-                        dmpTask.TaskCost = net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost());
-                        dmpTask.TaskRemainingCost = net.sf.mpxj.utility.NumberUtility.getDouble(task.getRemainingCost());
+                        dmpTask.TaskCost = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost());
+                        dmpTask.TaskRemainingCost = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getRemainingCost());
 
                         // Only the main duration passes the duration text along with the value.
                         dmpTask.TaskDuration = ConvertMPXDuration(task.getDuration(), task.getDurationText(), header, minutesPerDay, minutesPerWeek, datesPerMonth);
                         dmpTask.TaskActualDuration = ConvertMPXDuration(task.getActualDuration(), header, minutesPerDay, minutesPerWeek, datesPerMonth);
-                        net.sf.mpxj.Duration taskRemainingDuration = task.getRemainingDuration();
-                        if (taskRemainingDuration != null && taskRemainingDuration.getUnits() == net.sf.mpxj.TimeUnit.DAYS)
+                        global::net.sf.mpxj.Duration taskRemainingDuration = task.getRemainingDuration();
+                        if (taskRemainingDuration != null && taskRemainingDuration.getUnits() == global::net.sf.mpxj.TimeUnit.DAYS)
                         {
                             // Only remaining durations in days are converted here, at a fixed 480
                             // minutes per day, whatever minutesPerDay says; the cast drops
@@ -189,16 +189,16 @@ namespace DashBoard
                         dmpTask.TaskResourceAssignments = assignments;
                         dmpTask.TaskResourceInitials = task.getResourceInitials();
 
-                        dmpTask.TaskPercentComplete = net.sf.mpxj.utility.NumberUtility.getDouble(task.getPercentageComplete());
-                        dmpTask.TaskPercentWorkComplete = net.sf.mpxj.utility.NumberUtility.getDouble(task.getPercentageWorkComplete());
+                        dmpTask.TaskPercentComplete = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getPercentageComplete());
+                        dmpTask.TaskPercentWorkComplete = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getPercentageWorkComplete());
 
-                        dmpTask.TaskPhysicalPercentComplete = net.sf.mpxj.utility.NumberUtility.getInt(task.getPhysicalPercentComplete());
+                        dmpTask.TaskPhysicalPercentComplete = global::net.sf.mpxj.utility.NumberUtility.getInt(task.getPhysicalPercentComplete());
 
                         // Child tasks are stored as a list of ints built by ConvertTaskList, not
                         // as task objects.
                         SeparatorList<int> childTasks = ConvertTaskList(task.getChildTasks());
                         dmpTask.TaskChildTasks = childTasks;
-                        dmpTask.TaskOutlineLevel = net.sf.mpxj.utility.NumberUtility.getInt(task.getOutlineLevel());
+                        dmpTask.TaskOutlineLevel = global::net.sf.mpxj.utility.NumberUtility.getInt(task.getOutlineLevel());
                         dmpTask.TaskOutlineNumber = task.getOutlineNumber();
                         dmpTask.TaskMilestone = task.getMilestone();
                         dmpTask.TaskCritical = task.getCritical();
@@ -232,12 +232,12 @@ namespace DashBoard
                             dmpTask.TaskRemainingWork = ConvertMPXDuration(task.getRemainingWork(), header, minutesPerDay, minutesPerWeek, datesPerMonth);
                         }
 
-                        dmpTask.TaskActualCost = net.sf.mpxj.utility.NumberUtility.getDouble(task.getActualCost());
-                        dmpTask.TaskOvertimeCost = net.sf.mpxj.utility.NumberUtility.getDouble(task.getOvertimeCost());
-                        dmpTask.TaskActualOvertimeCost = net.sf.mpxj.utility.NumberUtility.getDouble(task.getActualOvertimeCost());
-                        dmpTask.TaskRemainingOvertimeCost = net.sf.mpxj.utility.NumberUtility.getDouble(task.getRemainingOvertimeCost());
+                        dmpTask.TaskActualCost = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getActualCost());
+                        dmpTask.TaskOvertimeCost = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getOvertimeCost());
+                        dmpTask.TaskActualOvertimeCost = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getActualOvertimeCost());
+                        dmpTask.TaskRemainingOvertimeCost = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getRemainingOvertimeCost());
 
-                        dmpTask.TaskBaselineCost = net.sf.mpxj.utility.NumberUtility.getDouble(task.getBaselineCost());
+                        dmpTask.TaskBaselineCost = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getBaselineCost());
                         dmpTask.TaskBaselineDuration = ConvertMPXDuration(task.getBaselineDuration(), header, minutesPerDay, minutesPerWeek, datesPerMonth);
                         dmpTask.TaskBaselineFinish = new DMPDateTime(MPXJUtilities.ConvertDateToDateTime(task.getBaselineFinish()), this);
                         dmpTask.TaskBaselineStart = new DMPDateTime(MPXJUtilities.ConvertDateToDateTime(task.getBaselineStart()), this);
@@ -249,14 +249,14 @@ namespace DashBoard
                         {
                             string name = i.ToString();
 
-                            dmpTask.SetProperty(string.Format("TaskBaselineCost{0}", name), net.sf.mpxj.utility.NumberUtility.getDouble(task.getBaselineCost(i)));
+                            dmpTask.SetProperty(string.Format("TaskBaselineCost{0}", name), global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getBaselineCost(i)));
                             dmpTask.SetProperty(string.Format("TaskBaselineDuration{0}", name), ConvertMPXDuration(task.getBaselineDuration(i), header, minutesPerDay, minutesPerWeek, datesPerMonth));
                             dmpTask.SetProperty(string.Format("TaskBaselineFinish{0}", name), new DMPDateTime(MPXJUtilities.ConvertDateToDateTime(task.getBaselineFinish(i)), this));
                             dmpTask.SetProperty(string.Format("TaskBaselineStart{0}", name), new DMPDateTime(MPXJUtilities.ConvertDateToDateTime(task.getBaselineStart(i)), this));
                             dmpTask.SetProperty(string.Format("TaskBaselineWork{0}", name), ConvertMPXDuration(task.getBaselineWork(i), header, minutesPerDay, minutesPerWeek, datesPerMonth));
                         }
 
-                        dmpTask.TaskCostVariance = net.sf.mpxj.utility.NumberUtility.getDouble(task.getCostVariance());
+                        dmpTask.TaskCostVariance = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getCostVariance());
                         dmpTask.TaskDurationVariance = ConvertMPXDuration(task.getDurationVariance(), header, minutesPerDay, minutesPerWeek, datesPerMonth);
                         dmpTask.TaskEarlyFinish = new DMPDateTime(MPXJUtilities.ConvertDateToDateTime(task.getEarlyFinish()), this);
                         dmpTask.TaskEarlyStart = new DMPDateTime(MPXJUtilities.ConvertDateToDateTime(task.getEarlyStart()), this);
@@ -280,7 +280,7 @@ namespace DashBoard
                         dmpTask.TaskWBS = task.getWBS();
 
                         dmpTask.TaskFixedCostAccrual = ConvertAccrueTypeToDMPCostAccrual(task.getFixedCostAccrual());
-                        dmpTask.TaskFixedCost = net.sf.mpxj.utility.NumberUtility.getDouble(task.getFixedCost());
+                        dmpTask.TaskFixedCost = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getFixedCost());
                         dmpTask.TaskPreleveledFinish = new DMPDateTime(MPXJUtilities.ConvertDateToDateTime(task.getPreleveledFinish()), this);
                         dmpTask.TaskPreleveledStart = new DMPDateTime(MPXJUtilities.ConvertDateToDateTime(task.getPreleveledStart()), this);
 
@@ -295,8 +295,8 @@ namespace DashBoard
                             // Only the low 16 bits of the subproject task unique ID are kept. For
                             // example, 65541 (0x10005) becomes 5, so IDs that differ only above
                             // bit 15 end up equal.
-                            dmpTask.TaskSubprojectUniqueID = net.sf.mpxj.utility.NumberUtility.getInt(task.getSubprojectTaskUniqueID()) & UInt16.MaxValue;
-                            dmpTask.TaskSubprojectID = net.sf.mpxj.utility.NumberUtility.getInt(task.getSubprojectTaskID());
+                            dmpTask.TaskSubprojectUniqueID = global::net.sf.mpxj.utility.NumberUtility.getInt(task.getSubprojectTaskUniqueID()) & UInt16.MaxValue;
+                            dmpTask.TaskSubprojectID = global::net.sf.mpxj.utility.NumberUtility.getInt(task.getSubprojectTaskID());
                         }
 
                         task.getLinkedFields();
@@ -312,16 +312,16 @@ namespace DashBoard
                         // goes to whatever object the variable holds afterwards.
                         CalculateTaskSnaps(ref dmpTask);
 
-                        dmpTask.TaskCost1 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost1());
-                        dmpTask.TaskCost2 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost2());
-                        dmpTask.TaskCost3 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost3());
-                        dmpTask.TaskCost4 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost4());
-                        dmpTask.TaskCost5 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost5());
-                        dmpTask.TaskCost6 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost6());
-                        dmpTask.TaskCost7 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost7());
-                        dmpTask.TaskCost8 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost8());
-                        dmpTask.TaskCost9 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost9());
-                        dmpTask.TaskCost10 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost10());
+                        dmpTask.TaskCost1 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost1());
+                        dmpTask.TaskCost2 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost2());
+                        dmpTask.TaskCost3 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost3());
+                        dmpTask.TaskCost4 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost4());
+                        dmpTask.TaskCost5 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost5());
+                        dmpTask.TaskCost6 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost6());
+                        dmpTask.TaskCost7 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost7());
+                        dmpTask.TaskCost8 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost8());
+                        dmpTask.TaskCost9 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost9());
+                        dmpTask.TaskCost10 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getCost10());
                         dmpTask.TaskText1 = task.getText1();
                         dmpTask.TaskText2 = task.getText2();
                         dmpTask.TaskText3 = task.getText3();
@@ -392,26 +392,26 @@ namespace DashBoard
                         dmpTask.TaskFlag18 = task.getFlag18();
                         dmpTask.TaskFlag19 = task.getFlag19();
                         dmpTask.TaskFlag20 = task.getFlag20();
-                        dmpTask.TaskNumber1 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber1());
-                        dmpTask.TaskNumber2 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber2());
-                        dmpTask.TaskNumber3 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber3());
-                        dmpTask.TaskNumber4 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber4());
-                        dmpTask.TaskNumber5 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber5());
-                        dmpTask.TaskNumber6 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber6());
-                        dmpTask.TaskNumber7 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber7());
-                        dmpTask.TaskNumber8 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber8());
-                        dmpTask.TaskNumber9 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber9());
-                        dmpTask.TaskNumber10 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber10());
-                        dmpTask.TaskNumber11 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber11());
-                        dmpTask.TaskNumber12 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber12());
-                        dmpTask.TaskNumber13 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber13());
-                        dmpTask.TaskNumber14 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber14());
-                        dmpTask.TaskNumber15 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber15());
-                        dmpTask.TaskNumber16 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber16());
-                        dmpTask.TaskNumber17 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber17());
-                        dmpTask.TaskNumber18 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber18());
-                        dmpTask.TaskNumber19 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber19());
-                        dmpTask.TaskNumber20 = net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber20());
+                        dmpTask.TaskNumber1 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber1());
+                        dmpTask.TaskNumber2 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber2());
+                        dmpTask.TaskNumber3 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber3());
+                        dmpTask.TaskNumber4 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber4());
+                        dmpTask.TaskNumber5 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber5());
+                        dmpTask.TaskNumber6 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber6());
+                        dmpTask.TaskNumber7 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber7());
+                        dmpTask.TaskNumber8 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber8());
+                        dmpTask.TaskNumber9 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber9());
+                        dmpTask.TaskNumber10 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber10());
+                        dmpTask.TaskNumber11 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber11());
+                        dmpTask.TaskNumber12 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber12());
+                        dmpTask.TaskNumber13 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber13());
+                        dmpTask.TaskNumber14 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber14());
+                        dmpTask.TaskNumber15 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber15());
+                        dmpTask.TaskNumber16 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber16());
+                        dmpTask.TaskNumber17 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber17());
+                        dmpTask.TaskNumber18 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber18());
+                        dmpTask.TaskNumber19 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber19());
+                        dmpTask.TaskNumber20 = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getNumber20());
                         dmpTask.TaskStart1 = new DMPDateTime(MPXJUtilities.ConvertDateToDateTime(task.getStart1()), this);
                         dmpTask.TaskStart2 = new DMPDateTime(MPXJUtilities.ConvertDateToDateTime(task.getStart2()), this);
                         dmpTask.TaskStart3 = new DMPDateTime(MPXJUtilities.ConvertDateToDateTime(task.getStart3()), this);
@@ -476,7 +476,7 @@ namespace DashBoard
             // other field stays at its DMPTask initial value.
             if (resourcePoolTasks != null)
             {
-                foreach (net.sf.mpxj.Task task in resourcePoolTasks)
+                foreach (global::net.sf.mpxj.Task task in resourcePoolTasks)
                 {
                     DMPTask dmpTask = new DMPTask();
                     dmpTask.DMP = this;
@@ -487,11 +487,11 @@ namespace DashBoard
                         // The flag is set first, so it is already true if anything below throws.
                         dmpTask.IsResourcePoolTask = true;
                         //DMPTask Properties
-                        dmpTask.TaskUniqueID = net.sf.mpxj.utility.NumberUtility.getInt(task.getUniqueID());
+                        dmpTask.TaskUniqueID = global::net.sf.mpxj.utility.NumberUtility.getInt(task.getUniqueID());
                         dmpTask.TaskOriginalUniqueID = dmpTask.TaskUniqueID;
                         if (dmpTask.TaskUniqueID > 0)
                         {
-                            dmpTask.SubprojectUniqueIDOffset = net.sf.mpxj.utility.NumberUtility.getInt(task.getSubprojectTasksUniqueIDOffset());
+                            dmpTask.SubprojectUniqueIDOffset = global::net.sf.mpxj.utility.NumberUtility.getInt(task.getSubprojectTasksUniqueIDOffset());
                         }
                         // The offset is added after the original ID has been copied, so
                         // TaskOriginalUniqueID keeps the file's value and TaskUniqueID holds the
@@ -501,14 +501,14 @@ namespace DashBoard
                         dmpTask.TaskUniqueID += dmpTask.SubprojectUniqueIDOffset;
 
                         dmpTask.TaskResourceID = serverResourceID;
-                        dmpTask.TaskID = net.sf.mpxj.utility.NumberUtility.getInt(task.getID());
+                        dmpTask.TaskID = global::net.sf.mpxj.utility.NumberUtility.getInt(task.getID());
                         dmpTask.TaskName = task.getName();
                         DMPAssignmentSeparatorList assignments = ConvertResourceAssignments(dmpTask, task.getResourceAssignments());
                         dmpTask.TaskResourceAssignments = assignments;
 
                         // Without a subproject, the project name and file stay unset for this pool
                         // task.
-                        net.sf.mpxj.SubProject sp = task.getSubProject();
+                        global::net.sf.mpxj.SubProject sp = task.getSubProject();
                         if (sp != null)
                         {
                             // For pool tasks, the name and the file are both the subproject's full

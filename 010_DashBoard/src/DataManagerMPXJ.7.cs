@@ -40,15 +40,15 @@ namespace DashBoard
 			for (int i = 0; i < views.size(); i++)
 			{
 			// Views of any other type are skipped without a trace.
-			if (views.get(i) is net.sf.mpxj.mpp.GanttChartView)
+			if (views.get(i) is global::net.sf.mpxj.mpp.GanttChartView)
 			{
 				DMPGanttView ganttView = new DMPGanttView();
-				net.sf.mpxj.mpp.GanttChartView viewFromMPXJ = (net.sf.mpxj.mpp.GanttChartView) views.get(i);
+				global::net.sf.mpxj.mpp.GanttChartView viewFromMPXJ = (global::net.sf.mpxj.mpp.GanttChartView) views.get(i);
 				// Without premium, the view gets no ID, name, menu flag, table, bar styles or
 				// fonts. Timescale, link and bar options below are still read for every licence.
 				if (LicenseController.IsPremium())
 				{
-					ganttView.ID = net.sf.mpxj.utility.NumberUtility.getInt(viewFromMPXJ.getID());
+					ganttView.ID = global::net.sf.mpxj.utility.NumberUtility.getInt(viewFromMPXJ.getID());
 					ganttView.Name = viewFromMPXJ.getName();
 					ganttView.DMP = this;
 					ganttView.ShowInMenu = viewFromMPXJ.getShowInMenu();
@@ -61,11 +61,11 @@ namespace DashBoard
                     }
                     ganttView.DefaultTaskTable = viewFromMPXJ.getTableName();
 					// BarStyles
-					net.sf.mpxj.mpp.GanttBarStyle[] mpxjBarStyles = viewFromMPXJ.getBarStyles();
+					global::net.sf.mpxj.mpp.GanttBarStyle[] mpxjBarStyles = viewFromMPXJ.getBarStyles();
 					if (mpxjBarStyles != null && mpxjBarStyles.Length > 0)
 					{
 						System.Collections.Generic.List<GanttBarStyleItem> barStyles = new System.Collections.Generic.List<GanttBarStyleItem>();
-						foreach (net.sf.mpxj.mpp.GanttBarStyle style in mpxjBarStyles)
+						foreach (global::net.sf.mpxj.mpp.GanttBarStyle style in mpxjBarStyles)
 						{
 							GanttBarStyleItem styleItem = ConvertGanttBarStyle(style);
 							if (styleItem != null)
@@ -76,11 +76,11 @@ namespace DashBoard
 						ganttView.BarStyles = barStyles;
 					}
 					// BarStyleExceptions
-					net.sf.mpxj.mpp.GanttBarStyleException[] mpxjBarStyleExceptions = viewFromMPXJ.getBarStyleExceptions();
+					global::net.sf.mpxj.mpp.GanttBarStyleException[] mpxjBarStyleExceptions = viewFromMPXJ.getBarStyleExceptions();
 					if (mpxjBarStyleExceptions != null && mpxjBarStyleExceptions.Length > 0)
 					{
 						System.Collections.Generic.List<DashBoard.CustomGantt.GanttBarStyleExceptionItem> barStyleExceptions = new System.Collections.Generic.List<DashBoard.CustomGantt.GanttBarStyleExceptionItem>();
-						foreach (net.sf.mpxj.mpp.GanttBarStyleException style in mpxjBarStyleExceptions)
+						foreach (global::net.sf.mpxj.mpp.GanttBarStyleException style in mpxjBarStyleExceptions)
 						{
 							// The index counts positions in ganttView.BarStyles, which holds only
 							// the styles that converted. An exception whose index falls outside
@@ -93,11 +93,11 @@ namespace DashBoard
 						ganttView.BarStyleExceptions = barStyleExceptions;
 					}
 					// Task font styles
-					net.sf.mpxj.mpp.TableFontStyle[] mpxjTaskFontStyles = viewFromMPXJ.getTableFontStyles();
+					global::net.sf.mpxj.mpp.TableFontStyle[] mpxjTaskFontStyles = viewFromMPXJ.getTableFontStyles();
 					if (mpxjTaskFontStyles != null && mpxjTaskFontStyles.Length > 0)
 					{
 						System.Collections.Generic.List<DMPFontStyle> taskFonts = new System.Collections.Generic.List<DMPFontStyle>();
-						foreach (net.sf.mpxj.mpp.TableFontStyle tableFontStyle in mpxjTaskFontStyles)
+						foreach (global::net.sf.mpxj.mpp.TableFontStyle tableFontStyle in mpxjTaskFontStyles)
 						{
 							// A null font entry still adds an empty DMPFontStyle, so this list
 							// always has one item per file entry.
@@ -107,20 +107,20 @@ namespace DashBoard
 					}
 				}
 				// Timescale formatting
-				net.sf.mpxj.mpp.TimescaleTier firstTimeScale = viewFromMPXJ.getTimescaleBottomTier();
-				net.sf.mpxj.mpp.TimescaleTier secondTimeScale = viewFromMPXJ.getTimescaleMiddleTier();
-				net.sf.mpxj.mpp.TimescaleTier thirdTimeScale = viewFromMPXJ.getTimescaleTopTier();
+				global::net.sf.mpxj.mpp.TimescaleTier firstTimeScale = viewFromMPXJ.getTimescaleBottomTier();
+				global::net.sf.mpxj.mpp.TimescaleTier secondTimeScale = viewFromMPXJ.getTimescaleMiddleTier();
+				global::net.sf.mpxj.mpp.TimescaleTier thirdTimeScale = viewFromMPXJ.getTimescaleTopTier();
 				// If the bottom tier is missing or unused, or the middle header is off, every tier
 				// moves down one slot. After the move, thirdTimeScale still holds the top tier, so
 				// the top tier fills both the middle and the top slots.
-				if (firstTimeScale == null || firstTimeScale.getUnits() == net.sf.mpxj.mpp.TimescaleUnits.NONE || !ganttView.MiddleTimescaleHeaderEnabled)
+				if (firstTimeScale == null || firstTimeScale.getUnits() == global::net.sf.mpxj.mpp.TimescaleUnits.NONE || !ganttView.MiddleTimescaleHeaderEnabled)
 				{
 					firstTimeScale = secondTimeScale;
 					secondTimeScale = thirdTimeScale;
 				}
-				if (firstTimeScale != null && firstTimeScale.getUnits() != net.sf.mpxj.mpp.TimescaleUnits.NONE)
+				if (firstTimeScale != null && firstTimeScale.getUnits() != global::net.sf.mpxj.mpp.TimescaleUnits.NONE)
 				{
-					net.sf.mpxj.mpp.TimescaleUnits units = firstTimeScale.getUnits();
+					global::net.sf.mpxj.mpp.TimescaleUnits units = firstTimeScale.getUnits();
 					if (units != null)
 					{
 						// Units must be set before the format below, because GetFormatInfo reads
@@ -130,7 +130,7 @@ namespace DashBoard
 					}
 					ganttView.BottomAlignment = ConvertTimescaleAlignment(firstTimeScale.getAlignment());
 					ganttView.BottomUnitCount = firstTimeScale.getCount();
-					net.sf.mpxj.mpp.TimescaleFormat format = firstTimeScale.getFormat();
+					global::net.sf.mpxj.mpp.TimescaleFormat format = firstTimeScale.getFormat();
 					if (format != null)
 					{
 						ganttView.BottomFormat = GanttDateTimeFormatter.GetFormatInfo(format.getName(),
@@ -138,16 +138,16 @@ namespace DashBoard
 					}
 					ganttView.BottomTickLines = firstTimeScale.getTickLines();
 				}
-				if (secondTimeScale != null && secondTimeScale.getUnits() != net.sf.mpxj.mpp.TimescaleUnits.NONE)
+				if (secondTimeScale != null && secondTimeScale.getUnits() != global::net.sf.mpxj.mpp.TimescaleUnits.NONE)
 				{
-					net.sf.mpxj.mpp.TimescaleUnits units = secondTimeScale.getUnits();
+					global::net.sf.mpxj.mpp.TimescaleUnits units = secondTimeScale.getUnits();
 					if (units != null)
 					{
 						ganttView.MiddleTimescaleUnits = ConvertTimescaleUnits(units);
 					}
 					ganttView.MiddleAlignment = ConvertTimescaleAlignment(secondTimeScale.getAlignment());
 					ganttView.MiddleUnitCount = secondTimeScale.getCount();
-					net.sf.mpxj.mpp.TimescaleFormat format = secondTimeScale.getFormat();
+					global::net.sf.mpxj.mpp.TimescaleFormat format = secondTimeScale.getFormat();
 					if (format != null)
 					{
 						ganttView.MiddleFormat = GanttDateTimeFormatter.GetFormatInfo(format.getName(),
@@ -155,16 +155,16 @@ namespace DashBoard
 					}
 					ganttView.MiddleTickLines = secondTimeScale.getTickLines();
 				}
-				if (thirdTimeScale != null && thirdTimeScale.getUnits() != net.sf.mpxj.mpp.TimescaleUnits.NONE)
+				if (thirdTimeScale != null && thirdTimeScale.getUnits() != global::net.sf.mpxj.mpp.TimescaleUnits.NONE)
 				{
-					net.sf.mpxj.mpp.TimescaleUnits units = thirdTimeScale.getUnits();
+					global::net.sf.mpxj.mpp.TimescaleUnits units = thirdTimeScale.getUnits();
 					if (units != null)
 					{
 						ganttView.TopTimescaleUnits = ConvertTimescaleUnits(units);
 					}
 					ganttView.TopAlignment = ConvertTimescaleAlignment(thirdTimeScale.getAlignment());
 					ganttView.TopUnitCount = thirdTimeScale.getCount();
-					net.sf.mpxj.mpp.TimescaleFormat format = thirdTimeScale.getFormat();
+					global::net.sf.mpxj.mpp.TimescaleFormat format = thirdTimeScale.getFormat();
 					if (format != null)
 					{
 						ganttView.TopFormat = GanttDateTimeFormatter.GetFormatInfo(format.getName(),
@@ -219,7 +219,7 @@ namespace DashBoard
         /// <summary>
         /// Never returns null. For a null input, the result has only default values.
         /// </summary>
-        private DMPFontStyle ConvertFontStyle(net.sf.mpxj.mpp.TableFontStyle tableFontStyle)
+        private DMPFontStyle ConvertFontStyle(global::net.sf.mpxj.mpp.TableFontStyle tableFontStyle)
 		{
 			DMPFontStyle fontSettings = new DMPFontStyle();
 			if (tableFontStyle != null)
@@ -255,7 +255,7 @@ namespace DashBoard
 				// still returned.
 				try
 				{
-					net.sf.mpxj.mpp.FontBase fb = tableFontStyle.getFontBase();
+					global::net.sf.mpxj.mpp.FontBase fb = tableFontStyle.getFontBase();
 					if (fb != null)
 					{
 						fontSettings.Font = new Font(fb.getName(), fb.getSize(), fontStyle);
@@ -272,7 +272,7 @@ namespace DashBoard
 		/// Returns null for a null style, or when the from or to field maps to a property DMPTask
 		/// does not accept. The caller drops those styles.
 		/// </summary>
-		private GanttBarStyleItem ConvertGanttBarStyle(net.sf.mpxj.mpp.GanttBarStyle style)
+		private GanttBarStyleItem ConvertGanttBarStyle(global::net.sf.mpxj.mpp.GanttBarStyle style)
 		{
 			if (style == null)
 			{
@@ -293,7 +293,7 @@ namespace DashBoard
 				gbsd.Conditions.Clear();
 				for (int j = 0; j < criteriaObject.Length; j++)
 				{
-					gbsd.Conditions.Add(ConvertGanttBarCriteria((net.sf.mpxj.mpp.GanttBarShowForTasks) criteriaObject[j]));
+					gbsd.Conditions.Add(ConvertGanttBarCriteria((global::net.sf.mpxj.mpp.GanttBarShowForTasks) criteriaObject[j]));
 				}
 			}
 			else
@@ -347,7 +347,7 @@ namespace DashBoard
 		/// style's text.
 		/// </summary>
 		private DashBoard.CustomGantt.GanttBarStyleExceptionItem ConvertGanttBarStyleException(
-			net.sf.mpxj.mpp.GanttBarStyleException style, GanttBarStyleItem baseStyle)
+			global::net.sf.mpxj.mpp.GanttBarStyleException style, GanttBarStyleItem baseStyle)
 		{
 			DashBoard.CustomGantt.GanttBarStyleExceptionItem gbsei = new DashBoard.
 				CustomGantt.GanttBarStyleExceptionItem(baseStyle);
@@ -370,8 +370,8 @@ namespace DashBoard
 			return gbsei;
 		}
 
-		private GanttMiddleStyleItem ConvertGanttBarMiddleStyle(net.sf.mpxj.mpp.GanttBarMiddleShape shape,
-			net.sf.mpxj.mpp.ChartPattern pattern, java.awt.Color color)
+		private GanttMiddleStyleItem ConvertGanttBarMiddleStyle(global::net.sf.mpxj.mpp.GanttBarMiddleShape shape,
+			global::net.sf.mpxj.mpp.ChartPattern pattern, java.awt.Color color)
 		{
 			GanttMiddleStyleItem gmsd = new GanttMiddleStyleItem();
 			gmsd.Shape = ConvertGanttMiddleBarShape(shape);
@@ -383,50 +383,50 @@ namespace DashBoard
 		/// <summary>
 		/// Any pattern not listed, including null, gives a default BrushStyleItem.
 		/// </summary>
-		private BrushStyleItem ConvertGanttMiddleBarPattern(net.sf.mpxj.mpp.ChartPattern pattern)
+		private BrushStyleItem ConvertGanttMiddleBarPattern(global::net.sf.mpxj.mpp.ChartPattern pattern)
 		{
-			if (pattern == net.sf.mpxj.mpp.ChartPattern.BACKSLASH)
+			if (pattern == global::net.sf.mpxj.mpp.ChartPattern.BACKSLASH)
 			{
 				return new BrushStyleItem(System.Drawing.Drawing2D.HatchStyle.LightDownwardDiagonal);
 			}
-			else if (pattern == net.sf.mpxj.mpp.ChartPattern.CHECKERED)
+			else if (pattern == global::net.sf.mpxj.mpp.ChartPattern.CHECKERED)
 			{
 				return new BrushStyleItem(System.Drawing.Drawing2D.HatchStyle.Percent30);
 			}
-			else if (pattern == net.sf.mpxj.mpp.ChartPattern.DOTTED)
+			else if (pattern == global::net.sf.mpxj.mpp.ChartPattern.DOTTED)
 			{
 				return new BrushStyleItem(System.Drawing.Drawing2D.HatchStyle.Percent50);
 			}
-			else if (pattern == net.sf.mpxj.mpp.ChartPattern.FORWARDSLASH)
+			else if (pattern == global::net.sf.mpxj.mpp.ChartPattern.FORWARDSLASH)
 			{
 				return new BrushStyleItem(System.Drawing.Drawing2D.HatchStyle.LightUpwardDiagonal);
 			}
-			else if (pattern == net.sf.mpxj.mpp.ChartPattern.GRID)
+			else if (pattern == global::net.sf.mpxj.mpp.ChartPattern.GRID)
 			{
 				return new BrushStyleItem(System.Drawing.Drawing2D.HatchStyle.SmallGrid);
 			}
-			else if (pattern == net.sf.mpxj.mpp.ChartPattern.HEAVYDOTTED)
+			else if (pattern == global::net.sf.mpxj.mpp.ChartPattern.HEAVYDOTTED)
 			{
 				return new BrushStyleItem(System.Drawing.Drawing2D.HatchStyle.Percent70);
 			}
-			else if (pattern == net.sf.mpxj.mpp.ChartPattern.HORIZONTALSTRIPE)
+			else if (pattern == global::net.sf.mpxj.mpp.ChartPattern.HORIZONTALSTRIPE)
 			{
 				return new BrushStyleItem(System.Drawing.Drawing2D.HatchStyle.LightHorizontal);
 			}
-			else if (pattern == net.sf.mpxj.mpp.ChartPattern.LIGHTDOTTED)
+			else if (pattern == global::net.sf.mpxj.mpp.ChartPattern.LIGHTDOTTED)
 			{
 				return new BrushStyleItem(System.Drawing.Drawing2D.HatchStyle.Percent25);
 			}
-			else if (pattern == net.sf.mpxj.mpp.ChartPattern.SOLID)
+			else if (pattern == global::net.sf.mpxj.mpp.ChartPattern.SOLID)
 			{
 				// Solid and transparent use the bool constructor, not a hatch.
 				return new BrushStyleItem(true, false);
 			}
-			else if (pattern == net.sf.mpxj.mpp.ChartPattern.TRANSPARENT)
+			else if (pattern == global::net.sf.mpxj.mpp.ChartPattern.TRANSPARENT)
 			{
 				return new BrushStyleItem(false, false);
 			}
-			else if (pattern == net.sf.mpxj.mpp.ChartPattern.VERTICALSTRIPE)
+			else if (pattern == global::net.sf.mpxj.mpp.ChartPattern.VERTICALSTRIPE)
 			{
 				return new BrushStyleItem(System.Drawing.Drawing2D.HatchStyle.LightVertical);
 			}
@@ -436,45 +436,45 @@ namespace DashBoard
 		/// <summary>
 		/// Unknown or null shapes fall back to BLANK, the same as NONE.
 		/// </summary>
-		private GanttMiddleStyleItem.GanttMiddleShape ConvertGanttMiddleBarShape(net.sf.mpxj.mpp.GanttBarMiddleShape shape)
+		private GanttMiddleStyleItem.GanttMiddleShape ConvertGanttMiddleBarShape(global::net.sf.mpxj.mpp.GanttBarMiddleShape shape)
 		{
-			if (shape == net.sf.mpxj.mpp.GanttBarMiddleShape.BOTTOMLINE)
+			if (shape == global::net.sf.mpxj.mpp.GanttBarMiddleShape.BOTTOMLINE)
 			{
 				return GanttMiddleStyleItem.GanttMiddleShape.BOTTOM;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarMiddleShape.BOTTOMTHINROUNDED)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarMiddleShape.BOTTOMTHINROUNDED)
 			{
 				return GanttMiddleStyleItem.GanttMiddleShape.BOTTOM_FRAMED;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarMiddleShape.MIDDLELINE)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarMiddleShape.MIDDLELINE)
 			{
 				return GanttMiddleStyleItem.GanttMiddleShape.MIDDLE;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarMiddleShape.MIDDLETHINROUNDED)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarMiddleShape.MIDDLETHINROUNDED)
 			{
 				return GanttMiddleStyleItem.GanttMiddleShape.MIDDLE_FRAMED;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarMiddleShape.NONE)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarMiddleShape.NONE)
 			{
 				return GanttMiddleStyleItem.GanttMiddleShape.BLANK;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarMiddleShape.ROUNDED)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarMiddleShape.ROUNDED)
 			{
 				return GanttMiddleStyleItem.GanttMiddleShape.FULL_FRAMED;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarMiddleShape.TOPLINE)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarMiddleShape.TOPLINE)
 			{
 				return GanttMiddleStyleItem.GanttMiddleShape.TOP;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarMiddleShape.TOPTHINROUNDED)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarMiddleShape.TOPTHINROUNDED)
 			{
 				return GanttMiddleStyleItem.GanttMiddleShape.TOP_FRAMED;
 			}
 			return GanttMiddleStyleItem.GanttMiddleShape.BLANK;
 		}
 
-		private GanttEndStyleItem ConvertGanttBarStartEndStyle(net.sf.mpxj.mpp.GanttBarStartEndShape shape, 
-			net.sf.mpxj.mpp.GanttBarStartEndType type, java.awt.Color color)
+		private GanttEndStyleItem ConvertGanttBarStartEndStyle(global::net.sf.mpxj.mpp.GanttBarStartEndShape shape, 
+			global::net.sf.mpxj.mpp.GanttBarStartEndType type, java.awt.Color color)
 		{
 			GanttEndStyleItem gesi = new GanttEndStyleItem();
 			gesi.Shape = ConvertGanttBarStartEndShape(shape);
@@ -570,17 +570,17 @@ namespace DashBoard
 		/// <summary>
 		/// Unknown or null types fall back to SOLID.
 		/// </summary>
-		private GanttEndStyleItem.GanttEndType ConvertGanttBarStartEndType(net.sf.mpxj.mpp.GanttBarStartEndType type)
+		private GanttEndStyleItem.GanttEndType ConvertGanttBarStartEndType(global::net.sf.mpxj.mpp.GanttBarStartEndType type)
 		{
-			if (type == net.sf.mpxj.mpp.GanttBarStartEndType.DASHED)
+			if (type == global::net.sf.mpxj.mpp.GanttBarStartEndType.DASHED)
 			{
 				return GanttEndStyleItem.GanttEndType.DASHED;
 			}
-			else if (type == net.sf.mpxj.mpp.GanttBarStartEndType.FRAMED)
+			else if (type == global::net.sf.mpxj.mpp.GanttBarStartEndType.FRAMED)
 			{
 				return GanttEndStyleItem.GanttEndType.FRAMED;
 			}
-			else if (type == net.sf.mpxj.mpp.GanttBarStartEndType.SOLID)
+			else if (type == global::net.sf.mpxj.mpp.GanttBarStartEndType.SOLID)
 			{
 				return GanttEndStyleItem.GanttEndType.SOLID;
 			}
@@ -590,105 +590,105 @@ namespace DashBoard
 		/// <summary>
 		/// Unknown or null shapes fall back to BLANK, the same as NONE.
 		/// </summary>
-		private GanttEndStyleItem.GanttEndShape ConvertGanttBarStartEndShape(net.sf.mpxj.mpp.GanttBarStartEndShape shape)
+		private GanttEndStyleItem.GanttEndShape ConvertGanttBarStartEndShape(global::net.sf.mpxj.mpp.GanttBarStartEndShape shape)
 		{
-			if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.NONE)
+			if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.NONE)
 			{
 				return GanttEndStyleItem.GanttEndShape.BLANK;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.NORTHHOMEPLATE)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.NORTHHOMEPLATE)
 			{
 				return GanttEndStyleItem.GanttEndShape.SQUARE_ARROW_UP;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.SOUTHHOMEPLATE)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.SOUTHHOMEPLATE)
 			{
 				return GanttEndStyleItem.GanttEndShape.SQUARE_ARROW_DOWN;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.DIAMOND)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.DIAMOND)
 			{
 				return GanttEndStyleItem.GanttEndShape.DIAMOND;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.DIAMONDCIRCLED)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.DIAMONDCIRCLED)
 			{
 				return GanttEndStyleItem.GanttEndShape.CIRCLE_DIAMOND_CENTER;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.UPARROW)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.UPARROW)
 			{
 				return GanttEndStyleItem.GanttEndShape.TRIANGLE_UP;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.DOWNARROW)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.DOWNARROW)
 			{
 				return GanttEndStyleItem.GanttEndShape.TRIANGLE_DOWN;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.RIGHTARROW)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.RIGHTARROW)
 			{
 				return GanttEndStyleItem.GanttEndShape.TRIANGLE_RIGHT;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.LEFTARROW)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.LEFTARROW)
 			{
 				return GanttEndStyleItem.GanttEndShape.TRIANGLE_LEFT;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.UPARROWCIRCLED)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.UPARROWCIRCLED)
 			{
 				return GanttEndStyleItem.GanttEndShape.TRIANGLE_UP_IN_CIRCLE;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.DOWNARROWCIRCLED)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.DOWNARROWCIRCLED)
 			{
 				return GanttEndStyleItem.GanttEndShape.TRIANGLE_DOWN_IN_CIRCLE;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.UPPOINTER)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.UPPOINTER)
 			{
 				return GanttEndStyleItem.GanttEndShape.ARROW_UP;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.DOWNPOINTER)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.DOWNPOINTER)
 			{
 				return GanttEndStyleItem.GanttEndShape.ARROW_DOWN;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.UPPOINTERCIRCLED)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.UPPOINTERCIRCLED)
 			{
 				return GanttEndStyleItem.GanttEndShape.ARROW_UP_IN_CIRCLE;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.DOWNPOINTERCIRCLED)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.DOWNPOINTERCIRCLED)
 			{
 				return GanttEndStyleItem.GanttEndShape.ARROW_DOWN_IN_CIRCLE;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.SOUTHMINIHOMEPLATE)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.SOUTHMINIHOMEPLATE)
 			{
 				return GanttEndStyleItem.GanttEndShape.SMALL_SQUARE_ARROW_DOWN;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.NORTHMINIHOMEPLATE)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.NORTHMINIHOMEPLATE)
 			{
 				return GanttEndStyleItem.GanttEndShape.SMALL_SQUARE_ARROW_UP;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.VERTICALBAR)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.VERTICALBAR)
 			{
 				return GanttEndStyleItem.GanttEndShape.NARROW_RECTANGLE;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.SQUARE)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.SQUARE)
 			{
 				return GanttEndStyleItem.GanttEndShape.SQUARE;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.CIRCLE)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.CIRCLE)
 			{
 				return GanttEndStyleItem.GanttEndShape.CIRCLE;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.STAR)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.STAR)
 			{
 				return GanttEndStyleItem.GanttEndShape.STAR;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.LEFTBRACKET)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.LEFTBRACKET)
 			{
 				return GanttEndStyleItem.GanttEndShape.LEFTBRACKET;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.RIGHTBRACKET)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.RIGHTBRACKET)
 			{
 				return GanttEndStyleItem.GanttEndShape.RIGHTBRACKET;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.LEFTGRADIENT)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.LEFTGRADIENT)
 			{
 				return GanttEndStyleItem.GanttEndShape.LEFTGRADIENT;
 			}
-			else if (shape == net.sf.mpxj.mpp.GanttBarStartEndShape.RIGHTGRADIENT)
+			else if (shape == global::net.sf.mpxj.mpp.GanttBarStartEndShape.RIGHTGRADIENT)
 			{
 				return GanttEndStyleItem.GanttEndShape.RIGHTGRADIENT;
 			}
@@ -699,7 +699,7 @@ namespace DashBoard
 		/// Returns null for a null field, a field with no mapping, or a mapping whose property is
 		/// not on DMPTask.
 		/// </summary>
-		private VisibleGanttAttribute ConvertTaskFieldToGanttAttribute(net.sf.mpxj.TaskField field)
+		private VisibleGanttAttribute ConvertTaskFieldToGanttAttribute(global::net.sf.mpxj.TaskField field)
 		{
 			if (field != null)
 			{

@@ -24,7 +24,7 @@ namespace DashBoard
 		/// <param name="currencySymbol">Currency symbol of DMP</param>
 		/// <param name="currencyFormat">Currency format of DMP</param>
 		/// <returns>Converted DMPResourceRate object</returns>
-		private static DMPResourceRate ConvertResourceRateToDMPResourceRate(net.sf.mpxj.Rate rate, string currencySymbol, string currencyFormat)
+		private static DMPResourceRate ConvertResourceRateToDMPResourceRate(global::net.sf.mpxj.Rate rate, string currencySymbol, string currencyFormat)
 		{
 			DMPResourceRate dmpResourceRate = new DMPResourceRate();
 			dmpResourceRate.CurrencySymbol = currencySymbol;
@@ -124,7 +124,7 @@ namespace DashBoard
 		/// </summary>
 		/// <param name="accrue">MPXJ AccrueType object to convert.</param>
 		/// <returns>Converted DMPCostAccrual object</returns>
-		private static DMPCostAccrual ConvertAccrueTypeToDMPCostAccrual(net.sf.mpxj.AccrueType accrue)
+		private static DMPCostAccrual ConvertAccrueTypeToDMPCostAccrual(global::net.sf.mpxj.AccrueType accrue)
 		{
 			DMPCostAccrual dmpCostAccrual = new DMPCostAccrual();
 			
@@ -154,39 +154,39 @@ namespace DashBoard
 		/// </summary>
 		/// <param name="constraintType">MPXJ ConstraintType object to convert.</param>
 		/// <returns>Converted DMPTaskConstraintType object</returns>
-		private DMPTaskConstraintType.CONSTRAINTTYPES ConvertConstraintTypeToCONSTRAINTTYPES(net.sf.mpxj.ConstraintType constraintType)
+		private DMPTaskConstraintType.CONSTRAINTTYPES ConvertConstraintTypeToCONSTRAINTTYPES(global::net.sf.mpxj.ConstraintType constraintType)
 		{
 			if (constraintType != null)
 			{
-				if (constraintType == net.sf.mpxj.ConstraintType.AS_LATE_AS_POSSIBLE)
+				if (constraintType == global::net.sf.mpxj.ConstraintType.AS_LATE_AS_POSSIBLE)
 				{
 					return DMPTaskConstraintType.CONSTRAINTTYPES.AS_LATE_AS_POSSIBLE_VALUE;
 				}
-				else if (constraintType == net.sf.mpxj.ConstraintType.AS_SOON_AS_POSSIBLE)
+				else if (constraintType == global::net.sf.mpxj.ConstraintType.AS_SOON_AS_POSSIBLE)
 				{
 					return DMPTaskConstraintType.CONSTRAINTTYPES.AS_SOON_AS_POSSIBLE_VALUE;
 				}
-				else if (constraintType == net.sf.mpxj.ConstraintType.FINISH_NO_EARLIER_THAN)
+				else if (constraintType == global::net.sf.mpxj.ConstraintType.FINISH_NO_EARLIER_THAN)
 				{
 					return DMPTaskConstraintType.CONSTRAINTTYPES.FINISH_NO_EARLIER_THAN_VALUE;
 				}
-				else if (constraintType == net.sf.mpxj.ConstraintType.FINISH_NO_LATER_THAN)
+				else if (constraintType == global::net.sf.mpxj.ConstraintType.FINISH_NO_LATER_THAN)
 				{
 					return DMPTaskConstraintType.CONSTRAINTTYPES.FINISH_NO_LATER_THAN_VALUE;
 				}
-				else if (constraintType == net.sf.mpxj.ConstraintType.MUST_FINISH_ON)
+				else if (constraintType == global::net.sf.mpxj.ConstraintType.MUST_FINISH_ON)
 				{
 					return DMPTaskConstraintType.CONSTRAINTTYPES.MUST_FINISH_ON_VALUE;
 				}
-				else if (constraintType == net.sf.mpxj.ConstraintType.MUST_START_ON)
+				else if (constraintType == global::net.sf.mpxj.ConstraintType.MUST_START_ON)
 				{
 					return DMPTaskConstraintType.CONSTRAINTTYPES.MUST_START_ON_VALUE;
 				}
-				else if (constraintType == net.sf.mpxj.ConstraintType.START_NO_EARLIER_THAN)
+				else if (constraintType == global::net.sf.mpxj.ConstraintType.START_NO_EARLIER_THAN)
 				{
 					return DMPTaskConstraintType.CONSTRAINTTYPES.START_NO_EARLIER_THAN_VALUE;
 				}
-				else if (constraintType == net.sf.mpxj.ConstraintType.START_NO_LATER_THAN)
+				else if (constraintType == global::net.sf.mpxj.ConstraintType.START_NO_LATER_THAN)
 				{
 					return DMPTaskConstraintType.CONSTRAINTTYPES.START_NO_LATER_THAN_VALUE;
 				}
@@ -226,7 +226,7 @@ namespace DashBoard
 				return;
 			}
 
-			net.sf.mpxj.SubProject subProject = mpxTask.getSubProject();
+			global::net.sf.mpxj.SubProject subProject = mpxTask.getSubProject();
 			// Choosing "no to all" skips every later subproject as well.
 			if ((subProject == null) || noToAll)
 			{
@@ -667,9 +667,9 @@ namespace DashBoard
 		/// <param name="mpxAssignment">MPXJ ResourceAssignment object to convert</param>
 		/// <param name="task">DMPTask that is assigned to this resource</param>
 		/// <returns>Converted DMPAssignment object from input MPXJ ResourceAssignment object</returns>
-		private DMPAssignment ConvertResourceAssignment(net.sf.mpxj.ResourceAssignment mpxAssignment, DMPTask task)
+		private DMPAssignment ConvertResourceAssignment(global::net.sf.mpxj.ResourceAssignment mpxAssignment, DMPTask task)
 		{
-			net.sf.mpxj.Resource mpxResource = mpxAssignment.getResource();
+			global::net.sf.mpxj.Resource mpxResource = mpxAssignment.getResource();
 			DMPAssignment newAssignment = new DMPAssignment();
 			
 			newAssignment.DMP = this;
@@ -887,7 +887,7 @@ namespace DashBoard
 			{
 				for (int i = 0; i < resourceAssignments.size(); i++)
 				{
-					net.sf.mpxj.ResourceAssignment mpxAssignment = (net.sf.mpxj.ResourceAssignment)(resourceAssignments.@get(i));
+					global::net.sf.mpxj.ResourceAssignment mpxAssignment = (global::net.sf.mpxj.ResourceAssignment)(resourceAssignments.@get(i));
 					DMPAssignment assignment = this.ConvertResourceAssignment(mpxAssignment, task);
 					// Duplicate resource names are flagged on the task, but the assignment is
 					// still added.
@@ -915,8 +915,8 @@ namespace DashBoard
 			{
 				for (int i = 0; i < taskAssignments.size(); i++)
 				{
-					net.sf.mpxj.ResourceAssignment mpxAssignment = (net.sf.mpxj.ResourceAssignment)(taskAssignments.@get(i));
-					net.sf.mpxj.Task mpxAssignedTask = mpxAssignment.getTask();
+					global::net.sf.mpxj.ResourceAssignment mpxAssignment = (global::net.sf.mpxj.ResourceAssignment)(taskAssignments.@get(i));
+					global::net.sf.mpxj.Task mpxAssignedTask = mpxAssignment.getTask();
 					if (mpxAssignedTask != null)
 					{
 						int taskUniqueID = NumberUtility.getInt(mpxAssignedTask.getUniqueID());
@@ -981,10 +981,10 @@ namespace DashBoard
 			{
 				for (int i = 0; i < taskList.size(); i++)
 				{
-					net.sf.mpxj.Task mpxTask = (net.sf.mpxj.Task)(taskList.@get(i));
+					global::net.sf.mpxj.Task mpxTask = (global::net.sf.mpxj.Task)(taskList.@get(i));
 					// The unique IDs are taken as stored in the file, with no subproject offset
 					// added.
-					list.Add(net.sf.mpxj.utility.NumberUtility.getInt(mpxTask.getUniqueID()));
+					list.Add(global::net.sf.mpxj.utility.NumberUtility.getInt(mpxTask.getUniqueID()));
 				}
 			}
 			return list;
@@ -1004,7 +1004,7 @@ namespace DashBoard
 				for (int i = 0; i < uniqueIDList.size(); i++)
 				{
 					java.lang.Integer uniqueID = (java.lang.Integer)(uniqueIDList.@get(i));
-					list.Add(net.sf.mpxj.utility.NumberUtility.getInt(uniqueID));
+					list.Add(global::net.sf.mpxj.utility.NumberUtility.getInt(uniqueID));
 				}
 			}
 			return list;
@@ -1025,13 +1025,13 @@ namespace DashBoard
 				for (int i = 0; i < relationList.size(); i++)
 				{
 					dmpPredecessor = new DMPRelation();
-					net.sf.mpxj.Relation mpxPredecessor = (net.sf.mpxj.Relation)(relationList.@get(i));
+					global::net.sf.mpxj.Relation mpxPredecessor = (global::net.sf.mpxj.Relation)(relationList.@get(i));
 					// Each relation stores its target task's unique ID as read, without any
 					// subproject offset. Relations with no target task are dropped.
-					net.sf.mpxj.Task mpxTask = mpxPredecessor.getTargetTask();
+					global::net.sf.mpxj.Task mpxTask = mpxPredecessor.getTargetTask();
 					if (mpxTask != null)
 					{
-						dmpPredecessor.UniqueTaskID = net.sf.mpxj.utility.NumberUtility.getInt(mpxTask.getUniqueID());
+						dmpPredecessor.UniqueTaskID = global::net.sf.mpxj.utility.NumberUtility.getInt(mpxTask.getUniqueID());
 						dmpPredecessor.TypeOfRelation = ConvertRelationTypeToRelationType(mpxPredecessor.getType());
 						dmpPredecessor.LagTime = ConvertMPXDuration(mpxPredecessor.getLag());
 						list.Add(dmpPredecessor);

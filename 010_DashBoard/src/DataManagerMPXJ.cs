@@ -47,7 +47,7 @@ namespace DashBoard
         {
             // MppClean is run through its command-line entry point, which returns nothing, so
             // failures show up only as exceptions.
-            try { net.sf.mpxj.utility.MppClean.main(new string[2] { inputFilename, outputFilename }); }
+            try { global::net.sf.mpxj.utility.MppClean.main(new string[2] { inputFilename, outputFilename }); }
             catch (java.lang.Exception e) { Logging.Log(e); return false; }
             catch (Exception e) { Logging.Log(e); return false; }
 
@@ -63,7 +63,7 @@ namespace DashBoard
 
             try
             {
-                net.sf.mpxj.sample.MpxjConvert converter = new net.sf.mpxj.sample.MpxjConvert();
+                global::net.sf.mpxj.sample.MpxjConvert converter = new global::net.sf.mpxj.sample.MpxjConvert();
 
                 // With this setting on, empty task names are filled with the configured text
                 // during conversion.

@@ -10,10 +10,10 @@ using MSP = net.sf.mpxj;
 
 using DashBoard.net.liveprojectserver;
 
-using Utilities;
 using DashBoard;
 
 using ObraRo;
+using Logging = ObraRo.Logging;
 using MileMex;
 using MelnoTia.LiveProject.Localization;
 

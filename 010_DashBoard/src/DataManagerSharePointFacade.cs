@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.IO;
 
-using CommonLibrary;
 using ObraRo;
 using SharePointLibrary;
 using MelnoTia.LiveProject.UI;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using MelnoTia.LiveProject.UI;
 using MelnoTia.Windows.PInvokes;
-using MelnoTia.Packager.PackagerClassLibrary;
 using MelnoTia.LiveProject.Localization.Class;
 using MelnoTia.LiveProject.Localization;
 using DownloaderLibrary;

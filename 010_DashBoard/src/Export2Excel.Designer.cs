@@ -4,12 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using MelnoTia;
-using MelnoTia.LiveProject.ExcelExport;
-using MelnoTia.LiveProject.PluginManagement;
-using MelnoTia.LiveProject.Dashboard;
-using MelnoTia.LiveProjectUI;
-using MelnoTia.LiveProject.Consulting;
-using MelnoTia.LiveProject.Help;
 
 namespace DashBoard
 {
@@ -69,7 +63,7 @@ namespace DashBoard
             this.tabPage2 = new System.Windows.Forms.TabPage();
             this.timephasedTaskFieldsCheckedListBox = new System.Windows.Forms.CheckedListBox();
             this.timephasedTaskTimelineGroupBox = new System.Windows.Forms.GroupBox();
-            this.taskTPTimeScaleTierFormattingControl = new MelnoTia.LiveProject.Dashboard.TimeScaleTierFormattingControl();
+            this.taskTPTimeScaleTierFormattingControl = new DashBoard.TimeScaleTierFormattingControl();
             this.taskTPEntireProjectRadioButton = new System.Windows.Forms.RadioButton();
             this.taskTPToDateTimePicker = new System.Windows.Forms.DateTimePicker();
             this.taskTPSelectedTimescaleRadioButton = new System.Windows.Forms.RadioButton();
@@ -88,7 +82,7 @@ namespace DashBoard
             this.tabPage4 = new System.Windows.Forms.TabPage();
             this.timephasedResourceFieldsCheckedListBox = new System.Windows.Forms.CheckedListBox();
             this.timephasedResourceTimelineGroupBox = new System.Windows.Forms.GroupBox();
-            this.resourceTPTimeScaleTierFormattingControl = new MelnoTia.LiveProject.Dashboard.TimeScaleTierFormattingControl();
+            this.resourceTPTimeScaleTierFormattingControl = new DashBoard.TimeScaleTierFormattingControl();
             this.resourceTPEntireProjectRadioButton = new System.Windows.Forms.RadioButton();
             this.resourceTPToDateTimePicker = new System.Windows.Forms.DateTimePicker();
             this.resourceTPSelectedTimescaleRadioButton = new System.Windows.Forms.RadioButton();

@@ -6,11 +6,9 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Web;
 using ExplorerControlLibrary;
-using DimensionsLibrary.ServerFacade;
 using System.Net.Mail;
 using System.Drawing.Imaging;
 using System.Text;
-using ControlLibrary;
 
 
 

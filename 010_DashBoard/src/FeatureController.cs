@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using MelnoTia.LiveProject.UI;
 using ObraRo;
-using ObraRo.Service;
 using DashBoard.net;
 using DashBoard.Properties;
 

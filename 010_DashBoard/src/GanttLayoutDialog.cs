@@ -258,12 +258,12 @@ namespace DashBoard
 		/// </summary>
 		private void InitializeComponent()
 		{
-			MelnoTia.LiveProject.UI.GanttBarStyleItem ganttBarStyleItem1 = new MelnoTia.LiveProject.UI.GanttBarStyleItem();
-			MelnoTia.LiveProject.UI.GanttBarStyleItem ganttBarStyleItem2 = new MelnoTia.LiveProject.UI.GanttBarStyleItem();
-			MelnoTia.LiveProject.UI.GanttBarStyleItem ganttBarStyleItem3 = new MelnoTia.LiveProject.UI.GanttBarStyleItem();
-			MelnoTia.LiveProject.UI.GanttBarStyleItem ganttBarStyleItem4 = new MelnoTia.LiveProject.UI.GanttBarStyleItem();
-			MelnoTia.LiveProject.UI.GanttBarStyleItem ganttBarStyleItem5 = new MelnoTia.LiveProject.UI.GanttBarStyleItem();
-			MelnoTia.LiveProject.UI.GanttBarStyleItem ganttBarStyleItem6 = new MelnoTia.LiveProject.UI.GanttBarStyleItem();
+			DashBoard.GanttBarStyleItem ganttBarStyleItem1 = new DashBoard.GanttBarStyleItem();
+			DashBoard.GanttBarStyleItem ganttBarStyleItem2 = new DashBoard.GanttBarStyleItem();
+			DashBoard.GanttBarStyleItem ganttBarStyleItem3 = new DashBoard.GanttBarStyleItem();
+			DashBoard.GanttBarStyleItem ganttBarStyleItem4 = new DashBoard.GanttBarStyleItem();
+			DashBoard.GanttBarStyleItem ganttBarStyleItem5 = new DashBoard.GanttBarStyleItem();
+			DashBoard.GanttBarStyleItem ganttBarStyleItem6 = new DashBoard.GanttBarStyleItem();
 			this.label1 = new System.Windows.Forms.Label();
 			this.label2 = new System.Windows.Forms.Label();
 			this.noLinksRadioButton = new System.Windows.Forms.RadioButton();

@@ -5,9 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Dundas.Charting.WinControl;
-using CapitalMarketsRemotingLib;
-using MelnoTia.Com;
-using MelnoTia.Util;
 using LumenWorks.Framework.IO.Csv;
 using FileTransferLibrary;
 using MelnoTia.LiveProject;
@@ -15,7 +12,6 @@ using MelnoTia.LiveProject;
 using net.sf.mpxj;
 using net.sf.mpxj.sf.mpxj.proj.dmp;
 
-using Utilities;
 
 namespace DashBoard
 {

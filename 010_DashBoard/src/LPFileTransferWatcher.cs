@@ -1,13 +1,11 @@
 using System;
 using System.Windows.Forms;
 using System.Timers;
-using MelnoTia.Helpers;
 using FileTransferLibrary;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Xml.Serialization;
 using ObraRo;
 using System.IO.IsolatedStorage;
-using Common;
 
 namespace DashBoard
 {

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using MelnoTia.Windows.PInvokes;
 using System.Drawing;
+using ObraRo;
 
 
 namespace DashBoard

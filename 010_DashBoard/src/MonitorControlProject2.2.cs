@@ -3,24 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using DashBoard.Utilities;
 using System.Collections;
-using DashBoard.Licenses;
-using DashBoard.DownloadManager;
-using DashBoard.Reporting;
 using ObraRo;
 using System.Drawing;
 using DashBoard.Properties;
-using DashBoard.DownloadManager.Helpers;
-using DashBoard.DownloadManager.Transactions;
-using DashBoard.DataManagers.Mpx;
-using DashBoard.DataManagers.Proj;
-using DashBoard.Encryption;
-using DashBoard.Delegates;
 using MelnoTia.LiveProject.UI;
-using MelnoTia.Utilities.Thread;
-using DashBoard.DataManagers.Project;
-using DashBoard.DataManagers.Project.Interfaces;
 
 namespace DashBoard
 {

@@ -18,6 +18,7 @@ using NGenerics.DataStructures.Trees;
 using NGenerics.Extensions;
 using System.Data.SqlTypes;
 using ObraRo;
+using Logging = ObraRo.Logging;
 using BasicListManagementLibrary;
 using FileTransferLibrary;
 using ExplorerControlLibrary;

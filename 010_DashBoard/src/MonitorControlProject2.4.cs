@@ -3,14 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using ExceptionHandler;
-using MelnoTia.Globalization;
-using MelnoTia.ListManagement;
 
 
 using System.Drawing;
 using NGenerics.DataStructures.General;
-using mpxj;
-using MelnoTia.Windows.Utility;
 
 
 namespace DashBoard

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ServiceModel;
 using System.Linq;
-using DashBoardGUI;
 
-using MelnoTiaServiceReferences;
 using ObraRo;
 
 using java.util;
@@ -19,19 +17,12 @@ using net.sf.mpxj.MpxjUtilities;
 
 using LiveProjectClassLibrary;
 using LiveProjectRemoteClientLibrary;
-using MelnoTia.BasicListManagementLibrary;
 
 using LumenWorks.Framework.IO.Csv;
 
-using DashBoard.Delegates;
-using ExceptionHandling;
-using MelnoTia.StickyWindows;
-using LiveProjectRemoteDataFilesLibrary;
-using MelnoTia.CustomControls;
 using ObraRo.Shared;
 using configRVI = global::LiveProjectRemoteDataFilesLibrary.DataFilesModificationInfo.fileModification.RemoteConfigFile;
 using typeRVI = global::LiveProjectRemoteDataFilesLibrary.DataFilesModificationInfo.fileModification.RemoteDataFile.ValueTypes;
-using DataTableFilteringLibrary;
 
 namespace DashBoard
 {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DashBoard.CustomGantt;
 using MelnoTia.LiveProject.Localization;
-using MelnoTiaLibrary;
 using DashBoard;
 using NGenerics.Extensions;
 using System.Collections.Generic;

@@ -8,8 +8,6 @@ using BasicListManagementLibrary.DataManagement;
 using BasicListManagementLibrary.Formatting;
 using ExceptionHandler;
 using ExplorerControlLibrary;
-using MelnoTia.LiveProject.Exchange;
-using MelnoTia.LiveProject.Filtering;
 using MelnoTia.LiveProject.Localization;
 using MelnoTia.LiveProject.UI;
 using MelnoTia.Windows.PInvokes;

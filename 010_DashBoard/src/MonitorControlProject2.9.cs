@@ -4,21 +4,10 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Web;
 using MelnoTia.Windows.PInvokes;
-using MelnoTia.Common;
-using MelnoTia.Common.Excel;
-using MelnoTia.Common.PowerPoint;
-using MelnoTia.Common.Outlook;
-using DundasWinChart;
 using LumenWorks.Framework.IO.Csv;
-using IKVM.NET.Assemblies;
-using MelnoTia.MPX;
 using SharePointLibrary;
-using CSSPList;
-using LiveProject2;
 using MelnoTia.LiveProject;
-using ToolTipPlusLibrary;
 using System.Globalization;
-using ProjectsLibraryService;
 using MelnoTia.LiveProject.UI;
 
 namespace DashBoard

@@ -3,7 +3,6 @@ using System;
 using System.Text;
 using System.Collections.Generic;
 using System.Data;
-using MelnoTia.Localization;
 using System.Windows.Forms;
 using DataTable = System.Data.DataTable;
 using ExplorerControlLibrary;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using ObraRo;
-using DataManagerProject;
 
 using MelnoTia.Windows.PInvokes;
 using MelnoTia.LiveProject.UI;

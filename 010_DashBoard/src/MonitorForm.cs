@@ -7,7 +7,6 @@ using System.ComponentModel;
 using System.Collections;
 using LumenWorks.Framework.Utils;
 using LumenWorks.Framework.IO.Csv;
-using LiveProject;
 using Microsoft.Win32;
 using MelnoTia.LiveProject.UI;
 using NGenerics.DataStructures;
@@ -18,7 +17,6 @@ using LiveProjectClassLibrary;
 using MelnoTia.LiveProject.Localization;
 using System.IO.IsolatedStorage;
 using ExceptionHandler;
-using PowerPointViewer;
 using System.Linq;
 using DashBoard;
 

@@ -7,18 +7,16 @@ using BasicListManagementLibrary;
 using ExceptionHandler;
 using FileTransferLibrary;
 using ObraRo;
+using Logging = ObraRo.Logging;
 using MelnoTia.LiveProject.Localization;
 using MelnoTia.LiveProject.UI;
 using MelnoTia.Windows.PInvokes;
 using Microsoft.Win32;
-using ExceptionHandler.Properties;
 using MileMex;
 using DownloaderLibrary;
 using SharePointLibrary;
 using Microsoft.Web.Services3;
 using ExplorerControlLibrary;
-using LiveProjLibrary;
-using LiveProjLibrary.LiveProjectServiceWse;
 
 namespace DashBoard
 {
@@ -186,7 +184,7 @@ namespace DashBoard
             // gets added at runtime as a type. Assembly get's loaded via service proxy
             try { new LiveProjectServiceWseProxy(); } catch (Exception ex) { Logging.Log(ex); }
             // this assembly is loaded via MPP Reader. Just loading it via type causes a load failure. so instance the MPP Reader.
-            try { CodePagesLoader.LoadCodePages(); new net.sf.mpxj.mpp.MPPReader(); }
+            try { CodePagesLoader.LoadCodePages(); new global::net.sf.mpxj.mpp.MPPReader(); }
             catch (Exception ex) { Logging.Log(ex); }
         }
 

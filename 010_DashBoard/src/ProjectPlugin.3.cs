@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using DashBoard.net.liveprojectserver;
 using MelnoTia.LiveProject.Localization;
 using MelnoTia.LiveProject.UI;
-using MelnoTia.SharePoint.DWP;
 using MelnoTia.Windows.PInvokes;
 using ObraRo;
 using MelnoTia.LiveProject.UI.DataSourceSelector;

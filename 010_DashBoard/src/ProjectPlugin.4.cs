@@ -2,14 +2,11 @@
 
 using System;
 using System.Windows.Forms;
-using LiveProject.LiveProjectRemoteClientLibrary;
 using Microsoft.Office.Interop.MSProject;
 using ExceptionHandler;
 using MelnoTia.LiveProject;
 using MelnoTia.LiveProject.Localization;
-using MelnoTia.LiveProject.ClassLibrary;
 using MelnoTia.Windows.PInvokes;
-using MelnoTia.LiveProject.ClassLibrary.Timephased;
 
 #endregion
 

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 using MSP = Microsoft.Office.Interop.MSProject;
 using MSPNS = Microsoft.Office.Interop.MSProject;
 using System.Runtime.InteropServices;
-using MelnoTia.FentaRen.Localization;
-using MelnoTia.FentaRen.UI;
 using DashBoard.net.fentarenserver;
 
 namespace DashBoard

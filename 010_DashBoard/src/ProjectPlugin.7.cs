@@ -6,6 +6,7 @@ using System.Threading;
 using BasicListManagementLibrary;
 using FileTransferLibrary;
 using ObraRo;
+using Logging = ObraRo.Logging;
 using LiveProjectClassLibrary;
 using Microsoft.Office.Interop.MSProject;
 using Project = Microsoft.Office.Interop.MSProject.Project;

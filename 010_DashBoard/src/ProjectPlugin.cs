@@ -6,12 +6,8 @@ using System.Threading;
 using System.Linq;
 using DashBoard.net.fentarenserver;
 using ObraRo;
-using MelnoTia.FentaRen.Localization;
-using MelnoTia.FentaRen.UI;
 using MelnoTia.Windows.PInvokes;
-using FentaRenClassLibrary;
 using MSProject = Microsoft.Office.Interop.MSProject;
-using PluginInfo;
 using Properties = DashBoard.Properties;
 
 namespace DashBoard

@@ -8,7 +8,6 @@ using ObraRo;
 using ObraRo.Properties;
 using System.Net.Mail;
 using Dundas.Charting.WinControl;
-using DashboardClassLibrary;
 using MileMex;
 using DashBoard;
 using LiveProjectClassLibrary;

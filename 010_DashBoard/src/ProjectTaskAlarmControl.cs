@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using MelnoTia.Windows.PInvokes;
 using DashBoard.Forms;
-using CommonClasses;
 using Microsoft.Win32;
 using System.Data.SqlClient;
 using MelnoTia.LiveProject.UI.Forms;

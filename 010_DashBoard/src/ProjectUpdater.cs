@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using MileMex;
-using MelnoTiaDialogLibrary;
 using ObraRo;
 using MelnoTia.LiveProject.UI;
 using DashBoard.net.liveprojectserver;

@@ -14,7 +14,6 @@ using System.IO;
 using ObraRo;
 using System.Collections.Generic;
 using System.Reflection;
-using FentaRen;
 using net.sf.mpxj.utility;
 
 namespace DashBoard

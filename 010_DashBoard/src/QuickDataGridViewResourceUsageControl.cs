@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using LiveProjectSendTimeSheetOverWS;
 using MileMex;
 using LiveProjectRemoteClientLibrary;
 namespace DashBoard
@@ -1146,7 +1145,7 @@ namespace DashBoard
                 this.InvalidateRow( EditRowIndex );
 
                 string project = string.Empty;
-                LiveProjectSendTimeSheetOverWS.CustomField customFieldToSend = null;
+                CustomField customFieldToSend = null;
                 DataManagerProject DMP = editedTask.DMP;
                 bool isRejected = editedTask.IsRejected;
                 if ( DMP.CanSendThisTransaction( this, editedTask, inlineEditControl.NewComment, operation ) )

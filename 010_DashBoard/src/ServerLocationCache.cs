@@ -52,8 +52,8 @@ namespace DashBoard
             // Create a new default. 
             defaultLocation = new ServerLocation();
             defaultLocation.Name = @"LiveProject Default Server";
-            defaultLocation.LiveProjectServerURL = @"https://server.example/LiveProjectServer/LiveProjectService.asmx";
-            defaultLocation.LiveProjectServiceEntranceURL = @"https://server.example/LPSServiceEntrance/LPSServiceEntrance.asmx";
+            defaultLocation.LiveProjectServerURL = Settings.Default.LiveProjectServerURL;
+            defaultLocation.LiveProjectServiceEntranceURL = Settings.Default.LiveProjectServiceEntranceURL;
             defaultLocation.CredentialsNeeded = true;
             // The stored sign-in settings are decrypted with Settings.Default.Key each time a
             // default entry is built.

@@ -9,7 +9,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using MelnoTia.Windows.PInvokes;
 using MelnoTia.LiveProject.UI;
-using LiveProject.Client;
 
 namespace DashBoard
 {

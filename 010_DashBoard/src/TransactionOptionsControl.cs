@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace DashBoard
 {
-  public class TransactionOptionsControl : MelnoTia.LiveProject.UI.SetupBaseControl
+  public class TransactionOptionsControl : SetupBaseControl
   {
     public event EventHandler TransactionOptionsChanged;
 

@@ -1,5 +1,4 @@
 using System.Drawing;
-using MelnoTiaResources;
 using System.Windows.Forms;
 using MileMex.QuickControls;
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using ObraRo;
 using MileMex.QuickControls;
-using MelnoTiaResources;
 using DashBoard.net.liveprojectserver;
 
 namespace DashBoard

@@ -5,56 +5,6 @@ namespace DashBoard
 {
     public partial class DashboardOrganiserForm : System.Windows.Forms.Form
     {
-        private DashboardController DBController;
-        private bool IsLoaded;
-        private MonitorContainer currentMC;
-        private System.Windows.Forms.TabPage currentPage;
-        private int paintFrozen;
-        private System.ComponentModel.IContainer components;
-        private System.Windows.Forms.ToolStripMenuItem addBugzillTtoolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem usersToolStripMenuItem;
-        private System.Windows.Forms.ToolStrip toolStrip1;
-        private System.Windows.Forms.ToolStripButton printToolStripButton;
-        private System.Windows.Forms.TabControl tabControl;
-        private System.Windows.Forms.TabPage projectMonitorsTabPage;
-        private DashBoard.Controls.TabControlPlus projectMonitorsTabControl;
-        private System.Windows.Forms.TabPage bugzillaMonitorsTabPage;
-        private DashBoard.Controls.TabControlPlus bugzillaMonitorsTabControl;
-        private System.Windows.Forms.TabPage explorerTabPage;
-        private System.Windows.Forms.TabPage suggestionManagementTabPage;
-        private System.Windows.Forms.TabPage userManagementTabPage;
-        private LPSExplorerControl explorerControl;
-        private UserManagementControl userManagementControl;
-        private DashBoard.Controls.ProjectChangesControl projectChangesControl1;
-        private System.Windows.Forms.LinkLabel localProjectLinkLabel;
-        private System.Windows.Forms.Label noProjectsLabel;
-        private System.Windows.Forms.Label collaborateLabel;
-        private System.Windows.Forms.LinkLabel serverProjectLinkLabel;
-        private System.Windows.Forms.LinkLabel signupTrialLinkLabel;
-        private System.Windows.Forms.LinkLabel upgradeNowLinkLabel;
-        private System.Windows.Forms.Label noBugzillaLabel;
-        private System.Windows.Forms.LinkLabel bugzillaLinkLabel;
-        private System.Windows.Forms.MenuStrip menuStrip1;
-        private System.Windows.Forms.ToolStripMenuItem printToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem closeToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem ProjectToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem BugzillaToolStripMenuItem;
-        private System.Windows.Forms.ToolStripButton closeToolStripButton;
-        private System.Windows.Forms.LinkLabel inviteUsersLinkLabel;
-        private System.Windows.Forms.LinkLabel addServerProjectLinkLabel;
-        private System.Windows.Forms.TabPage HelpTabPage;
-        private System.Windows.Forms.Timer delayedActivityTimer;
-        private System.Windows.Forms.TabPage portfolioDashboardTabPage;
-        private DashBoard.Controls.Dashboards.ProjectPortfolioDashboard projectPortfolioDashboard1;
-        private System.Windows.Forms.TabPage notevaultTabPage;
-        private DashBoard.Controls.NoteVaultMessagesControl noteVaultMessagesControl1;
-        private UpgradePromptPanel projectPortfolioUpgradePromptPanel;
-        private UpgradePromptPanel explorerUpgradePromptPanel;
-        private UpgradePromptPanel suggestionsUpgradePromptPanel;
-        private System.Windows.Forms.TabPage sharePointTabPage;
-        private SharePointExplorerControl sharePointExplorerControl1;
-        private UpgradePromptPanel sharePointUpgradePromptPanel;
-
         private void tabControl_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             // Tab events raised before loading has finished are ignored.

@@ -264,13 +264,14 @@ namespace LiveProjectClassLibrary
 
 		/// <summary>
 		/// NOT_SET means the value is absent from the registry. Setting it deletes the value rather
-		/// than writing a third string.
+		/// than writing a third string. The program reads the same state as NOT_FOUND.
 		/// </summary>
 		public enum TriState : int
 		{
 			FALSE = 0,
 			TRUE,
-			NOT_SET
+			NOT_SET,
+			NOT_FOUND = NOT_SET
 		};
 
 		public static TriState SimplifiedLookAndFeel

@@ -1,6 +1,5 @@
 namespace DashBoard.Controls
 {
-    using GanttInterfaceHelperClass;
 
     partial class PercentAllocatedControl
     {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using MelnoTia.LiveProject.Localization;
-using GanttInterfaceHelperClass;
 
 namespace DashBoard.Controls
 {

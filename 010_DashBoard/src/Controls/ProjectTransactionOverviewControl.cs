@@ -2,14 +2,12 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using MelnoTia.LiveProject.Localization;
-using MelnoTia.Logic;
 using ObraRo;
 using MileMex;
 using MelnoTia.LiveProject.UI;
 using System;
 using System.ComponentModel;
 using MelnoTia.Windows.PInvokes;
-using PlannerGanttLibrary;
 using DashBoard.net.liveprojectserver;
 
 namespace DashBoard.Controls
@@ -152,7 +150,7 @@ namespace DashBoard.Controls
         {
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProjectTransactionOverviewControl));
-            DashBoard.Controls.ProjectTransactionHelper projectTransactionHelper1 = new DashBoard.Controls.ProjectTransactionHelper();
+            DashBoard.ProjectTransactionHelper projectTransactionHelper1 = new DashBoard.ProjectTransactionHelper();
             this.SelectWithoutConflictButton = new System.Windows.Forms.Button();
             this.UpdateButton = new System.Windows.Forms.Button();
             this.ClearAllSelectedButton = new System.Windows.Forms.Button();
@@ -206,7 +204,7 @@ namespace DashBoard.Controls
             this.tasksTabPage = new System.Windows.Forms.TabPage();
             this.taskUsageControl1 = new DashBoard.Controls.TaskUsageControl();
             this.resourcesTabPage = new System.Windows.Forms.TabPage();
-            this.QDVResource = new DashBoard.Controls.QuickDataGridViewProjectResourceControl();
+            this.QDVResource = new DashBoard.QuickDataGridViewProjectResourceControl();
             this.interactiveUpdateButton = new System.Windows.Forms.Button();
             this.saveColumnsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.configureToolStripSeparator = new System.Windows.Forms.ToolStripSeparator();

@@ -429,8 +429,8 @@ namespace DashBoard.Controls
 			GanttDateTimeFormatter.FormatInfo formatInfo2 = new GanttDateTimeFormatter.FormatInfo();
 			System.Windows.Forms.DataGridViewCellStyle dataGridViewCellStyle1 = new System.Windows.Forms.DataGridViewCellStyle();
 			ProjectTransactionHelper projectTransactionHelper2 = new ProjectTransactionHelper();
-			this.resourceUsageGridDataGridView = new DashBoard.Controls.QuickDataGridViewResourceUsageControl();
-			this.resourceUsageSheetDataGridView = new DashBoard.Controls.ResourceUsageSheetDataGridViewControl();
+			this.resourceUsageGridDataGridView = new DashBoard.QuickDataGridViewResourceUsageControl();
+			this.resourceUsageSheetDataGridView = new DashBoard.ResourceUsageSheetDataGridViewControl();
 			this.splitContainer1.Panel1.SuspendLayout();
 			this.splitContainer1.Panel2.SuspendLayout();
 			this.splitContainer1.SuspendLayout();

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using MelnoTia.LiveProject.UI;
 using DashBoard.Controls;
-using ProjectResourceControlPlusPlusLib;
 
 namespace DashBoard.Controls
 {
@@ -29,7 +28,7 @@ namespace DashBoard.Controls
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.NumericUpDown percentCompleteNumericUpDown;
         private System.Windows.Forms.Label percentCompleteLabel;
-        private ProjectResourceControlPlusPlusLib.QuickDataGridViewProjectResourceControl quickDataGridViewProjectResourceControl1;
+        private DashBoard.QuickDataGridViewProjectResourceControl quickDataGridViewProjectResourceControl1;
 
         public TaskFormControl()
         {
@@ -69,7 +68,7 @@ namespace DashBoard.Controls
         /// </summary>
         private void InitializeComponent()
         {
-            ProjectResourceControlPlusPlusLib.ProjectTransactionHelper projectTransactionHelper2 = new ProjectResourceControlPlusPlusLib.ProjectTransactionHelper();
+            DashBoard.ProjectTransactionHelper projectTransactionHelper2 = new DashBoard.ProjectTransactionHelper();
             this.label1 = new System.Windows.Forms.Label();
             this.nameTextBox = new System.Windows.Forms.TextBox();
             this.label3 = new System.Windows.Forms.Label();
@@ -86,7 +85,7 @@ namespace DashBoard.Controls
             this.label10 = new System.Windows.Forms.Label();
             this.percentCompleteNumericUpDown = new System.Windows.Forms.NumericUpDown();
             this.percentCompleteLabel = new System.Windows.Forms.Label();
-            this.quickDataGridViewProjectResourceControl1 = new ProjectResourceControlPlusPlusLib.QuickDataGridViewProjectResourceControl();
+            this.quickDataGridViewProjectResourceControl1 = new DashBoard.QuickDataGridViewProjectResourceControl();
             ((System.ComponentModel.ISupportInitialize)(this.percentCompleteNumericUpDown)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.quickDataGridViewProjectResourceControl1)).BeginInit();
             this.SuspendLayout();

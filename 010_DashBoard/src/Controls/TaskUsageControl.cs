@@ -64,8 +64,8 @@ namespace DashBoard.Controls
 		/// </summary>
 		private void InitializeComponent()
 		{
-            this.taskUsageGridDataGridView = new DashBoard.Controls.QuickDataGridViewTaskUsageControl();
-            this.taskUsageSheetDataGridView = new DashBoard.Controls.TaskUsageSheetDataGridViewControl();
+            this.taskUsageGridDataGridView = new DashBoard.QuickDataGridViewTaskUsageControl();
+            this.taskUsageSheetDataGridView = new DashBoard.TaskUsageSheetDataGridViewControl();
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();

@@ -8,6 +8,12 @@ namespace DashBoard.Properties {
         public Settings() {
         }
         
+        public static Settings Default {
+            get {
+                return defaultInstance;
+            }
+        }
+        
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("False")]

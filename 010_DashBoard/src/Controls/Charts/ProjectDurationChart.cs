@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Net.Sf.Mpxj.MpxjConvert.Dmp.Data;
 
 
 using Dundas.Charting.WinControl;
@@ -292,7 +291,7 @@ namespace DashBoard.Controls.Charts
                                         // stays 0. The summed task durations served only the
                                         // percentage.
                                         plandur = 0;
-                                          Net.Sf.Mpxj.MpxjConvert.Dmp.Data.DMPCalendar c = DMP.GetCalendar(1);
+                                          DMPCalendar c = DMP.GetCalendar(1);
                                         if (ProjectStart != null && ProjectStart.isValid && ProjectFinish != null && ProjectFinish.isValid && c != null)
                                         plandur = DMP.GetCalendar(1).GetWork(ProjectStart, ProjectFinish).TotalDays;
                                         // The summed baseline is discarded in the same way.
@@ -394,7 +393,7 @@ namespace DashBoard.Controls.Charts
                                         if (projectPlan > 0)
                                             projectPC = (projectActual / projectPlan) * 100;
 
-                                        Net.Sf.Mpxj.MpxjConvert.Dmp.Data.DMPCalendar c = DMP.GetCalendar(1);
+                                        DMPCalendar c = DMP.GetCalendar(1);
                                         // projectDur stays local, so actual and remaining come
                                         // from this project's own span and percentage rather than
                                         // from the running totals of earlier sources.

@@ -3,8 +3,6 @@ namespace DashBoard.Controls.Charts {
 	using Dundas.Charting.WinControl.Styles;
 	using DashBoard.Controls.Dashboards;
 	using MelnoTia.Windows.PInvokes;
-	using MelnoTiaClassLibrary;
-	using LiveProject;
 	using System;
 	using System.Drawing;
 	using System.Collections;

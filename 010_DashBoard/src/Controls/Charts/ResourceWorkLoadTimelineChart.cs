@@ -9,7 +9,6 @@ using System.Drawing;
 using MelnoTia.LiveProject.UI.Toolbar;
 using MelnoTia.Windows.PInvokes;
 
-using General;
 using MelnoTia;
 using DashBoard.Controls.Dashboards;
 using DashBoard.Controls.ColumnSelection;

@@ -1,0 +1,33 @@
+using System;
+using System.IO;
+using System.Reflection;
+
+namespace MileMex
+{
+    public class KCLLogging
+    {
+        /// <summary>
+        /// The program points this at its user data folder when it starts.
+        /// </summary>
+        public static string LogFileName = "KCLLog.log";
+
+        //  Appends a message onto the log
+        public static void Log(Object obj)
+        {
+            if (obj == null)
+                return;
+
+            try
+            {
+                using (StreamWriter sw = new StreamWriter(LogFileName, true))
+                {
+                    sw.WriteLine(Assembly.GetExecutingAssembly().GetName().Version.ToString());
+                    sw.WriteLine(DateTime.Now);
+                    sw.WriteLine(obj);
+                    sw.WriteLine();
+                }
+            }
+            catch (Exception) { }
+        }
+    }
+}

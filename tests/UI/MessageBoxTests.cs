@@ -1,0 +1,53 @@
+using System;
+using System.Drawing;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using MelnoTia.LiveProject.UI;
+using Xunit;
+
+namespace Tests.UI
+{
+    [Collection("UI")]
+    public class MessageBoxTests
+    {
+        [Fact]
+        public void MessageBoxPlusIsClosedByItsTitle()
+        {
+            string title = "Loading " + Guid.NewGuid();
+            bool answered = false;
+            // As DataManagerMPXJ does when loading ends while its query is open: close the box by its title.
+            Thread closer = new Thread(() => { while (!answered) { MessageBoxPlus.CloseMessageBox(title); Thread.Sleep(200); } });
+            closer.Start();
+
+            DialogResult result = MessageBoxPlus.Show("Abort loading?", title, MessageBoxButtons.OKCancel,
+                MessageBoxIcon.Warning, MessageBoxPlus.MessageBoxModality.StickyWindow);
+            answered = true;
+            closer.Join();
+
+            Assert.Equal(DialogResult.Cancel, result);
+        }
+
+        [Fact]
+        public void RememberCheckBoxReturnsAnswerAndTick()
+        {
+            using (MessageCheckBox mcb = MessageCheckBox.CreateYesNoAndRememberCheckBox(SystemIcons.Question))
+            {
+                mcb.Message = "Reject all task suggestions as well?";
+                // The user ticks "remember" and answers No.
+                mcb.Shown += delegate
+                {
+                    mcb.BeginInvoke((MethodInvoker)delegate
+                    {
+                        mcb.Controls.OfType<CheckBox>().Single().Checked = true;
+                        ((Button)mcb.CancelButton).PerformClick();
+                    });
+                };
+
+                Assert.Equal(DialogResult.Cancel, mcb.ShowDialog());
+                Assert.True(mcb.IsChecked);
+                Assert.Equal(MelnoTia.LiveProject.Localization.strings.buttonNo, ((Button)mcb.CancelButton).Text);
+            }
+        }
+    }
+}
