@@ -974,6 +974,15 @@ namespace DashBoard
             }
         }
 
+        /// <summary>
+        /// Writes the last entry of the run; the log files are opened only while an entry is
+        /// written, so nothing stays open.
+        /// </summary>
+        public static void ShutdownLogging()
+        {
+            Logging.Log("LiveProject exited");
+        }
+
         public static string UserConfigBackupFilename = "UCBackup.config";
         public static string UserConfigTokenIndicatorFilename = "FirstStatup.lp";
         

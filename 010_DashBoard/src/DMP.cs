@@ -5,7 +5,6 @@ using System.Runtime.Serialization.Formatters.Binary;
 using java.io;
 using net.sf.mpxj;
 using net.sf.mpxj.reader;
-using net.sf.mpxj.common;
 using ObraRo;
 using System.ComponentModel;
 using BasicListManagementLibrary;

@@ -11,7 +11,6 @@ using System.Drawing;
 using net.sf.mpxj;
 using net.sf.mpxj.reader;
 using net.sf.mpxj.writer;
-using net.sf.mpxj.listener;
 
 
 namespace DashBoard

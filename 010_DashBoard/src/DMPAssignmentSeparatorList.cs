@@ -17,6 +17,27 @@ namespace DashBoard
             : base(orig)
         { }
 
+        [NonSerialized]
+        private DMPTask task;
+
+        /// <summary>
+        /// The task whose assignments these are; setting it points each assignment at the task.
+        /// </summary>
+        public DMPTask Task
+        {
+            get { return task; }
+            set
+            {
+                task = value;
+                if (value == null) return;
+                foreach (DMPAssignment assignment in this)
+                {
+                    if (assignment != null)
+                        assignment.Task = value;
+                }
+            }
+        }
+
         /// <summary>
         /// True when this very assignment object is held, unlike Contains, which matches by
         /// resource name.

@@ -5,8 +5,8 @@ namespace DashBoard
 {
 	/// <summary>
 	/// A date of the plan that may be unset ("NA"). An unset date holds DateTime.MinValue and
-	/// isValid false. Text, when the plan gives one (a manually scheduled task's start or finish
-	/// typed as text), is shown instead of an unset date. ToString follows the project's date
+	/// isValid false. UserScheduledDate, when the plan gives one (a manually scheduled task's start
+	/// or finish typed as text), is shown instead of an unset date. ToString follows the project's date
 	/// format settings.
 	/// </summary>
 	[Serializable]
@@ -18,7 +18,6 @@ namespace DashBoard
 		private DataManagerProject dmp;
 
 		private DateTime date = DateTime.MinValue;
-		private string text = null;
 
 		/// <summary>
 		/// Set by the Date setter from IsValid; callers may clear it to unset the date.
@@ -40,7 +39,7 @@ namespace DashBoard
 			{
 				this.date = copy.date;
 				this.isValid = copy.isValid;
-				this.text = copy.text;
+				this.UserScheduledDate = copy.UserScheduledDate;
 				this.dmp = copy.dmp;
 			}
 		}
@@ -52,8 +51,13 @@ namespace DashBoard
 
 		public DMPDateTime(DateTime date, string text, DataManagerProject DMP) : this(date, DMP)
 		{
-			this.text = text;
+			this.UserScheduledDate = text;
 		}
+
+		/// <summary>
+		/// The text a manually scheduled task has in place of this date, if any.
+		/// </summary>
+		public string UserScheduledDate;
 
 		/// <summary>
 		/// A new unset date on each read, since holders change their copy's DMP and Date.
@@ -99,7 +103,7 @@ namespace DashBoard
 		{
 			if (!isValid)
 			{
-				return string.IsNullOrEmpty(text) ? NotAvailable : text;
+				return string.IsNullOrEmpty(UserScheduledDate) ? NotAvailable : UserScheduledDate;
 			}
 			ProjectSettings settings = dmp != null ? dmp.ProjectSettings : null;
 			if (settings != null)

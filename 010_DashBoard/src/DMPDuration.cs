@@ -1,6 +1,5 @@
 using System;
 using System.Text;
-using NGenerics.Extensions;
 
 
 namespace DashBoard

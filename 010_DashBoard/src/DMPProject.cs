@@ -464,14 +464,14 @@ namespace DashBoard
         /// Every template property of a project is named with this prefix.
         /// </summary>
         static string mailTemplatePrefix = "P:";
-        static DefaultColumnSets columnSet = DefaultColumnSets.ALL_PROJECT_PROJECT_COLUMNS;
+        static DGVColumnsHelper.DefaultColumnSets columnSet = DGVColumnsHelper.DefaultColumnSets.ALL_PROJECT_PROJECT_COLUMNS;
 
         /// <summary>
         /// These lists are built once, on the first GetProperties call, and shared by all projects.
         /// GetValue and GetColumn read MailTemplateColumns, so they depend on GetProperties having
         /// run first.
         /// </summary>
-        static List<ColumnHelper> MailTemplateColumns = null;
+        static List<DGVColumnsHelper.ColumnHelper> MailTemplateColumns = null;
         static List<string> MailTemplateProperties = null;
 
         public override string GetPropertyPrefix()
@@ -483,14 +483,14 @@ namespace DashBoard
         {
             if (MailTemplateProperties == null)
             {
-                DMBase.GetMailTemplateProperties(columnSet, mailTemplatePrefix, out MailTemplateProperties, out MailTemplateColumns);
+                base.GetMailTemplateProperties(columnSet, mailTemplatePrefix, out MailTemplateProperties, out MailTemplateColumns);
             }
             return MailTemplateProperties;
         }
 
         public override string GetValue(string property)
         {
-            return DMBase.GetMailTemplateValue(property, mailTemplatePrefix, MailTemplateColumns);
+            return base.GetMailTemplateValue(property, mailTemplatePrefix, MailTemplateColumns);
         }
 
         /// <summary>
@@ -501,9 +501,9 @@ namespace DashBoard
             return null;
         }
 
-        public override ColumnHelper GetColumn(string property)
+        public override DGVColumnsHelper.ColumnHelper GetColumn(string property)
         {
-            return DMBase.GetMailTemplateColumn(property, mailTemplatePrefix, MailTemplateColumns);
+            return base.GetMailTemplateColumn(property, mailTemplatePrefix, MailTemplateColumns);
         }
         #endregion
     }

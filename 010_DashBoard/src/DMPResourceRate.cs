@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using nGenerics = NGenerics.DataStructures.SpecializedCollections;
 using System.ComponentModel;
 
 namespace DashBoard

@@ -364,7 +364,7 @@ namespace DashBoard
                         if (value is string)
                         {
                             // Yes/no strings become bools through the task's converter.
-                            obj2 = this.yesNoTypeConverter.ConvertFromString((string) value);
+                            obj2 = yesNoTypeConverter.ConvertFromString((string) value);
                         }
                     }
                     else if (propertyInfo.PropertyType == typeof(int))

@@ -62,7 +62,7 @@ namespace DashBoard {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must stay equal to the property name. A null result means no value
                     // was chosen for this field, so the stored name is used.
-                    string sVal = (string)this.ChangeListDescriptor.GetSelected(changes, "TaskName");
+                    string sVal = (string)ChangeListDescriptor.GetSelected(changes, "TaskName");
                     if (sVal != null)
                         return sVal;
                 }
@@ -90,7 +90,7 @@ namespace DashBoard {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key "TaskContact" must match the property name. A null result falls back
                     // to the stored Contact.
-                    string sVal = (string)this.ChangeListDescriptor.GetSelected(changes, "TaskContact");
+                    string sVal = (string)ChangeListDescriptor.GetSelected(changes, "TaskContact");
                     if (sVal != null)
                         return sVal;
                 }
@@ -115,7 +115,7 @@ namespace DashBoard {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The selected value comes back as object and must be a boxed bool. Any other
                     // type makes the cast throw InvalidCastException.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskEstimated");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskEstimated");
 
                     if (val != null)
                         return (bool)val;
@@ -153,7 +153,7 @@ namespace DashBoard {
                 // A non-null selection must be a DMPDateTime, or the cast throws. It is returned
                 // as it is, without DMP being attached here.
                 if ((ShowSelectedValues) && (HasChanges)) {
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskBaselineFinish10");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskBaselineFinish10");
 
                     if (val != null)
                         return (DMPDateTime)val;
@@ -183,7 +183,7 @@ namespace DashBoard {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // A non-null selection must be a DMPDuration, or the cast throws. Only null
                     // falls back to the stored duration.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskBaselineDuration10");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskBaselineDuration10");
 
                     if (val != null)
                         return (DMPDuration)val;
@@ -212,7 +212,7 @@ namespace DashBoard {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // A non-null selection must be a DMPDuration. It is treated as work just like
                     // the stored value.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskBaselineWork10");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskBaselineWork10");
 
                     if (val != null) {
                         ((DMPDuration)val).Work = true;
@@ -247,7 +247,7 @@ namespace DashBoard {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key "TaskText1" must stay equal to the property name. A null result
                     // means nothing was chosen for this field.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText1");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText1");
 
                     if (val != null)
                         return (string)val;
@@ -271,7 +271,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText2". Null falls back to the stored Text2.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText2");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText2");
 
                     if (val != null)
                         return (string)val;
@@ -293,7 +293,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText3". Null falls back to the stored Text3.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText3");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText3");
 
                     if (val != null)
                         return (string)val;
@@ -315,7 +315,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText4". Null falls back to the stored Text4.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText4");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText4");
 
                     if (val != null)
                         return (string)val;
@@ -337,7 +337,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText5". Null falls back to the stored Text5.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText5");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText5");
 
                     if (val != null)
                         return (string)val;
@@ -359,7 +359,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText6". Null falls back to the stored Text6.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText6");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText6");
 
                     if (val != null)
                         return (string)val;
@@ -381,7 +381,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText7". Null falls back to the stored Text7.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText7");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText7");
 
                     if (val != null)
                         return (string)val;
@@ -403,7 +403,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText8". Null falls back to the stored Text8.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText8");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText8");
 
                     if (val != null)
                         return (string)val;
@@ -425,7 +425,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText9". Null falls back to the stored Text9.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText9");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText9");
 
                     if (val != null)
                         return (string)val;
@@ -447,7 +447,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText10". Null falls back to the stored Text10.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText10");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText10");
 
                     if (val != null)
                         return (string)val;
@@ -469,7 +469,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText11". Null falls back to the stored Text11.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText11");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText11");
 
                     if (val != null)
                         return (string)val;
@@ -491,7 +491,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText12". Null falls back to the stored Text12.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText12");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText12");
 
                     if (val != null)
                         return (string)val;
@@ -513,7 +513,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText13". Null falls back to the stored Text13.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText13");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText13");
 
                     if (val != null)
                         return (string)val;
@@ -535,7 +535,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText14". Null falls back to the stored Text14.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText14");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText14");
 
                     if (val != null)
                         return (string)val;
@@ -557,7 +557,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText15". Null falls back to the stored Text15.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText15");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText15");
 
                     if (val != null)
                         return (string)val;
@@ -579,7 +579,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText16". Null falls back to the stored Text16.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText16");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText16");
 
                     if (val != null)
                         return (string)val;
@@ -601,7 +601,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText17". Null falls back to the stored Text17.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText17");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText17");
 
                     if (val != null)
                         return (string)val;
@@ -623,7 +623,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText18". Null falls back to the stored Text18.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText18");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText18");
 
                     if (val != null)
                         return (string)val;
@@ -645,7 +645,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText19". Null falls back to the stored Text19.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText19");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText19");
 
                     if (val != null)
                         return (string)val;
@@ -667,7 +667,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText20". Null falls back to the stored Text20.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText20");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText20");
 
                     if (val != null)
                         return (string)val;
@@ -689,7 +689,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText21". Null falls back to the stored Text21.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText21");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText21");
 
                     if (val != null)
                         return (string)val;
@@ -711,7 +711,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText22". Null falls back to the stored Text22.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText22");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText22");
 
                     if (val != null)
                         return (string)val;
@@ -733,7 +733,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText23". Null falls back to the stored Text23.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText23");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText23");
 
                     if (val != null)
                         return (string)val;
@@ -755,7 +755,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText24". Null falls back to the stored Text24.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText24");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText24");
 
                     if (val != null)
                         return (string)val;
@@ -777,7 +777,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText25". Null falls back to the stored Text25.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText25");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText25");
 
                     if (val != null)
                         return (string)val;
@@ -799,7 +799,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText26". Null falls back to the stored Text26.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText26");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText26");
 
                     if (val != null)
                         return (string)val;
@@ -821,7 +821,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText27". Null falls back to the stored Text27.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText27");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText27");
 
                     if (val != null)
                         return (string)val;
@@ -843,7 +843,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText28". Null falls back to the stored Text28.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText28");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText28");
 
                     if (val != null)
                         return (string)val;
@@ -865,7 +865,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText29". Null falls back to the stored Text29.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText29");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText29");
 
                     if (val != null)
                         return (string)val;
@@ -887,7 +887,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskText30". Null falls back to the stored Text30.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskText30");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskText30");
 
                     if (val != null)
                         return (string)val;
@@ -912,7 +912,7 @@ namespace DashBoard {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The selection must be a boxed bool, or the cast throws. The key must stay
                     // equal to the property name.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag1");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag1");
 
                     if (val != null)
                         return (bool)val;
@@ -935,7 +935,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskFlag2", and the selection must be a boxed bool.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag2");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag2");
 
                     if (val != null)
                         return (bool)val;
@@ -956,7 +956,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskFlag3", and the selection must be a boxed bool.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag3");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag3");
 
                     if (val != null)
                         return (bool)val;
@@ -977,7 +977,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskFlag4", and the selection must be a boxed bool.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag4");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag4");
 
                     if (val != null)
                         return (bool)val;
@@ -998,7 +998,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskFlag5", and the selection must be a boxed bool.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag5");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag5");
 
                     if (val != null)
                         return (bool)val;
@@ -1019,7 +1019,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskFlag6", and the selection must be a boxed bool.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag6");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag6");
 
                     if (val != null)
                         return (bool)val;
@@ -1040,7 +1040,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskFlag7", and the selection must be a boxed bool.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag7");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag7");
 
                     if (val != null)
                         return (bool)val;
@@ -1061,7 +1061,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskFlag8", and the selection must be a boxed bool.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag8");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag8");
 
                     if (val != null)
                         return (bool)val;
@@ -1082,7 +1082,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskFlag9", and the selection must be a boxed bool.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag9");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag9");
 
                     if (val != null)
                         return (bool)val;
@@ -1103,7 +1103,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskFlag10", and the selection must be a boxed bool.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag10");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag10");
 
                     if (val != null)
                         return (bool)val;
@@ -1124,7 +1124,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskFlag11", and the selection must be a boxed bool.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag11");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag11");
 
                     if (val != null)
                         return (bool)val;
@@ -1145,7 +1145,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskFlag12", and the selection must be a boxed bool.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag12");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag12");
 
                     if (val != null)
                         return (bool)val;
@@ -1166,7 +1166,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskFlag13", and the selection must be a boxed bool.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag13");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag13");
 
                     if (val != null)
                         return (bool)val;
@@ -1187,7 +1187,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskFlag14", and the selection must be a boxed bool.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag14");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag14");
 
                     if (val != null)
                         return (bool)val;
@@ -1208,7 +1208,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskFlag15", and the selection must be a boxed bool.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag15");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag15");
 
                     if (val != null)
                         return (bool)val;
@@ -1229,7 +1229,7 @@ namespace DashBoard {
             get {
                 if ((ShowSelectedValues) && (HasChanges)) {
                     // The key must match "TaskFlag16", and the selection must be a boxed bool.
-                    object val = this.ChangeListDescriptor.GetSelected(changes, "TaskFlag16");
+                    object val = ChangeListDescriptor.GetSelected(changes, "TaskFlag16");
 
                     if (val != null)
                         return (bool)val;

@@ -2,10 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing.Design;
 using DashBoard.Controls;
-using net.sf.mpxj.common;
-using net.sf.mpxj.MpxjUtilities;
 using net.sf.mpxj;
-using NGenerics.DataStructures.Trees;
 
 namespace DashBoard
 {

@@ -29,7 +29,7 @@ namespace DashBoard
                     // own property name as the key.
                     if (this.ShowSelectedValues && this.HasChanges)
                     {
-                        DMPDuration newValue = (DMPDuration)(this.ChangeListDescriptor.GetSelected(this.changes, "TaskWork"));
+                        DMPDuration newValue = (DMPDuration)(ChangeListDescriptor.GetSelected(this.changes, "TaskWork"));
                         if (newValue != null )
                         {
                             // The chosen duration is flagged as work before it is returned, so it
@@ -119,7 +119,7 @@ namespace DashBoard
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
                     // Same pattern as TaskWork: a chosen value is flagged as work.
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskActualWork" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskActualWork" );
                     if (newValue != null )
                     {
                         ((DMPDuration)newValue).Work = true;
@@ -154,7 +154,7 @@ namespace DashBoard
 
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    DMPDuration newValue = (DMPDuration)this.ChangeListDescriptor.GetSelected(this.changes, "TaskRemainingWork" );
+                    DMPDuration newValue = (DMPDuration)ChangeListDescriptor.GetSelected(this.changes, "TaskRemainingWork" );
                     if (newValue != null )
                     {
                         newValue.Work = true;
@@ -190,7 +190,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskActualStart" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskActualStart" );
                     if (newValue != null )
                     {
                         return (DMPDateTime)newValue;
@@ -224,7 +224,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskStart" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskStart" );
                     if (newValue != null )
                     {
                         return (DMPDateTime)newValue;
@@ -267,7 +267,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskActualFinish" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskActualFinish" );
                     if (newValue != null )
                     {
                         return (DMPDateTime)newValue;
@@ -300,7 +300,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskFinish" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskFinish" );
                     if (newValue != null )
                     {
                         return (DMPDateTime)newValue;
@@ -450,7 +450,7 @@ namespace DashBoard
                     // replaced by that assignment object, so grids edit the task's live
                     // assignments and not copies from the change list. Entries with no match stay
                     // as the chosen objects.
-                    DMPAssignmentSeparatorList newValue = (DMPAssignmentSeparatorList)this.ChangeListDescriptor.GetSelected(this.changes, "TaskResourceAssignments" );
+                    DMPAssignmentSeparatorList newValue = (DMPAssignmentSeparatorList)ChangeListDescriptor.GetSelected(this.changes, "TaskResourceAssignments" );
                     if (newValue != null )
                     {
                         for (int i=0;i<newValue.Count;i++)
@@ -642,7 +642,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskPercentComplete" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskPercentComplete" );
                     if (newValue != null )
                     {
                         // Unboxing needs the exact boxed type, so the chosen value must be a boxed
@@ -673,7 +673,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskPhysicalPercentComplete" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskPhysicalPercentComplete" );
                     if (newValue != null )
                     {
                         // The chosen value must be a boxed int for this unboxing to succeed.
@@ -750,7 +750,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskPercentWorkComplete" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskPercentWorkComplete" );
                     if (newValue != null )
                     {
                         // The chosen value must be a boxed double.
@@ -781,7 +781,7 @@ namespace DashBoard
             
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskConstraintType" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskConstraintType" );
                     if (newValue != null )
                     {
                         return (DMPTaskConstraintType)newValue;
@@ -811,7 +811,7 @@ namespace DashBoard
 
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskConstraintDate" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskConstraintDate" );
                     if (newValue != null )
                     {
                         return (DMPDateTime)newValue;
@@ -849,7 +849,7 @@ namespace DashBoard
 
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskEffortDriven" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskEffortDriven" );
                     if (newValue != null )
                     {
                         return (bool)newValue;
@@ -878,7 +878,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskRollup" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskRollup" );
                     if (newValue != null )
                     {
                         return (bool)newValue;
@@ -928,7 +928,7 @@ namespace DashBoard
 
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskType" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskType" );
                     if (newValue != null )
                     {
                         return (DMPTaskType)newValue;
@@ -958,7 +958,7 @@ namespace DashBoard
 
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskMode" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskMode" );
                     if (newValue != null )
                     {
                         return (DMPTaskMode)newValue;
@@ -990,7 +990,7 @@ namespace DashBoard
 
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskActive" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskActive" );
                     if (newValue != null )
                     {
                         return (bool)newValue;
@@ -1020,7 +1020,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskPriority" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskPriority" );
                     if (newValue != null )
                     {
                         // The chosen priority must be boxed as int.
@@ -1049,7 +1049,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskDeadline" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskDeadline" );
                     if (newValue != null )
                     {
                         return (DMPDateTime)newValue;
@@ -1210,7 +1210,7 @@ namespace DashBoard
                 // New tasks skip the chosen value and show their stored level.
                 if(this.ShowSelectedValues && this.HasChanges && !this.isNew)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskOutlineLevel" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskOutlineLevel" );
                     if (newValue != null )
                     {
                         // Only a chosen level gets the offset added; the stored level is returned
@@ -1244,7 +1244,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskOutlineNumber" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskOutlineNumber" );
                     if (newValue != null )
                     {
                         return (String)newValue;
@@ -1274,7 +1274,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskMilestone" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskMilestone" );
                     if (newValue != null )
                     {
                         return (bool)newValue;
@@ -1302,7 +1302,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskMarked" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskMarked" );
                     if (newValue != null )
                     {
                         return (bool)newValue;
@@ -1349,7 +1349,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    object newValue = this.ChangeListDescriptor.GetSelected(this.changes, "TaskIgnoreResourceCalendar" );
+                    object newValue = ChangeListDescriptor.GetSelected(this.changes, "TaskIgnoreResourceCalendar" );
                     if (newValue != null )
                     {
                         return (bool)newValue;
@@ -1477,7 +1477,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    DMPRelationSeparatorList newValue = (DMPRelationSeparatorList)this.ChangeListDescriptor.GetSelected(this.changes, "TaskPredecessorList" );
+                    DMPRelationSeparatorList newValue = (DMPRelationSeparatorList)ChangeListDescriptor.GetSelected(this.changes, "TaskPredecessorList" );
                     if (newValue != null )
                     {
                         return newValue;
@@ -1521,7 +1521,7 @@ namespace DashBoard
             {
                 if(this.ShowSelectedValues && this.HasChanges)
                 {
-                    DMPRelationSeparatorList newValue = (DMPRelationSeparatorList)this.ChangeListDescriptor.GetSelected(this.changes, "TaskSuccessorList" );
+                    DMPRelationSeparatorList newValue = (DMPRelationSeparatorList)ChangeListDescriptor.GetSelected(this.changes, "TaskSuccessorList" );
                     if (newValue != null )
                     {
                         return newValue;

@@ -914,7 +914,7 @@ namespace DashBoard
 			// columns exist.
 			if (MailTemplateProperties == null)
 			{
-				base.GetMailTemplateProperties(this.columnSet, mailTemplatePrefix, out MailTemplateProperties, out MailTemplateColumns);
+				base.GetMailTemplateProperties(columnSet, mailTemplatePrefix, out MailTemplateProperties, out MailTemplateColumns);
 			}
 
 			return MailTemplateProperties;

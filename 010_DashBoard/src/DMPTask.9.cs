@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DashBoard;
 using MelnoTia.Windows.PInvokes;
-using mspdi = OMS.SourceCode.Interop.Microsoft.Project.CSWrapper.DataType;
 using System.Linq;
 using Localization = MelnoTia.LiveProject.Localization;
 using ObraRo;
@@ -13,7 +12,7 @@ namespace DashBoard
 {
     public partial class DMPTask : DMBase , IDataGridViewMoveRow, IGanttTask , IMailTemplateObject , ICalendarTask
     {
-        public enum TaskStates { TASK_ON_TIME, TASK_LATE, TASK_COMPLETE };
+        public enum TaskStates { TASK_ON_TIME, TASK_LATE, TASK_COMPLETE, NOT_STARTED };
         public enum PropertyStates { NO_CHANGES, NO_CONFLICT, CONFLICT, SELECTED_ORIGINAL, SELECTED_NEW_VALUE };
 
         /// <summary>

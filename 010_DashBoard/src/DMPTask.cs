@@ -18,6 +18,8 @@ namespace DashBoard
 
         #region private variables
 
+        public const int NOT_FOUND = -1;
+
         private int UniqueID = NOT_FOUND;
         private int ID = NOT_FOUND;
         private int ParentUniqueID = NOT_FOUND;

@@ -117,7 +117,7 @@ namespace DashBoard
             }
             else if (this.DataGridView is QuickDataGridViewBugzillaControl)
             {
-                retC = new CustomField(typeof(string), null);
+                retC = new CustomField(typeof(string), null, null);
                 retC.Name = OwningColumn.HeaderText;
             }
 
@@ -458,7 +458,7 @@ namespace DashBoard
                 using (CustomAutoFilterDialog CAD = new CustomAutoFilterDialog())
                 {
                     List<CustomField> cfs = new List<CustomField>();
-                    cfs.Add(new CustomField(null, null));
+                    cfs.Add(new CustomField(null, null, null));
                     CustomField cf = GetCustomField();
                     if (cf != null)
                         cfs.Add(cf);

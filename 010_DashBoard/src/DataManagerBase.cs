@@ -292,7 +292,47 @@ namespace DashBoard
         {
             // The first load runs when initialization completes.
             if (disposed || !initializeDone) return;
+            lock (reloadLock)
+            {
+                if (reloadDisabled > 0)
+                {
+                    reloadMissed = true;
+                    return;
+                }
+            }
             CheckValidData(source);
+        }
+
+        private int reloadDisabled = 0;
+        private bool reloadMissed = false;
+        private object reloadLock = new object();
+
+        /// <summary>
+        /// Holds back reloads while the program writes the plan file itself.
+        /// </summary>
+        public void DisableReload()
+        {
+            lock (reloadLock)
+            {
+                reloadDisabled++;
+            }
+        }
+
+        /// <summary>
+        /// Lets reloads happen again; a change reported meanwhile is loaded now.
+        /// </summary>
+        public void EnableReload()
+        {
+            bool reload;
+            lock (reloadLock)
+            {
+                if (reloadDisabled > 0) reloadDisabled--;
+                reload = reloadDisabled == 0 && reloadMissed;
+                if (reload) reloadMissed = false;
+            }
+            DataEncapsulator source = Source;
+            if (reload && source != null)
+                CheckValidData(source);
         }
 
         private void encapsulator_DataAvailabilityStatusEvent(DataEncapsulator source)

@@ -1,13 +1,11 @@
 using System;
 using System.Collections.Generic;
-using java.util.zip;
 using java.io;
 using net.sf.mpxj;
 using net.sf.mpxj.reader;
 using java.util;
 using MelnoTia.LiveProject.UI;
 using MelnoTia;
-using NGenerics.Misc;
 
 namespace DashBoard
 {

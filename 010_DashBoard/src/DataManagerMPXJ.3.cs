@@ -10,7 +10,6 @@ using net.sf.mpxj;
 using MelnoTia.LiveProject.UI;
 
 using NGenerics.DataStructures;
-using NGenerics.Extensions;
 
 namespace DashBoard
 {

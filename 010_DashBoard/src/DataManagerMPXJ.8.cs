@@ -1,4 +1,4 @@
-using System;using BasicListManagementLibrary;using ObraRo;using ObraRo.Web.LiveProject12;using MelnoTia.LiveProject.Localization;using LiveProjectClassLibrary;using System.Collections.Generic;using System.Collections.ObjectModel;using System.Globalization;using System.Text;using System.Text.RegularExpressions;using net.sf.mpxj;using net.sf.mpxj.mpp;using net.sf.mpxj.mpx;using net.sf.mpxj.planner;using net.sf.mpxj.reader;using net.sf.mpxj.writer;
+using System;using BasicListManagementLibrary;using ObraRo;using MelnoTia.LiveProject.Localization;using LiveProjectClassLibrary;using System.Collections.Generic;using System.Collections.ObjectModel;using System.Globalization;using System.Text;using System.Text.RegularExpressions;using net.sf.mpxj;using net.sf.mpxj.mpp;using net.sf.mpxj.mpx;using net.sf.mpxj.reader;using net.sf.mpxj.writer;
 namespace DashBoard
 {
     /// <summary>

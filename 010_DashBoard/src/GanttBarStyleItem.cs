@@ -130,6 +130,8 @@ namespace DashBoard
             NOTSTARTED,
 
             //DEADLINE
+            [Description("Deadline")]
+            DEADLINE,
                 // START
             [Description("Started Late")]
             STARTEDLATE,
@@ -467,6 +469,8 @@ namespace DashBoard
                     return (!task.IsStarted());
 
                 //DEADLINE
+                case GanttConditions.DEADLINE:
+                    return DMPDateTime.IsValid(task.GetDeadline());
                 case GanttConditions.STARTEDLATE:
                     return task.IsStartedLate();
                 case GanttConditions.NOTSTARTEDLATE:

@@ -9,11 +9,9 @@ using System.Security.Cryptography;
 
 using MelnoTia.LiveProject.UI;
 using MelnoTia.LiveProject.Localization;
-using DashBoard.Controls.MessageBoard;
 using DashBoard.Controls.Dashboards;
 using DashBoard.Controls;
 using LiveProjectClassLibrary;
-using DashBoard.Controls.Dashboard;
 using DashBoard.Forms;
 
 namespace DashBoard

@@ -186,7 +186,7 @@ namespace DashBoard
                 }
                 catch (Exception ee)
                 {
-                    CommonResources.Logging.Log(ee);
+                    Logging.Log(ee);
                 }
             }
         }
@@ -201,7 +201,7 @@ namespace DashBoard
                 }
                 catch (Exception ee)
                 {
-                    CommonResources.Logging.Log(ee);
+                    Logging.Log(ee);
                 }
                 // Cleared even if Dispose throws, so a later request can open a new dialog.
                 this.requestTrialDialog = null;

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using ExceptionHandler;
+using ObraRo;
 
 
 using System.Drawing;
-using NGenerics.DataStructures.General;
 
 
 namespace DashBoard

@@ -11,7 +11,6 @@ namespace DashBoard
     using DashBoard.Controls.Dashboards;
     using DashBoard.Controls.Charts;
 
-    using MelnoTia.LiveProject.UI.Fonts;
     using LiveProjectRemoteClientLibrary;
 
     /// <summary>

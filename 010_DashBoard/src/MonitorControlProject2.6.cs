@@ -20,9 +20,6 @@ using LiveProjectRemoteClientLibrary;
 
 using LumenWorks.Framework.IO.Csv;
 
-using ObraRo.Shared;
-using configRVI = global::LiveProjectRemoteDataFilesLibrary.DataFilesModificationInfo.fileModification.RemoteConfigFile;
-using typeRVI = global::LiveProjectRemoteDataFilesLibrary.DataFilesModificationInfo.fileModification.RemoteDataFile.ValueTypes;
 
 namespace DashBoard
 {

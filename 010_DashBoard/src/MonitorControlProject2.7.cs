@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using DashBoard.CustomGantt;
 using MelnoTia.LiveProject.Localization;
 using DashBoard;
-using NGenerics.Extensions;
 using System.Collections.Generic;
 using MelnoTia.Windows;
 namespace DashBoard

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using BasicListManagementLibrary;
-using BasicListManagementLibrary.DataManagement;
-using BasicListManagementLibrary.Formatting;
 using ExceptionHandler;
 using ExplorerControlLibrary;
 using MelnoTia.LiveProject.Localization;
@@ -13,7 +11,6 @@ using MelnoTia.LiveProject.UI;
 using MelnoTia.Windows.PInvokes;
 using ObraRo;
 using LiveProjectClassLibrary;
-using LiveProjectClassLibrary.DashBoardManagement;
 using LiveProjectRemoteClientLibrary;
 using SharePointLibrary;
 using StickyWindows;
@@ -414,16 +411,6 @@ namespace DashBoard
             return new GanttInterfaceHelperClass.StartStopDate(AbsStart, AbsEnd);
         }
 
-        //members to handle the giving gantt a task height and the size of row heading
-        private int[] rowHeights;
-        private int[] rowOffsets;
-        /// <summary>
-        /// The text flags start as four-element arrays so their accessors work before
-        /// GetTaskHeight. rowHeights and rowOffsets are only allocated inside GetTaskHeight, so
-        /// GetGanttRowHeight and GetGanttRowOffset depend on it having run.
-        /// </summary>
-        private bool[] topTextUsed = new bool[4];
-        private bool[] bottomTextUsed = new bool[4];
         public int GetTaskHeight()
         {
             // These early returns give a single default height without rebuilding the row arrays,

@@ -311,7 +311,7 @@ namespace DashBoard
             ResourceSourceForMail = new List<IMailTemplateObject>();
             ProjectSourceForMail = new List<IMailTemplateObject>();
 
-            if (View == DashBoard.MonitorControlProject2.ProjectViews.GANTT_VIEW)
+            if (View == DashBoard.MonitorControlProject2.ProjectViews.TASK_GANTT_VIEW)
             {
                 List<DataGridViewRow> selectedrows = QDV.GetSelectedRows();
                 bool selected = false;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using DataTable = System.Data.DataTable;
 using ExplorerControlLibrary;
 using System.Collections;
-using Microsoft.Web.Services3.Messaging;
 using System.Text.RegularExpressions;
 
 
@@ -331,6 +330,7 @@ namespace DashBoard
         private bool UserBottomCalendarHeaderTickLines = true;
         #endregion
 
+        //members to handle the giving gantt a task height and the size of row heading
         private int[] rowHeights = new int[4];
         private int[] rowOffsets = new int[4];
         private bool[] topTextUsed = new bool[4];
@@ -383,6 +383,7 @@ namespace DashBoard
             // InitializeComponent must run first so the designer controls exist and InitialSize
             // takes the designer size.
             InitializeComponent();
+            InitializeGanttInvokers();
             InitialSize = this.Size;
             //Register events
             QDV.VisibleRowsChangedEvent += new QuickDataGridViewControl.VisibleRowsChangedEventHandler(QDV_VisibleRowsChangedEvent);

@@ -5,7 +5,6 @@ using ExplorerControlLibrary;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections;
-using LumenWorks.Framework.Utils;
 using LumenWorks.Framework.IO.Csv;
 using Microsoft.Win32;
 using MelnoTia.LiveProject.UI;

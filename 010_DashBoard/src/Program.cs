@@ -57,8 +57,9 @@ namespace DashBoard
             Logging.Log("Checking for existing instance");
             try
             {
-                // Fills procCount with the number of processes running under this product name.
-                ObraRo.ProcessServices.IsProcessRunning(Application.ProductName, ref procCount);
+                // Fills procCount with the number of processes running this program (named after
+                // its executable, which is not the product name).
+                ObraRo.ProcessServices.IsProcessRunning(System.Diagnostics.Process.GetCurrentProcess().ProcessName, ref procCount);
                 string[] args = CommonFunctions.GetCommandLineArgs(false).ToArray();
                 // Startup stops only if instance registration fails and more than one process is
                 // running. A failed registration with a single process carries on.

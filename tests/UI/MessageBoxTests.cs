@@ -18,12 +18,13 @@ namespace Tests.UI
             bool answered = false;
             // As DataManagerMPXJ does when loading ends while its query is open: close the box by its title.
             Thread closer = new Thread(() => { while (!answered) { MessageBoxPlus.CloseMessageBox(title); Thread.Sleep(200); } });
+            closer.IsBackground = true;
             closer.Start();
 
             DialogResult result = MessageBoxPlus.Show("Abort loading?", title, MessageBoxButtons.OKCancel,
                 MessageBoxIcon.Warning, MessageBoxPlus.MessageBoxModality.StickyWindow);
             answered = true;
-            closer.Join();
+            Assert.True(closer.Join(10000));
 
             Assert.Equal(DialogResult.Cancel, result);
         }

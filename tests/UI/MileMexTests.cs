@@ -80,8 +80,10 @@ namespace Tests.UI
         public void WaitDialogIsClosedFromAnotherThread()
         {
             BaseDialog dialog = new BaseDialog();
+            bool shown = false;
+            dialog.Shown += delegate { shown = true; };
             dialog.ShowWaitDialog();
-            Assert.True(SpinWait.SpinUntil(() => dialog.IsHandleCreated && dialog.Visible, 10000));
+            Assert.True(SpinWait.SpinUntil(() => shown, 10000));
 
             dialog.CloseWaitDialog();
             Assert.True(SpinWait.SpinUntil(() => dialog.IsDisposed, 10000));

@@ -11,7 +11,6 @@ using System.Windows.Forms;
 using MelnoTia.Windows.PInvokes;
 using DashBoard.Controls.Dashboards;
 
-using NGenerics.Patterns;
 
 using Dundas.Charting.WinControl;
 using Dundas.Extensions;
@@ -333,7 +332,7 @@ namespace DashBoard.Controls.Charts
             this.Chart.MouseClick += new MouseEventHandler(Chart_MouseClick);
             this.Chart.MouseMove += new MouseEventHandler(Chart_MouseMove);
             this.Chart.MouseLeave +=new EventHandler(Chart_MouseLeave);
-            this.Chart.PostPaint += new PaintEventHandler(Chart_PostPaint);
+            this.Chart.PostPaint += new Dundas.Charting.WinControl.PaintEventHandler(Chart_PostPaint);
 
             // This sets autosize off, but ConfigureLimitWidth at the end turns it back on.
             ConfigureAutoSize();

@@ -1,6 +1,5 @@
 namespace DashBoard.Controls.Charts {
 	using Dundas.Charting.WinControl;
-	using Dundas.Charting.WinControl.Styles;
 	using DashBoard.Controls.Dashboards;
 	using MelnoTia.Windows.PInvokes;
 	using System;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-using NGenerics.DataStructures.General;
 using Dundas.Charting.WinControl;
 using MelnoTia.Windows.PInvokes;
 using DashBoard.Controls.Dashboards;

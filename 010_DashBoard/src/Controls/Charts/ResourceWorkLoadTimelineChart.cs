@@ -6,12 +6,10 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
 
-using MelnoTia.LiveProject.UI.Toolbar;
 using MelnoTia.Windows.PInvokes;
 
 using MelnoTia;
 using DashBoard.Controls.Dashboards;
-using DashBoard.Controls.ColumnSelection;
 using System.ComponentModel;
 using Dundas.Charting.WinControl;
 

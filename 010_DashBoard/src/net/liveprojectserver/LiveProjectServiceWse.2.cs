@@ -15,7 +15,7 @@ namespace DashBoard.net.liveprojectserver {
         /// literal style the parameter names become XML element names, so renaming a parameter
         /// changes the message on the wire.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/GetAllSettings", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/GetAllSettings", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus GetAllSettings(out ServerSettings[] settings) {
             // Invoke finds the SOAP metadata by looking up the method of this class with the given
             // name, so the string must match the C# method name exactly. Renaming one without the
@@ -55,7 +55,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/GetSettingsByResource", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/GetSettingsByResource", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus GetSettingsByResource(uint resourceId, out ServerSettings[] settings) {
             object[] results = this.Invoke("GetSettingsByResource", new object[] {
                         resourceId});
@@ -87,7 +87,7 @@ namespace DashBoard.net.liveprojectserver {
         /// results cannot be cast to the older types, so the two families must not be mixed in one
         /// call path.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/GetSettingsByResource2", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/GetSettingsByResource2", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SRST GetSettingsByResource2(uint resourceId, out SST[] settings) {
             object[] results = this.Invoke("GetSettingsByResource2", new object[] {
                         resourceId});
@@ -114,7 +114,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/GetSettingsByResourceAndType", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/GetSettingsByResourceAndType", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus GetSettingsByResourceAndType(uint resourceId, SETTINGS_TYPES type, out ServerSettings settings) {
             // An enum argument is serialized by member name, so a SETTINGS_TYPES value that is not
             // a declared member cannot be serialized and the call fails before anything is sent.
@@ -151,7 +151,7 @@ namespace DashBoard.net.liveprojectserver {
         /// type is an int here, while GetSettingsByResourceAndType takes SETTINGS_TYPES. This call
         /// sends a raw number with no enum check on the client.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/GetSettingsByResourceAndType2", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/GetSettingsByResourceAndType2", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SRST GetSettingsByResourceAndType2(uint resourceId, int type, out SST settings) {
             object[] results = this.Invoke("GetSettingsByResourceAndType2", new object[] {
                         resourceId,
@@ -180,7 +180,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/AddSetting", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/AddSetting", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus AddSetting(ServerSettings settings) {
             // The whole ServerSettings object is sent, and only a status comes back. Any values
             // the server assigns are not returned to the caller by this call.
@@ -208,7 +208,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/RemoveSettings", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/RemoveSettings", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus RemoveSettings(ServerSettings settings) {
             object[] results = this.Invoke("RemoveSettings", new object[] {
                         settings});
@@ -234,7 +234,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/UpdateSettings", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/UpdateSettings", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus UpdateSettings(ServerSettings settings) {
             object[] results = this.Invoke("UpdateSettings", new object[] {
                         settings});
@@ -260,7 +260,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/UpdateSettings2", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/UpdateSettings2", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SRST UpdateSettings2(SST settings) {
             object[] results = this.Invoke("UpdateSettings2", new object[] {
                         settings});
@@ -286,7 +286,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/Login", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/Login", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus Login(string guid, bool force) {
             // guid and force are sent as the wrapped elements "guid" and "force", so these
             // parameter names are part of the message format.
@@ -316,7 +316,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/Logout", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/Logout", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus Logout(string guid) {
             object[] results = this.Invoke("Logout", new object[] {
                         guid});
@@ -342,7 +342,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/IsLoggedIn", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/IsLoggedIn", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus IsLoggedIn(string guid, ref int timeout) {
             // The caller's timeout is included in the request as well as being read back
             // afterwards, so whatever value it holds is sent to the server.
@@ -384,7 +384,7 @@ namespace DashBoard.net.liveprojectserver {
         /// Each collection in the response has its own status output just before it, separate from
         /// the overall status returned from results[0].
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/GetAll", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/GetAll", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus GetAll(bool IncludeCompleted, bool AllPending, System.DateTime since, out ReturnStatus accountR, out ServerAccount account, out ReturnStatus licenseR, out ServerLicense license, out ACCOUNT_TYPES type, out ReturnStatus licensesR, out ServerLicense[] licenses, out ReturnStatus usersR, out ServerUser[] users, out ReturnStatus rootUsersR, out ServerUser[] rootUsers, out ReturnStatus participantsR, out ServerParticipant[] participants, out ReturnStatus resourcesR, out ServerResource[] resources, out ReturnStatus transactionsR, out ServerTransaction[] transactions) {
             // The XmlSerializer writes since according to its DateTimeKind: Utc gets a Z, Local
             // gets the local offset, and Unspecified gets neither. Passing values of different
@@ -440,7 +440,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/GetAllWithTimestamp", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/GetAllWithTimestamp", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus GetAllWithTimestamp(bool IncludeCompleted, bool AllPending, System.DateTime since, ref System.DateTime timestamp, out ReturnStatus accountR, out ServerAccount account, out ReturnStatus licenseR, out ServerLicense license, out ACCOUNT_TYPES type, out ReturnStatus licensesR, out ServerLicense[] licenses, out ReturnStatus usersR, out ServerUser[] users, out ReturnStatus rootUsersR, out ServerUser[] rootUsers, out ReturnStatus participantsR, out ServerParticipant[] participants, out ReturnStatus resourcesR, out ServerResource[] resources, out ReturnStatus transactionsR, out ServerTransaction[] transactions) {
             object[] results = this.Invoke("GetAllWithTimestamp", new object[] {
                         IncludeCompleted,
@@ -497,7 +497,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/GetAllWithTimestamp2", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/GetAllWithTimestamp2", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SRST GetAllWithTimestamp2(bool IncludeCompleted, bool AllPending, System.DateTime since, ref System.DateTime timestamp, out SRST accountR, out SAT account, out SRST licenseR, out SLT license, out int accountType, out SRST licensesR, out SLT[] licenses, out SRST usersR, out SUT[] users, out SRST rootUsersR, out SUT[] rootUsers, out SRST participantsR, out SPT[] participants, out SRST resourcesR, out SRT[] resources, out SRST transactionsR, out STT[] transactions) {
             object[] results = this.Invoke("GetAllWithTimestamp2", new object[] {
                         IncludeCompleted,
@@ -549,7 +549,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/GetAllExplorer", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/GetAllExplorer", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus GetAllExplorer(out ReturnStatus usersR, out ServerUser[] users, out ReturnStatus participantsR, out ServerParticipant[] participants, out ReturnStatus resourcesR, out ServerResource[] resources) {
             // This operation takes no input and returns complete user, participant and resource
             // lists. GetAllExplorerSince returns only changes and deletions relative to a time.
@@ -587,7 +587,7 @@ namespace DashBoard.net.liveprojectserver {
         /// changed-record array comes with a uint[] of deleted ids, so a caller applying changes
         /// needs both the updates and the removals from the same response.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://syncservice.example/GetAllExplorerSince", RequestNamespace="http://syncservice.example/", ResponseNamespace="http://syncservice.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/GetAllExplorerSince", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus GetAllExplorerSince(ref System.DateTime since, out ReturnStatus usersR, out ServerUser[] users, out uint[] deletedUsers, out ReturnStatus participantsR, out ServerParticipant[] participants, out uint[] deletedParticipants, out ReturnStatus resourcesR, out ServerResource[] resources, out uint[] deletedResources) {
             object[] results = this.Invoke("GetAllExplorerSince", new object[] {
                         since});

@@ -39,7 +39,7 @@ namespace DashBoard.net.liveprojectserver {
         /// operation. Its child elements take their names from the C# parameter names, so renaming
         /// a parameter here changes the XML the server receives.
         /// </summary>
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/GetLog", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/GetLog", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus GetLog(ServerResource resource, out LogEntry[] logEntries) {
             // Invoke looks up the proxy method by this name string through reflection and reads
             // its SOAP attribute. The string must therefore stay equal to the C# method name, or
@@ -79,7 +79,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/DownloadFileRevision", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/DownloadFileRevision", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus DownloadFileRevision(ServerResource resource, long revision, long offset, int bufferSize, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] out byte[] chunk) {
             // offset is a long, so positions past 2147483647 can be requested. bufferSize is an
             // int, so one request can ask for at most that many bytes. Reading in 65536-byte
@@ -117,7 +117,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/DownloadFileRevision2", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/DownloadFileRevision2", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SRST DownloadFileRevision2(SRT resource, long revision, long offset, int bufferSize, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] out byte[] chunk) {
             // This is a separate SOAP action and operation from DownloadFileRevision and uses the
             // SRT and SRST types, so each form needs its own operation on the server. It has the
@@ -153,7 +153,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/GetResources", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/GetResources", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus GetResources(out ServerResource[] resources) {
             // The operation takes no parameters, but Invoke still needs an argument array, so an
             // empty one is passed. The call blocks the calling thread until the response arrives,
@@ -182,7 +182,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/GetResources2", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/GetResources2", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SRST GetResources2(out SRT[] resources) {
             object[] results = this.Invoke("GetResources2", new object[0]);
             // Same layout as GetResources, with SRT elements: index 1 is the list and index 0 the
@@ -209,7 +209,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/AddResources", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/AddResources", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus AddResources(ref ServerResource[] resources, out ReturnStatus[] statuses) {
             // The caller's resources array is sent, and the reference is then replaced by the
             // array at index 1 of the response. The per-item statuses come at index 2 and the
@@ -244,7 +244,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/AddResources2", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/AddResources2", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SRST AddResources2(ref SRT[] resources, out SRST[] statuses) {
             // Same exchange as AddResources, with SRT items and SRST statuses. The caller's array
             // reference is replaced from index 1, and the item statuses are read from index 2.
@@ -274,7 +274,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/RemoveResource", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/RemoveResource", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus RemoveResource(ServerResource resource) {
             object[] results = this.Invoke("RemoveResource", new object[] {
                         resource});
@@ -301,7 +301,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/RemoveResource2", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/RemoveResource2", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SRST RemoveResource2(SRT resource) {
             // Only the SRST status comes back. The resource argument is passed by value and is not
             // refreshed from the response.
@@ -329,7 +329,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/UpdateResource", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/UpdateResource", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus UpdateResource(ServerResource updatedResource) {
             // updatedResource is passed by value and not refreshed from the response, so only the
             // returned status shows the outcome.
@@ -357,7 +357,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/UpdateResource2", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/UpdateResource2", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SRST UpdateResource2(SRT updatedResource) {
             // Like UpdateResource, with SRT and SRST. The argument is not refreshed from the
             // response.
@@ -385,7 +385,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/UploadFile", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/UploadFile", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus UploadFile(ServerResource resource, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer, long offset, int bytesRead) {
             // XmlSerializer base64-encodes the whole buffer array regardless of bytesRead, while
             // offset and bytesRead travel as separate values. For example, a 65536-byte buffer
@@ -421,7 +421,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/UploadFileWithLog", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/UploadFileWithLog", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus UploadFileWithLog(ServerResource resource, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer, long offset, int bytesRead, string logMessage) {
             // Same chunk arguments as UploadFile, with logMessage sent as a fifth element after
             // bytesRead. The whole buffer is still encoded regardless of bytesRead.
@@ -457,7 +457,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/UploadFileWithLog2", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/UploadFileWithLog2", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SRST UploadFileWithLog2(SRT resource, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer, long offset, int bytesRead, string logMessage) {
             // Same as UploadFileWithLog, with SRT and SRST. The five arguments must stay in this
             // order to match the signature.
@@ -493,7 +493,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/UploadFileStart", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/UploadFileStart", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SRST UploadFileStart(ref SRT resource, string hash, ref bool filesMatch) {
             // Both ref values are sent with the request as well as read back. The input value of
             // filesMatch is part of the request, and on return the caller's resource and
@@ -538,7 +538,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/UploadFile2", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/UploadFile2", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SRST UploadFile2(SRT resource, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] byte[] buffer, long offset, int bytesRead) {
             // Chunk upload for SRT resources. The whole buffer array is encoded whatever bytesRead
             // says, and offset and bytesRead are sent as given.
@@ -572,7 +572,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/UploadFileFinish", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/UploadFileFinish", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SRST UploadFileFinish(SRT resource, string hash, string logMessage) {
             // The hash and logMessage are sent, and only a status is returned. Any outcome of this
             // step reaches the caller through that status alone.
@@ -604,7 +604,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/DownloadFile", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/DownloadFile", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public ReturnStatus DownloadFile(ServerResource resource, long offset, int bufferSize, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] out byte[] chunk) {
             // No revision argument is passed, unlike DownloadFileRevision. The chunk is read from
             // index 1 and the status from index 0.
@@ -637,7 +637,7 @@ namespace DashBoard.net.liveprojectserver {
             }
         }
         
-        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://sync-service.example/DownloadFile2", RequestNamespace="http://sync-service.example/", ResponseNamespace="http://sync-service.example/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
+        [System.Web.Services.Protocols.SoapDocumentMethodAttribute("http://liveprojectserver.net/DownloadFile2", RequestNamespace="http://liveprojectserver.net/", ResponseNamespace="http://liveprojectserver.net/", Use=System.Web.Services.Description.SoapBindingUse.Literal, ParameterStyle=System.Web.Services.Protocols.SoapParameterStyle.Wrapped)]
         public SRST DownloadFile2(SRT resource, long offset, int bufferSize, [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")] out byte[] chunk) {
             // Same as DownloadFile, with SRT and SRST. The chunk comes from index 1 and may be
             // null.

@@ -47,13 +47,13 @@ namespace DashBoard.net.liveprojectserver {
         }
         
         private void OnGetFileSizeOperationCompleted(object arg) {
-            // When vy is null the completion, including any error or cancellation, is dropped
+            // When GetFileSizeCompleted is null the completion, including any error or cancellation, is dropped
             // without notice.
-            if ((this.vy != null)) {
+            if ((this.GetFileSizeCompleted != null)) {
                 // arg comes from InvokeAsync; its Results array has the same layout as the one
                 // Invoke returns.
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.vy(this, new GetFileSizeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetFileSizeCompleted(this, new GetFileSizeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -86,10 +86,10 @@ namespace DashBoard.net.liveprojectserver {
         }
         
         private void OnGetFileSize2OperationCompleted(object arg) {
-            // When vz is null the completion is dropped, errors included.
-            if ((this.vz != null)) {
+            // When GetFileSize2Completed is null the completion is dropped, errors included.
+            if ((this.GetFileSize2Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.vz(this, new GetFileSize2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetFileSize2Completed(this, new GetFileSize2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -124,10 +124,10 @@ namespace DashBoard.net.liveprojectserver {
         }
         
         private void OnGetFileRevisionSizeOperationCompleted(object arg) {
-            // With wa null, the completion and any error are discarded.
-            if ((this.wa != null)) {
+            // With GetFileRevisionSizeCompleted null, the completion and any error are discarded.
+            if ((this.GetFileRevisionSizeCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.wa(this, new GetFileRevisionSizeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetFileRevisionSizeCompleted(this, new GetFileRevisionSizeCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -157,10 +157,10 @@ namespace DashBoard.net.liveprojectserver {
         }
         
         private void OnGetFileHashOperationCompleted(object arg) {
-            // With wb null, the completion and any error are discarded.
-            if ((this.wb != null)) {
+            // With GetFileHashCompleted null, the completion and any error are discarded.
+            if ((this.GetFileHashCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.wb(this, new GetFileHashCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetFileHashCompleted(this, new GetFileHashCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -190,10 +190,10 @@ namespace DashBoard.net.liveprojectserver {
         }
         
         private void OnGetFileHash2OperationCompleted(object arg) {
-            // With wc null, the completion and any error are discarded.
-            if ((this.wc != null)) {
+            // With GetFileHash2Completed null, the completion and any error are discarded.
+            if ((this.GetFileHash2Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.wc(this, new GetFileHash2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetFileHash2Completed(this, new GetFileHash2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -228,10 +228,10 @@ namespace DashBoard.net.liveprojectserver {
         }
         
         private void OnGetTransactionsSinceOperationCompleted(object arg) {
-            // With wd null, the completion and any error are discarded.
-            if ((this.wd != null)) {
+            // With GetTransactionsSinceCompleted null, the completion and any error are discarded.
+            if ((this.GetTransactionsSinceCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.wd(this, new GetTransactionsSinceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetTransactionsSinceCompleted(this, new GetTransactionsSinceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -273,10 +273,10 @@ namespace DashBoard.net.liveprojectserver {
         }
         
         private void OnGetCompletedTransactionsSinceWithTimestampOperationCompleted(object arg) {
-            // With we null, the completion and any error are discarded.
-            if ((this.we != null)) {
+            // With GetCompletedTransactionsSinceWithTimestampCompleted null, the completion and any error are discarded.
+            if ((this.GetCompletedTransactionsSinceWithTimestampCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.we(this, new GetCompletedTransactionsSinceWithTimestampCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCompletedTransactionsSinceWithTimestampCompleted(this, new GetCompletedTransactionsSinceWithTimestampCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -314,10 +314,10 @@ namespace DashBoard.net.liveprojectserver {
         }
         
         private void OnGetCompletedTransactionsSinceWithTimestamp2OperationCompleted(object arg) {
-            // With wf null, the completion and any error are discarded.
-            if ((this.wf != null)) {
+            // With GetCompletedTransactionsSinceWithTimestamp2Completed null, the completion and any error are discarded.
+            if ((this.GetCompletedTransactionsSinceWithTimestamp2Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.wf(this, new GetCompletedTransactionsSinceWithTimestamp2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCompletedTransactionsSinceWithTimestamp2Completed(this, new GetCompletedTransactionsSinceWithTimestamp2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -351,10 +351,10 @@ namespace DashBoard.net.liveprojectserver {
         }
         
         private void OnGetCompletedTransactionsSinceOperationCompleted(object arg) {
-            // With wg null, the completion and any error are discarded.
-            if ((this.wg != null)) {
+            // With GetCompletedTransactionsSinceCompleted null, the completion and any error are discarded.
+            if ((this.GetCompletedTransactionsSinceCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.wg(this, new GetCompletedTransactionsSinceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCompletedTransactionsSinceCompleted(this, new GetCompletedTransactionsSinceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -387,10 +387,10 @@ namespace DashBoard.net.liveprojectserver {
         }
         
         private void OnGetCompletedTransactionsSince2OperationCompleted(object arg) {
-            // With wh null, the completion and any error are discarded.
-            if ((this.wh != null)) {
+            // With GetCompletedTransactionsSince2Completed null, the completion and any error are discarded.
+            if ((this.GetCompletedTransactionsSince2Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.wh(this, new GetCompletedTransactionsSince2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetCompletedTransactionsSince2Completed(this, new GetCompletedTransactionsSince2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -419,10 +419,10 @@ namespace DashBoard.net.liveprojectserver {
         }
         
         private void OnGetTransactionsOperationCompleted(object arg) {
-            // With wi null, the completion and any error are discarded.
-            if ((this.wi != null)) {
+            // With GetTransactionsCompleted null, the completion and any error are discarded.
+            if ((this.GetTransactionsCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.wi(this, new GetTransactionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetTransactionsCompleted(this, new GetTransactionsCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -450,10 +450,10 @@ namespace DashBoard.net.liveprojectserver {
         }
         
         private void OnGetTransactions2OperationCompleted(object arg) {
-            // With wj null, the completion and any error are discarded.
-            if ((this.wj != null)) {
+            // With GetTransactions2Completed null, the completion and any error are discarded.
+            if ((this.GetTransactions2Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.wj(this, new GetTransactions2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetTransactions2Completed(this, new GetTransactions2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -487,10 +487,10 @@ namespace DashBoard.net.liveprojectserver {
         }
         
         private void OnGetAllTransactionsForTaskOperationCompleted(object arg) {
-            // With wk null, the completion and any error are discarded.
-            if ((this.wk != null)) {
+            // With GetAllTransactionsForTaskCompleted null, the completion and any error are discarded.
+            if ((this.GetAllTransactionsForTaskCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.wk(this, new GetAllTransactionsForTaskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetAllTransactionsForTaskCompleted(this, new GetAllTransactionsForTaskCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -522,10 +522,10 @@ namespace DashBoard.net.liveprojectserver {
         }
         
         private void OnGetAllTransactionsForTask2OperationCompleted(object arg) {
-            // With wl null, the completion and any error are discarded.
-            if ((this.wl != null)) {
+            // With GetAllTransactionsForTask2Completed null, the completion and any error are discarded.
+            if ((this.GetAllTransactionsForTask2Completed != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.wl(this, new GetAllTransactionsForTask2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetAllTransactionsForTask2Completed(this, new GetAllTransactionsForTask2CompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         
@@ -563,10 +563,10 @@ namespace DashBoard.net.liveprojectserver {
         }
         
         private void OnGetTransactionNotesSinceOperationCompleted(object arg) {
-            // With wm null, the completion and any error are discarded.
-            if ((this.wm != null)) {
+            // With GetTransactionNotesSinceCompleted null, the completion and any error are discarded.
+            if ((this.GetTransactionNotesSinceCompleted != null)) {
                 System.Web.Services.Protocols.InvokeCompletedEventArgs invokeArgs = ((System.Web.Services.Protocols.InvokeCompletedEventArgs)(arg));
-                this.wm(this, new GetTransactionNotesSinceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
+                this.GetTransactionNotesSinceCompleted(this, new GetTransactionNotesSinceCompletedEventArgs(invokeArgs.Results, invokeArgs.Error, invokeArgs.Cancelled, invokeArgs.UserState));
             }
         }
         

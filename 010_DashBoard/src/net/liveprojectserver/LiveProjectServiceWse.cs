@@ -5,7 +5,6 @@ namespace DashBoard.net.liveprojectserver {
     using System.Web.Services.Protocols;
     using System.Xml.Serialization;
     using Microsoft.Web.Services3;
-    using Microsoft.Web.Services3.Messaging;
     
     
     /// <remarks/>
