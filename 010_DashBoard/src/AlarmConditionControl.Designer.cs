@@ -29,7 +29,7 @@ namespace DashBoard
 			this.comparisonComboBox = new System.Windows.Forms.ComboBox();
 			this.conditionLabel = new System.Windows.Forms.Label();
 			this.valueDurationTextField = new DurationTextField();
-			this.valueDateTimePickerPlus = new DashBoard.Controls.DateTimePickerPlus();
+			this.valueDateTimePickerPlus = new MelnoTia.LiveProject.UI.DateTimePickerPlus();
 			this.valueNumericUpDownPlus = new NumericUpDownPlus();
 			((System.ComponentModel.ISupportInitialize)(this.removePictureBox)).BeginInit();
 			((System.ComponentModel.ISupportInitialize)(this.valueNumericUpDownPlus)).BeginInit();
@@ -220,7 +220,7 @@ namespace DashBoard
 		private System.Windows.Forms.ToolTip toolTip1;
 		private System.Windows.Forms.PictureBox removePictureBox;
 		private NumericUpDownPlus valueNumericUpDownPlus;
-		private DashBoard.Controls.DateTimePickerPlus valueDateTimePickerPlus;
+		private MelnoTia.LiveProject.UI.DateTimePickerPlus valueDateTimePickerPlus;
 		private System.Windows.Forms.ComboBox valueComboBox;
 		private System.Windows.Forms.Label valueLabel;
 		private System.Windows.Forms.Label selectFieldLabel;

@@ -199,7 +199,7 @@ namespace DashBoard
         {
             InitializeComponent();
             GraphicsServices.FixScaling(this);
-            this.Icon = MelnoTia.LiveProject.UI.ApplicationIcons.favicon;
+            this.Icon = ApplicationIcons.favicon;
             helpProvider1.SetHelpKeyword(this, "BugzillaAccountSetup.htm");
             helpProvider1.SetHelpNavigator(this,HelpNavigator.Topic);
         }
@@ -212,7 +212,7 @@ namespace DashBoard
         {
             InitializeComponent();
             GraphicsServices.FixScaling(this);
-            this.Icon = MelnoTia.LiveProject.UI.ApplicationIcons.favicon;
+            this.Icon = ApplicationIcons.favicon;
             helpProvider1.SetHelpKeyword(this, "BugzillaAccountSetup.htm");
             helpProvider1.SetHelpNavigator(this, HelpNavigator.Topic);
 

@@ -1,4 +1,5 @@
 using System;
+using ObraRo;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;

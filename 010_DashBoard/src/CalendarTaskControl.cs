@@ -1,4 +1,5 @@
 using System;
+using ObraRo;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -157,7 +158,7 @@ namespace DashBoard
                 // A task that is not a DMPTask makes this cast throw. The exception is logged and
                 // no editor opens.
                 DMPTask myTask = (DMPTask)task;
-                using (EditTaskDialog defTaskWin = new EditTaskDialog(myTask.DMP, myTask, DataManagerProject.TASKCHANGETYPE.CHANGE_TO_TASK)) defTaskWin.ShowDialog();
+                using (EditTaskDialog defTaskWin = new EditTaskDialog(myTask.DMP, myTask, DataManagerProject.TASKCHANGETYPE.CHANGE_TO_TASK, null)) defTaskWin.ShowDialog();
             }
             catch (Exception ex)
             {

@@ -15,6 +15,7 @@ using DashBoard;
 using ObraRo;
 using Logging = ObraRo.Logging;
 using MileMex;
+using MessageBoxPlus = MileMex.MessageBoxPlus;
 using MelnoTia.LiveProject.Localization;
 
 using MelnoTia.Windows.PInvokes;

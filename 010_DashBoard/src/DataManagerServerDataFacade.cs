@@ -8,6 +8,7 @@ using ObraRo;
 using MelnoTia.LiveProject.UI;
 
 using MileMex;
+using MessageBoxPlus = MileMex.MessageBoxPlus;
 
 using DashBoard.net.liveprojectserver;
 

@@ -1,4 +1,5 @@
 using System;
+using ObraRo;
 using DashBoard;
 using System.Windows.Forms;
 

@@ -46,6 +46,9 @@ namespace DashBoard
         private ToolStripButton printToolStripButton;
         private ToolStripButton closeToolStripButton;
         private ToolStripButton exitToolStripButton;
+        private ToolStripDropDownButton windowsToolStripDropDownButton;
+        private ToolStripMenuItem tileToolStripMenuItem;
+        private ToolStripMenuItem cascadeToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator1;
 
         private MonitorControlBase monitor;
@@ -75,6 +78,9 @@ namespace DashBoard
             this.printToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.closeToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.exitToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.windowsToolStripDropDownButton = new System.Windows.Forms.ToolStripDropDownButton();
+            this.tileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.cascadeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.toolStrip1.SuspendLayout();
             this.SuspendLayout();
@@ -86,6 +92,7 @@ namespace DashBoard
             this.detachToolStripButton,
             this.printToolStripButton,
             this.closeToolStripButton,
+            this.windowsToolStripDropDownButton,
             this.exitToolStripButton,
             this.toolStripSeparator1});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
@@ -122,6 +129,27 @@ namespace DashBoard
             this.exitToolStripButton.Name = "exitToolStripButton";
             this.exitToolStripButton.Text = "Exit";
             this.exitToolStripButton.ToolTipText = "Exit LiveProject.";
+            // 
+            // windowsToolStripDropDownButton
+            // 
+            this.windowsToolStripDropDownButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.windowsToolStripDropDownButton.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tileToolStripMenuItem,
+            this.cascadeToolStripMenuItem});
+            this.windowsToolStripDropDownButton.Name = "windowsToolStripDropDownButton";
+            this.windowsToolStripDropDownButton.Text = "Windows";
+            // 
+            // tileToolStripMenuItem
+            // 
+            this.tileToolStripMenuItem.Name = "tileToolStripMenuItem";
+            this.tileToolStripMenuItem.Text = "Tile Viewer Windows";
+            this.tileToolStripMenuItem.Click += new System.EventHandler(this.tileToolStripMenuItem_Click);
+            // 
+            // cascadeToolStripMenuItem
+            // 
+            this.cascadeToolStripMenuItem.Name = "cascadeToolStripMenuItem";
+            this.cascadeToolStripMenuItem.Text = "Cascade Viewer Windows";
+            this.cascadeToolStripMenuItem.Click += new System.EventHandler(this.cascadeToolStripMenuItem_Click);
             // 
             // toolStripSeparator1
             // 
@@ -295,12 +323,26 @@ namespace DashBoard
             form.Dispose();
         }
 
+        /// <summary>
+        /// Lines the viewer windows up from this one down and across the screen.
+        /// </summary>
+        private void tileToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DashboardController.TileMonitorsMenu(this);
+        }
+
+        private void cascadeToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DashboardController.CascadeMonitorsMenu(this);
+        }
+
         private void UpdateToolStripButtons()
         {
             bool detached = ownerMonitorForm != null;
             detachToolStripButton.Text = detached ? "Attach" : "Detach";
             detachToolStripButton.ToolTipText = detached ? "Show this viewer in a tab of the main window." : "Show this viewer in a window of its own.";
             closeToolStripButton.Visible = detached;
+            windowsToolStripDropDownButton.Visible = detached;
             exitToolStripButton.Visible = detached;
             printToolStripButton.Visible = detached;
         }

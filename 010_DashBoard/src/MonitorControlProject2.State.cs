@@ -185,12 +185,11 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// The table fonts the task's project sets for the task's row in the chosen view.
+        /// The table fonts the chosen Gantt view sets for a task's row.
         /// </summary>
-        private List<DMPFontStyle> GetFontStyle(DMPTask fontTask)
+        private List<DMPFontStyle> GetFontStyle(int fontTaskUniqueID)
         {
-            DMPGanttView ganttView = GetGanttView(fontTask.DMP);
-            return ganttView != null ? ganttView.GetFontStyle(fontTask.TaskUniqueID) : null;
+            return GanttView.GetFontStyle(fontTaskUniqueID);
         }
 
         private DateTime UserVisibleStartDate = DateTime.MinValue;

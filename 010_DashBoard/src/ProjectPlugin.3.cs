@@ -14,7 +14,6 @@ using MelnoTia.LiveProject.Localization;
 using MelnoTia.LiveProject.UI;
 using MelnoTia.Windows.PInvokes;
 using ObraRo;
-using MelnoTia.LiveProject.UI.DataSourceSelector;
 using Microsoft.Office.Interop.MSProject;
 using Microsoft.Office.Interop.Outlook;
 using Microsoft.Office.Interop.PowerPoint;

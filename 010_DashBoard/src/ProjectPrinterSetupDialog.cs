@@ -9,6 +9,7 @@ using ObraRo.Properties;
 using System.Net.Mail;
 using Dundas.Charting.WinControl;
 using MileMex;
+using MessageBoxPlus = MileMex.MessageBoxPlus;
 using DashBoard;
 using LiveProjectClassLibrary;
 using MelnoTia.LiveProject.UI;

@@ -8,7 +8,6 @@ using MelnoTia.Windows.PInvokes;
 using DashBoard.Forms;
 using Microsoft.Win32;
 using System.Data.SqlClient;
-using MelnoTia.LiveProject.UI.Forms;
 
 namespace DashBoard
 {

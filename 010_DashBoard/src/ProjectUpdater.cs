@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using MileMex;
+using MessageBoxPlus = MileMex.MessageBoxPlus;
 using ObraRo;
 using MelnoTia.LiveProject.UI;
 using DashBoard.net.liveprojectserver;

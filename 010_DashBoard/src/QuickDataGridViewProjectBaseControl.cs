@@ -45,7 +45,7 @@ namespace DashBoard
 
         // Inline editing: the row being edited, its edited copy and what the edit will send.
         public int EditRowIndex = -1;
-        protected object editedObject;
+        public object editedObject;
         protected DataManagerProject.TASKCHANGETYPE operation = DataManagerProject.TASKCHANGETYPE.CHANGE_TO_TASK;
         protected bool inlineRowValidating = false;
         protected InlineEditControl inlineEditControl;
@@ -424,6 +424,55 @@ namespace DashBoard
         #endregion
 
         #region Inline editing
+
+        /// <summary>
+        /// The copy an edit works on: suggested values are taken in for fields the user may edit,
+        /// the user's own choices for the others, and assignment suggestions on its assignments.
+        /// </summary>
+        protected DMPTask SetupTaskForEditing(DMPTask task)
+        {
+            bool showSuggestion = task.ShowSelectedValues;
+            task.ShowSelectedValues = false;
+            DMPTask newTask = (DMPTask)task.Clone();
+            newTask.DMP = task.DMP;
+            task.ShowSelectedValues = showSuggestion;
+            if (!newTask.IsRejected)
+                newTask.TakeSnapshot();
+
+            foreach (ChangeListDescriptor CD in newTask.changes)
+            {
+                if (DMPAssignment.IsAssignmentProperty(CD.PropertyName))
+                    continue;
+                if (!DMPTask.EditablePropertiesList.Contains(CD.PropertyName))
+                {
+                    if (CD.SelectedValue != null)
+                        newTask.SetProperty(CD.PropertyName, CD.SelectedValue);
+                    continue;
+                }
+                object value = CD.GetSuggestedValue(newTask.IsRejected, newTask.isNew);
+                if (value == null)
+                    continue;
+                if (CD.PropertyName == "TaskOutlineLevel")
+                    newTask.SetProperty(CD.PropertyName, (int)value + newTask.TaskOutlineLevelOffset);
+                else
+                    newTask.SetProperty(CD.PropertyName, value);
+            }
+
+            foreach (DMPAssignment assignment in newTask.TaskResourceAssignments)
+                if (assignment.GetSnapshot() == null)
+                    assignment.TakeSnapshot();
+
+            foreach (ChangeListDescriptor CD in newTask.changes)
+            {
+                if (!DMPAssignment.IsAssignmentProperty(CD.PropertyName))
+                    continue;
+                DMPAssignment assignment = newTask.GetAssignment(DMPAssignment.GetPropertyResourceName(CD.PropertyName));
+                object value = CD.GetSuggestedValue(newTask.IsRejected, newTask.isNew);
+                if (assignment != null && value != null)
+                    assignment.SetProperty(DMPAssignment.GetPropertyName(CD.PropertyName), value);
+            }
+            return newTask;
+        }
 
         public virtual object GetEditedItem()
         {

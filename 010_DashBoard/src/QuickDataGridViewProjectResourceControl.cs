@@ -12,6 +12,7 @@ using BasicListManagementLibrary;
 using DashBoard.Properties;
 using MileMex;
 using LiveProjectClassLibrary;
+using ObraRo;
 
 namespace DashBoard
 {
@@ -1381,7 +1382,7 @@ namespace DashBoard
                         {
                             Rows[ChildRow].Visible = DGVHelpers[ChildRow].isShown;
 
-                            if (child.IsGroupHeader && child.resourceNameBranch.ShowGraphics && !child.resourceNameBranch.Expanded)
+                            if (child.IsGroupHeader && child.ResourceNameBranch.ShowGraphics && !child.ResourceNameBranch.Expanded)
                             {
                                 int childOutline = child.GroupOutlineLevel;
                                 ChildRow++;

@@ -7,6 +7,7 @@ using System.Text;
 using System.Windows.Forms;
 using MileMex;
 using LiveProjectRemoteClientLibrary;
+using ObraRo;
 namespace DashBoard
 {
     /// <summary>

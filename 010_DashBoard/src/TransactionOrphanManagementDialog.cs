@@ -6,7 +6,6 @@ using System.Data;
 using System.Windows.Forms;
 
 using ObraRo;
-using MileMex.QuickControls;
 using DashBoard.net.liveprojectserver;
 
 namespace DashBoard

@@ -277,7 +277,7 @@ namespace MelnoTia.Windows.PInvokes
                 }
             };
             if (form.InvokeRequired)
-                form.Invoke(close);
+                form.BeginInvoke(close);
             else
                 close();
             return true;

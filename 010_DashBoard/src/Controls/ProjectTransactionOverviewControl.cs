@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using MelnoTia.LiveProject.Localization;
 using ObraRo;
 using MileMex;
+using MessageBoxPlus = MileMex.MessageBoxPlus;
 using MelnoTia.LiveProject.UI;
 using System;
 using System.ComponentModel;

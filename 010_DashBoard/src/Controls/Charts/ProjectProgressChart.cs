@@ -43,6 +43,7 @@ namespace DashBoard.Controls.Charts {
 		}
 		private System.Windows.Forms.ToolStripMenuItem summaryOnlyToolStrilMenuItem = new ToolStripMenuItem();
 		private System.Windows.Forms.ToolStripMenuItem showMilestoneTasksToolStripMenuItem = new ToolStripMenuItem();
+		private System.Windows.Forms.ToolStripButton homeToolStripButton = new ToolStripButton();
 
 		public ProjectProgressChart() {
 			InitializeComponent();
@@ -484,6 +485,24 @@ namespace DashBoard.Controls.Charts {
 					Reload(true);
 				}
 			}
+		}
+
+		/// <summary>
+		/// Home goes back to the top level: all projects when there are several, otherwise the
+		/// project's top tasks.
+		/// </summary>
+		protected override void AddToolStripItems() {
+			base.AddToolStripItems();
+			this.homeToolStripButton.Text = "Home";
+			this.homeToolStripButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
+			this.homeToolStripButton.Click += delegate(object sender, EventArgs e) {
+				task = null;
+				taskUniqueID = 0;
+				if (sources != null && sources.Count > 1)
+					source = null;
+				Reload(true);
+			};
+			this.toolStrip1.Items.Insert(0, this.homeToolStripButton);
 		}
 
 		protected override void DrillOut() {

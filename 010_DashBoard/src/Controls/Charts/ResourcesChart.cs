@@ -46,7 +46,6 @@ namespace DashBoard.Controls.Charts
 		private void Initialize()
 		{
 			MaxItems = 10;
-			SupportAutoSize = true;
 			SupportCombineValues = true;
 			ConfigureCombineValues(true);
 			PrintInReverse = true;
@@ -129,16 +128,6 @@ namespace DashBoard.Controls.Charts
 				return "Resources - " + GetSourceTitle(source, false);
 
 			return "Resources";
-		}
-
-		public override int GetPreferredHeight(int suggestedHeight)
-		{
-			return GetPreferredHeight(ChartSizeType.VERTICAL, suggestedHeight);
-		}
-
-		protected override void ConfigureAutoSize()
-		{
-			ConfigureAutoSize(true);
 		}
 
 		/// <summary>

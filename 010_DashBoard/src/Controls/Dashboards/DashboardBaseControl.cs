@@ -128,6 +128,7 @@ namespace DashBoard.Controls.Dashboards
 			chart.CloseEvent += new EventHandler(chart_CloseEvent);
 			chart.MaximizeEvent += new EventHandler(chart_MaximizeEvent);
 			chart.RestoreEvent += new EventHandler(chart_RestoreEvent);
+			chart.PreferredHeightChanged += new EventHandler(topColumnFlowContrainer_ItemsChanged);
 
 			if (sources != null)
 				chart.Reload(sources);
@@ -300,8 +301,9 @@ namespace DashBoard.Controls.Dashboards
 					height += item.GetPreferredHeight(0) + 6;
 			}
 			topColumnFlowContrainer.Visible = height > 0;
+			// Room for the container's own margins and the column's top margin.
 			if (height > 0)
-				topColumnFlowContrainer.Height = height + 25;
+				topColumnFlowContrainer.Height = height + 40;
 		}
 
 		private void SetColumnCount(int columns)
@@ -405,7 +407,7 @@ namespace DashBoard.Controls.Dashboards
 		{
 			List<BaseChartControl> shown = GetShownCharts();
 			Rectangle area = e.MarginBounds;
-			bool landscape = e.PageSettings.Landscape;
+			bool landscape = e.PageBounds.Width > e.PageBounds.Height;
 
 			if (printDialog.PrintTitle && printDialog.Title.Length > 0)
 			{

@@ -81,6 +81,10 @@ namespace DashBoard.net.liveprojectserver {
         public bool can_invite_users;
         public bool can_change_own_email;
         public bool newsletter;
+
+        public ServerUser Clone() {
+            return (ServerUser)this.MemberwiseClone();
+        }
     }
 
     [Serializable]
@@ -115,6 +119,10 @@ namespace DashBoard.net.liveprojectserver {
         public long file_size;
         public long revision;
         public DateTime modified;
+
+        public ServerResource Clone() {
+            return (ServerResource)this.MemberwiseClone();
+        }
     }
 
     [Serializable]
@@ -131,6 +139,10 @@ namespace DashBoard.net.liveprojectserver {
         public uint user_id;
         public bool is_manager;
         public ACCESS_RIGHTS access_rights;
+
+        public ServerParticipant Clone() {
+            return (ServerParticipant)this.MemberwiseClone();
+        }
     }
 
     [Serializable]
@@ -169,6 +181,10 @@ namespace DashBoard.net.liveprojectserver {
         public DateTime creation_time;
         public DateTime modified;
         public bool complete;
+
+        public ServerTransaction Clone() {
+            return (ServerTransaction)this.MemberwiseClone();
+        }
     }
 
     [Serializable]
@@ -188,6 +204,10 @@ namespace DashBoard.net.liveprojectserver {
         [XmlIgnore]
         [NonSerialized]
         public object tag;
+
+        public ServerTransactionDetail Clone() {
+            return (ServerTransactionDetail)this.MemberwiseClone();
+        }
     }
 
     [Serializable]
@@ -200,6 +220,10 @@ namespace DashBoard.net.liveprojectserver {
         public uint sender_id;
         public string comment;
         public DateTime sent_time;
+
+        public ServerTransactionNote Clone() {
+            return (ServerTransactionNote)this.MemberwiseClone();
+        }
     }
 
     [Serializable]
