@@ -12,6 +12,7 @@ using MelnoTia.LiveProject.UI;
 
 using LiveProjectClassLibrary;
 using System.Globalization;
+using ObraRo;
 
 namespace DashBoard
 {

@@ -1,3 +1,4 @@
+using Logging = ObraRo.Logging;
 namespace DashBoard {
     using System;
     using System.Collections;
@@ -220,7 +221,7 @@ namespace DashBoard {
             int iter = this.OrphanTransactions.Count - 1;
             while (iter >= 0) {
                 bool remove = true;
-                using (List<DashBoard.net.liveprojectserver.ServerTransactionDetail>.Enumerator iter_event0 = this.OrphanTransactions[iter].transaction_data.details.GetEnumerator()) {
+                using (IEnumerator<DashBoard.net.liveprojectserver.ServerTransactionDetail> iter_event0 = ((IEnumerable<DashBoard.net.liveprojectserver.ServerTransactionDetail>)this.OrphanTransactions[iter].transaction_data.details).GetEnumerator()) {
                     while (iter_event0.MoveNext()) {
                         DashBoard.net.liveprojectserver.ServerTransactionDetail detail = iter_event0.Current;
                         if ((detail.status == DashBoard.net.liveprojectserver.TD_STATUS.ORPHAN) || (detail.status == DashBoard.net.liveprojectserver.TD_STATUS.ERROR)) {
@@ -662,7 +663,7 @@ namespace DashBoard {
                         } else {
                             lastResource = null;
                         }
-                        using (List<DashBoard.net.liveprojectserver.ServerTransactionDetail>.Enumerator iter2 = transaction.transaction_data.details.GetEnumerator()) {
+                        using (IEnumerator<DashBoard.net.liveprojectserver.ServerTransactionDetail> iter2 = ((IEnumerable<DashBoard.net.liveprojectserver.ServerTransactionDetail>)transaction.transaction_data.details).GetEnumerator()) {
                             while (iter2.MoveNext()) {
                                 DashBoard.net.liveprojectserver.ServerTransactionDetail detail = iter2.Current;
                                 detail.unique_task_id = resourceUniqueID;
@@ -702,7 +703,7 @@ namespace DashBoard {
                             }
                         }
                         if (transaction.transaction_data.notes != null) {
-                            using (List<DashBoard.net.liveprojectserver.ServerTransactionNote>.Enumerator iter3 = transaction.transaction_data.notes.GetEnumerator()) {
+                            using (IEnumerator<DashBoard.net.liveprojectserver.ServerTransactionNote> iter3 = ((IEnumerable<DashBoard.net.liveprojectserver.ServerTransactionNote>)transaction.transaction_data.notes).GetEnumerator()) {
                                 while (iter3.MoveNext()) {
                                     DashBoard.net.liveprojectserver.ServerTransactionNote note = iter3.Current;
                                     if ((transaction.transaction_data.transaction_type == DashBoard.net.liveprojectserver.TRANSACTION_TYPES.PROJECT_CHANGE_RESOURCE) || (note.unique_task_id != 0)) {

@@ -1,3 +1,4 @@
+using Logging = ObraRo.Logging;
 using System;
 using System.Collections.Generic;
 using System.Text;

@@ -1,3 +1,4 @@
+using Logging = ObraRo.Logging;
 namespace DashBoard
 {
 	using System;

@@ -3,7 +3,6 @@ using DashBoard.net.LPSServiceEntrance;
 using System.Net;
 using DashBoard.Properties;
 using System.Xml.Serialization;
-using MelnoTia.LiveProject.Localization.Languages;
 using MelnoTia.LiveProject.Localization;
 
 namespace DashBoard

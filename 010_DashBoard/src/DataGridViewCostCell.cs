@@ -1,4 +1,5 @@
 using System;
+using ObraRo;
 
 namespace DashBoard
 {

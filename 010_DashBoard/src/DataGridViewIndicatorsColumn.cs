@@ -3,6 +3,7 @@ using net.sf.mpxj;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using System.Security.Permissions;
+using ObraRo;
 
 namespace DashBoard
 {

@@ -1,3 +1,4 @@
+using Logging = ObraRo.Logging;
 using System;
 using System.IO;
 using System.Collections.Generic;

@@ -1901,7 +1901,7 @@ namespace DashBoard
                 return false;
             }
             else if (DashBoard.Properties.Settings.Default.CacheOfflineTransactions == false  &&
-                     LiveProjectServer.CheckConnection(true).data.status != RETURNSTATUSDATA_status.OK)
+                     LiveProjectServer.CheckConnection(true).data.status != STATUS_TYPES.SUCCESS)
             {
                 return false;
             }
@@ -2234,7 +2234,7 @@ namespace DashBoard
         /// </summary>
         public void ShowSuggestionSentMessage(Control owner, LPSReturnStatus createdResults)
         {
-            if (createdResults.data.InformUser && createdResults.data.status == RETURNSTATUSDATA_status.OK && DashBoard.Properties.Settings.Default.ShowTransactionSentNote)
+            if (createdResults.data.InformUser && createdResults.data.status == STATUS_TYPES.SUCCESS && DashBoard.Properties.Settings.Default.ShowTransactionSentNote)
             {
                 String message = this.IsManager() ? strings.messageSuggestionsSentAndPendingYourApproval : strings.messageSuggestionsSentAndPendingManagerApproval;
                 using (MessageCheckBox suggestionSent = MessageCheckBox.CreateOKAndDontShowAgainCheckBox(ApplicationIcons.favicon))

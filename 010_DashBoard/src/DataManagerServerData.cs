@@ -269,7 +269,7 @@ namespace DashBoard
             if ((Sources == null) || (Sources.Count == 0))
             {
                 // With no sources no completion event can arrive, so the round is ended at once.
-                SendRefreshCompletedEvent(true, true);
+                SendRefreshCompletedEvent(new LPSReturnStatus(), ((ServerDataRefreshQueueItem)PeekRefreshRequest()).types);
                 return;
             }
             // Peek, not dequeue. The item stays at the head until SendRefreshCompletedEvent

@@ -133,6 +133,11 @@ namespace DashBoard
             get { return transaction_data.creation_time; }
         }
 
+        public string Sent
+        {
+            get { return SentTime.ToLocalTime().ToString(); }
+        }
+
         /// <summary>
         /// The latest change to the suggestion or any of its details.
         /// </summary>
@@ -163,8 +168,7 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// Who answered detail index: the suggestion's last modifier, once that detail is
-        /// accepted or rejected; empty before.
+        /// Who answered detail index, once it is accepted or rejected; empty before.
         /// </summary>
         public string GetApprover(int index)
         {
@@ -174,7 +178,7 @@ namespace DashBoard
             if (status != TD_STATUS.ACCEPTED && status != TD_STATUS.REJECTED)
                 return string.Empty;
             ServerDataCache cache = UserAccountServer.Cache;
-            LPSUser approver = cache == null ? null : cache.GetUser(transaction_data.modifier_id);
+            LPSUser approver = cache == null ? null : cache.GetUser(transaction_data.details[index].approver_id);
             return approver == null ? string.Empty : approver.FullName;
         }
 

@@ -6,6 +6,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using DashBoard.Controls;
+using DashBoard.CustomGantt;
 
 namespace DashBoard
 {

@@ -423,6 +423,223 @@ namespace DashBoard
 
         #endregion
 
+        public event EventHandler MultitaskTransactionSendingStarted;
+        public event EventHandler MultitaskTransactionSendingCompleted;
+        public List<DMPTask> NewTasks = new List<DMPTask>();
+        private SendCommentDialog sendCommentDialog;
+
+        #region Task operations
+
+        /// <summary>
+        /// Shows the task in the task dialog, where an edit is sent as a suggestion.
+        /// </summary>
+        public void EditTask(DMPTask task)
+        {
+            if (task == null || task.IsGroupHeader || task.DMP == null)
+                return;
+            using (EditTaskDialog dialog = new EditTaskDialog(task.DMP, task, DataManagerProject.TASKCHANGETYPE.CHANGE_TO_TASK, NewTasks))
+            {
+                dialog.ShowDialog(this);
+                RefreshChangedRows();
+            }
+        }
+
+        public void ShowTaskHistory(DMPTask task)
+        {
+            if (task == null || task.IsGroupHeader || task.DMP == null)
+                return;
+            using (EditTaskDialog dialog = new EditTaskDialog(task.DMP, task, DataManagerProject.TASKCHANGETYPE.CHANGE_TO_TASK, NewTasks))
+            {
+                dialog.JumpToTaskHistoryPage();
+                dialog.ShowDialog(this);
+            }
+        }
+
+        /// <summary>
+        /// One dialog edits several tasks: the fields set there are sent as a suggestion for each.
+        /// </summary>
+        public void EditTasks(List<DMPTask> editTasks)
+        {
+            if (editTasks == null || editTasks.Count == 0)
+                return;
+            if (editTasks.Count == 1)
+            {
+                EditTask(editTasks[0]);
+                return;
+            }
+            DMPTask first = editTasks[0];
+            using (EditTaskDialog dialog = new EditTaskDialog(first.DMP, first, DataManagerProject.TASKCHANGETYPE.CHANGE_TO_TASK, NewTasks, true))
+            {
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+                List<DMBase.PropertyChangeDescriptor> changes = dialog.GetMultiTaskChanges();
+                string comment = dialog.GetManagerComment();
+                if (changes.Count == 0 && string.IsNullOrEmpty(comment))
+                    return;
+                if (MultitaskTransactionSendingStarted != null)
+                    MultitaskTransactionSendingStarted(this, EventArgs.Empty);
+                foreach (DMPTask task in editTasks)
+                {
+                    if (task.DMP == null)
+                        continue;
+                    DMPTask copy = SetupTaskForEditing(task);
+                    foreach (DMBase.PropertyChangeDescriptor change in changes)
+                        copy.SetProperty(change.Property, dialog.Task.GetPropertyValue(change.Property));
+                    string error = string.Empty;
+                    CustomField failedField = null;
+                    task.DMP.SendTransaction(this, copy, comment, DataManagerProject.TASKCHANGETYPE.CHANGE_TO_TASK, true, true, ref error, ref failedField);
+                }
+                if (MultitaskTransactionSendingCompleted != null)
+                    MultitaskTransactionSendingCompleted(this, EventArgs.Empty);
+            }
+        }
+
+        /// <summary>
+        /// Suggests a new place in the outline for the task.
+        /// </summary>
+        public void MoveTask(DMPTask task)
+        {
+            if (task == null || task.IsGroupHeader || task.DMP == null || task.IsRejected)
+                return;
+            DMPTask copy = SetupTaskForEditing(task);
+            using (MoveTaskDialog dialog = new MoveTaskDialog())
+            {
+                dialog.Initialize(task.DMP, copy, NewTasks);
+                if (dialog.ShowDialog(this) != DialogResult.OK)
+                    return;
+            }
+            string error = string.Empty;
+            CustomField failedField = null;
+            task.DMP.SendTransaction(this, copy, string.Empty, DataManagerProject.TASKCHANGETYPE.CHANGE_TO_TASK, true, true, ref error, ref failedField);
+        }
+
+        /// <summary>
+        /// Existing tasks are deleted by a suggestion sent from the comment dialog; an unsent new
+        /// task is rejected here.
+        /// </summary>
+        public void DeleteTask(DMPTask task)
+        {
+            if (task == null || task.IsGroupHeader || task.IsRejected || task.DMP == null || !task.DMP.IsValid)
+                return;
+            if (task.isNew)
+            {
+                RejectCurrentTask(task, true);
+                RejectChanges(task);
+                return;
+            }
+            using (sendCommentDialog = new SendCommentDialog(task))
+            {
+                sendCommentDialog.SendSuggestionEvent += new EventHandler(sendCommentDialog_SendSuggestionEvent);
+                string name = task.TaskName;
+                if (name.Length > 33)
+                    name = name.Substring(0, 30) + "...";
+                sendCommentDialog.Text = "Delete '" + name + "'";
+                if (sendCommentDialog.ShowDialog(this) == DialogResult.Cancel)
+                    Statistics.Increment(Statistics.STATISTICS_FIELDS.NUMBER_OF_CANCEL_LISTITEM_DELETIONS);
+                else
+                    Statistics.Increment(Statistics.STATISTICS_FIELDS.NUMBER_OF_LISTITEM_DELETIONS);
+            }
+        }
+
+        private void sendCommentDialog_SendSuggestionEvent(object sender, EventArgs e)
+        {
+            SendCommentDialog dialog = (SendCommentDialog)sender;
+            DMPTask task = (DMPTask)dialog.Task;
+            string error = string.Empty;
+            CustomField failedField = null;
+            if (task.DMP.SendTransaction(this, task, dialog.NewComment, DataManagerProject.TASKCHANGETYPE.DELETE_TASK, false, false, ref error, ref failedField))
+                dialog.Close();
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Opens the suggestions of a changed task for accepting or rejecting.
+        /// </summary>
+        public void ShowChanges(DMPTask task)
+        {
+            if (task == null || !task.HasChanges || !AllowAcceptance)
+                return;
+            using (TransactionAcceptDialog dialog = new TransactionAcceptDialog(task.DMP, task, true))
+            {
+                dialog.ShowDialog(this);
+                UpdateTask(task);
+            }
+        }
+
+        /// <summary>
+        /// Colours a row for a change: accepted, rejected, the user's choice, detail errors, then
+        /// the suggestion colour. Returns whether the row has a change border.
+        /// </summary>
+        protected bool StyleChangedRow(QuickRowStyle style, DMBase item, ChangeListDescriptor change)
+        {
+            style.PaintHighlightBorder = ShowChangedBorder && TransactionSettings.ShowChangesToChanges(item);
+            if (change.IsAccepted)
+            {
+                if (TransactionSettings.ShowAccepted(change))
+                    style.BackgroundColor = Properties.Settings.Default.ColorAcceptedTransaction;
+            }
+            else if (change.IsRejected)
+            {
+                if (TransactionSettings.ShowRejected(change))
+                    style.BackgroundColor = Properties.Settings.Default.ColorRejectedTransaction;
+            }
+            else if (change.UserMadeSelection)
+                style.BackgroundColor = change.SelectedValue != null ? Properties.Settings.Default.ColorAcceptedTransaction : Properties.Settings.Default.ColorRejectedTransaction;
+            else if (change.hasDetailErrors)
+                style.BackgroundColor = Properties.Settings.Default.ColorErrorTransaction;
+            else if (change.IsVisible)
+                style.BackgroundColor = Properties.Settings.Default.ColorTransactions;
+            else
+                style.BackgroundColor = change.SuggestedColor;
+            return style.PaintHighlightBorder;
+        }
+
+        /// <summary>
+        /// Colours one cell for a change in the same order, with conflicts before the suggestion
+        /// colour; hidden accepted or rejected changes are not marked. Returns whether the cell
+        /// has a change border.
+        /// </summary>
+        protected bool StyleChangedCell(QuickRowStyle style, RowTagInfo.CellChange cellChange, ChangeListDescriptor change)
+        {
+            bool paint = true;
+            if (change.IsAccepted)
+            {
+                if (TransactionSettings.ShowAccepted(change))
+                    cellChange.CellBackgroundColor = Properties.Settings.Default.ColorAcceptedTransaction;
+                else
+                    paint = false;
+            }
+            else if (change.IsRejected)
+            {
+                if (TransactionSettings.ShowRejected(change))
+                    cellChange.CellBackgroundColor = Properties.Settings.Default.ColorRejectedTransaction;
+                else
+                    paint = false;
+            }
+            else if (change.UserMadeSelection)
+                cellChange.CellBackgroundColor = change.SelectedValue != null ? Properties.Settings.Default.ColorAcceptedTransaction : Properties.Settings.Default.ColorRejectedTransaction;
+            else if (change.hasDetailErrors)
+                cellChange.CellBackgroundColor = Properties.Settings.Default.ColorErrorTransaction;
+            else if (change.hasConflicts)
+                cellChange.CellBackgroundColor = Properties.Settings.Default.ColorConflictedTransaction;
+            else
+                cellChange.CellBackgroundColor = change.SuggestedColor;
+
+            cellChange.PaintHighlightBorder = ShowChangedBorder && TransactionSettings.ShowChanged(change);
+            if (paint || cellChange.PaintHighlightBorder)
+                AddCellChange(style, cellChange);
+            return cellChange.PaintHighlightBorder;
+        }
+
+        protected static void AddCellChange(QuickRowStyle style, RowTagInfo.CellChange change)
+        {
+            if (style.RowTag == null)
+                style.RowTag = new RowTagInfo(change);
+            else
+                style.RowTag.AddCellChange(change);
+        }
+
         #region Inline editing
 
         /// <summary>

@@ -20,13 +20,9 @@ namespace DashBoard
         public delegate bool TaskCompare(DMPTask task);
         public delegate List<DMPFontStyle> TaskFontStyleDeleg(int taskUniqueID);
 
-        public event EventHandler MultitaskTransactionSendingStarted;
-        public event EventHandler MultitaskTransactionSendingCompleted;
-
         public DMPTask OverviewTask;
         public List<CustomColorRule> CustomColors;
         public bool InheritDefaultColors = true;
-        public List<DMPTask> NewTasks = new List<DMPTask>();
 
         private List<DMPTask> tasks = new List<DMPTask>();
         private List<DMPTaskUI> UITasks = new List<DMPTaskUI>();
@@ -41,7 +37,6 @@ namespace DashBoard
         private bool grouped = false;
         private List<DMPTask> tasksWithBorders = new List<DMPTask>();
         protected List<TaskHighlightSection> TaskHighlights = new List<TaskHighlightSection>();
-        private SendCommentDialog sendCommentDialog;
         private System.ComponentModel.IContainer components;
 
         private enum StoreEnumerations
@@ -680,17 +675,6 @@ namespace DashBoard
                 ShowChanges(task);
         }
 
-        public void ShowChanges(DMPTask task)
-        {
-            if (!task.HasChanges || !AllowAcceptance)
-                return;
-            using (TransactionAcceptDialog dialog = new TransactionAcceptDialog(task.DMP, task, true))
-            {
-                dialog.ShowDialog(this);
-                SetTaskStyle(task);
-            }
-        }
-
         #endregion
 
         #region Row styles
@@ -809,14 +793,6 @@ namespace DashBoard
             UpdateNonQuickStyles(task, row);
         }
 
-        private static void AddCellChange(QuickRowStyle style, RowTagInfo.CellChange change)
-        {
-            if (style.RowTag == null)
-                style.RowTag = new RowTagInfo(change);
-            else
-                style.RowTag.AddCellChange(change);
-        }
-
         /// <summary>
         /// Group headers get a bold font; the Gantt view's table font styles colour single cells
         /// or, without a column, the whole row.
@@ -864,71 +840,16 @@ namespace DashBoard
             }
         }
 
-        /// <summary>
-        /// The first matching state colours the row: accepted, rejected, the user's choice, detail
-        /// errors, then the suggestion colour.
-        /// </summary>
         private void UpdateTaskRow(DMPTask task, ChangeListDescriptor change, int row)
         {
-            QuickRowStyle style = QuickRowStyles[row];
-            style.PaintHighlightBorder = ShowChangedBorder && TransactionSettings.ShowChangesToChanges(task);
-            if (style.PaintHighlightBorder && !tasksWithBorders.Contains(task))
+            if (StyleChangedRow(QuickRowStyles[row], task, change) && !tasksWithBorders.Contains(task))
                 tasksWithBorders.Add(task);
-            if (change.IsAccepted)
-            {
-                if (TransactionSettings.ShowAccepted(change))
-                    style.BackgroundColor = Properties.Settings.Default.ColorAcceptedTransaction;
-            }
-            else if (change.IsRejected)
-            {
-                if (TransactionSettings.ShowRejected(change))
-                    style.BackgroundColor = Properties.Settings.Default.ColorRejectedTransaction;
-            }
-            else if (change.UserMadeSelection)
-                style.BackgroundColor = change.SelectedValue != null ? Properties.Settings.Default.ColorAcceptedTransaction : Properties.Settings.Default.ColorRejectedTransaction;
-            else if (change.hasDetailErrors)
-                style.BackgroundColor = Properties.Settings.Default.ColorErrorTransaction;
-            else if (change.IsVisible)
-                style.BackgroundColor = Properties.Settings.Default.ColorTransactions;
-            else
-                style.BackgroundColor = change.SuggestedColor;
         }
 
         private void UpdateTaskCell(DMPTask task, ChangeListDescriptor change, RowTagInfo.CellChange cellChange, int row)
         {
-            bool paint = true;
-            if (change.IsAccepted)
-            {
-                if (TransactionSettings.ShowAccepted(change))
-                    cellChange.CellBackgroundColor = Properties.Settings.Default.ColorAcceptedTransaction;
-                else
-                    paint = false;
-            }
-            else if (change.IsRejected)
-            {
-                if (TransactionSettings.ShowRejected(change))
-                    cellChange.CellBackgroundColor = Properties.Settings.Default.ColorRejectedTransaction;
-                else
-                    paint = false;
-            }
-            else if (change.UserMadeSelection)
-                cellChange.CellBackgroundColor = change.SelectedValue != null ? Properties.Settings.Default.ColorAcceptedTransaction : Properties.Settings.Default.ColorRejectedTransaction;
-            else if (change.hasDetailErrors)
-                cellChange.CellBackgroundColor = Properties.Settings.Default.ColorErrorTransaction;
-            else if (change.hasConflicts)
-                cellChange.CellBackgroundColor = Properties.Settings.Default.ColorConflictedTransaction;
-            else
-                cellChange.CellBackgroundColor = change.SuggestedColor;
-
-            cellChange.PaintHighlightBorder = ShowChangedBorder && TransactionSettings.ShowChanged(change);
-            if (cellChange.PaintHighlightBorder)
-            {
-                paint = true;
-                if (!tasksWithBorders.Contains(task))
-                    tasksWithBorders.Add(task);
-            }
-            if (paint)
-                AddCellChange(QuickRowStyles[row], cellChange);
+            if (StyleChangedCell(QuickRowStyles[row], cellChange, change) && !tasksWithBorders.Contains(task))
+                tasksWithBorders.Add(task);
         }
 
         public override void RefreshChangedRows()
@@ -1088,133 +1009,6 @@ namespace DashBoard
         public override int NumberOfChanges()
         {
             return tasks.FindAll(t => t.HasChanges).Count;
-        }
-
-        #endregion
-
-        #region Task operations
-
-        /// <summary>
-        /// Shows the task in the task dialog, where an edit is sent as a suggestion.
-        /// </summary>
-        public void EditTask(DMPTask task)
-        {
-            if (task == null || task.IsGroupHeader || task.DMP == null)
-                return;
-            using (EditTaskDialog dialog = new EditTaskDialog(task.DMP, task, DataManagerProject.TASKCHANGETYPE.CHANGE_TO_TASK, NewTasks))
-            {
-                dialog.ShowDialog(this);
-                RefreshChangedRows();
-            }
-        }
-
-        public void ShowTaskHistory(DMPTask task)
-        {
-            if (task == null || task.IsGroupHeader || task.DMP == null)
-                return;
-            using (EditTaskDialog dialog = new EditTaskDialog(task.DMP, task, DataManagerProject.TASKCHANGETYPE.CHANGE_TO_TASK, NewTasks))
-            {
-                dialog.JumpToTaskHistoryPage();
-                dialog.ShowDialog(this);
-            }
-        }
-
-        /// <summary>
-        /// One dialog edits several tasks: the fields set there are sent as a suggestion for each.
-        /// </summary>
-        public void EditTasks(List<DMPTask> editTasks)
-        {
-            if (editTasks == null || editTasks.Count == 0)
-                return;
-            if (editTasks.Count == 1)
-            {
-                EditTask(editTasks[0]);
-                return;
-            }
-            DMPTask first = editTasks[0];
-            using (EditTaskDialog dialog = new EditTaskDialog(first.DMP, first, DataManagerProject.TASKCHANGETYPE.CHANGE_TO_TASK, NewTasks, true))
-            {
-                if (dialog.ShowDialog(this) != DialogResult.OK)
-                    return;
-                List<DMBase.PropertyChangeDescriptor> changes = dialog.GetMultiTaskChanges();
-                string comment = dialog.GetManagerComment();
-                if (changes.Count == 0 && string.IsNullOrEmpty(comment))
-                    return;
-                if (MultitaskTransactionSendingStarted != null)
-                    MultitaskTransactionSendingStarted(this, EventArgs.Empty);
-                foreach (DMPTask task in editTasks)
-                {
-                    if (task.DMP == null)
-                        continue;
-                    DMPTask copy = SetupTaskForEditing(task);
-                    foreach (DMBase.PropertyChangeDescriptor change in changes)
-                        copy.SetProperty(change.Property, dialog.Task.GetPropertyValue(change.Property));
-                    string error = string.Empty;
-                    CustomField failedField = null;
-                    task.DMP.SendTransaction(this, copy, comment, DataManagerProject.TASKCHANGETYPE.CHANGE_TO_TASK, true, true, ref error, ref failedField);
-                }
-                if (MultitaskTransactionSendingCompleted != null)
-                    MultitaskTransactionSendingCompleted(this, EventArgs.Empty);
-            }
-        }
-
-        /// <summary>
-        /// Suggests a new place in the outline for the task.
-        /// </summary>
-        public void MoveTask(DMPTask task)
-        {
-            if (task == null || task.IsGroupHeader || task.DMP == null || task.IsRejected)
-                return;
-            DMPTask copy = SetupTaskForEditing(task);
-            using (MoveTaskDialog dialog = new MoveTaskDialog())
-            {
-                dialog.Initialize(task.DMP, copy, NewTasks);
-                if (dialog.ShowDialog(this) != DialogResult.OK)
-                    return;
-            }
-            string error = string.Empty;
-            CustomField failedField = null;
-            task.DMP.SendTransaction(this, copy, string.Empty, DataManagerProject.TASKCHANGETYPE.CHANGE_TO_TASK, true, true, ref error, ref failedField);
-        }
-
-        /// <summary>
-        /// Existing tasks are deleted by a suggestion sent from the comment dialog; an unsent new
-        /// task is rejected here.
-        /// </summary>
-        public void DeleteTask(DMPTask task)
-        {
-            if (task == null)
-                task = GetCurrentTask();
-            if (task == null || task.IsGroupHeader || task.IsRejected || task.DMP == null || !task.DMP.IsValid)
-                return;
-            if (task.isNew)
-            {
-                RejectCurrentTask(task, true);
-                RejectChanges(task);
-                return;
-            }
-            using (sendCommentDialog = new SendCommentDialog(task))
-            {
-                sendCommentDialog.SendSuggestionEvent += new EventHandler(sendCommentDialog_SendSuggestionEvent);
-                string name = task.TaskName;
-                if (name.Length > 33)
-                    name = name.Substring(0, 30) + "...";
-                sendCommentDialog.Text = "Delete '" + name + "'";
-                if (sendCommentDialog.ShowDialog(this) == DialogResult.Cancel)
-                    Statistics.Increment(Statistics.STATISTICS_FIELDS.NUMBER_OF_CANCEL_LISTITEM_DELETIONS);
-                else
-                    Statistics.Increment(Statistics.STATISTICS_FIELDS.NUMBER_OF_LISTITEM_DELETIONS);
-            }
-        }
-
-        private void sendCommentDialog_SendSuggestionEvent(object sender, EventArgs e)
-        {
-            SendCommentDialog dialog = (SendCommentDialog)sender;
-            DMPTask task = (DMPTask)dialog.Task;
-            string error = string.Empty;
-            CustomField failedField = null;
-            if (task.DMP.SendTransaction(this, task, dialog.NewComment, DataManagerProject.TASKCHANGETYPE.DELETE_TASK, false, false, ref error, ref failedField))
-                dialog.Close();
         }
 
         #endregion

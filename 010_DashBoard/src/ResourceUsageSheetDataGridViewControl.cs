@@ -629,7 +629,7 @@ namespace DashBoard
 							{
 								cellCache[cachedCellIndex] = fullCompletedMinutes;
 							}
-							if (resource.DMPR.ResourceType.ResourceType == ResourceTypes.Material)
+							if (resource.DMPR.ResourceType.ResourceType == DMPResourceType.RESOURCETYPE.MATERIAL)
 							{
 								return DMPDuration.MaterialWorkFromTotalMinutes(dmp, fullCompletedMinutes, resource.DMPR.ResourceMaterialLabel, false);
 							}
@@ -668,7 +668,7 @@ namespace DashBoard
 							{
 								cellCache[cachedCellIndex] = fullPlannedMinutes;
 							}
-							if (resource.DMPR.ResourceType.ResourceType == ResourceTypes.Material)
+							if (resource.DMPR.ResourceType.ResourceType == DMPResourceType.RESOURCETYPE.MATERIAL)
 							{
 								return DMPDuration.MaterialWorkFromTotalMinutes(dmp, fullPlannedMinutes, resource.DMPR.ResourceMaterialLabel, false);
 							}
@@ -767,7 +767,7 @@ namespace DashBoard
 							if (fullCumulativeMinutes > 0)
 							{
 								cumulativeWorkCellCache[cachedCellIndex] = fullCumulativeMinutes;
-								if (resource.DMPR.ResourceType.ResourceType == ResourceTypes.Material)
+								if (resource.DMPR.ResourceType.ResourceType == DMPResourceType.RESOURCETYPE.MATERIAL)
 								{
 									return DMPDuration.MaterialWorkFromTotalMinutes(dmp, fullCumulativeMinutes, resource.DMPR.ResourceMaterialLabel, false);
 								}
@@ -894,7 +894,7 @@ namespace DashBoard
 							{
 								cellCache[cachedCellIndex] = fullOverallocationMinutes;
 							}
-							if (resource.DMPR.ResourceType.ResourceType == ResourceTypes.Material)
+							if (resource.DMPR.ResourceType.ResourceType == DMPResourceType.RESOURCETYPE.MATERIAL)
 							{
 								// Material quantities are stored as minutes and shown as units of
 								// 60, e.g. 90 gives "1.5".
@@ -936,7 +936,7 @@ namespace DashBoard
 							{
 								cellCache[cachedCellIndex] = fullRemainingMinutes;
 							}
-							if (resource.DMPR.ResourceType.ResourceType == ResourceTypes.Material)
+							if (resource.DMPR.ResourceType.ResourceType == DMPResourceType.RESOURCETYPE.MATERIAL)
 							{
 								return (fullRemainingMinutes / 60).ToString("#.##");
 							}

@@ -9,6 +9,7 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using MelnoTia.Windows.PInvokes;
 using MelnoTia.LiveProject.UI;
+using ObraRo;
 
 namespace DashBoard
 {
@@ -579,7 +580,7 @@ namespace DashBoard
 
                             if (assignment != null && assignment.IsMaterial)
                             {
-                                return DMPDuration.MaterialWorkFromTotalMinutes(dmp, totalMinutes, assignment.MaterialLabel);
+                                return DMPDuration.MaterialWorkFromTotalMinutes(dmp, totalMinutes, assignment.MaterialLabel, false);
                             }
                             else
                             {
@@ -625,7 +626,7 @@ namespace DashBoard
 
                             if (assignment != null && assignment.IsMaterial)
                             {
-                                return DMPDuration.MaterialWorkFromTotalMinutes(dmp, totalMinutes, assignment.MaterialLabel);
+                                return DMPDuration.MaterialWorkFromTotalMinutes(dmp, totalMinutes, assignment.MaterialLabel, false);
                             }
                             else
                             {
@@ -743,7 +744,7 @@ namespace DashBoard
                                 cumulativeWorkCellCache[endIndex] = totalMinutes;
                                 if (assignment != null && assignment.IsMaterial)
                                 {
-                                    return DMPDuration.MaterialWorkFromTotalMinutes(dmp, totalMinutes, assignment.MaterialLabel);
+                                    return DMPDuration.MaterialWorkFromTotalMinutes(dmp, totalMinutes, assignment.MaterialLabel, false);
                                 }
                                 else
                                 {

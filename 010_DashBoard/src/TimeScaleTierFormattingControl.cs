@@ -20,7 +20,7 @@ namespace DashBoard
         /// Last accepted units. A vetoed change reverts to this, and it is compared against the new
         /// units to decide whether the default label format is applied.
         /// </summary>
-        private GanttInterfaceHelperClass.ZOOMUNIT currentUnits = GanttInterfaceHelperClass.ZOOMUNIT.ZOOM_DAYS;
+        private GanttInterfaceHelperClass.ZOOMUNIT currentUnits = GanttInterfaceHelperClass.ZOOMUNIT.DAY;
         
         /// <summary>
         /// DE933(D2.1)-2(b): Adds for conformance to standards when programmatically selecting default format for Year time scale

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using ObraRo;
 using MileMex;
+using GlobalConstants;
 
 namespace DashBoard
 {
@@ -229,15 +230,15 @@ namespace DashBoard
                     {
                         switch (u.user_data.license_type)
                         {
-                            case (int)USER_LICENSE_TYPE.VIEWER_LICENSE:
+                            case (int)LPConstants.USER_LICENSE_TYPE.VIEWER:
                                 num_viewer++;
                                 break;
 
-                            case (int)USER_LICENSE_TYPE.TEAM_LICENSE:
+                            case (int)LPConstants.USER_LICENSE_TYPE.TEAM:
                                 num_team++;
                                 break;
 
-                            case (int)USER_LICENSE_TYPE.COLLABORATION_LICENSE:
+                            case (int)LPConstants.USER_LICENSE_TYPE.COLLABORATION:
                                 num_collab++;
                                 break;
 
@@ -439,7 +440,7 @@ namespace DashBoard
 			bool ret_val = false;
 			LPSReturnStatus status = lps.RemoveUser(user);
 			status.ShowErrorMessage(false, false);
-			if(status.data.status == (uint)LPSReturnStatus.STATUS.OK)
+			if(status.Success)
 			{
                 ret_val = true;
 
@@ -491,7 +492,7 @@ namespace DashBoard
 			bool ret_val = false;
 			LPSReturnStatus status = lps.ResetUserPassword(user);
 			status.ShowErrorMessage(false, false);
-			if(status.data.status == (uint)LPSReturnStatus.STATUS.OK)
+			if(status.Success)
 			{
 				ret_val = true;
             }
@@ -562,7 +563,7 @@ namespace DashBoard
                         status = lps.AddRootUser(cache.Account, obj.User);
                         status.ShowErrorMessage(false, false);
 
-                        if (status.data.status == (uint)LPSReturnStatus.STATUS.OK)
+                        if (status.Success)
                         {
                             cache.Roots.Add(obj.User);
                             continue;
@@ -579,7 +580,7 @@ namespace DashBoard
                         status = lps.RemoveRootUser(cache.Account, obj.User);
                         status.ShowErrorMessage(false, false);
 
-                        if (status.data.status == (uint)LPSReturnStatus.STATUS.OK)
+                        if (status.Success)
                         {
                             cache.Roots.Remove(obj.User);
                         }
@@ -593,7 +594,7 @@ namespace DashBoard
                 status = lps.UpdateUser(obj.User);
                 status.ShowErrorMessage(false, false);
 
-                if (status.data.status == (uint)LPSReturnStatus.STATUS.OK)
+                if (status.Success)
                 {
                     // OriginalUser is the instance taken from cache.Users in refresh(). Copying
                     // into it updates the cached entry in place, before the reload finishes.

@@ -1,3 +1,4 @@
+using ObraRo;
 namespace DashBoard.Controls
 {
 	/// <summary>

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using MelnoTia.Windows.PInvokes;
 using System.Drawing;
+using Logging = ObraRo.Logging;
 
 namespace DashBoard.Controls
 {

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Windows.Forms.VisualStyles;
 using MelnoTia.Windows.PInvokes;
+using ObraRo;
 
 
 namespace DashBoard.Controls
@@ -455,7 +456,7 @@ namespace DashBoard.Controls
                 return;
             }
             // Transactions are refreshed only when the server reports no error.
-            if (R.data.status == stored_procedure_return_codes.no_error && UserAccountServer.CurrentDataManager != null)
+            if (R.Success && UserAccountServer.CurrentDataManager != null)
             {
                 UserAccountServer.CurrentDataManager.RefreshAsync(this, ServerDataCache.ServerDataType.TRANSACTION, true, null);
             }

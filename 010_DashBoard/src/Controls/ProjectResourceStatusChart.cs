@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using DashBoard.Controls.Dashboards;
 
 using Dundas.Charting.WinControl;
+using Logging = ObraRo.Logging;
 
 namespace DashBoard.Controls
 {

@@ -6,6 +6,7 @@ using System.Drawing;
 using Dundas.Charting.WinControl;
 
 using DashBoard.Controls.Dashboards;
+using Logging = ObraRo.Logging;
 
 namespace DashBoard.Controls
 {

@@ -6,7 +6,6 @@ using System.Drawing;
 
 using MileMex;
 using LiveProjectClassLibrary;
-using LiveProjectClassLibrary.Structures;
 using StickyWindows;
 
 namespace DashBoard.Controls

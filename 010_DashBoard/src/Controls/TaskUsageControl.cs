@@ -1,5 +1,4 @@
 using System;
-using NGenerics.DataStructures.Trees;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;

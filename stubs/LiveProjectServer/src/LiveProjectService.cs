@@ -686,8 +686,11 @@ namespace LiveProjectServerStandIn
             {
                 ServerTransactionDetail copy = Copy(d);
                 copy.transaction_project_detail_id = store.NewId();
+                copy.transaction_id = t.transaction_id;
                 copy.status = TD_STATUS.PENDING;
                 copy.modified = now;
+                copy.modifier_id = Caller.User.user_id;
+                copy.approver_id = 0;
                 details.Add(copy);
             }
             t.details = details.ToArray();
@@ -749,7 +752,12 @@ namespace LiveProjectServerStandIn
                     if (stored == null) continue;
                     stored.sender_ack = d.sender_ack;
                     if (!manager || stored.status == d.status && stored.error_text == d.error_text) continue;
-                    if (d.status == TD_STATUS.ACCEPTED || d.status == TD_STATUS.REJECTED) stored.approval_time = now;
+                    if (d.status == TD_STATUS.ACCEPTED || d.status == TD_STATUS.REJECTED)
+                    {
+                        stored.approval_time = now;
+                        stored.approver_id = Caller.User.user_id;
+                    }
+                    stored.modifier_id = Caller.User.user_id;
                     stored.status = d.status;
                     stored.error_text = d.error_text;
                     stored.modified = now;

@@ -16,6 +16,7 @@ using Dundas.Charting.WinControl;
 using Dundas.Extensions;
 
 using MelnoTia.LiveProject.UI;
+using Logging = ObraRo.Logging;
 
 namespace DashBoard.Controls.Charts
 {

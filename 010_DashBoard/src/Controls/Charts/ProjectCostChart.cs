@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Collections;
 
 using MelnoTia.LiveProject.Localization;
+using Logging = ObraRo.Logging;
 
 namespace DashBoard.Controls.Charts
 {

@@ -9,6 +9,7 @@ namespace DashBoard.Controls.Charts
 
 	using Dundas.Charting.WinControl;
 	using DashBoard.Controls.Dashboards;
+	using Logging = ObraRo.Logging;
 
 	/// <summary>
 	/// Timeline chart of the cost planned and the actual cost in each period over the selected

@@ -10,6 +10,7 @@ using System.Windows.Forms;
 using Dundas.Charting.WinControl;
 using MelnoTia.LiveProject;
 using MelnoTia.LiveProject.Localization;
+using Logging = ObraRo.Logging;
 
 namespace DashBoard.Controls.Charts
 {

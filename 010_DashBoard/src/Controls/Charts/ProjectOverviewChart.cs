@@ -12,6 +12,7 @@ namespace DashBoard.Controls.Charts
 	using DashBoard.Controls.Dashboards;
 	using MelnoTia.LiveProject.UI;
 	using MelnoTia.LiveProject.Localization;
+	using Logging = ObraRo.Logging;
 
 	/// <summary>
 	/// Gantt chart of a project's tasks over time, each bar filled as far as the task is complete,

@@ -10,6 +10,7 @@ namespace DashBoard.Controls.Charts {
 	using System.Windows.Forms;
 	using System.Windows.Forms.Design;
 	using LiveProjectClassLibrary;
+	using Logging = ObraRo.Logging;
 
 	public class ProjectProgressChart : DashBoard.Controls.Charts.BaseChartControl {
 		private int taskUniqueID;
@@ -172,7 +173,7 @@ namespace DashBoard.Controls.Charts {
 								DateTime finish = System.DateTime.Today;
 								Color color = System.Drawing.Color.Khaki;
 
-								if (S.DMP.IsValid && IsSourceAllowed(source)) {
+								if (S.DMP.IsValid && IsSourceAllowed(S)) {
 									DMPProject project = S.DMP.GetProject();
 									if (project != null) {
 										pct = project.ProjectPercentComplete;
@@ -211,7 +212,7 @@ namespace DashBoard.Controls.Charts {
 								this.chart1.Series["Remaining"].Points[pointIndex].Label = remain != 0 ? remain.ToString("P0") : string.Empty;
 								this.chart1.Series["Remaining"].Points[pointIndex].Color = color;
 
-								if (S.DMP.IsValid && IsSourceAllowed(source)) {
+								if (S.DMP.IsValid && IsSourceAllowed(S)) {
 									TimeSpan elapsed = System.DateTime.Now - start;
 									double expected;
 									if (dur.TotalDays != 0) {

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using Dundas.Charting.WinControl;
 using MelnoTia.Windows.PInvokes;
 using DashBoard.Controls.Dashboards;
+using Logging = ObraRo.Logging;
 
 namespace DashBoard.Controls.Charts
 {

@@ -7,6 +7,7 @@ namespace DashBoard.Controls.Charts
 	using System.Windows.Forms;
 
 	using Dundas.Charting.WinControl;
+	using Logging = ObraRo.Logging;
 
     /// <summary>
     /// Timeline chart of cumulative planned work in hours across the selected projects, with

@@ -12,6 +12,7 @@ using MelnoTia;
 using DashBoard.Controls.Dashboards;
 using System.ComponentModel;
 using Dundas.Charting.WinControl;
+using Logging = ObraRo.Logging;
 
 #endregion
 

@@ -9,6 +9,7 @@ namespace DashBoard.Controls.Charts
 
 	using Dundas.Charting.WinControl;
 	using DashBoard.Controls.Dashboards;
+	using Logging = ObraRo.Logging;
 
 	/// <summary>
 	/// Bar chart of each resource's work, actual work and remaining work in hours. With combined

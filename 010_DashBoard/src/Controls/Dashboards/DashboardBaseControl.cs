@@ -7,6 +7,7 @@ using System.Drawing.Printing;
 using System.Windows.Forms;
 
 using DashBoard.Controls.Charts;
+using Logging = ObraRo.Logging;
 
 namespace DashBoard.Controls.Dashboards
 {
@@ -489,6 +490,10 @@ namespace DashBoard.Controls.Dashboards
 		/// </summary>
 		public virtual void Store(ArrayList AL)
 		{
+			// A maximized chart is put back first, so it is stored where it stands.
+			foreach (ChartWrapper wrapper in charts)
+				if (wrapper.IsMaximized) RestoreChart(wrapper);
+
 			if (StoreSources && sources != null)
 			{
 				AL.Add(StoreEnumerations.SOURCES);
@@ -593,8 +598,9 @@ namespace DashBoard.Controls.Dashboards
 					BaseChartControl chart = BaseChartControl.Creator((string)AL[i]);
 					if (chart == null)
 						throw new InvalidOperationException("Unknown chart " + AL[i] + ".");
-					i = chart.Restore(AL, i);
+					// Made part of the dashboard first, so the stored settings have the last word.
 					column.Add(CreateChart(chart));
+					i = chart.Restore(AL, i);
 				}
 				columns.Add(column);
 			}

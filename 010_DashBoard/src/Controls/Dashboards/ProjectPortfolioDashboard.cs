@@ -23,6 +23,7 @@ namespace DashBoard.Controls.Dashboards
 
 		private StatusStripPlusControl statusStrip;
 		private ToolStripDropDownButton removeProjectToolStripDropDownButton = new ToolStripDropDownButton();
+		private List<ToolStripItem> sharedItems = new List<ToolStripItem>();
 
 		/// <summary>
 		/// The charts the portfolio offers, in menu order, with their menu text.
@@ -32,6 +33,7 @@ namespace DashBoard.Controls.Dashboards
 			{ typeof(ProjectCostLoadTimelineChart), "Cost Load Timeline" },
 			{ typeof(ProjectDurationChart), "Duration" },
 			{ typeof(ProjectMilestoneProgressChart), "Milestone Progress" },
+			{ typeof(ProjectOverviewChart), "Project Overview" },
 			{ typeof(ProjectProgressChart), "Progress" },
 			{ typeof(ProjectResourceStatusChart), "Resource Status" },
 			{ typeof(ResourceWorkLoadTimelineChart), "Resource Work Load Timeline" },
@@ -169,8 +171,16 @@ namespace DashBoard.Controls.Dashboards
 		#endregion
 
 		#region Charts
+		/// <summary>
+		/// The overview, one bar per project, on top; the summaries of work, cost, duration and
+		/// progress below.
+		/// </summary>
 		protected override void AddDefaultItems()
 		{
+			List<List<IColumnFlowContainerItem>> top = new List<List<IColumnFlowContainerItem>>();
+			top.Add(new List<IColumnFlowContainerItem>(new IColumnFlowContainerItem[] { CreateChart(new ProjectOverviewChart()) }));
+			topColumnFlowContrainer.AddItems(top);
+
 			List<List<IColumnFlowContainerItem>> columns = new List<List<IColumnFlowContainerItem>>();
 
 			List<IColumnFlowContainerItem> column = new List<IColumnFlowContainerItem>();
@@ -207,14 +217,14 @@ namespace DashBoard.Controls.Dashboards
 		}
 
 		/// <summary>
-		/// CheckOnClick has toggled the item before Click: checked adds the chart, unchecked
-		/// removes it.
+		/// CheckOnClick has toggled the item before Click: checked adds the chart, the overview on
+		/// top and the others below, unchecked removes it.
 		/// </summary>
 		private void chartToolStripMenuItem_Click(object sender, EventArgs e)
 		{
 			ToolStripMenuItem item = (ToolStripMenuItem)sender;
 			if (item.Checked)
-				AddChart((Type)item.Tag);
+				AddChart((Type)item.Tag, (Type)item.Tag != typeof(ProjectOverviewChart));
 			else
 				RemoveChart((Type)item.Tag);
 		}
@@ -233,19 +243,27 @@ namespace DashBoard.Controls.Dashboards
 		#endregion
 
 		#region Tab page
+		/// <summary>
+		/// Every item but print moves to the main window's tool strip, which prints the portfolio
+		/// with its own print button.
+		/// </summary>
 		public void AddToolStripItems(ToolStrip menuStrip, ToolStrip toolStrip)
 		{
-			toolStrip.Items.Add(chartsToolStripDropDownButton);
-			toolStrip.Items.Add(removeProjectToolStripDropDownButton);
+			sharedItems.Clear();
+			foreach (ToolStripItem item in toolStrip1.Items)
+				if (item != printToolStripButton) sharedItems.Add(item);
+			foreach (ToolStripItem item in sharedItems)
+				toolStrip.Items.Add(item);
 		}
 
 		public void RemoveToolStripItems(ToolStrip menuStrip, ToolStrip toolStrip)
 		{
-			toolStrip.Items.Remove(chartsToolStripDropDownButton);
-			toolStrip.Items.Remove(removeProjectToolStripDropDownButton);
-
-			toolStrip1.Items.Insert(0, removeProjectToolStripDropDownButton);
-			toolStrip1.Items.Insert(0, chartsToolStripDropDownButton);
+			foreach (ToolStripItem item in sharedItems)
+			{
+				toolStrip.Items.Remove(item);
+				toolStrip1.Items.Add(item);
+			}
+			sharedItems.Clear();
 		}
 
 		public void HideToolStrip()

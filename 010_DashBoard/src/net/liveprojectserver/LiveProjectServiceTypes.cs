@@ -191,6 +191,7 @@ namespace DashBoard.net.liveprojectserver {
     [XmlType(Namespace = "http://liveprojectserver.net/")]
     public class ServerTransactionDetail {
         public uint transaction_project_detail_id;
+        public uint transaction_id;
         public uint unique_task_id;
         public string property;
         public string value_before;
@@ -200,6 +201,10 @@ namespace DashBoard.net.liveprojectserver {
         public DateTime modified;
         public DateTime approval_time;
         public bool sender_ack;
+        /// <summary>Who last changed the detail's status.</summary>
+        public uint modifier_id;
+        /// <summary>Who accepted or rejected it.</summary>
+        public uint approver_id;
         /// <summary>Free for the client's use; not sent.</summary>
         [XmlIgnore]
         [NonSerialized]
