@@ -62,7 +62,8 @@ namespace ObraRo
 		/// </summary>
 		public static string GetExtension(string path)
 		{
-			string fileName = GetFileName(path);
+			// A secure file (name.xml.lpsec) has the extension of the plan it holds.
+			string fileName = GetFileName(SecureFile.GetFilename(path ?? string.Empty));
 			if (string.IsNullOrEmpty(fileName))
 				return string.Empty;
 			int dot = fileName.LastIndexOf('.');

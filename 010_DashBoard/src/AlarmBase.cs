@@ -9,11 +9,12 @@ namespace DashBoard {
           using System.Windows.Forms;
           using System.Media;
           using DashBoard.Properties;
+          using ObraRo;
           /// <summary>
           /// Alarm on items of type T: a name, four condition lists and alert settings, kept in a
           /// flat tagged ArrayList.
           /// </summary>
-          public class AlarmBase<T> : BasicListManagementObject {
+          public abstract class AlarmBase<T> : BasicListManagementObject {
               /// <summary>
               /// Tags that mark each stored field. ENDLIST sits at 1000, well apart from the field
               /// tags, and closes a stored alarm.
@@ -21,7 +22,7 @@ namespace DashBoard {
               private enum StoreEnumerations { BASICLISTMANAGEMENTOBJECT, ALARMNAME, ANDCONDITIONS, ORCONDITIONS, ALERTS, HIGHLIGHTCOLOR, FULLROWHIGHLIGHT, SOUNDFILE, APPLYTOANDCONDITIONS, APPLYTOORCONDITIONS, ENDLIST = 1000 }
 
               [System.Flags]
-              public enum AlertType { NONE=0, SYSTEMTRAY=0x1, HIGHLIGHT=0x2, OUTLOOK_LIKE=0x4, OUTLOOK_LIKE_SEMIPERMANENT=0x8, SOUND=0xF }        
+              public enum AlertType { NONE=0, SYSTEMTRAY=0x1, HIGHLIGHT=0x2, OUTLOOK_LIKE=0x4, OUTLOOK_LIKE_SEMIPERMANENT=0x8, SOUND=0x10 }        
               /// <summary>
               /// A callback that judges old against new data. It adds the properties it treats as
               /// changed to changedProperties.
@@ -73,8 +74,7 @@ namespace DashBoard {
               }
 
               public void PlaySound() {
-                  // Alert must have every bit of SOUND (0xF) set for this to pass. An empty or
-                  // missing path is skipped.
+                  // Only with the SOUND alert set. An empty or missing path is skipped.
                   if ((this.Alert & AlertType.SOUND) == AlertType.SOUND && this.SoundFile != null && this.SoundFile.Length > 0) {
                       if (System.IO.File.Exists(this.SoundFile)) {
                           try {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Media;
 using System.Windows.Forms;
+using ObraRo;
 
 namespace DashBoard
 {
@@ -211,7 +212,7 @@ namespace DashBoard
                 StopPollTransactionsTimer();
                 StartPollTransactionsTimer();
             }
-            if (result.data.status == LPSReturnStatus.ReturnStatusType.OK)
+            if (result.Success)
             {
                 CheckTransactions();
             }

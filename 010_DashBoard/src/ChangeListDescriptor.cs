@@ -1,4 +1,5 @@
 using System;
+using Logging = ObraRo.Logging;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Drawing;
@@ -338,8 +339,8 @@ namespace DashBoard
         public string GetApproved(int index)
         {
             string approvedString = "Not available";
-            // Any status other than CREATED is treated as having an approval time.
-            if (AllDetails.Count > index && AllDetails[index].status != TD_STATUS.CREATED)
+            // Any status other than PENDING is treated as having an approval time.
+            if (AllDetails.Count > index && AllDetails[index].status != TD_STATUS.PENDING)
             {
                 DateTime attributeApproved = AllDetails[index].approval_time;
                 DateTime approved = AllDetails[index].approval_time;
@@ -355,9 +356,9 @@ namespace DashBoard
         public DateTime GetApprovedTime(int index)
         {
             DateTime approvedTime = new DateTime();
-            // For CREATED details this stays at the default value, which is earlier than any
+            // For PENDING details this stays at the default value, which is earlier than any
             // lastProjectUpdate used in GetSuggestedValue.
-            if (AllDetails.Count > index && AllDetails[index].status != TD_STATUS.CREATED)
+            if (AllDetails.Count > index && AllDetails[index].status != TD_STATUS.PENDING)
             {
                 DateTime attributeApproved = AllDetails[index].approval_time;
                 approvedTime = AllDetails[index].approval_time.ToLocalTime(); // DateTime comes in from Server to Client as Universal time in all cases - so any operation must be local time (either in attribute or when gotten from transactiondetail)
@@ -809,11 +810,11 @@ namespace DashBoard
             foreach (LPSTransaction t in Transactions) // An attribute MUST have only one matching transaction detail at any given time (but may have several transaction details of differing property)
             {
                 ServerTransactionDetail d = AllDetails[index];
-                // CREATED, ERROR and ORPHAN details always qualify. REJECTED qualifies only with
+                // PENDING, ERROR and ORPHAN details always qualify. REJECTED qualifies only with
                 // allowRejected. ACCEPTED qualifies with allowAccepted or when approved after
                 // lastProjectUpdate. With the default DateTime.MaxValue, no approval time can be
                 // later, so accepted details then need allowAccepted.
-                if (d.status == TD_STATUS.CREATED || d.status == TD_STATUS.ERROR || d.status == TD_STATUS.ORPHAN || 
+                if (d.status == TD_STATUS.PENDING || d.status == TD_STATUS.ERROR || d.status == TD_STATUS.ORPHAN || 
                     (allowRejected == true && d.status == TD_STATUS.REJECTED) ||
                     (allowAccepted == true || GetApprovedTime(index) > lastProjectUpdate) && d.status == TD_STATUS.ACCEPTED)
                 {

@@ -18,7 +18,6 @@ using System.Security.Cryptography;
 using System.Web;
 
 using FileTransferLibrary;
-using LPSReturnStatus = LiveProjectClassLibrary.LPSReturnStatus;
 using Kind = MelnoTia.LiveProject.Localization.strings;
 using MileMex;
 using MelnoTia.Windows.PInvokes;

@@ -269,7 +269,7 @@ namespace DashBoard
 
         /// <summary>
         /// Keeps the LPSResource objects of resources already known (viewers hold them) and
-        /// reports those whose file or place changed, and the new ones.
+        /// reports those whose file or place changed, and new ones (not at the first load).
         /// </summary>
         private void SetResources(ServerResource[] resources, List<LPSResource> changedResources)
         {
@@ -280,7 +280,8 @@ namespace DashBoard
                 if (known == null)
                 {
                     known = new LPSResource(data);
-                    changedResources.Add(known);
+                    if (serverData.Resources.Count > 0)
+                        changedResources.Add(known);
                 }
                 else
                 {

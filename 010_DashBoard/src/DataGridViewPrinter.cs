@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Drawing.Printing;
+using Logging = ObraRo.Logging;
 
 
 namespace DashBoard

@@ -1029,7 +1029,7 @@ namespace DashBoard
 			{
 				if (!MultiTaskEdit)
 				{
-					percentCompleteNumericUpDown.Value = task.TaskPercentComplete;
+					percentCompleteNumericUpDown.Value = (decimal)task.TaskPercentComplete;
 				}//end if
 				else
 				{
@@ -2103,7 +2103,7 @@ namespace DashBoard
 				case LAST_TOUCH_FIELD.START:
 					ConstraintDateDTPickerPlus.Checked = true;
 					//start date change indicates a constraint type of SNET
-					ConstraintCombobox.SelectedIndex = (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_SNET;
+					ConstraintCombobox.SelectedIndex = (int)DMPTaskConstraintType.CONSTRAINTTYPES.START_NO_EARLIER_THAN_VALUE;
 					ConstraintDateDTPickerPlus.Value = startDateTimePicker.Value;
 					//summary tasks need the start/finish dates restricted
 					startDateTimePicker.Checked = !isSummaryTask;
@@ -2114,7 +2114,7 @@ namespace DashBoard
 				case LAST_TOUCH_FIELD.FINISH:
 					ConstraintDateDTPickerPlus.Checked = true;
 					//finish date change indicates a constraint type of FNLT
-					ConstraintCombobox.SelectedIndex = (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_FNLT;
+					ConstraintCombobox.SelectedIndex = (int)DMPTaskConstraintType.CONSTRAINTTYPES.FINISH_NO_LATER_THAN_VALUE;
 					ConstraintDateDTPickerPlus.Value = finishDateTimePicker.Value;
 					//summary tasks need the start/finish dates restricted
 					finishDateTimePicker.Checked = !isSummaryTask;
@@ -2124,18 +2124,18 @@ namespace DashBoard
 				// finish-anchored ones uncheck the start, so the unchecked date is left to be
 				// recalculated.
 				case LAST_TOUCH_FIELD.DURATION:
-					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_ALAP ||
-						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_SNET ||
-						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_MSO ||
-						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_SNLT)
+					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.AS_LATE_AS_POSSIBLE_VALUE ||
+						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.START_NO_EARLIER_THAN_VALUE ||
+						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.MUST_START_ON_VALUE ||
+						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.START_NO_LATER_THAN_VALUE)
 					{
 						finishDateTimePicker.Checked = false;
 					}//end if
 
-					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_ASAP ||
-						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_FNLT ||
-						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_MFO ||
-						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_FNET)
+					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.AS_SOON_AS_POSSIBLE_VALUE ||
+						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.FINISH_NO_LATER_THAN_VALUE ||
+						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.MUST_FINISH_ON_VALUE ||
+						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.FINISH_NO_EARLIER_THAN_VALUE)
 					{
 						startDateTimePicker.Checked = false;
 					}//end if
@@ -2144,7 +2144,7 @@ namespace DashBoard
 				// unlocks it and keeps its current state.
 				case LAST_TOUCH_FIELD.TYPE:
 					//see also: http://support.microsoft.com/?scid=kb%3Ben-us%3B235162&x=11&y=21
-					if (TypeComboBox.SelectedIndex == (int)DMPTaskType.TASKTYPE.FixedWork)
+					if (TypeComboBox.SelectedIndex == (int)DMPTaskType.TASKTYPE.FIXED_WORK_VALUE)
 					{
 						EffortDrivenCheckbox.Checked = true;
 						EffortDrivenCheckbox.Enabled = false;
@@ -2162,27 +2162,27 @@ namespace DashBoard
 					//normal constraint date, but don't actually change the constraint in the combobox
 					//In other words: take no action so that we can catch whether it's ASAP/ALAP and set
 					//the corresponding dates.
-					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_ALAP ||
-						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_ASAP)
+					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.AS_LATE_AS_POSSIBLE_VALUE ||
+						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.AS_SOON_AS_POSSIBLE_VALUE)
 					{
-						ConstraintCombobox.SelectedIndex = (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_SNET;
+						ConstraintCombobox.SelectedIndex = (int)DMPTaskConstraintType.CONSTRAINTTYPES.START_NO_EARLIER_THAN_VALUE;
 						//summary tasks need the start/finish dates restricted
 						startDateTimePicker.Checked = !isSummaryTask;
 						startDateTimePicker.Value = ConstraintDateDTPickerPlus.Value;
 						finishDateTimePicker.Checked = false;
 					}//end if
-					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_FNET ||
-						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_MFO ||
-						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_FNLT)
+					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.FINISH_NO_EARLIER_THAN_VALUE ||
+						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.MUST_FINISH_ON_VALUE ||
+						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.FINISH_NO_LATER_THAN_VALUE)
 					{
 						//summary tasks need the start/finish dates restricted
 						finishDateTimePicker.Checked = !isSummaryTask;
 						finishDateTimePicker.Value = ConstraintDateDTPickerPlus.Value;
 						startDateTimePicker.Checked = false;
 					}//end if
-					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_MSO ||
-						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_SNET ||
-						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_SNLT)
+					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.MUST_START_ON_VALUE ||
+						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.START_NO_EARLIER_THAN_VALUE ||
+						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.START_NO_LATER_THAN_VALUE)
 					{
 						//summary tasks need the start/finish dates restricted
 						startDateTimePicker.Checked = !isSummaryTask;
@@ -2193,11 +2193,11 @@ namespace DashBoard
 				case LAST_TOUCH_FIELD.CONSTRAINT_TYPE:
 					// ASAP and ALAP carry no date, so the constraint date and both task dates are
 					// unchecked.
-					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_ALAP ||
-						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_ASAP)
+					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.AS_LATE_AS_POSSIBLE_VALUE ||
+						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.AS_SOON_AS_POSSIBLE_VALUE)
 					{
 						ConstraintDateDTPickerPlus.Checked = false;
-						if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_ALAP)
+						if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.AS_LATE_AS_POSSIBLE_VALUE)
 						{
 							finishDateTimePicker.Checked = false;
 							startDateTimePicker.Checked = false;
@@ -2214,18 +2214,18 @@ namespace DashBoard
 					if (!ConstraintDateDTPickerPlus.Checked)
 					{//ensure that the constraint date is initialized so as to avoid overwritting existing value
 						ConstraintDateDTPickerPlus.Checked = true;
-						if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_FNET ||
-							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_MFO ||
-							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_FNLT)
+						if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.FINISH_NO_EARLIER_THAN_VALUE ||
+							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.MUST_FINISH_ON_VALUE ||
+							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.FINISH_NO_LATER_THAN_VALUE)
 						{
 							ConstraintDateDTPickerPlus.Value = finishDateTimePicker.Value;
 							//summary tasks need the start/finish dates restricted
 							finishDateTimePicker.Checked = !isSummaryTask;
 							startDateTimePicker.Checked = false;
 						}//end if
-						if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_MSO ||
-							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_SNET ||
-							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_SNLT)
+						if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.MUST_START_ON_VALUE ||
+							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.START_NO_EARLIER_THAN_VALUE ||
+							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.START_NO_LATER_THAN_VALUE)
 						{
 							ConstraintDateDTPickerPlus.Value = startDateTimePicker.Value;
 							//summary tasks need the start/finish dates restricted
@@ -2236,17 +2236,17 @@ namespace DashBoard
 					}//end if
 					else
 					{
-						if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_FNET ||
-							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_MFO ||
-							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_FNLT)
+						if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.FINISH_NO_EARLIER_THAN_VALUE ||
+							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.MUST_FINISH_ON_VALUE ||
+							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.FINISH_NO_LATER_THAN_VALUE)
 						{
 							finishDateTimePicker.Checked = !isSummaryTask;
 							finishDateTimePicker.Value = ConstraintDateDTPickerPlus.Value;
 							startDateTimePicker.Checked = false;
 						}//end if
-						if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_MSO ||
-							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_SNET ||
-							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.CONSTRAIN_SNLT)
+						if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.MUST_START_ON_VALUE ||
+							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.START_NO_EARLIER_THAN_VALUE ||
+							ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.START_NO_LATER_THAN_VALUE)
 						{
 							startDateTimePicker.Checked = !isSummaryTask;
 							startDateTimePicker.Value = ConstraintDateDTPickerPlus.Value;
@@ -2381,7 +2381,7 @@ namespace DashBoard
 			}//end if
 			// Only a reply whose status is SUCCEED closes the dialog. A null reply or null data
 			// counts as a failure.
-			if (R != null && R.data != null && R.data.status == LPS_RETURN_STATUSTYPE.SUCCEED)
+			if (R != null && R.data != null && R.data.status == net.liveprojectserver.STATUS_TYPES.SUCCESS)
 			{
 				//close the dialog
 				DialogResult = DialogResult.OK;

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using MelnoTia.LiveProject.UI;
 using ObraRo;
-using DashBoard.net;
+using liveprojectserver = DashBoard.net.liveprojectserver;
 using DashBoard.Properties;
 
 namespace DashBoard

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using LiveProjectClassLibrary;
+using ObraRo;
 
 namespace DashBoard
 {

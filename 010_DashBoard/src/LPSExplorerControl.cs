@@ -137,7 +137,7 @@ namespace DashBoard
                 RefreshData(false);
                 return;
             }
-            LPSResource folder = serverDataFacade.CreateResourceFromFile(folderName, parent, RESOURCE_TYPES.WORKAREA);
+            LPSResource folder = serverDataFacade.CreateResourceFromFile(folderName, parent, net.liveprojectserver.RESOURCE_TYPES.WORKAREA);
             folder.resource_data.original_file_location = string.Empty;
             if (!serverDataFacade.CreateResources(new List<LPSResource>(new LPSResource[] { folder })))
                 RefreshData(false);

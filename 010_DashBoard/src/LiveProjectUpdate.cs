@@ -57,7 +57,7 @@ namespace DashBoard
                         client.Proxy = LiveProjectProxy.Proxy;
                         client.DownloadFile(Settings.Default.LiveProjectUpdateLocation, tempFile);
                         XmlDocument xmlDoc = new XmlDocument();
-                        if (XmlServices.LoadXMLDoc(tempFile, true, ref xmlDoc))
+                        if (XmlServices.LoadXMLDoc(tempFile, true, ref xmlDoc) == null)
                         {
                             XmlNodeList list = xmlDoc.GetElementsByTagName("assemblyIdentity");
                             foreach (XmlElement element in list)

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Drawing;
-using LiveProjectClassLibrary.Controller;
 using MelnoTia.LiveProject.UI;
 using MelnoTia.LiveProject.Localization;
 using ObraRo;

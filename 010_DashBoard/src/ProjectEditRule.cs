@@ -147,9 +147,9 @@ namespace DashBoard
                 {
                     fieldList = new List<string>(this.ApplyToFields.Count);
                     // A field whose Property is null has no name to store and is dropped.
-                    foreach (CustomField field in ApplyToFields)
-                        if (field.Property != null)
-                            fieldList.Add(field.Property.Name);
+                    foreach (CustomField @field in ApplyToFields)
+                        if (@field.Property != null)
+                            fieldList.Add(@field.Property.Name);
                 }
                 return fieldList;
             }

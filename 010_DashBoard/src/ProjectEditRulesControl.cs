@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using MelnoTia.LiveProject.UI;
+using ObraRo;
 
 namespace DashBoard
 {

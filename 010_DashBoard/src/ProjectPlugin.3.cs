@@ -15,8 +15,6 @@ using MelnoTia.LiveProject.UI;
 using MelnoTia.Windows.PInvokes;
 using ObraRo;
 using Microsoft.Office.Interop.MSProject;
-using Microsoft.Office.Interop.Outlook;
-using Microsoft.Office.Interop.PowerPoint;
 using Task = Microsoft.Office.Interop.MSProject.Task;
 
 namespace DashBoard
@@ -106,14 +104,14 @@ namespace DashBoard
                     // Start and end are parsed from the full CLD.PropertyName. For assignment
                     // changes, Property has already been shortened above and no longer holds the
                     // whole name.
-                    DMPAssignment.ParseTimephasedProperty(CLD.PropertyName, out newStartDate, out newEndDate);
+                    DMPAssignment.ParseTimephasedProperty(CLD.PropertyName, ref newStartDate, ref newEndDate);
                 }
                 //If new timephased actual has been found
                 else if (DMPTask.IsTimephasedTaskProperty(Property))
                 {
                     // This overload also overwrites Property with the plain switch key, so the
                     // timephased task cases below match on the parsed name, not the raw one.
-                    DMPTask.ParseTimephasedProperty(CLD.PropertyName, out Property, out newStartDate, out newEndDate);
+                    DMPTask.ParseTimephasedProperty(CLD.PropertyName, ref Property, ref newStartDate, ref newEndDate);
                 }
 
                 switch (Property)

@@ -1,4 +1,5 @@
 using System;
+using Logging = ObraRo.Logging;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -7,7 +8,9 @@ using System.Windows.Forms;
 using MSP = Microsoft.Office.Interop.MSProject;
 using MSPNS = Microsoft.Office.Interop.MSProject;
 using System.Runtime.InteropServices;
-using DashBoard.net.fentarenserver;
+using MelnoTia.LiveProject.UI;
+using MelnoTia.LiveProject.Localization;
+using DashBoard.net.liveprojectserver;
 
 namespace DashBoard
 {
@@ -335,7 +338,7 @@ namespace DashBoard
             {  
                 Logging.Log (GetLongLogInfo());
                 Logging.Log (e);
-                errorMessage = "Error#2: Unknown MS Project file error." + System.Environment.NewLine + "Error: " + e.Message + System.Environment.NewLine + System.Environment.NewLine + "Recommend to contact FentaRen and report the error " + System.Environment.NewLine + "and leave this change pending for now.";
+                errorMessage = "Error#2: Unknown MS Project file error." + System.Environment.NewLine + "Error: " + e.Message + System.Environment.NewLine + System.Environment.NewLine + "Recommend to contact LiveProject support and report the error " + System.Environment.NewLine + "and leave this change pending for now.";
                 return false;
             }
         }
@@ -411,7 +414,7 @@ namespace DashBoard
                                                     resource.ResourceUniqueID);
                     // The missing resource is reported as an orphaned change: all of its changes
                     // are finalized as ERROR. Returning true lets the remaining items continue.
-                    failures.Failures = resource.FinalizeChanges(DashBoard.net.fentarenserver.TD_STATUS.ERROR,failures.ErrorReason);
+                    failures.Failures = resource.FinalizeChanges(DashBoard.net.liveprojectserver.TD_STATUS.ERROR,failures.ErrorReason);
                     results.Failures.Add(failures);
                     Logging.Log(GetLongLogInfo());
                     Logging.Log(failures.ErrorReason);
@@ -423,7 +426,7 @@ namespace DashBoard
                 return DMPSetResourceChanges(resource, apiResource, out results, out action);
             } catch(Exception e) 
             {
-                errorMessage = "Error#2: Unknown MS Project file error." + System.Environment.NewLine + "Error: " + e.Message + System.Environment.NewLine + System.Environment.NewLine + "Recommend to contact FentaRen and report the error " + System.Environment.NewLine + "and leave this change pending for now.";
+                errorMessage = "Error#2: Unknown MS Project file error." + System.Environment.NewLine + "Error: " + e.Message + System.Environment.NewLine + System.Environment.NewLine + "Recommend to contact LiveProject support and report the error " + System.Environment.NewLine + "and leave this change pending for now.";
 
                 Logging.Log(GetLongLogInfo());
                 Logging.Log(errorMessage);

@@ -4,9 +4,11 @@ using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Linq;
-using DashBoard.net.fentarenserver;
+using DashBoard.net.liveprojectserver;
 using ObraRo;
 using MelnoTia.Windows.PInvokes;
+using MelnoTia.LiveProject.UI;
+using MelnoTia.LiveProject.Localization;
 using MSProject = Microsoft.Office.Interop.MSProject;
 using Properties = DashBoard.Properties;
 
@@ -507,7 +509,7 @@ namespace DashBoard
 							Logging.Log(ex);
 							errorMessage = string.Format("Error#2: Unknown MS Project file error." + Environment.NewLine +
 							     "Error: " + ex.Message + Environment.NewLine + Environment.NewLine +
-							     "Recommend to contact FentaRen and report the error " + Environment.NewLine + "and leave this change pending for now.");
+							     "Recommend to contact LiveProject support and report the error " + Environment.NewLine + "and leave this change pending for now.");
 						return false;
 					}
 				}
@@ -573,7 +575,7 @@ namespace DashBoard
 					}catch(Exception ex){
 						errorMessage = string.Format("Error#2: Unknown MS Project file error." + Environment.NewLine +
 						     "Error: " + ex.Message + Environment.NewLine + Environment.NewLine +
-						     "Recommend to contact FentaRen and report the error " + Environment.NewLine + "and leave this change pending for now.");
+						     "Recommend to contact LiveProject support and report the error " + Environment.NewLine + "and leave this change pending for now.");
 						Logging.Log(GetLongLogInfo());
 						Logging.Log(errorMessage);
 						Logging.Log(ex);

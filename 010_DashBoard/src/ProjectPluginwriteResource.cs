@@ -1,4 +1,5 @@
 using System;
+using Logging = ObraRo.Logging;
 using DashBoard.net.liveprojectserver;
 
 namespace DashBoard
@@ -15,7 +16,7 @@ namespace DashBoard
 		/// answers; the caller then finds the reason in errorMessage. Every other outcome,
 		/// including a recorded failure, returns true so the caller can go on with the next change.
 		/// </summary>
-		private bool SetResourceChange(Microsoft.Office.Interop.MSProject.Resource resource, DMPResource dmpResource, ChangeListDescriptor CLD, ref Helper.ProjectUpdateResults results)
+		private bool SetResourceChange(Microsoft.Office.Interop.MSProject.Resource resource, DMPResource dmpResource, ChangeListDescriptor CLD, ref ProjectUpdateResults results)
 		{
 			// The property name is kept here so the COMException handler can look up the display
 			// column name with it.
@@ -224,7 +225,7 @@ namespace DashBoard
 			catch (ProjectWriteException e)
 			{
 				// The failure is built before logging so its reason can be logged and shown.
-				Helper.ProjectUpdateResults.SetOfFailures failure = new Helper.ProjectUpdateResults.SetOfFailures();
+				ProjectUpdateResults.SetOfFailures failure = new ProjectUpdateResults.SetOfFailures();
 				failure.ErrorReason = e.Message;
 				// FinalizeChanges takes no property name, unlike FinalizeThisProperty in the COM
 				// path. The error status therefore applies to the resource's changes as a whole,
@@ -268,7 +269,7 @@ namespace DashBoard
 				Logging.Log(string.Format(log, resource.Name, resource.UniqueID, ismaterial, CLD.PropertyName, CLD.SelectedValue.ToString()));
 				Logging.Log(ex);
 
-				Helper.ProjectUpdateResults.SetOfFailures failure = new Helper.ProjectUpdateResults.SetOfFailures();
+				ProjectUpdateResults.SetOfFailures failure = new ProjectUpdateResults.SetOfFailures();
 
 				// When there is no display mapping, the raw property name is used in the message.
 				DGVColumnsHelper.ColumnHelper ch = DGVColumnsHelper.TranslateColumnToDisplay(properyName);

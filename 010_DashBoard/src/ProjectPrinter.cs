@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
+using Logging = ObraRo.Logging;
 using System.Windows.Forms;
 
 using DashBoard.Controls;

@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using ObraRo;
-using ObraRo.Properties;
 using System.Net.Mail;
 using Dundas.Charting.WinControl;
 using MileMex;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using MelnoTia.LiveProject.Localization;
 using MelnoTia.LiveProject.UI;
+using ObraRo;
 
 namespace DashBoard
 {

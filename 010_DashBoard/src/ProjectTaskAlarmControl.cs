@@ -8,6 +8,7 @@ using MelnoTia.Windows.PInvokes;
 using DashBoard.Forms;
 using Microsoft.Win32;
 using System.Data.SqlClient;
+using ObraRo;
 
 namespace DashBoard
 {

@@ -1,4 +1,5 @@
 using System;
+using Logging = ObraRo.Logging;
 using DashBoard;
 using DashBoard.Properties;
 

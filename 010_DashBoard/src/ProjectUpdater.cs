@@ -1082,7 +1082,7 @@ namespace DashBoard
             // transaction details, this is acceptable performance-wise
             allFinished.ForEach(delegate(LPSTransaction T)
             {
-                // A transaction is marked complete only when none of its details is UNDETERMINED,
+                // A transaction is marked complete only when none of its details is PENDING,
                 // ERROR or ORPHAN. return leaves the delegate for this transaction only, so tags
                 // on details after the first unresolved one are not cleared.
                 if (T.transaction_data.details != null)
@@ -1090,7 +1090,7 @@ namespace DashBoard
                     foreach (ServerTransactionDetail TD in T.transaction_data.details)
                     {
                         TD.tag = null;
-                        if (TD.status == TD_STATUS.UNDETERMINED || TD.status == TD_STATUS.ERROR || TD.status == TD_STATUS.ORPHAN)
+                        if (TD.status == TD_STATUS.PENDING || TD.status == TD_STATUS.ERROR || TD.status == TD_STATUS.ORPHAN)
                         {
                             return;
                         }
@@ -1327,7 +1327,7 @@ namespace DashBoard
                 }
             }
 
-            if (LiveProjectServer.CheckConnection(true).data.status != TD_STATUS.ACCEPTED)
+            if (LiveProjectServer.CheckConnection(true).data.status != STATUS_TYPES.SUCCESS)
             {
                 Logging.Log("Network connection not available. Publish cancelled.");
                 MessageBoxPlus.Show("To publish this file later, go to LiveProject Explorer, " + Environment.NewLine + "right-click on the file and select Publish.",

@@ -9,7 +9,7 @@ using net.sf.mpxj.writer;
 using net.sf.mpxj.mpp; 
 using java.lang;
 
-using DashBoard.net.fentarenserver;
+using DashBoard.net.liveprojectserver;
 using System.IO;
 using ObraRo;
 using System.Collections.Generic;
@@ -233,7 +233,7 @@ namespace DashBoard
             }
             catch (System.Exception e)
             {
-                errorMessage = string.Format("Error#2: Unknown MS Project file error." + Environment.NewLine + "Error: " + e.Message + Environment.NewLine + Environment.NewLine + "Recommend to contact FentaRen and report the error " + Environment.NewLine + "and leave this change pending for now.");
+                errorMessage = string.Format("Error#2: Unknown MS Project file error." + Environment.NewLine + "Error: " + e.Message + Environment.NewLine + Environment.NewLine + "Recommend to contact LiveProject support and report the error " + Environment.NewLine + "and leave this change pending for now.");
                 Logging.Log(errorMessage);
                 Logging.Log(e);
             }
@@ -329,7 +329,7 @@ namespace DashBoard
                                Environment.NewLine +
                                "Failed to add task to Project." + Environment.NewLine + Environment.NewLine
                                + "Error: " + e.Message + Environment.NewLine + Environment.NewLine +
-                               "Recommend to contact FentaRen and report the error " + Environment.NewLine +
+                               "Recommend to contact LiveProject support and report the error " + Environment.NewLine +
                                "and leave this change pending for now.";
                 results.ThereWasAtLeastOneError = true;
                 return false;
@@ -368,7 +368,7 @@ namespace DashBoard
                 Logging.Log(e);
                 errorMessage = "Deleting task " + dmpTask.TaskName + " failed." +
                                Environment.NewLine + Environment.NewLine + "Error: " + e.Message + Environment.NewLine + Environment.NewLine +
-                               "Recommend to contact FentaRen and report the error " + Environment.NewLine +
+                               "Recommend to contact LiveProject support and report the error " + Environment.NewLine +
                                "and leave this change pending for now.";
                 results.ThereWasAtLeastOneError = true;
                 return false;
@@ -415,7 +415,7 @@ namespace DashBoard
             }
             catch (System.Exception e)
             {
-                errorMessage = string.Format("Error#2: Unknown MS Project file error." + Environment.NewLine + "Error: " + e.Message + Environment.NewLine + Environment.NewLine + "Recommend to contact FentaRen and report the error " + Environment.NewLine + "and leave this change pending for now.");
+                errorMessage = string.Format("Error#2: Unknown MS Project file error." + Environment.NewLine + "Error: " + e.Message + Environment.NewLine + Environment.NewLine + "Recommend to contact LiveProject support and report the error " + Environment.NewLine + "and leave this change pending for now.");
                 Logging.Log(errorMessage);
                 Logging.Log(e);
             }
@@ -485,7 +485,7 @@ namespace DashBoard
                                Environment.NewLine +
                                "Failed to add resource to Project." + Environment.NewLine + Environment.NewLine
                                + "Error: " + e.Message + Environment.NewLine + Environment.NewLine +
-                               "Recommend to contact FentaRen and report the error " + Environment.NewLine +
+                               "Recommend to contact LiveProject support and report the error " + Environment.NewLine +
                                "and leave this change pending for now.";
                 results.ThereWasAtLeastOneError = true;
                 return false;
@@ -524,7 +524,7 @@ namespace DashBoard
                 Logging.Log(e);
                 errorMessage = "Deleting resource " + dmpResource.ResourceName + " failed." +
                                Environment.NewLine + Environment.NewLine + "Error: " + e.Message + Environment.NewLine + Environment.NewLine +
-                               "Recommend to contact FentaRen and report the error " + Environment.NewLine +
+                               "Recommend to contact LiveProject support and report the error " + Environment.NewLine +
                                "and leave this change pending for now.";
                 results.ThereWasAtLeastOneError = true;
                 return false;

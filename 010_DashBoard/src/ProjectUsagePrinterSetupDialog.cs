@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing.Printing;
 using System.Drawing;
-using Microsoft.Office.Core;
 using MelnoTia.LiveProject.UI;
 using ObraRo;
 

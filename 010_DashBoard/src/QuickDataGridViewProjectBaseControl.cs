@@ -413,7 +413,7 @@ namespace DashBoard
             }
             Cursor = Cursors.Default;
             Enabled = true;
-            if (R != null && R.data != null && R.data.status == LPS_RETURN_STATUSTYPE.SUCCEED)
+            if (R != null && R.data != null && R.data.status == net.liveprojectserver.STATUS_TYPES.SUCCESS)
             {
                 DataManagerProject.TASKCHANGETYPE done = operation;
                 EndEditMode();

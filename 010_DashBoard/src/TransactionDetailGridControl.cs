@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
-using DashBoard.net.fentarenserver;
+using DashBoard.net.liveprojectserver;
 
 namespace DashBoard
 {
@@ -240,7 +240,7 @@ namespace DashBoard
                 {
                     // Only details still unanswered, failed or orphaned, and only those for this
                     // task and property, become rows.
-                    if (detail.status == TD_STATUS.UNANSWERED || detail.status == TD_STATUS.ERROR || detail.status == TD_STATUS.ORPHAN) 
+                    if (detail.status == TD_STATUS.PENDING || detail.status == TD_STATUS.ERROR || detail.status == TD_STATUS.ORPHAN) 
                     {
                         if (detail.unique_task_id == unique_task_id && detail.property.Equals(property))
                         {

@@ -1,4 +1,5 @@
 using System;
+using Logging = ObraRo.Logging;
 using System.Drawing;
 using System.Windows.Forms;
 using DashBoard.net.liveprojectserver;
@@ -175,7 +176,7 @@ namespace DashBoard
                     foreach (ServerTransactionDetail std in ltms.transaction_data.details)
                     {
                         // Only details with these statuses count as suggestions.
-                        if (std.status == TD_STATUS.OK || std.status == TD_STATUS.ERROR || std.status == TD_STATUS.ORPHAN)
+                        if (std.status == TD_STATUS.PENDING || std.status == TD_STATUS.ERROR || std.status == TD_STATUS.ORPHAN)
                         {
                             // New tasks take every detail. Existing ones take only details for the
                             // task's original unique ID.

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using Logging = ObraRo.Logging;
 using System.Windows.Forms;
 
 namespace DashBoard

@@ -81,14 +81,14 @@ namespace BasicListManagementLibrary
             buttons.FlowDirection = FlowDirection.TopDown;
             buttons.Width = 110;
             Setup(addButton, "&Add " + objectName, delegate { owner.AddObjectEventHandler(); });
-            Setup(editButton, "&Edit " + objectName, delegate { if (Highlighted != null) owner.UpdateObjectEventHandler(Highlighted); });
+            Setup(editButton, "&Edit " + objectName, delegate { if (editButton.Enabled) owner.UpdateObjectEventHandler(Highlighted); });
             Setup(copyButton, "&Copy " + objectName, delegate { if (Highlighted != null) owner.CopyObjectEventHandler(Highlighted); });
             Setup(deleteButton, "&Delete " + objectName, delegate { if (Highlighted != null) owner.DeleteObjectEvent(Highlighted); });
             Setup(closeButton, "Close", delegate { owner.Close(); });
             owner.CancelButton = closeButton;
             buttons.Controls.AddRange(new Control[] { addButton, editButton, copyButton, deleteButton, closeButton });
             listBox.Dock = DockStyle.Fill;
-            listBox.DoubleClick += delegate { if (Highlighted != null) owner.UpdateObjectEventHandler(Highlighted); };
+            listBox.DoubleClick += delegate { if (editButton.Enabled) owner.UpdateObjectEventHandler(Highlighted); };
             listBox.SelectedIndexChanged += delegate { EnableButtons(); };
             Controls.Add(listBox);
             Controls.Add(buttons);
@@ -138,7 +138,10 @@ namespace BasicListManagementLibrary
 
         private void EnableButtons()
         {
-            editButton.Enabled = copyButton.Enabled = deleteButton.Enabled = Highlighted != null;
+            BasicListManagementObject o = Highlighted as BasicListManagementObject;
+            copyButton.Enabled = o != null;
+            editButton.Enabled = o != null && o.isEditable;
+            deleteButton.Enabled = o != null && !o.isReadOnly;
         }
     }
 }

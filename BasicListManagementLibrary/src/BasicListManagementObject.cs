@@ -15,6 +15,12 @@ namespace BasicListManagementLibrary
 
         public int UniqueID = Interlocked.Increment(ref lastUniqueID);
 
+        /// <summary>False for objects the user may not edit (e.g. a default filter).</summary>
+        public bool isEditable = true;
+
+        /// <summary>True for objects the user may not delete.</summary>
+        public bool isReadOnly;
+
         /// <summary>A copy of this object with a new UniqueID.</summary>
         public abstract BasicListManagementObject Copy();
 

@@ -253,8 +253,12 @@ namespace DashBoard.CustomGantt
                 else
                 {
                     GanttInterfaceHelperClass.ZOOMSELECTION selection = source.GetZoomSelection();
+                    DateTime start = source.GetVisibleStartDate();
+                    // A chart not yet scrolled starts one bottom divider before the project.
+                    if (start == startProjectDate)
+                        start = GanttInterfaceHelperClass.AddToPeriod(source.GetBottomCalendarHeaderUnits(), start, -Math.Max(1, source.GetBottomCalendarHeaderUnitCount()));
                     if (selection == GanttInterfaceHelperClass.ZOOMSELECTION.SETBYPARENT)
-                        ApplyTimescale(source.GetVisibleStartDate(), source.GetVisibleStartDate().AddDays(1), true);
+                        ApplyTimescale(start, start.AddDays(1), true);
                     else
                         ApplyZoom(selection, source.GetZoom(), source.GetZoomUnits());
                 }
@@ -612,7 +616,11 @@ namespace DashBoard.CustomGantt
         {
             if (!dataLoaded || !DMPDateTime.IsValid(date))
                 return;
-            ScrollTo(GanttInterfaceHelperClass.AddToPeriod(bottomTimeline.Zoom, date, -bottomTimeline.UnitsPerDivider));
+            DateTime start = GanttInterfaceHelperClass.AddToPeriod(bottomTimeline.Zoom, date, -bottomTimeline.UnitsPerDivider);
+            // Days and longer units start at midnight, so the dividers keep their places.
+            if (bottomTimeline.Zoom <= GanttInterfaceHelperClass.ZOOMUNIT.DAY)
+                start = start.Date;
+            ScrollTo(start);
             UpdateScrollBar();
         }
 

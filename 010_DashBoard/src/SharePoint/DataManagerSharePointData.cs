@@ -2,6 +2,7 @@ using System;
 using System.Threading;
 
 using SharePointLibrary;
+using ObraRo;
 
 namespace DashBoard
 {

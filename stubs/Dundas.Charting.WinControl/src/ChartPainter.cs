@@ -389,7 +389,7 @@ namespace Dundas.Charting.WinControl
         {
             public bool Horizontal;      // bars: the X axis runs up the left side
             public bool Category;        // X positions are categories (indexes or bar slots)
-            public bool Dates;
+            public bool Dates, YDates;
             public double XMin, XMax, YMin, YMax, YStep;
             public Dictionary<double, string> AxisLabels = new Dictionary<double, string>();
         }
@@ -407,6 +407,7 @@ namespace Dundas.Charting.WinControl
                 bool indexed = IsIndexed(s);
                 L.Category |= indexed || IsBarLike(s.Type);
                 L.Dates |= s.XValueType == ChartValueTypes.DateTime || s.XValueType == ChartValueTypes.Date || s.XValueType == ChartValueTypes.Time;
+                L.YDates |= s.YValueType == ChartValueTypes.DateTime || s.YValueType == ChartValueTypes.Date || s.YValueType == ChartValueTypes.Time;
                 for (int i = 0; i < s.Points.Count; i++)
                 {
                     double x = Position(s, i, indexed);
@@ -496,7 +497,7 @@ namespace Dundas.Charting.WinControl
             for (double v = yMin; v <= yMax + L.YStep * 1e-6; v += L.YStep) yTicks.Add(v);
             float fontH = font.GetHeight(g);
             float yLabelW = 0;
-            foreach (double v in yTicks) yLabelW = Math.Max(yLabelW, g.MeasureString(FormatAxisValue(ay, v, false), font).Width);
+            foreach (double v in yTicks) yLabelW = Math.Max(yLabelW, g.MeasureString(FormatAxisValue(ay, v, L.YDates), font).Width);
             bool scroll = zoomed && ax.ScrollBar.Enabled;
             const float scrollSize = 12;
 
@@ -754,7 +755,7 @@ namespace Dundas.Charting.WinControl
                 for (int i = 0; i < ticks.Count; i++)
                 {
                     if (!ay.LabelStyle.ShowEndLabels && (i == 0 || i == ticks.Count - 1)) continue;
-                    string text = FormatAxisValue(ay, ticks[i], false);
+                    string text = FormatAxisValue(ay, ticks[i], L.YDates);
                     float p = PX(ay, ticks[i]);
                     SizeF size = g.MeasureString(text, font);
                     if (L.Horizontal)

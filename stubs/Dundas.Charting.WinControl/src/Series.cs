@@ -153,6 +153,7 @@ namespace Dundas.Charting.WinControl
         public bool Enabled { get { return Get("Enabled", true); } set { Set("Enabled", value); } }
         public bool ShowInLegend { get { return Get("ShowInLegend", true); } set { Set("ShowInLegend", value); } }
         public ChartValueTypes XValueType { get { return Get("XValueType", ChartValueTypes.Auto); } set { Set("XValueType", value); } }
+        public ChartValueTypes YValueType { get { return Get("YValueType", ChartValueTypes.Auto); } set { Set("YValueType", value); } }
         public int YValuesPerPoint { get { return Get("YValuesPerPoint", 1); } set { Set("YValuesPerPoint", Math.Max(1, value)); } }
         public Color[] PaletteCustomColors { get { return Get("PaletteCustomColors", new Color[0]); } set { Set("PaletteCustomColors", value ?? new Color[0]); } }
         public int ShadowOffset { get { return Get("ShadowOffset", 0); } set { Set("ShadowOffset", value); } }

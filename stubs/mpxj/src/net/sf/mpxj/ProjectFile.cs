@@ -42,6 +42,14 @@ namespace net.sf.mpxj
         public java.util.Map getTaskFieldAliasMap() { return taskAliases; }
         public java.util.Map getResourceFieldAliasMap() { return resourceAliases; }
 
+        /// <summary>The value lists (values and their descriptions) a file defines for custom task fields.</summary>
+        internal readonly Dictionary<FieldType, java.util.ArrayList> TaskValueLists = new Dictionary<FieldType, java.util.ArrayList>();
+        internal readonly Dictionary<FieldType, java.util.ArrayList> TaskDescriptionLists = new Dictionary<FieldType, java.util.ArrayList>();
+        public List getTaskFieldValueList(TaskField field) { java.util.ArrayList l; return TaskValueLists.TryGetValue(field, out l) ? l : null; }
+        public List getTaskFieldDescriptionList(TaskField field) { java.util.ArrayList l; return TaskDescriptionLists.TryGetValue(field, out l) ? l : null; }
+        /// <summary>Graphical indicator criteria come only from the binary format, which is not read here.</summary>
+        public GraphicalIndicator getGraphicalIndicator(FieldType field) { return null; }
+
         /// <summary>Views and tables come only from the binary format, which is not read here.</summary>
         public List getViews() { return new java.util.ArrayList(); }
         public List getTables() { return new java.util.ArrayList(); }
@@ -226,7 +234,8 @@ namespace net.sf.mpxj
             {
                 int level = t.getOutlineLevel() == null ? 1 : t.getOutlineLevel().intValue();
                 while (stack.Count > 0 && Level(stack[stack.Count - 1]) >= level) stack.RemoveAt(stack.Count - 1);
-                Task parent = level > 1 && stack.Count > 0 ? stack[stack.Count - 1] : null;
+                // The project summary task (outline level 0) is the parent of the level-1 tasks.
+                Task parent = stack.Count > 0 ? stack[stack.Count - 1] : null;
                 t.SetParent(parent);
                 (parent == null ? childTasks : parent.Children).add(t);
                 if (parent != null) parent.setSummary(true);

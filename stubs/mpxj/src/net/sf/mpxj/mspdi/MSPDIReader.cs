@@ -19,6 +19,8 @@ namespace net.sf.mpxj.mspdi
     {
         /// <summary>Custom field IDs divided by this give 45 for task fields, 49 for resource fields.</summary>
         internal const int FieldIdBlock = 4194304;
+        private const int SubProjectUniqueIDOffset = 4194304;
+        private int subProjects;
 
         private XNamespace ns;
         private ProjectFile file;
@@ -37,6 +39,7 @@ namespace net.sf.mpxj.mspdi
                 throw new MPXJException("Failed to parse file: not a Microsoft Project XML document");
             ns = project.Name.Namespace;
             file = new ProjectFile();
+            subProjects = 0;
             customFields.Clear(); calendars.Clear(); tasks.Clear(); resources.Clear();
             try
             {
@@ -119,6 +122,17 @@ namespace net.sf.mpxj.mspdi
                 file.CustomFieldIds[field] = id;
                 if (!string.IsNullOrEmpty(V(a, "Alias")))
                     (block == 45 ? file.getTaskFieldAliasMap() : file.getResourceFieldAliasMap()).put(field, V(a, "Alias"));
+                if (block != 45) continue;
+                foreach (XElement v in All(a, "ValueList", "Value"))
+                {
+                    if (!file.TaskValueLists.ContainsKey(field))
+                    {
+                        file.TaskValueLists[field] = new java.util.ArrayList();
+                        file.TaskDescriptionLists[field] = new java.util.ArrayList();
+                    }
+                    file.TaskValueLists[field].add(V(v, "Value"));
+                    file.TaskDescriptionLists[field].add(V(v, "Description"));
+                }
             }
         }
 
@@ -306,7 +320,13 @@ namespace net.sf.mpxj.mspdi
                 t.setSummary(B(x, "Summary"));
                 t.setCritical(B(x, "Critical"));
                 t.setExternalTask(B(x, "ExternalTask"));
-                if (B(x, "IsSubproject") && V(x, "SubprojectName") != null) t.setSubProject(new SubProject(V(x, "SubprojectName"), t.getUniqueID(), null));
+                if (B(x, "IsSubproject") && V(x, "SubprojectName") != null)
+                {
+                    // Each inserted project's tasks get their own range of unique IDs.
+                    Integer offset = Integer.valueOf(SubProjectUniqueIDOffset * ++subProjects);
+                    t.setSubProject(new SubProject(V(x, "SubprojectName"), t.getUniqueID(), offset));
+                    t.set(TaskField.SUBPROJECT_TASKS_UNIQUEID_OFFSET, offset);
+                }
                 else if (t.getExternalTask() && V(x, "ExternalTaskProject") != null) t.setSubProject(new SubProject(V(x, "ExternalTaskProject"), t.getUniqueID(), null));
                 t.setEarlyStart(D(x, "EarlyStart"));
                 t.setEarlyFinish(D(x, "EarlyFinish"));

@@ -1,0 +1,40 @@
+using System.Windows.Forms;
+
+namespace DashBoard
+{
+    /// <summary>
+    /// Base of the alarm forms: a form that is never shown, run on a thread of its own so that
+    /// alarms from any thread reach it through BeginInvoke, and told of every data manager that
+    /// is opened or closed so it can follow the data its alarms watch.
+    /// </summary>
+    public class AlarmBaseForm : Form
+    {
+        protected AlarmBaseForm()
+        {
+            ShowInTaskbar = false;
+            FormBorderStyle = FormBorderStyle.None;
+            DataManagerBase.DataManagerAddedEvent += DataManagerAddedEvent;
+            DataManagerBase.DataManagerRemovedEvent += DataManagerRemovedEvent;
+        }
+
+        protected virtual void DataManagerAddedEvent(DataManagerBase DM)
+        {
+        }
+
+        protected virtual void DataManagerRemovedEvent(DataManagerBase DM)
+        {
+        }
+
+        /// <summary>
+        /// Application.Run shows the form; it gets its window handle but stays hidden.
+        /// </summary>
+        protected override void SetVisibleCore(bool value)
+        {
+            if (!IsHandleCreated)
+            {
+                CreateHandle();
+            }
+            base.SetVisibleCore(false);
+        }
+    }
+}
