@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace DashBoard
@@ -9,6 +10,13 @@ namespace DashBoard
     /// </summary>
     public class AlarmBaseForm : Form
     {
+        /// <summary>
+        /// Whether the alarm forms get a thread and message loop of their own. Mono's Windows
+        /// Forms runs one message loop safely (a second one takes the paint messages of the other
+        /// thread's windows), so there they live on the thread that creates them, the program's.
+        /// </summary>
+        protected static readonly bool OwnThread = Type.GetType("Mono.Runtime") == null;
+
         protected AlarmBaseForm()
         {
             ShowInTaskbar = false;

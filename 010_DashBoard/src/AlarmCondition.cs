@@ -89,19 +89,19 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// Without conditions an alarm fires on a change of any of its fields; the changed
-        /// properties are added to changedProperties.
+        /// Without conditions an alarm fires on a change of any of its fields, and on a new task
+        /// (no oldTask); the changed properties are added to changedProperties.
         /// </summary>
         public bool EvaluateConditions(List<CustomField> fields, DMBase oldTask, DMBase newTask, List<PropertyInfo> changedProperties)
         {
-            if (fields == null || oldTask == null || newTask == null)
+            if (fields == null || newTask == null)
                 return false;
             bool changed = false;
             foreach (CustomField field in fields)
             {
                 if (field == null || field.Property == null || !field.Property.DeclaringType.IsInstanceOfType(newTask))
                     continue;
-                if (!ValuesEqual(field.Property.GetValue(oldTask, null), field.Property.GetValue(newTask, null)))
+                if (oldTask == null || !ValuesEqual(field.Property.GetValue(oldTask, null), field.Property.GetValue(newTask, null)))
                 {
                     changed = true;
                     if (changedProperties != null && !changedProperties.Contains(field.Property))

@@ -22,6 +22,12 @@ namespace DashBoard
         }
         public static void Creator()
         {
+            if (!OwnThread)
+            {
+                Instance = new AlarmMonitorForm();
+                IntPtr handle = Instance.Handle;
+                return;
+            }
             // Windows Forms needs an STA thread; Application.Run gives the hidden form its own
             // message loop, so other threads can reach it through BeginInvoke.
             Thread accessThread = new Thread(AlarmMonitorForm.StartAlarmMonitor);

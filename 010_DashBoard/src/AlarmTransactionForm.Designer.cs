@@ -51,6 +51,12 @@ namespace DashBoard
 
         public static void Creator()
         {
+            if (!OwnThread)
+            {
+                Instance = new AlarmTransactionForm();
+                System.IntPtr handle = Instance.Handle;
+                return;
+            }
             System.Threading.Thread thread = new System.Threading.Thread(StartAlarmTransaction);
             thread.SetApartmentState(System.Threading.ApartmentState.STA);
             thread.Name = "AlarmTransactionForm";

@@ -118,7 +118,7 @@ namespace DashBoard
 			// list is bound.
 			projectNamesComboBox.DataSource = null;
 			projectNamesComboBox.Items.Clear();
-			projectNames = ObraRo.DataManagerProject.GetActiveProjectNames();
+			projectNames = DataManagerProject.GetActiveProjectNames();
 			if (projectNames.Count > 0)
 			{
 				projectNamesComboBox.DataSource = projectNames;

@@ -429,7 +429,10 @@ namespace DashBoard
                         workingTimeCalendar = source.GetCalendar();
                 }
                 if (firstWeek == DateTime.MinValue)
+                {
                     firstWeek = GetFirstDayOfWeek(startProjectDate);
+                    currentDay = startProjectDate.Date;
+                }
                 LoadTasks();
                 dataLoaded = true;
             }

@@ -65,10 +65,9 @@ namespace DashBoard
         #region --- Construction ---
         public CalendarTaskControl()
         {
-            // Opaque, the empty OnPaintBackground and the transparent extended style in
-            // CreateParams work together, so the parent's pixels are left under the control
-            // instead of being cleared to BackColor.
-            SetStyle(ControlStyles.Opaque, true);
+            // The transparent BackColor makes the background paint show the parent under the
+            // control; the transparent extended style in CreateParams does the same where the
+            // window system honours it.
             SetStyle(ControlStyles.UserPaint, true);
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             SetStyle(ControlStyles.ResizeRedraw, true);
@@ -169,15 +168,6 @@ namespace DashBoard
         #endregion
 
         #region --- Overloaded Methods ---
-        /// <summary>
-        /// Handle the repaint event by not automatically clearing the background.
-        /// </summary>
-        /// <param name="pevent"></param>
-        protected override void OnPaintBackground(PaintEventArgs pevent)
-        {
-            // do nothing.
-        }
-
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

@@ -70,10 +70,10 @@ namespace DashBoard
             TextRenderer.DrawText(e.Graphics, sign, Font, new Point(Width - Font.Height - 4, 0), ForeColor, BackColor);
         }
 
-        protected override void OnMouseClick(MouseEventArgs e)
+        protected override void OnMouseDown(MouseEventArgs e)
         {
-            base.OnMouseClick(e);
-            if (e.Y <= CollapsedHeight)
+            base.OnMouseDown(e);
+            if (e.Button == MouseButtons.Left && e.Y <= CollapsedHeight)
             {
                 IsCollapsed = !IsCollapsed;
                 if (CollapseEvent != null)

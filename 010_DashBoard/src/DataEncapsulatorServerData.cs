@@ -86,7 +86,13 @@ namespace DashBoard
         /// </summary>
         public void RefreshAsync(ServerDataCache.ServerDataType types, bool silentMode)
         {
-            ThreadPool.QueueUserWorkItem(delegate { Refresh(types, !silentMode); });
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                bool changed;
+                LPSReturnStatus R = Refresh(types, !silentMode, out changed);
+                if (ServerDataRefreshCompletedEvent != null)
+                    ServerDataRefreshCompletedEvent(this, R, types, changed);
+            });
         }
 
         /// <summary>
@@ -94,8 +100,14 @@ namespace DashBoard
         /// </summary>
         public LPSReturnStatus Refresh(ServerDataCache.ServerDataType types, bool showUI)
         {
+            bool changed;
+            return Refresh(types, showUI, out changed);
+        }
+
+        private LPSReturnStatus Refresh(ServerDataCache.ServerDataType types, bool showUI, out bool changed)
+        {
             LPSReturnStatus R;
-            bool changed = false;
+            changed = false;
             List<LPSTransaction> newTransactions = new List<LPSTransaction>();
             List<LPSTransaction> changedTransactions = new List<LPSTransaction>();
             List<LPSResource> changedResources = new List<LPSResource>();
@@ -128,8 +140,6 @@ namespace DashBoard
                 NewTransactionsReceivedEvent(this, newTransactions, changedTransactions);
             if (changedResources.Count > 0 && ChangedResourcesReceivedEvent != null)
                 ChangedResourcesReceivedEvent(this, changedResources);
-            if (ServerDataRefreshCompletedEvent != null)
-                ServerDataRefreshCompletedEvent(this, R, types, changed);
             return R;
         }
 

@@ -5,6 +5,7 @@ using System.Linq;
 using DownloaderLibrary;
 using FileTransferLibrary;
 using ExplorerControlLibrary;
+using Logging = ObraRo.Logging;
 
 namespace DashBoard
 {

@@ -5,6 +5,7 @@ using System.Net;
 
 using DownloaderLibrary;
 using DownloaderLibrary.DownloadSecurity;
+using Logging = ObraRo.Logging;
 
 
 namespace DashBoard
@@ -77,7 +78,7 @@ namespace DashBoard
         protected DataEncapsulatorWebData(string uriName, string uriLogin)
         {
             URIName = uriName;
-            FileName = CreateCacheName(uriLogin+URIName, ref cachedDataAvailable);
+            FileName = CreateCacheName(uriLogin+URIName, out cachedDataAvailable);
             if (cachedDataAvailable)
                 Availability = DataAvailabilityStates.CACHED;
             if (uriLogin != null)
@@ -203,6 +204,18 @@ namespace DashBoard
                 lastSuccessfulUpdate = DateTime.Now;
             System.Threading.Monitor.Exit(CacheRemoteFileLock);
             return result;
+        }
+
+        /// <summary>
+        /// Fetches the URI with the downloader (and so with its login cookies) into the temp file,
+        /// bracketed by started and completed events.
+        /// </summary>
+        protected virtual bool Download(bool silentMode, DownloaderHTTPdata downloader)
+        {
+            SendDownloadStartedEvent();
+            bool success = downloader.Download(tempFileName, silentMode, SendDownloadProgressChanged) == DownloadStatus.SUCCESS;
+            SendDownloadCompletedEvent(success);
+            return success;
         }
 
     }

@@ -10,12 +10,25 @@ namespace DashBoard
     /// </summary>
     public class DataGridViewTextBoxColumnPlus : DataGridViewColumnPlus
     {
-        public DataGridViewTextBoxColumnPlus() : base(new DataGridViewCustomTextCell()) { }
+        public DataGridViewTextBoxColumnPlus() : base(new DataGridViewTextBoxCellPlus()) { }
     }
 
     public class DataGridViewCustomTextColumn : DataGridViewColumnPlus
     {
-        public DataGridViewCustomTextColumn() : base(new DataGridViewCustomTextCell()) { }
+        public DataGridViewCustomTextColumn() : base(new DataGridViewTextBoxCellPlus()) { }
+    }
+
+    /// <summary>
+    /// Lists of the model (predecessors, successors) show their own text, not "(Collection)".
+    /// </summary>
+    public class DataGridViewTextBoxCellPlus : DataGridViewCustomTextCell
+    {
+        protected override object GetFormattedValue(object value, int rowIndex, ref DataGridViewCellStyle cellStyle, TypeConverter valueTypeConverter, TypeConverter formattedValueTypeConverter, DataGridViewDataErrorContexts context)
+        {
+            if (value is System.Collections.ICollection)
+                return value.ToString();
+            return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+        }
     }
 
     /// <summary>

@@ -28,6 +28,24 @@ namespace DashBoard
         {
             HeaderCell = new DataGridViewColumnHeaderCellPlus();
         }
+
+        /// <summary>
+        /// Each copy gets a header cell of its own; Mono's column clone would share it, and with
+        /// it the filter, between every grid made from one template.
+        /// </summary>
+        public override object Clone()
+        {
+            DataGridViewColumnPlus column = (DataGridViewColumnPlus)base.Clone();
+            if (column.HeaderCell == HeaderCell)
+            {
+                DataGridViewColumnHeaderCellPlus header = new DataGridViewColumnHeaderCellPlus();
+                header.Value = HeaderCell.Value;
+                header.ToolTipText = HeaderCell.ToolTipText;
+                header.HeaderImage = ((DataGridViewColumnHeaderCellPlus)HeaderCell).HeaderImage;
+                column.HeaderCell = header;
+            }
+            return column;
+        }
     }
 
     /// <summary>

@@ -263,12 +263,40 @@ namespace DashBoard
 
                 headerWidth += currentWidth;
                 // The state filter skips columns that do not match ValidDataGridViewElementStates.
-                nextColumn = DGV.Columns.GetNextColumn(nextColumn, ValidDataGridViewElementStates, DataGridViewElementStates.None);
+                nextColumn = GetNextColumn(nextColumn, ValidDataGridViewElementStates, DataGridViewElementStates.None);
             }
 
             // Update the position of the top of the first row based on the height of the header row.
             currentX = headerWidth;
             currentY += height;
+        }
+
+        /// <summary>
+        /// The first column in display order whose state has every include flag. Mono's column
+        /// collection answers GetFirstColumn and GetNextColumn with null, so the printers walk the
+        /// columns themselves.
+        /// </summary>
+        protected DataGridViewColumn GetFirstColumn(DataGridViewElementStates include)
+        {
+            DataGridViewColumn first = null;
+            foreach (DataGridViewColumn c in DGV.Columns)
+                if ((c.State & include) == include && (first == null || c.DisplayIndex < first.DisplayIndex))
+                    first = c;
+            return first;
+        }
+
+        /// <summary>
+        /// The column after column in display order whose state has every include flag and no
+        /// exclude flag, or null.
+        /// </summary>
+        protected DataGridViewColumn GetNextColumn(DataGridViewColumn column, DataGridViewElementStates include, DataGridViewElementStates exclude)
+        {
+            DataGridViewColumn next = null;
+            foreach (DataGridViewColumn c in DGV.Columns)
+                if (c.DisplayIndex > column.DisplayIndex && (c.State & include) == include && (c.State & exclude) == 0
+                    && (next == null || c.DisplayIndex < next.DisplayIndex))
+                    next = c;
+            return next;
         }
 
         /// <summary>
@@ -472,7 +500,7 @@ namespace DashBoard
 
                             // Note the current X position so that we have it for X-padding and the next iteration of the loop.
                             currentX = currentX + currentWidth;
-                            nextColumn = DGV.Columns.GetNextColumn(nextColumn, ValidDataGridViewElementStates, DataGridViewElementStates.None);
+                            nextColumn = GetNextColumn(nextColumn, ValidDataGridViewElementStates, DataGridViewElementStates.None);
                         }
                     }
                     
@@ -531,7 +559,7 @@ namespace DashBoard
             float totalWidth = 0;
 
             columnStartIndexes.Add(0);
-            DataGridViewColumn column = DGV.Columns.GetFirstColumn(ValidDataGridViewElementStates);
+            DataGridViewColumn column = GetFirstColumn(ValidDataGridViewElementStates);
 
             if (column != null && ValidatePrintArea)
             {
@@ -569,7 +597,7 @@ namespace DashBoard
                     columnStartIndexes.Add(column.Index);
 
                 }
-                column = DGV.Columns.GetNextColumn(column, ValidDataGridViewElementStates, DataGridViewElementStates.None);
+                column = GetNextColumn(column, ValidDataGridViewElementStates, DataGridViewElementStates.None);
             }
 
             // Precalculate all row heights in the DataGridView.

@@ -703,9 +703,9 @@
               }
               else
               {
-                  if (aoh != null)
+                  if (DoExport != null)
                   {
-                      aoh(this, System.EventArgs.Empty);
+                      DoExport(this, System.EventArgs.Empty);
                   }
                   else
                   {
@@ -738,9 +738,9 @@
               {
                   this.ChangeHistory = changeHistory;
                   // Continue on with export activity
-                  if (aoh != null)
+                  if (DoExport != null)
                   {
-                      aoh(this, System.EventArgs.Empty);
+                      DoExport(this, System.EventArgs.Empty);
                   }
                   else
                   {

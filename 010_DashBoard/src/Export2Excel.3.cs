@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows.Forms;
 using MelnoTia.LiveProject.UI;
 using MelnoTia.Windows.PInvokes;
-using MelnoTia.LiveProject.Localization.Class;
 using MelnoTia.LiveProject.Localization;
 using DownloaderLibrary;
 
@@ -255,7 +254,7 @@ namespace DashBoard
         /// <summary>
         /// Save the user selections on this form to the application settings system.
         /// </summary>
-        private void StoreSettings()
+        protected void StoreSettings()
         {
             // Settings are assigned in place on Settings.Default, and the data set flags come
             // first.

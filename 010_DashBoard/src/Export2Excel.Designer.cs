@@ -18,6 +18,127 @@ namespace DashBoard
 		//Required by the Windows Form Designer
 		private System.ComponentModel.IContainer components;
 
+		private System.Windows.Forms.Button doneButton;
+		private System.Windows.Forms.OpenFileDialog openFileDialog1;
+		private System.Windows.Forms.Button ExportButton;
+		private System.Windows.Forms.GroupBox exportOptionsGroupBox;
+		private System.Windows.Forms.Label label19;
+		private System.Windows.Forms.Label label18;
+		private System.Windows.Forms.NumericUpDown blankRowsNumericUpDown;
+		private System.Windows.Forms.GroupBox groupBox4;
+		private System.Windows.Forms.Button configureCustomColorsButton;
+		private System.Windows.Forms.RadioButton useCustomColorsRadioButton;
+		private System.Windows.Forms.RadioButton noColoringRadioButton;
+		private System.Windows.Forms.CheckBox autoFitCheckBox;
+		private System.Windows.Forms.CheckBox maintainOutlineIndentCheckBox;
+		private System.Windows.Forms.TabControl optionsTabControl;
+		private System.Windows.Forms.TabPage taskColumnsTabPage;
+		private System.Windows.Forms.CheckBox exportViewerTaskColumnsCheckBox;
+		private System.Windows.Forms.Label selectTaskColumnsLabel;
+		private System.Windows.Forms.CheckedListBox taskColumnCheckedListBox;
+		private System.Windows.Forms.CheckBox exportAllTaskColumnsCheckBox;
+		private System.Windows.Forms.TabPage resourceColumnsTabPage;
+		private System.Windows.Forms.CheckBox exportViewerResourceColumnsCheckBox;
+		private System.Windows.Forms.Label selectResourceColumnsLabel;
+		private System.Windows.Forms.CheckedListBox resourceColumnsCheckedListBox;
+		private System.Windows.Forms.CheckBox exportAllResourceColumnsCheckBox;
+		private System.Windows.Forms.TabPage taskTimephasedTabPage;
+		private System.Windows.Forms.GroupBox tpTasksIncludeGroupBox;
+		private System.Windows.Forms.CheckBox exportTimephasedSummaryTasksCheckBox;
+		private System.Windows.Forms.CheckBox exportTimephasedTasksCheckBox;
+		private System.Windows.Forms.CheckBox exportTimephasedTaskAssignmentsCheckBox;
+		private System.Windows.Forms.TabControl taskTimephasedFieldsTabControl;
+		private System.Windows.Forms.TabPage tabPage1;
+		private System.Windows.Forms.CheckBox exportViewerTaskUsageColumnsCheckBox;
+		private System.Windows.Forms.Label label16;
+		private System.Windows.Forms.CheckedListBox timephasedTaskColumnsCheckedListBox;
+		private System.Windows.Forms.TabPage tabPage2;
+		private System.Windows.Forms.CheckedListBox timephasedTaskFieldsCheckedListBox;
+		private System.Windows.Forms.GroupBox timephasedTaskTimelineGroupBox;
+		private DashBoard.TimeScaleTierFormattingControl taskTPTimeScaleTierFormattingControl;
+		private System.Windows.Forms.RadioButton taskTPEntireProjectRadioButton;
+		private System.Windows.Forms.DateTimePicker taskTPToDateTimePicker;
+		private System.Windows.Forms.RadioButton taskTPSelectedTimescaleRadioButton;
+		private System.Windows.Forms.Label label9;
+		private System.Windows.Forms.DateTimePicker taskTPFromDateTimePicker;
+		private System.Windows.Forms.Label label8;
+		private System.Windows.Forms.TabPage resourceTimephasedTabPage;
+		private System.Windows.Forms.GroupBox tpResourcesIncludeGroupBox;
+		private System.Windows.Forms.CheckBox exportTimephasedResourcesCheckBox;
+		private System.Windows.Forms.CheckBox exportTimephasedResourceAssignmentsCheckBox;
+		private System.Windows.Forms.TabControl resourceTimephasedFieldsTabControl;
+		private System.Windows.Forms.TabPage tabPage3;
+		private System.Windows.Forms.CheckBox exportViewerResourceUsageColumnsCheckBox;
+		private System.Windows.Forms.Label label17;
+		private System.Windows.Forms.CheckedListBox timephasedResourceColumnsCheckedListBox;
+		private System.Windows.Forms.TabPage tabPage4;
+		private System.Windows.Forms.CheckedListBox timephasedResourceFieldsCheckedListBox;
+		private System.Windows.Forms.GroupBox timephasedResourceTimelineGroupBox;
+		private DashBoard.TimeScaleTierFormattingControl resourceTPTimeScaleTierFormattingControl;
+		private System.Windows.Forms.RadioButton resourceTPEntireProjectRadioButton;
+		private System.Windows.Forms.DateTimePicker resourceTPToDateTimePicker;
+		private System.Windows.Forms.RadioButton resourceTPSelectedTimescaleRadioButton;
+		private System.Windows.Forms.Label label14;
+		private System.Windows.Forms.DateTimePicker resourceTPFromDateTimePicker;
+		private System.Windows.Forms.Label label15;
+		private System.Windows.Forms.TabPage changeHistoryColumnsTabPage;
+		private System.Windows.Forms.CheckBox exportViewerChangeHistoryColumnsCheckBox;
+		private System.Windows.Forms.CheckBox includePendingSuggestionsCheckBox;
+		private System.Windows.Forms.CheckBox includeChangeInfoCheckBox;
+		private System.Windows.Forms.CheckBox onlyChangedTasksCheckBox;
+		private System.Windows.Forms.Label selectChangeHistoryColumnsLabel;
+		private System.Windows.Forms.CheckBox excludeParentTasksCheckBox;
+		private System.Windows.Forms.CheckedListBox changeHistoryColumnsCheckedListBox;
+		private System.Windows.Forms.RadioButton oneChangePerLineRadioButton;
+		private System.Windows.Forms.CheckBox exportAllChangeHistoryColumnsCheckBox;
+		private System.Windows.Forms.RadioButton groupChangesRadioButton;
+		private System.Windows.Forms.CheckBox exportAllChangedColumnsCheckBox;
+		private System.Windows.Forms.CheckBox IncludeHeaderCheckbox;
+		private System.Windows.Forms.GroupBox exportGroupBox;
+		private System.Windows.Forms.TextBox ResourceTimephasedRangeNameTextBox;
+		private System.Windows.Forms.TextBox ResourceTimephasedSheetNameTextBox;
+		private System.Windows.Forms.CheckBox exportResourceTPDataCheckBox;
+		private System.Windows.Forms.Label label12;
+		private System.Windows.Forms.Label label13;
+		private System.Windows.Forms.Label label10;
+		private System.Windows.Forms.TextBox TaskTimephasedRangeNameTextBox;
+		private System.Windows.Forms.Label label11;
+		private System.Windows.Forms.TextBox TaskTimephasedSheetNameTextBox;
+		private System.Windows.Forms.CheckBox exportTaskTimephasedDataCheckBox;
+		private System.Windows.Forms.Label label5;
+		private System.Windows.Forms.Label label6;
+		private System.Windows.Forms.Label label7;
+		private System.Windows.Forms.TextBox TaskHistoryRangeNameTextBox;
+		private System.Windows.Forms.TextBox ResourceRangeNameTextBox;
+		private System.Windows.Forms.TextBox TaskRangeNameTextBox;
+		private System.Windows.Forms.Label label4;
+		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.TextBox TaskHistorySheetNameTextbox;
+		private System.Windows.Forms.TextBox ResourceSheetNameTextbox;
+		private System.Windows.Forms.TextBox TaskSheetTextBox;
+		private System.Windows.Forms.Label label1;
+		private System.Windows.Forms.Button browseExcelButton;
+		private System.Windows.Forms.TextBox exportExcelTextBox;
+		private System.Windows.Forms.CheckBox exportChangeHistoryCheckBox;
+		private System.Windows.Forms.CheckBox exportResourcesCheckBox;
+		private System.Windows.Forms.CheckBox exportTasksCheckBox;
+		private System.Windows.Forms.ToolTip toolTip1;
+		private System.Windows.Forms.Button getTemplatesButton;
+		private System.Windows.Forms.LinkLabel moreTemplatesLinkLabel;
+		private System.Windows.Forms.HelpProvider helpProvider1;
+		private System.Windows.Forms.FolderBrowserDialog folderBrowserDialog;
+		private MileMex.WindowStateManager windowStateManager1;
+
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing && (components != null))
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
 		
 		// NOTE: The following procedure is required by the Windows Form Designer
 		// It can be modified using the Windows Form Designer.  

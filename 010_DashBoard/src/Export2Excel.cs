@@ -417,7 +417,7 @@ namespace DashBoard
                 break;
             }
 
-            ColumnManager.Column col = null;
+            DGVColumnsHelper.ColumnHelper col = null;
 
             // Column names and the prefix come from the first object only. An empty list never
             // reaches this point because of the early return.
@@ -428,7 +428,7 @@ namespace DashBoard
             {
                 int idx = columnNames.FindIndex(delegate(string pn)
                                                 {
-                                                    return pn == c.ColPropertyName;
+                                                    return pn == prefix + c.ColOriginalDisplayName;
                                                 } );
                 if (idx != -1)
                 {
@@ -443,7 +443,7 @@ namespace DashBoard
             {
                 string colDisplayName = columnNames[i];
 
-                if (!Columns.Exists(delegate(UsedColumn uc) { return uc.ColName == i; }))
+                if (!Columns.Exists(delegate(UsedColumn uc) { return uc.ColIndex == i; }))
                 {
                     if (AllCols || colList.Exists(delegate(PropertyInfo pi)
                                                   {

@@ -102,22 +102,22 @@ namespace DashBoard
 		/// Shows the group in the editor. On OK the edited values are taken over and the group's
 		/// listeners are told.
 		/// </summary>
-		public bool Edit(bool newGroup)
+		public GroupBy Edit(bool newGroup)
 		{
 			GroupBy edited = new GroupBy(this);
 			if (!ObjectEditDialog.Edit(edited, newGroup ? "New group" : "Edit group"))
-				return false;
+				return null;
 			name = edited.name;
 			showSummaryTasks = edited.showSummaryTasks;
 			groupAssignments = edited.groupAssignments;
 			if (ProjectGroupChangedEvent != null)
 				ProjectGroupChangedEvent();
-			return true;
+			return this;
 		}
 
 		public override bool Edit()
 		{
-			return Edit(false);
+			return Edit(false) != null;
 		}
 
 		/// <summary>

@@ -10,7 +10,6 @@ using FileTransferLibrary;
 using MelnoTia.LiveProject;
 
 using net.sf.mpxj;
-using net.sf.mpxj.sf.mpxj.proj.dmp;
 
 
 namespace DashBoard

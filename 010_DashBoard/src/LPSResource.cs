@@ -72,6 +72,12 @@ namespace DashBoard
         /// original_file_location now names the chosen file (the server is not told yet).
         /// isSecureFile tells that the file is a secure (.lpsec) file. Null when there is none.
         /// </summary>
+        public string GetFileName()
+        {
+            bool locationChanged, isSecureFile;
+            return GetFileName(false, false, true, out locationChanged, out isSecureFile);
+        }
+
         public string GetFileName(bool askUser, bool showMessage, bool mustExist, out bool locationChanged, out bool isSecureFile)
         {
             locationChanged = false;

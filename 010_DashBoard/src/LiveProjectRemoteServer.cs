@@ -7,6 +7,7 @@ using System.Runtime.Remoting.Channels;
 using System.Windows.Forms;
 using LiveProjectRemoteClientLibrary;
 using LiveProjectRemoteServerLibrary;
+using Logging = ObraRo.Logging;
 
 namespace DashBoard
 {

@@ -187,7 +187,7 @@ namespace DashBoard
 
         /// <summary>
         /// A body line with fields of a listed kind appears once per object of that kind, and
-        /// not at all when there is none.
+        /// not at all when there is none. Lines end in CR LF, as mailto: links want.
         /// </summary>
         private string FillBody(string body)
         {
@@ -208,13 +208,13 @@ namespace DashBoard
                 if (listed == null)
                 {
                     sb.Append(FillText(lines[l]));
-                    sb.Append(Environment.NewLine);
+                    sb.Append("\r\n");
                     continue;
                 }
                 foreach (IMailTemplateObject item in sessionObjects[listed])
                 {
                     sb.Append(FillText(lines[l], item));
-                    sb.Append(Environment.NewLine);
+                    sb.Append("\r\n");
                 }
             }
             return sb.ToString().TrimEnd();

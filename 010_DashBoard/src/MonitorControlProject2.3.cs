@@ -449,7 +449,7 @@ namespace DashBoard
                         }
                         else
                         {
-                            if (serverResource.IsSecureFile())
+                            if (serverResource.IsSecureFile)
                             {
                                 secureProjectSettingsToolStripMenuItem.Visible = true;
                                 secureFileToolStripMenuItem.Visible = false;
@@ -808,6 +808,45 @@ namespace DashBoard
         private void manageChangesToolStripMenuItem_Click(object sender, EventArgs e)
         {
             FeatureController.ManageProjectChanges();
+        }
+
+        /// <summary>
+        /// The row the menu opened on: an assignment row's suggestions are its task's.
+        /// </summary>
+        private DMBase ContextMenuItem
+        {
+            get
+            {
+                if (assignment != null && assignment.Task != null)
+                    return assignment.Task;
+                return task != null ? (DMBase)task : resource;
+            }
+        }
+
+        private void clearCompletedSuggestionToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ChangeListDescriptor change = QDVPB == null ? null : QDVPB.GetChangesForCell(ContextMenuItem, currentCell);
+            if (change != null)
+            {
+                change.ClearCompletedChanges();
+                QDVPB.Refresh();
+            }
+        }
+
+        private void clearCompletedSuggestionsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            DMBase item = ContextMenuItem;
+            if (item == null || QDVPB == null)
+                return;
+            foreach (ChangeListDescriptor change in item.changes)
+                change.ClearCompletedChanges();
+            QDVPB.Refresh();
+        }
+
+        private void clearAllCompletedSuggestionsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            if (QDVPB != null)
+                QDVPB.ClearAllCompletedChanges();
         }
 
         private void openWithMSProjectToolStripMenuItem_Click(object sender, EventArgs e)

@@ -10,10 +10,7 @@ using java.util;
 using net.sf.mpxj;
 using net.sf.mpxj.writer;
 using net.sf.mpxj.utility;
-using net.sf.mpxj.sharepoint;
 using net.sf.mpxj.reader;
-using net.sf.mpxj.planner;
-using net.sf.mpxj.MpxjUtilities;
 
 using LiveProjectClassLibrary;
 using LiveProjectRemoteClientLibrary;

@@ -310,16 +310,19 @@ namespace DashBoard
             // 
             this.clearCompletedSuggestionToolStripMenuItem.Name = "clearCompletedSuggestionToolStripMenuItem";
             this.clearCompletedSuggestionToolStripMenuItem.Text = "Clear Completed Suggestion";
+            this.clearCompletedSuggestionToolStripMenuItem.Click += new System.EventHandler(this.clearCompletedSuggestionToolStripMenuItem_Click);
             // 
             // clearCompletedSuggestionsToolStripMenuItem
             // 
             this.clearCompletedSuggestionsToolStripMenuItem.Name = "clearCompletedSuggestionsToolStripMenuItem";
             this.clearCompletedSuggestionsToolStripMenuItem.Text = "Clear Completed Suggestions for '#taskname#'";
+            this.clearCompletedSuggestionsToolStripMenuItem.Click += new System.EventHandler(this.clearCompletedSuggestionsToolStripMenuItem_Click);
             // 
             // clearAllCompletedSuggestionsToolStripMenuItem
             // 
             this.clearAllCompletedSuggestionsToolStripMenuItem.Name = "clearAllCompletedSuggestionsToolStripMenuItem";
             this.clearAllCompletedSuggestionsToolStripMenuItem.Text = "Clear All Completed Suggestions";
+            this.clearAllCompletedSuggestionsToolStripMenuItem.Click += new System.EventHandler(this.clearAllCompletedSuggestionsToolStripMenuItem_Click);
             // 
             // cancelSuggestionsToolStripSeparator
             // 

@@ -145,13 +145,20 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// Draws the title centred at currentY once per page and moves currentY below it.
+        /// Draws the title centred at currentY once per page and moves currentY below it. A part
+        /// laid out again from the top of a page it shares (the Gantt beside the table) only moves
+        /// below the title, so both start at the same height.
         /// </summary>
         protected virtual void DrawTitle(Graphics g)
         {
-            if (titlePrintedForPage || string.IsNullOrEmpty(title)) return;
-            titlePrintedForPage = true;
+            if (string.IsNullOrEmpty(title)) return;
             float height = GetTitleHeight(g);
+            if (titlePrintedForPage)
+            {
+                currentY += height;
+                return;
+            }
+            titlePrintedForPage = true;
             using (Font font = CreateTitleFont())
             using (StringFormat format = new StringFormat())
             {
@@ -172,15 +179,15 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// Draws the print date on the left and the page number on the right, at the bottom margin,
-        /// once per page.
+        /// Draws the print date on the left and the page number on the right, once per page, just
+        /// above the legend, which takes the bottom of the page.
         /// </summary>
         protected virtual void DrawFooter(Graphics g)
         {
             if (footerPrintedForPage) return;
             footerPrintedForPage = true;
             float height = GetFooterHeight(g);
-            RectangleF r = new RectangleF(leftMargin, pageHeight - bottomMargin - height, clientAreaWidth, height);
+            RectangleF r = new RectangleF(leftMargin, pageHeight - bottomMargin - GetLegendHeight(g) - height, clientAreaWidth, height);
             using (Font font = CreateFooterFont())
             using (StringFormat format = new StringFormat())
             {
@@ -239,10 +246,16 @@ namespace DashBoard
         #region Pages
         /// <summary>
         /// False for a page outside the range chosen in the print dialog. The page about to be
-        /// printed is number pageNumber + 1.
+        /// printed is number pageNumber + 1. It is asked as each page starts, also when pages
+        /// before the range are laid out and wiped, so the title, footer and legend are still to
+        /// be drawn on that page.
         /// </summary>
         protected bool PrintThisPage()
         {
+            titlePrintedForPage = false;
+            footerPrintedForPage = false;
+            legendPrintedForPage = false;
+            TextOutputter.SetPageNumber(pageNumber + 1);
             PrinterSettings settings = printDoc.PrinterSettings;
             if (settings.PrintRange != PrintRange.SomePages) return true;
             return pageNumber + 1 >= settings.FromPage && pageNumber + 1 <= settings.ToPage;

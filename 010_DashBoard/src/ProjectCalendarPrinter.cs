@@ -316,23 +316,25 @@ namespace DashBoard
         protected override float GetLegendHeight(Graphics g)
         {
             if (!PrintLegend) return 0;
-            return CalculateTextSize(g, "Wy", GetBaseFont()).Height * 2f;
+            return CalculateTextSize(g, "Wy", GetBaseFont()).Height * 3f;
         }
 
         /// <summary>
-        /// One sample bar per task style in a row along the bottom of the page, each with its name.
+        /// One sample bar per task style with its name, in two rows along the bottom of the page.
         /// </summary>
         protected override void DrawLegend(Graphics g)
         {
             if (!PrintLegend || legendPrintedForPage) return;
             legendPrintedForPage = true;
             float height = GetLegendHeight(g);
-            float top = pageHeight - bottomMargin - GetFooterHeight(g) - height;
+            float top = pageHeight - bottomMargin - height;
             CalendarTaskStyle[] styles = Calendar.CalendarTaskStyles;
             int count = Math.Min(styles.Length, LegendTexts.Length);
-            float width = clientAreaWidth / count;
-            float barHeight = height / 2;
-            float barWidth = Math.Min(width / 3, barHeight * 3);
+            int columns = (count + 1) / 2;
+            float width = clientAreaWidth / columns;
+            float rowHeight = height / 2;
+            float barHeight = rowHeight * 0.6f;
+            float barWidth = barHeight * 2;
             using (Font font = GetLegendFont(g))
             using (StringFormat format = new StringFormat())
             {
@@ -341,12 +343,14 @@ namespace DashBoard
                 format.Trimming = StringTrimming.EllipsisCharacter;
                 for (int i = 0; i < count; i++)
                 {
-                    RectangleF bar = new RectangleF(leftMargin + i * width, top + (height - barHeight) / 2, barWidth, barHeight);
+                    float x = leftMargin + (i % columns) * width;
+                    float y = top + (i / columns) * rowHeight;
+                    RectangleF bar = new RectangleF(x, y + (rowHeight - barHeight) / 2, barWidth, barHeight);
                     using (Brush brush = styles[i].BrushStyle.Brush)
                         g.FillRectangle(brush, bar);
                     g.DrawRectangle(Pens.Black, bar.X, bar.Y, bar.Width, bar.Height);
                     DrawText(g, LegendTexts[i], font, Brushes.Black,
-                        new RectangleF(bar.Right + barHeight / 2, top, width - barWidth - barHeight, height), format);
+                        new RectangleF(bar.Right + barHeight / 2, y, width - barWidth - barHeight, rowHeight), format);
                 }
             }
         }

@@ -1,3 +1,4 @@
+using ObraRo;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

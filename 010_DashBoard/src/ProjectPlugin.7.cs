@@ -160,11 +160,16 @@ namespace DashBoard
                 projectAlreadyActive = false;
                 SomeProjectAlreadyOpen = false;
 
-                Marshal.ReleaseComObject(projectApp);
+                // Only a COM wrapper holds references to release; a stand-in application object
+                // is not one.
+                if (Marshal.IsComObject(projectApp))
+                {
+                    Marshal.ReleaseComObject(projectApp);
 
-                // The final release drops the wrapper's reference count to zero whatever count
-                // remains.
-                Marshal.FinalReleaseComObject(projectApp);
+                    // The final release drops the wrapper's reference count to zero whatever
+                    // count remains.
+                    Marshal.FinalReleaseComObject(projectApp);
+                }
 
                 projectApp = null;
                 project = null;

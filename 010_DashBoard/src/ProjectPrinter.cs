@@ -168,7 +168,7 @@ namespace DashBoard
 
         protected override float GetBarLegendHeight(Graphics g)
         {
-            return 19f * this.LegendScaleFactor;
+            return 19f * this.LegendScaleFactor * this.ScaleFactor;
         }
 
         protected float GetGanttLegendLabelHeight(Graphics g)

@@ -246,7 +246,7 @@ namespace DashBoard
         {
             if (legendPrintedForPage || GetLegendHeight(g) == 0) return;
             legendPrintedForPage = true;
-            float top = pageHeight - bottomMargin - GetFooterHeight(g) - GetLegendHeight(g) + GetLegendMargin(g);
+            float top = pageHeight - bottomMargin - GetLegendHeight(g) + GetLegendMargin(g);
             RectangleF r = new RectangleF(leftMargin, top, GetBarLegendWidth(g), GetBarLegendHeight(g));
             float step = GetBarLegendHeight(g) + GetBarLegendMargin(g);
             bool resources = UsageControl is ResourceUsageControl;

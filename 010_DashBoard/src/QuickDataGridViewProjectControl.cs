@@ -554,6 +554,16 @@ namespace DashBoard
             Reload();
         }
 
+        /// <summary>
+        /// A changed column filter lays the rows out again, so rows an earlier filter hid come
+        /// back.
+        /// </summary>
+        protected override void UpdateAutoFilter()
+        {
+            if (DMPs != null)
+                Reload();
+        }
+
         #endregion
 
         #region Cell values

@@ -40,7 +40,7 @@ namespace DashBoard
             Add("Name:", nameTextBox, 12);
             Add("Server URL:", serverUrlTextBox, 40);
             Add("Registration URL:", entranceUrlTextBox, 68);
-            credentialsCheckBox.Text = "The site asks for a user name and password";
+            credentialsCheckBox.Text = "Needs a user name and password";
             credentialsCheckBox.SetBounds(300, 96, 250, 20);
             credentialsCheckBox.CheckedChanged += delegate { UpdateState(); };
             Add("User name:", usernameTextBox, 122);

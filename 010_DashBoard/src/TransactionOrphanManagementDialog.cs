@@ -75,7 +75,7 @@ namespace DashBoard
                             DT.Rows.Add(LPST.transaction_data.transaction_id, t.transaction_project_detail_id, t.unique_task_id, SenderEmail,
                                 LPST.transaction_data.creation_time.ToLocalTime(), "Delete task", string.Empty, string.Empty);
                         }
-                        else if (LPST.IsDeleteTask)
+                        else if (LPST.IsDeleteResource)
                         {
                             DT.Rows.Add(LPST.transaction_data.transaction_id, t.transaction_project_detail_id, t.unique_task_id, SenderEmail,
                                 LPST.transaction_data.creation_time.ToLocalTime(), "Delete resource", string.Empty, string.Empty);

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using ExplorerControlLibrary.Base;
-using ExplorerControlLibrary.Browsers;
 using System.Runtime.CompilerServices;
 using ObraRo.Serialization;
 using System.Xml.Schema;

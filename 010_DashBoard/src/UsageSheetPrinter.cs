@@ -130,7 +130,7 @@ namespace DashBoard
             // because the header "timescale" below must be printed up to this
             // point and no further
             for (DataGridViewColumn col = DGV.Columns[GetStartingColumnIndex()];
-                col != null; col = DGV.Columns.GetNextColumn(col,
+                col != null; col = GetNextColumn(col,
                 ValidDataGridViewElementStates, DataGridViewElementStates.None))
             {
                 columnHeaderWidth = GetHeaderWidth(g, col.Index); 
@@ -251,7 +251,7 @@ namespace DashBoard
         protected override void CalculateHeightsAndWidths(Graphics g)
         {
             // This runs only for the first page of a job; see PrintGridPage.
-            DataGridViewColumn firstColumn = DGV.Columns.GetFirstColumn(this.ValidDataGridViewElementStates);
+            DataGridViewColumn firstColumn = GetFirstColumn(this.ValidDataGridViewElementStates);
             // Check the print area when there is at least one column to print
             if (firstColumn != null)
             {
@@ -322,7 +322,7 @@ namespace DashBoard
                         fontCell = fontRow;
                         // We draw the cells of each row one column at a time
                         for (DataGridViewColumn col = DGV.Columns[0];
-                            col != null; col = DGV.Columns.GetNextColumn(col,
+                            col != null; col = GetNextColumn(col,
                             ValidDataGridViewElementStates, DataGridViewElementStates.None))
                         {
                             // Compute the width in pixel of the column's cell
@@ -490,7 +490,7 @@ namespace DashBoard
             DataGridViewColumn col;
             DateTime startRange, endRange;
             for (col = DGV.Columns[0];
-                col != null; col = DGV.Columns.GetNextColumn(col,
+                col != null; col = GetNextColumn(col,
                 this.ValidDataGridViewElementStates, DataGridViewElementStates.None))
             {
                 nextX = GetHeaderWidth(g, col.Index);
@@ -504,9 +504,10 @@ namespace DashBoard
             }
             // columnIndex counts the fitting columns, column 0 included, so it is the index of the
             // first column past the page edge. With widths 200, 100, 100 from a left margin of 50
-            // and a right limit of 380, two columns fit and the dates of column 2 are used.
+            // and a right limit of 380, two columns fit and the dates of column 2 are used: the
+            // page ends where that column starts, which is where the next page begins.
             this.USDGV.GetColumnDates(columnIndex, out startRange, out endRange);
-            return endRange;
+            return startRange;
         }
 
         public DateTime GetCurrentPageEndDate(Graphics g)

@@ -185,7 +185,7 @@ namespace DashBoard
         private void CreateResources(List<string> files)
         {
             // When the server is not ready, the wizard stays on step 1 and the form stays enabled.
-            if (LiveProjectServer.CheckConnection(true).data.status != LPS_CONNECTION_STATUS.READY)
+            if (!LiveProjectServer.CheckConnection(true).Success)
             {
                 return;
             }
@@ -332,7 +332,7 @@ namespace DashBoard
             LPSReturnStatus result = ws.InviteUsers(emails, null, null, null);
 
             // This counts as success only when no error was shown and the server reports SUCCESS.
-            if (!result.ShowErrorMessage(false, false) && result.data.status == LPS_CREATE_RESOURCE_STATUS.SUCCESS)
+            if (!result.ShowErrorMessage(false, false) && result.Success)
             {
                 MessageBoxPlus.Show(this, "Invitations sent successfully", "Success",
                     MessageBoxButtons.OK, MessageBoxIcon.Information);

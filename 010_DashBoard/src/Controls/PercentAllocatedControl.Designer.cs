@@ -1,3 +1,4 @@
+using static DashBoard.GanttInterfaceHelperClass;
 namespace DashBoard.Controls
 {
 

@@ -1206,7 +1206,7 @@ namespace DashBoard.Controls
 			}
 
             // The refresh runs only while signed in and with a working server connection.
-            if (LiveProjectServer.CheckConnection(true).data.status != (int)LiveProjectServer.SERVER_ERROR_CODES.SUCCESS)
+            if (LiveProjectServer.CheckConnection(true).data.status != STATUS_TYPES.SUCCESS)
             {
                 return;
             }

@@ -686,7 +686,7 @@ namespace DashBoard.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("https://server.example/LiveProjectServer/LiveProjectService.asmx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/LiveProjectServer/LiveProjectService.asmx")]
         public string DashBoard_localhost_LiveProjectService {
             get {
                 return ((string)(this["DashBoard_localhost_LiveProjectService"]));
@@ -1418,7 +1418,7 @@ namespace DashBoard.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("https://server.example/LiveProjectServer/LiveProjectService.asmx")]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://127.0.0.1:8731/LiveProjectServer/LiveProjectService.asmx")]
         public string LiveProjectServerURL {
             get {
                 return ((string)(this["LiveProjectServerURL"]));

@@ -209,6 +209,9 @@ namespace DashBoard.localhost_UStat {
     }
     
     /// <remarks/>
+    public delegate void PostStatisticsCompletedEventHandler(object sender, PostStatisticsCompletedEventArgs e);
+
+    /// <remarks/>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Web.Services", "2.0.50727.4016")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]

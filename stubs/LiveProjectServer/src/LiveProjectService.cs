@@ -674,6 +674,9 @@ namespace LiveProjectServerStandIn
             {
                 t = Copy(transaction);
                 t.transaction_id = store.NewId();
+                // A task edit sent as a plain project change is kept as a task update, the type the
+                // manager's view reads.
+                if (t.transaction_type == TRANSACTION_TYPES.PROJECT_CHANGE) t.transaction_type = TRANSACTION_TYPES.PROJECT_UPDATE_TASK;
                 t.sender_id = Caller.User.user_id;
                 t.creation_time = now;
                 t.complete = false;

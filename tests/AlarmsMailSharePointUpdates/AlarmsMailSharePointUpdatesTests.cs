@@ -1,0 +1,248 @@
+// Built once the alarm, mail, SharePoint and update files leave DashBoard.csproj's staging list:
+// drop this guard then.
+#if ALARMS_MAIL_SHAREPOINT_UPDATES_TESTS
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DashBoard;
+using DashBoard.Properties;
+using SharePointLibrary;
+using Xunit;
+
+namespace Tests.AlarmsMailSharePointUpdates
+{
+    /// <summary>
+    /// Task alarms, mail to resources, SharePoint sites and the update check, each through the
+    /// classes the program's menus and viewers use.
+    /// </summary>
+    [Collection("DashBoard settings")]
+    public class AlarmsMailSharePointUpdatesTests : IDisposable
+    {
+        private const string Plan = @"<?xml version=""1.0""?>
+<Project xmlns=""http://schemas.microsoft.com/project"">
+ <Title>Office move</Title><CalendarUID>1</CalendarUID>
+ <Calendars><Calendar><UID>1</UID><Name>Standard</Name><IsBaseCalendar>1</IsBaseCalendar></Calendar></Calendars>
+ <Tasks>
+  <Task><UID>1</UID><ID>1</ID><Name>Pack desks</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-04T08:00:00</Start><Finish>2024-03-05T17:00:00</Finish><Duration>PT16H0M0S</Duration><DurationFormat>7</DurationFormat><PercentComplete>0</PercentComplete></Task>
+  <Task><UID>2</UID><ID>2</ID><Name>Pack files</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-06T08:00:00</Start><Finish>2024-03-06T17:00:00</Finish><Duration>PT8H0M0S</Duration><DurationFormat>7</DurationFormat><PercentComplete>0</PercentComplete></Task>
+ </Tasks>
+ <Resources><Resource><UID>1</UID><ID>1</ID><Name>Ann</Name><EmailAddress>ann@example.com</EmailAddress></Resource><Resource><UID>2</UID><ID>2</ID><Name>Bob</Name><EmailAddress>bob@example.com</EmailAddress></Resource></Resources>
+ <Assignments>
+  <Assignment><UID>1</UID><TaskUID>1</TaskUID><ResourceUID>1</ResourceUID><Units>1</Units></Assignment>
+  <Assignment><UID>2</UID><TaskUID>2</TaskUID><ResourceUID>2</ResourceUID><Units>1</Units></Assignment>
+ </Assignments>
+</Project>";
+
+        private readonly Settings settings = Settings.Default;
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "AlarmsMailSharePointUpdatesTests" + Guid.NewGuid().ToString("N"));
+        private readonly List<DataManagerProject> opened = new List<DataManagerProject>();
+
+        public AlarmsMailSharePointUpdatesTests()
+        {
+            settings.Reset();
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            foreach (DataManagerProject dmp in opened)
+                DataManagerProject.Destructor(dmp);
+            settings.Reload();
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        private string Write(string name, string text)
+        {
+            string path = Path.Combine(dir, name);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        private DataManagerProject Open(string path)
+        {
+            DataManagerProject dmp = DataManagerProject.Creator(path, null);
+            opened.Add(dmp);
+            ManualResetEvent loaded = new ManualResetEvent(false);
+            DataManagerBase.DMDataModifiedEventHandler handler = delegate { loaded.Set(); };
+            dmp.DMDataModifiedEvent += handler;
+            dmp.InitializeAsync();
+            Assert.True(loaded.WaitOne(30000), "the plan did not load");
+            dmp.DMDataModifiedEvent -= handler;
+            return dmp;
+        }
+
+        private static bool WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 300 && !condition(); i++) Thread.Sleep(100);
+            return condition();
+        }
+
+        private static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// Answers every request on 127.0.0.1 with handle, on a thread of its own.
+        /// </summary>
+        private static HttpListener Serve(int port, Action<HttpListenerContext> handle)
+        {
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            new Thread(() =>
+            {
+                while (listener.IsListening)
+                {
+                    try { handle(listener.GetContext()); }
+                    catch (Exception) { }
+                }
+            }) { IsBackground = true }.Start();
+            return listener;
+        }
+
+        [Fact]
+        public void ATaskAlarmTriggersWhenItsConditionHoldsAfterAReloadAndNotOtherwise()
+        {
+            string path = Write("plan.xml", Plan);
+            DataManagerProject dmp = Open(path);
+            ProjectTaskAlarm alarm = new ProjectTaskAlarm();
+            alarm.AlarmName = "Half done";
+            alarm.Alert = ProjectTaskAlarm.AlertType.HIGHLIGHT | ProjectTaskAlarm.AlertType.OUTLOOK_LIKE;
+            AlarmCondition condition = new AlarmCondition();
+            condition.Field = "TaskPercentComplete";
+            condition.Comparison = AlarmCondition.ComparisonType.GREATER_OR_EQUAL;
+            condition.Value = 50.0;
+            alarm.AndConditions.Add(condition);
+            ProjectTaskAlarmInstance instance = new ProjectTaskAlarmInstance();
+            instance.Alarm = alarm;
+            List<string> triggered = new List<string>();
+            instance.AlarmTriggered += delegate(object sender, List<AlarmInstance<DMPTask>.Data> data)
+            {
+                lock (triggered) data.ForEach(d => triggered.Add(d.newValue.TaskName + ":" + d.changedProperties.Count));
+            };
+            dmp.AddAlarm(instance);
+
+            File.WriteAllText(path, Plan.Replace("Pack files", "Pack all files"));
+            Assert.True(WaitFor(() => dmp.GetTask(2).TaskName == "Pack all files"));
+            Thread.Sleep(500);
+            Assert.Empty(triggered);
+
+            File.WriteAllText(path, Plan.Replace("<Name>Pack files</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-06T08:00:00</Start><Finish>2024-03-06T17:00:00</Finish><Duration>PT8H0M0S</Duration><DurationFormat>7</DurationFormat><PercentComplete>0",
+                "<Name>Pack files</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-06T08:00:00</Start><Finish>2024-03-06T17:00:00</Finish><Duration>PT8H0M0S</Duration><DurationFormat>7</DurationFormat><PercentComplete>60"));
+            Assert.True(WaitFor(() => { lock (triggered) return triggered.Count > 0; }));
+            Assert.Equal(new[] { "Pack files:1" }, triggered.ToArray());
+        }
+
+        [Fact]
+        public void AMailToSelectedResourcesFillsTheTemplateWithTheirTasks()
+        {
+            DataManagerProject dmp = Open(Write("plan.xml", Plan));
+            MailOrganizer.AddAllDefaults();
+            MailOrganizer mailer = new MailOrganizer();
+            mailer.StartNewMailSession();
+
+            mailer.BuildMail(new DMPTask(), new List<IMailTemplateObject> { dmp.GetTask(1) }, true);
+            mailer.BuildMail(new DMPResource(), new List<IMailTemplateObject> { dmp.GetResourceByName("Ann") }, false);
+            mailer.BuildMail(new DMPProject(), new List<IMailTemplateObject> { dmp.GetProject() }, false);
+            string mailto = mailer.GenerateMail();
+
+            Assert.StartsWith("mailto:ann@example.com?subject=Office%20move%3A%20your%20tasks&body=Hello%20Ann%2C", mailto);
+            Assert.Contains("%0D%0APack%20desks%3A%20", mailto);
+            Assert.DoesNotContain("Pack%20files", mailto);
+        }
+
+        [Fact]
+        public void ASharePointSiteIsBrowsedAFilePlanOpensAndAFileIsUploaded()
+        {
+            string site = Path.Combine(dir, "site");
+            Directory.CreateDirectory(Path.Combine(site, "Plans"));
+            File.WriteAllText(Path.Combine(site, "Plans", "plan.xml"), Plan);
+            int port = FreePort();
+            SharePointServerStandIn.DavFolder folder = new SharePointServerStandIn.DavFolder(site, null, string.Empty);
+            HttpListener listener = Serve(port, folder.Handle);
+            try
+            {
+                SharePointOrganizer.SitesFileName = Path.Combine(dir, "sites.xml");
+                SharePointOrganizer organizer = DataManagerSharePointData.Instance.Organizer;
+                organizer.Sites.Add(new SharePointSite("Team", "http://127.0.0.1:" + port + "/", null, null));
+
+                ManualResetEvent refreshed = new ManualResetEvent(false);
+                SharePointReturnStatus result = null;
+                DataManagerSharePointData.Instance.RefreshAsync(this, SharePointOrganizer.SharePointDataType.ProjectData, true,
+                    delegate(DataManagerSharePointData sender, SharePointReturnStatus r, SharePointOrganizer.SharePointDataType types) { result = r; refreshed.Set(); });
+                Assert.True(refreshed.WaitOne(30000));
+                Assert.True(result.Result, result.GetErrorMessage());
+                List<SharePointResource> all = organizer.Sites[organizer.Sites.Count - 1].GetAllResources();
+                SharePointResource plans = all.Find(r => r.Name == "Plans");
+                SharePointResource plan = all.Find(r => r.Name == "plan.xml");
+                Assert.Equal(SharePointResource.ResourceType.Directory, plans.TypeOfResource);
+                Assert.Same(plans, plan.Parent);
+
+                DataManagerProject dmp = Open(plan.Url);
+                Assert.Equal("Pack desks", dmp.GetTask(1).TaskName);
+
+                DataManagerSharePointFacade facade = new DataManagerSharePointFacade();
+                ManualResetEvent uploaded = new ManualResetEvent(false);
+                List<SharePointReturnStatus> results = null;
+                facade.CreateResourcesCompletedEvent += delegate(SharePointReturnStatus r, List<SharePointReturnStatus> created, List<SharePointResource> resources) { results = created; uploaded.Set(); };
+                facade.CreateResources(new List<string> { Write("notes.txt", "minutes") }, plans, false);
+                Assert.True(uploaded.WaitOne(30000));
+                Assert.True(results[0].Result, results[0].GetErrorMessage());
+                Assert.Equal("minutes", File.ReadAllText(Path.Combine(site, "Plans", "notes.txt")));
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void TheUpdateCheckReportsANewerVersionInTheServedXmlAndNoneWhenEqual()
+        {
+            string served = "4.6.0.0";
+            int port = FreePort();
+            HttpListener listener = Serve(port, context =>
+            {
+                byte[] body = System.Text.Encoding.UTF8.GetBytes("<update><assemblyIdentity name=\"LiveProject\" version=\"" + served + "\"/></update>");
+                context.Response.ContentLength64 = body.Length;
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            });
+            try
+            {
+                settings.LiveProjectUpdateLocation = "http://127.0.0.1:" + port + "/LiveProjectUpdate.xml";
+                using (CheckVersionOptionsControl page = new CheckVersionOptionsControl())
+                {
+                    MethodInfo check = typeof(CheckVersionOptionsControl).GetMethod("CheckForUpdatesButton_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Label found = (Label)typeof(CheckVersionOptionsControl).GetField("NewVersionFoundLabel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                    check.Invoke(page, new object[] { null, EventArgs.Empty });
+                    Assert.Equal("New version found: 4.6.0.0", found.Text);
+                }
+
+                served = "4.5.0.0";
+                string version = null;
+                Assert.False(LiveProjectUpdate.IsNewVersionAvailable(ref version));
+                Assert.Equal("4.5.0.0", version);
+
+                served = "4.6.0.0";
+                settings.LastSkippedRelease = "4.6.0.0";
+                Assert.False(LiveProjectUpdate.IsNewVersionAvailable(ref version));
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+    }
+}
+#endif

@@ -1,0 +1,284 @@
+// Built once the Gantt and calendar files leave DashBoard.csproj's staging list: drop this guard then.
+#if GANTT_TESTS
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DashBoard;
+using DashBoard.CustomGantt;
+using DashBoard.Properties;
+using Xunit;
+
+namespace Tests.Gantt
+{
+    /// <summary>
+    /// The Gantt chart beside the task table and the calendar view of a viewer: bars at their
+    /// dates, zoom, timescale and go to, the settings dialogs, and tasks on their calendar days.
+    /// </summary>
+    [Collection("DashBoard settings")]
+    public class GanttTests : IDisposable
+    {
+        // Pack (5-8 Mar) -> Move (11-15 Mar) -> Unpack (18-22 Mar) -> Moved in (milestone, 22 Mar).
+        private const string Plan = @"<?xml version=""1.0""?>
+<Project xmlns=""http://schemas.microsoft.com/project"">
+ <Title>Move</Title><CalendarUID>1</CalendarUID><MinutesPerDay>480</MinutesPerDay><MinutesPerWeek>2400</MinutesPerWeek><DaysPerMonth>20</DaysPerMonth>
+ <Calendars><Calendar><UID>1</UID><Name>Standard</Name><IsBaseCalendar>1</IsBaseCalendar><WeekDays>
+  <WeekDay><DayType>1</DayType><DayWorking>0</DayWorking></WeekDay><WeekDay><DayType>7</DayType><DayWorking>0</DayWorking></WeekDay>
+  <WeekDay><DayType>2</DayType><DayWorking>1</DayWorking></WeekDay><WeekDay><DayType>3</DayType><DayWorking>1</DayWorking></WeekDay>
+  <WeekDay><DayType>4</DayType><DayWorking>1</DayWorking></WeekDay><WeekDay><DayType>5</DayType><DayWorking>1</DayWorking></WeekDay>
+  <WeekDay><DayType>6</DayType><DayWorking>1</DayWorking></WeekDay></WeekDays></Calendar></Calendars>
+ <Tasks>
+  <Task><UID>0</UID><ID>0</ID><Name>Move</Name><OutlineLevel>0</OutlineLevel><Summary>1</Summary><Start>2024-03-05T08:00:00</Start><Finish>2024-03-22T17:00:00</Finish></Task>
+  <Task><UID>1</UID><ID>1</ID><Name>Pack</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-05T08:00:00</Start><Finish>2024-03-08T17:00:00</Finish><Duration>PT32H0M0S</Duration></Task>
+  <Task><UID>2</UID><ID>2</ID><Name>Move</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-11T08:00:00</Start><Finish>2024-03-15T17:00:00</Finish><Duration>PT40H0M0S</Duration><PredecessorLink><PredecessorUID>1</PredecessorUID><Type>1</Type></PredecessorLink></Task>
+  <Task><UID>3</UID><ID>3</ID><Name>Unpack</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-18T08:00:00</Start><Finish>2024-03-22T17:00:00</Finish><Duration>PT40H0M0S</Duration><PredecessorLink><PredecessorUID>2</PredecessorUID><Type>1</Type></PredecessorLink></Task>
+  <Task><UID>4</UID><ID>4</ID><Name>Moved in</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-22T17:00:00</Start><Finish>2024-03-22T17:00:00</Finish><Duration>PT0H0M0S</Duration><Milestone>1</Milestone><PredecessorLink><PredecessorUID>3</PredecessorUID><Type>1</Type></PredecessorLink></Task>
+ </Tasks>
+ <Resources><Resource><UID>1</UID><ID>1</ID><Name>Ann</Name><MaxUnits>1.00</MaxUnits></Resource></Resources>
+ <Assignments><Assignment><UID>1</UID><TaskUID>2</TaskUID><ResourceUID>1</ResourceUID><Units>1</Units><Work>PT40H0M0S</Work><Start>2024-03-11T08:00:00</Start><Finish>2024-03-15T17:00:00</Finish></Assignment></Assignments>
+</Project>";
+
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "gantt-tests-" + Guid.NewGuid());
+        private readonly DashboardOrganiserForm form;
+        private readonly DashboardController controller = new DashboardController();
+        private readonly MonitorControlProject2 monitor;
+        private readonly GanttControl gantt;
+
+        public GanttTests()
+        {
+            Settings.Default.Reset();
+            Settings.Default.RecentlyOpenedProjects = new System.Collections.ArrayList();
+            Directory.CreateDirectory(folder);
+            form = new DashboardOrganiserForm();
+            form.RegisterController(controller);
+            form.Show();
+            string file = Path.Combine(folder, "move.xml");
+            File.WriteAllText(file, Plan);
+            form.OpenProjectFiles(new List<string> { file });
+            MonitorContainer viewer = DashboardController.GetMonitorList().Single(mc => ((MonitorControlProjectBase)mc.Monitor).FileNames.Contains(file));
+            monitor = (MonitorControlProject2)viewer.Monitor;
+            WaitFor(() => ((IGantt)monitor).GetProjectStartDate() == new DateTime(2024, 3, 5, 8, 0, 0));
+            gantt = Field<GanttControl>(monitor, "ganttControl1");
+            // A refresh of the viewer loads the task table and raises the chart's data-ready event.
+            monitor.refresh();
+            WaitFor(() => gantt.GetTimePerPixel() > TimeSpan.Zero);
+        }
+
+        public void Dispose()
+        {
+            controller.CloseMonitors(true, true);
+            form.Dispose();
+            Settings.Default.Reload();
+            Directory.Delete(folder, true);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(condition());
+        }
+
+        private IGanttTask Task(string name)
+        {
+            return ((IGantt)monitor).GetVisibleTaskList().Last(t => ((DMPTask)t).TaskName == name);
+        }
+
+        /// <summary>
+        /// Clicks OK on the dialog of type T once it opens, after applying a change to it.
+        /// </summary>
+        private static void AnswerDialog<T>(Action<T> change, Action open) where T : Form
+        {
+            bool done = false, answered = false;
+            Thread answer = new Thread(() =>
+            {
+                while (!done && !answered)
+                {
+                    try
+                    {
+                        T dialog = Application.OpenForms.OfType<T>().FirstOrDefault();
+                        if (dialog != null && dialog.IsHandleCreated)
+                        {
+                            answered = true;
+                            dialog.BeginInvoke(new MethodInvoker(() => { change(dialog); OkButton(dialog).PerformClick(); }));
+                        }
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The open forms changed while they were listed.
+                    }
+                    Thread.Sleep(100);
+                }
+            });
+            answer.Start();
+            try
+            {
+                open();
+            }
+            finally
+            {
+                done = true;
+                answer.Join();
+            }
+        }
+
+        private static IButtonControl OkButton(Control owner)
+        {
+            if (owner is Form && ((Form)owner).AcceptButton != null)
+                return ((Form)owner).AcceptButton;
+            foreach (Control c in owner.Controls)
+            {
+                IButtonControl ok = (c is Button && ((Button)c).DialogResult == DialogResult.OK) ? (Button)c : OkButton(c);
+                if (ok != null)
+                    return ok;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The horizontal extent of the bar around x in a task's row, as the chart prints itself:
+        /// dark pixels (gaps of one allowed, for hatched bars) in the lower part of the bar, below
+        /// where link lines come in.
+        /// </summary>
+        private Tuple<int, int> PrintedBar(IGanttTask task, float x)
+        {
+            IGantt source = monitor;
+            using (Bitmap page = new Bitmap(gantt.Width, gantt.Height))
+            {
+                using (Graphics g = Graphics.FromImage(page))
+                {
+                    Point location = gantt.Location;
+                    gantt.Location = Point.Empty;
+                    gantt.Print(g);
+                    gantt.Location = location;
+                }
+                int y = gantt.HeaderHeight + source.GetVisibleTaskList().IndexOf(task) * source.GetTaskHeight()
+                    + source.GetGanttRowOffset(1) + (source.GetGanttTopTextUsed(1) ? 15 : 0) + 14;
+                Func<int, bool> dark = i => i >= 0 && i < page.Width && page.GetPixel(i, y).GetBrightness() < 0.6f;
+                int left = (int)x, right = (int)x;
+                while (dark(left - 1) || dark(left - 2)) left--;
+                while (dark(right + 1) || dark(right + 2)) right++;
+                return Tuple.Create(left, right);
+            }
+        }
+
+        [Fact]
+        public void BarsStandAtTheirTasksDates()
+        {
+            float monday = gantt.ConvertDateToPixel(new DateTime(2024, 3, 11));
+            float saturday = gantt.ConvertDateToPixel(new DateTime(2024, 3, 16));
+            Tuple<int, int> bar = PrintedBar(Task("Move"), (monday + saturday) / 2);
+
+            // Bars are rounded to whole days: 11 March 00:00 to the end of 15 March.
+            Assert.InRange(bar.Item1, monday - 2, monday + 2);
+            Assert.InRange(bar.Item2, saturday - 3, saturday + 2);
+            // The milestone's diamond is centred on its date.
+            float at = gantt.ConvertDateToPixel(new DateTime(2024, 3, 22, 17, 0, 0));
+            Tuple<int, int> milestone = PrintedBar(Task("Moved in"), at);
+            Assert.InRange((milestone.Item1 + milestone.Item2) / 2f, at - 2, at + 2);
+        }
+
+        [Fact]
+        public void ZoomAndTimescaleChangeTheScaleAndGoToTaskScrollsToIt()
+        {
+            TimeSpan scale = gantt.GetTimePerPixel();
+            gantt.ZoomIn();
+            Assert.True(gantt.GetTimePerPixel() < scale);
+            gantt.ZoomOut();
+            gantt.ZoomOut();
+            Assert.True(gantt.GetTimePerPixel() > scale);
+
+            gantt.SetTimescale(GanttInterfaceHelperClass.ZOOMUNIT.WEEK);
+            Assert.Equal(GanttInterfaceHelperClass.ZOOMUNIT.WEEK, gantt.BottomTimeline.Zoom);
+            Assert.Equal(GanttInterfaceHelperClass.ZOOMUNIT.MONTH, gantt.MiddleTimeline.Zoom);
+
+            gantt.SetTimescale(GanttInterfaceHelperClass.ZOOMUNIT.DAY);
+            gantt.GotoDate(new DateTime(2025, 1, 1));
+            IGanttTask unpack = Task("Unpack");
+            gantt.GotoTask(unpack);
+            float x = gantt.ConvertDateToPixel(unpack.GetStartDate());
+            Assert.InRange(x, 1, gantt.Width / 2);
+        }
+
+        [Fact]
+        public void LayoutAndZoomDialogsApplyTheirSettings()
+        {
+            AnswerDialog<GanttLayoutDialog>(d => d.LinkStyle = GanttInterfaceHelperClass.LinkStyle.END_START, () => gantt.ShowGanttDialog(3));
+            Assert.Equal(GanttInterfaceHelperClass.LinkStyle.END_START, ((IGantt)monitor).GetLinkStyle());
+
+            AnswerDialog<GanttZoomDialog>(d => Field<RadioButton>(d, "EntireProjectRadioButton").Checked = true, () => gantt.ShowGanttDialog(2));
+            Assert.Equal(GanttInterfaceHelperClass.ZOOMSELECTION.ENTIREPROJECT, ((IGantt)monitor).GetZoomSelection());
+            Assert.True(gantt.StartVisibleDate < new DateTime(2024, 3, 5) && gantt.EndVisibleDate > new DateTime(2024, 3, 22));
+        }
+
+        [Fact]
+        public void CalendarShowsTasksOnTheirDaysAndItsZoomDialogApplies()
+        {
+            Field<TabControl>(monitor, "tabControl1").SelectedTab = Field<TabPage>(monitor, "calendarTabPage");
+            CalendarControl calendar = Field<CalendarControl>(monitor, "calendarControl1");
+            WaitFor(() => Field<List<CalendarTaskControl>>(calendar, "taskControls").Count > 0);
+
+            List<CalendarDayControl> days = Field<List<CalendarDayControl>>(calendar, "dayControls");
+            CalendarTaskControl move = Field<List<CalendarTaskControl>>(calendar, "taskControls").Single(c => c.Task.GetName() == "Move");
+            Rectangle monday = days.Single(d => d.Date == new DateTime(2024, 3, 11)).Bounds;
+            Rectangle friday = days.Single(d => d.Date == new DateTime(2024, 3, 15)).Bounds;
+            Assert.InRange(move.Left, monday.Left, monday.Left + 5);
+            Assert.InRange(move.Right, friday.Right - 5, friday.Right);
+            Assert.InRange(move.Top, monday.Top, monday.Bottom);
+
+            AnswerDialog<CalendarZoomDialog>(d => d.Weeks = 2, () => calendar.ShowCalendarDialog(CalendarControl.ICalendarDialog.ZOOM));
+            Assert.Equal(2, calendar.VisibleWeeks);
+        }
+
+        [Fact]
+        public void ACalendarRestoresWhatItStored()
+        {
+            CalendarControl calendar = Field<CalendarControl>(monitor, "calendarControl1");
+            calendar.GotoDate(new DateTime(2024, 3, 20));
+            calendar.ZoomIn();
+            calendar.CalendarTaskStyles[(int)CalendarControl.TaskType.CRITICALTASK].Type = CalendarTaskStyle.BarType.LINE;
+            ArrayList record = new ArrayList();
+            calendar.StoreCalendar(record);
+
+            using (CalendarControl copy = new CalendarControl())
+            {
+                Assert.Equal(record.Count, copy.RestoreCalendar(record, 0));
+                Assert.Equal(calendar.VisibleWeeks, copy.VisibleWeeks);
+                Assert.Equal(new DateTime(2024, 3, 17), copy.FirstVisibleWeek);
+                Assert.Equal(CalendarTaskStyle.BarType.LINE, copy.CalendarTaskStyles[(int)CalendarControl.TaskType.CRITICALTASK].Type);
+            }
+        }
+
+        [Fact]
+        public void TheDeadlineStyleShowsOnlyForTasksWithADeadline()
+        {
+            GanttBarStyleItem deadline = ProjectOrganizer.GanttBarStyles.Single(s => s.Name == "Deadline");
+            DMPTask task = (DMPTask)Task("Move");
+
+            Assert.False(deadline.StyleApplies(task));
+            task.TaskDeadline = new DMPDateTime(new DateTime(2024, 3, 20));
+            Assert.True(deadline.StyleApplies(task));
+        }
+    }
+}
+#endif

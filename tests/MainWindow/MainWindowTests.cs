@@ -1,0 +1,199 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DashBoard;
+using DashBoard.Properties;
+using MelnoTia.LiveProject.Localization;
+using MelnoTia.LiveProject.UI;
+using Xunit;
+
+namespace Tests.MainWindow
+{
+    [Collection("DashBoard settings")]
+    public class MainWindowTests : IDisposable
+    {
+        Settings settings = Settings.Default;
+
+        public MainWindowTests()
+        {
+            settings.Reset();
+        }
+
+        public void Dispose()
+        {
+            settings.Reload();
+        }
+
+        static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        static void Click(object owner, string handler)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Runs action, answering every program message box it opens.
+        /// </summary>
+        static void AnsweringMessageBoxes(Action action)
+        {
+            bool done = false;
+            Thread closer = new Thread(() => { while (!done) { MessageBoxPlus.CloseMessageBox(strings.ApplicationName); Thread.Sleep(200); } });
+            closer.Start();
+            try { action(); }
+            finally { done = true; closer.Join(); }
+        }
+
+        [Fact]
+        public void MainWindowStartsAsTheFreeViewer()
+        {
+            using (DashboardOrganiserForm form = new DashboardOrganiserForm())
+            {
+                form.Show();
+                form.UpdateFormText();
+
+                Assert.Equal("LiveProject Free Viewer", form.Text);
+                Assert.True(Field<ToolStripButton>(form, "upgradeNowToolStripButton").Visible);
+                TabControl tabs = Field<TabControl>(form, "tabControl");
+                Assert.Same(Field<TabPage>(form, "projectMonitorsTabPage"), tabs.SelectedTab);
+                Assert.Contains(Field<TabPage>(form, "HelpTabPage"), tabs.TabPages.Cast<TabPage>());
+                // Without a premium licence the portfolio is not restored and collaboration cannot be switched on.
+                Assert.False(Field<ToolStripMenuItem>(form, "showCollaborationToolStripMenuItem").Enabled);
+            }
+        }
+
+        [Fact]
+        public void OptionsDialogAppliesAChangedPage()
+        {
+            using (SetupDialog dialog = new SetupDialog())
+            {
+                Control page = dialog.Controls.Find("pagePanel", false)[0].Controls.OfType<GettingStartedOptionsControl>().Single();
+                Button apply = Field<Button>(dialog, "applyButton");
+
+                Field<RadioButton>(page, "exitRadioButton").Checked = true;
+                Assert.True(apply.Enabled);
+                Click(dialog, "applyButton_Click");
+
+                Assert.True(settings.ExitLiveProjectOnClose);
+                Assert.False(settings.MinimizeLiveProjectOnClose);
+                Assert.False(apply.Enabled);
+            }
+        }
+
+        [Fact]
+        public void AboutTellsVersionAndLicence()
+        {
+            using (AboutLiveProjectDialog about = new AboutLiveProjectDialog())
+            {
+                string[] texts = about.Controls.OfType<Label>().Select(l => l.Text).ToArray();
+                Assert.Contains("Version " + CommonFunctions.AssemblyVersion, texts);
+                Assert.Contains("LiveProject Free Viewer", texts);
+            }
+        }
+
+        [Fact]
+        public void RegistrationRefusedByTheServiceChangesNothing()
+        {
+            using (RegisterLiveProjectDialog dialog = new RegisterLiveProjectDialog())
+            {
+                Field<TextBox>(dialog, "keyTextBox").Text = "LP-PREMIUM-0001";
+                AnsweringMessageBoxes(() => Click(dialog, "registerButton_Click"));
+
+                Assert.Equal(DialogResult.None, dialog.DialogResult);
+                Assert.False(settings.Registered);
+                Assert.False(LicenseController.IsPremium());
+            }
+        }
+
+        [Fact]
+        public void TrialRefusedByTheServiceStaysTheFreeViewer()
+        {
+            using (RequestTrialLicenseDialog dialog = new RequestTrialLicenseDialog())
+            {
+                dialog.Source = "test";
+                AnsweringMessageBoxes(() => Click(dialog, "requestButton_Click"));
+
+                Assert.False(settings.PremiumViewerTrialEnabled);
+                Assert.False(LicenseController.IsPremiumViewerTrial());
+            }
+        }
+
+        [Fact]
+        public void UsedTrialIsNotAskedForAgain()
+        {
+            // The service would be asked only after this check; a granted trial never comes twice.
+            settings.PremiumViewerTrialUsed = true;
+            settings.PremiumViewerTrialExpirationDate = DateTime.Today.AddDays(-3);
+            using (RequestTrialLicenseDialog dialog = new RequestTrialLicenseDialog())
+            {
+                AnsweringMessageBoxes(() => Click(dialog, "requestButton_Click"));
+            }
+            Assert.Equal(DateTime.Today.AddDays(-3), settings.PremiumViewerTrialExpirationDate);
+            Assert.False(settings.PremiumViewerTrialEnabled);
+        }
+
+        [Fact]
+        public void SecureFileWizardWritesAFileOnlyItsPasswordsOpen()
+        {
+            string plan = Path.Combine(Path.GetTempPath(), "secure-" + Guid.NewGuid() + ".xml");
+            File.WriteAllText(plan, "<Project/>");
+            string secure = plan + ".lpsec";
+            try
+            {
+                using (SecureFileWizard wizard = new SecureFileWizard(null, plan))
+                {
+                    wizard.ShowOpenViewer = false;
+                    Field<TextBox>(wizard, "adminPasswordTextBox").Text = Field<TextBox>(wizard, "adminConfirmTextBox").Text = "boss";
+                    Field<TextBox>(wizard, "viewerPasswordTextBox").Text = Field<TextBox>(wizard, "viewerConfirmTextBox").Text = "team";
+                    Click(wizard, "finishButton_Click");
+                    Assert.Equal(DialogResult.OK, wizard.DialogResult);
+                }
+
+                ObraRo.SecureProjectFile file = (ObraRo.SecureProjectFile)ObraRo.SecureFile.GetSecureFile(secure, true);
+                Assert.Null(file.GetFileData("guess"));
+                Assert.Equal("<Project/>", System.Text.Encoding.UTF8.GetString(file.GetFileData("team")));
+                Assert.True(file.ValidateAdminPassword("boss"));
+                Assert.False(file.ValidateAdminPassword("team"));
+                // Viewers see the default task columns.
+                Assert.NotEmpty(file.GetVisibleTaskColumns());
+                Assert.Empty(file.GetVisibleTaskColumns().Except(DGVColumnsHelper.GetColumns(DGVColumnsHelper.DefaultColumnSets.DEFAULT_PROJECT_COLUMNS)));
+            }
+            finally
+            {
+                File.Delete(plan);
+                File.Delete(secure);
+            }
+        }
+
+        [Fact]
+        public void SaveAsIsPremiumAndWritesProjectXml()
+        {
+            Assert.False(FeatureController.IsAllowed(FeatureController.FeatureType.PREMIUM_FEATURE, false));
+
+            // Behind the gate: what SaveAs runs once the user picked the file names.
+            string mpx = Path.Combine(Path.GetTempPath(), "saveas-" + Guid.NewGuid() + ".mpx");
+            string xml = Path.ChangeExtension(mpx, ".xml");
+            File.WriteAllText(mpx, "MPX,Microsoft Project for Windows,4.0,ANSI\r\n"
+                + "30,Save As test\r\n"
+                + "60,ID,Unique ID,Name,Outline Level,Duration,Start\r\n"
+                + "70,1,10,Design,1,2d,04/03/2024 08:00\r\n");
+            try
+            {
+                Assert.True(DataManagerMPXJ.SaveAs(mpx, xml));
+                string written = File.ReadAllText(xml);
+                Assert.Contains("<Project", written);
+                Assert.Contains("<Name>Design</Name>", written);
+            }
+            finally
+            {
+                File.Delete(mpx);
+                File.Delete(xml);
+            }
+        }
+    }
+}

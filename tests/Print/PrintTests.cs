@@ -1,0 +1,252 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using DashBoard;
+using DashBoard.Properties;
+using LiveProjectRemoteClientLibrary;
+using Xunit;
+
+namespace Tests.Print
+{
+    /// <summary>
+    /// Printing each view of an opened plan through the viewer's own print path, rendered by
+    /// Mono's preview controller (needs a print queue, such as the PDF one, for page sizes). The
+    /// print request path is the one not behind the premium check. The printed text is read from
+    /// the printers' text output.
+    /// </summary>
+    [Collection("DashBoard settings")]
+    public class PrintTests : IDisposable
+    {
+        private const string Plan = @"<?xml version=""1.0""?>
+<Project xmlns=""http://schemas.microsoft.com/project"">
+ <Title>Tiny</Title><CalendarUID>1</CalendarUID><MinutesPerDay>480</MinutesPerDay><MinutesPerWeek>2400</MinutesPerWeek><DaysPerMonth>20</DaysPerMonth>
+ <Calendars><Calendar><UID>1</UID><Name>Standard</Name><IsBaseCalendar>1</IsBaseCalendar><BaseCalendarUID>-1</BaseCalendarUID></Calendar></Calendars>
+ <Tasks>
+  <Task><UID>0</UID><ID>0</ID><Name>Tiny</Name><OutlineLevel>0</OutlineLevel><Summary>1</Summary><Start>2024-03-04T08:00:00</Start><Finish>2024-03-08T17:00:00</Finish></Task>
+  <Task><UID>1</UID><ID>1</ID><Name>Phase</Name><OutlineLevel>1</OutlineLevel><Summary>1</Summary><Start>2024-03-04T08:00:00</Start><Finish>2024-03-08T17:00:00</Finish></Task>
+  <Task><UID>2</UID><ID>2</ID><Name>Design</Name><OutlineLevel>2</OutlineLevel><Start>2024-03-04T08:00:00</Start><Finish>2024-03-05T17:00:00</Finish><Duration>PT16H0M0S</Duration><Notes>Sketch first</Notes></Task>
+  <Task><UID>3</UID><ID>3</ID><Name>Build</Name><OutlineLevel>2</OutlineLevel><Start>2024-03-06T08:00:00</Start><Finish>2024-03-08T17:00:00</Finish><Duration>PT24H0M0S</Duration></Task>
+ </Tasks>
+ <Resources><Resource><UID>1</UID><ID>1</ID><Name>Ann</Name><MaxUnits>1.00</MaxUnits></Resource></Resources>
+ <Assignments><Assignment><UID>1</UID><TaskUID>2</TaskUID><ResourceUID>1</ResourceUID><Units>1</Units><Work>PT16H0M0S</Work><Start>2024-03-04T08:00:00</Start><Finish>2024-03-05T17:00:00</Finish></Assignment></Assignments>
+</Project>";
+
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "print-tests-" + Guid.NewGuid());
+        private readonly DashboardOrganiserForm form;
+        private readonly DashboardController controller = new DashboardController();
+        private readonly MonitorControlProject2 monitor;
+
+        public PrintTests()
+        {
+            Settings.Default.Reset();
+            Settings.Default.RecentlyOpenedProjects = new System.Collections.ArrayList();
+            Directory.CreateDirectory(folder);
+            form = new DashboardOrganiserForm();
+            form.RegisterController(controller);
+            form.Show();
+            string file = Path.Combine(folder, "tiny.xml");
+            File.WriteAllText(file, Plan);
+            form.OpenProjectFiles(new List<string> { file });
+            MonitorContainer viewer = DashboardController.GetMonitorList().Single();
+            monitor = (MonitorControlProject2)viewer.Monitor;
+            WaitFor(() => viewer.IsMonitorReady && Field<QuickDataGridViewProjectControl>(monitor, "QDV").RowCount > 0);
+        }
+
+        public void Dispose()
+        {
+            controller.CloseMonitors(true, true);
+            form.Dispose();
+            Settings.Default.Reload();
+            Directory.Delete(folder, true);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            for (Type type = owner.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null)
+                    return (T)field.GetValue(owner);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.True(condition());
+        }
+
+        private string TextFile
+        {
+            get { return Path.Combine(folder, "text.xml"); }
+        }
+
+        /// <summary>
+        /// Prints a view with the legends and notes, and returns the pages as rendered.
+        /// </summary>
+        private List<Image> Print(PrintProjectRequestArgs.PrintViews view, PrintDocument doc = null, Action<PrintProjectRequestArgs> setup = null)
+        {
+            PrintProjectRequestArgs args = new PrintProjectRequestArgs();
+            args.PrintView = view;
+            args.SaveTextOutputEnabled = true;
+            args.SaveTextOutputFilename = TextFile;
+            args.PrintTableLegend = true;
+            args.PrintGanttLegend = true;
+            args.PrintNotes = true;
+            args.MonthsPerPageEnabled = true;
+            args.PrintCalendarTitle = true;
+            args.PrintCalendarLegend = true;
+            if (setup != null) setup(args);
+            PreviewPrintController preview = new PreviewPrintController();
+            (doc ?? Field<PrintDocument>(monitor, "printDoc")).PrintController = preview;
+            monitor.Print(args);
+            return preview.GetPreviewPageInfo().Select(page => page.Image).ToList();
+        }
+
+        /// <summary>
+        /// The printed strings by page number.
+        /// </summary>
+        private Dictionary<int, List<string>> PrintedText()
+        {
+            return XDocument.Load(TextFile).Root.Elements("Page").ToDictionary(
+                page => (int)page.Attribute("Number"), page => page.Elements("Text").Select(t => t.Value).ToList());
+        }
+
+        private static int Ink(Image page)
+        {
+            Bitmap bitmap = new Bitmap(page);
+            int ink = 0;
+            for (int y = 0; y < bitmap.Height; y += 2)
+                for (int x = 0; x < bitmap.Width; x += 2)
+                    if (bitmap.GetPixel(x, y).GetBrightness() < 0.5f) ink++;
+            return ink;
+        }
+
+        [Fact]
+        public void TaskViewPrintsTheTableBesideTheGanttWithTitleLegendFooterAndNotes()
+        {
+            List<Image> pages = Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW, null, a => a.PrintWhiteBackground = false);
+
+            Dictionary<int, List<string>> text = PrintedText();
+            Assert.Equal(pages.Count, text.Count);
+            Assert.Contains("tiny.xml", text[1]);
+            Assert.Contains("Page 1", text[1]);
+            Assert.Contains("Task is on time", text[1]);
+            Assert.Contains(text[1], s => s.EndsWith("Design"));
+            Assert.Contains("Ann", text.Values.SelectMany(t => t));
+            Assert.Contains("Sketch first", text[pages.Count]);
+            Assert.All(pages, page => Assert.True(Ink(page) > 100));
+        }
+
+        [Fact]
+        public void ResourceViewPrintsTheResourceTableWithItsLegend()
+        {
+            Print(PrintProjectRequestArgs.PrintViews.RESOURCE_TABLE_VIEW, null, a => a.PrintWhiteBackground = false);
+
+            List<string> first = PrintedText()[1];
+            Assert.Contains(first, s => s.Trim() == "Ann");
+            Assert.Contains("Resource is overallocated.", first);
+            Assert.DoesNotContain("Task is on time", first);
+        }
+
+        [Fact]
+        public void CalendarPrintsAMonthWithItsTaskBarsAndLegend()
+        {
+            List<Image> pages = Print(PrintProjectRequestArgs.PrintViews.CALENDAR_VIEW);
+
+            Assert.Single(pages);
+            List<string> text = PrintedText()[1];
+            Assert.Contains("March 2024", text);
+            Assert.Contains("Design", text);
+            Assert.Contains("Build", text);
+            Assert.Contains("Critical task", text);
+            Assert.True(Ink(pages[0]) > 1000);
+        }
+
+        [Fact]
+        public void UsageViewPrintsItsTableThenTheTimescaledSheet()
+        {
+            List<Image> pages = Print(PrintProjectRequestArgs.PrintViews.TASK_USAGE_VIEW);
+
+            Assert.Equal(2, pages.Count);
+            ProjectUsagePrinter printer = Field<ProjectUsagePrinter>(monitor, "projectUsagePrinter");
+            printer.SaveTextOutputEnabled = true;
+            printer.SaveTextOutputFilename = TextFile;
+            printer.SaveTextOutput();
+            Dictionary<int, List<string>> text = PrintedText();
+            Assert.Contains(text[1], s => s.Trim() == "Ann");
+            Assert.Contains("Details", text[2]);
+            Assert.Contains("Work", text[2]);
+            Assert.Contains("M", text[2]);
+        }
+
+        [Fact]
+        public void DashboardPrintsItsCharts()
+        {
+            DashBoard.Controls.Dashboards.ProjectDashboard dashboard = Field<DashBoard.Controls.Dashboards.ProjectDashboard>(monitor, "projectDashboard1");
+            dashboard.CreatePrintDialog();
+
+            List<Image> pages = Print(PrintProjectRequestArgs.PrintViews.DASHBOARD_VIEW, Field<PrintDocument>(dashboard, "printDoc"));
+
+            Assert.NotEmpty(pages);
+            Assert.True(Ink(pages[0]) > 100);
+        }
+
+        [Fact]
+        public void PageSetupMarginsMoveTheLayout()
+        {
+            Field<PrintDocument>(monitor, "printDoc").DefaultPageSettings.Margins = new Margins(200, 200, 150, 150);
+
+            Print(PrintProjectRequestArgs.PrintViews.RESOURCE_TABLE_VIEW);
+
+            XElement title = XDocument.Load(TextFile).Root.Element("Page").Element("Text");
+            Assert.Equal("tiny.xml", title.Value);
+            Assert.Equal("200", title.Attribute("X").Value);
+            Assert.Equal("150", title.Attribute("Y").Value);
+        }
+
+        [Fact]
+        public void APageRangePrintsOnlyItsPagesWithTheirOwnTitleAndNumber()
+        {
+            Assert.True(Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW).Count > 2);
+            PrinterSettings printer = Field<PrintDocument>(monitor, "printDoc").PrinterSettings;
+            printer.PrintRange = PrintRange.SomePages;
+            printer.FromPage = 2;
+            printer.ToPage = 2;
+
+            List<Image> pages = Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW);
+
+            Assert.Single(pages);
+            Assert.Contains("tiny.xml", PrintedText()[2]);
+            Assert.Contains("Page 2", PrintedText()[2]);
+        }
+
+        [Fact]
+        public void FitToOnePageScalesTheTaskViewOntoOnePage()
+        {
+            Assert.True(Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW).Count > 1);
+
+            List<Image> pages = Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW, null, a =>
+            {
+                a.PrintNotes = false;
+                a.AdjustToScale = false;
+                a.FitToPages = true;
+            });
+
+            Assert.Single(pages);
+        }
+    }
+}
