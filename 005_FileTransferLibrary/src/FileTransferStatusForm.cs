@@ -94,6 +94,8 @@ namespace FileTransferLibrary
 			// initialize the Form
 			base.OnLoad(e);
 			this.Visible = false;
+			// Mono maps the window after Load even so: hide it again once the show is over.
+			this.BeginInvoke(new MethodInvoker(Hide));
 
 			// load file transfers
 			lock ( FileTransferWatcher.FileTransfersLock )

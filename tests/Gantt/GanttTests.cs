@@ -1,5 +1,3 @@
-// Built once the Gantt and calendar files leave DashBoard.csproj's staging list: drop this guard then.
-#if GANTT_TESTS
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -281,4 +279,3 @@ namespace Tests.Gantt
         }
     }
 }
-#endif

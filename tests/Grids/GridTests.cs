@@ -1,5 +1,3 @@
-// Built once the grid files leave DashBoard.csproj's staging list: drop this guard then.
-#if GRIDS_TESTS
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -276,4 +274,3 @@ namespace Tests.Grids
         }
     }
 }
-#endif

@@ -1,5 +1,3 @@
-// Built once the suggestion files leave DashBoard.csproj's staging list: drop this guard then.
-#if SUGGESTIONS_TESTS
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -365,4 +363,3 @@ namespace Tests.Suggestions
         }
     }
 }
-#endif
