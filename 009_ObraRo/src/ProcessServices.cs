@@ -16,6 +16,22 @@ namespace ObraRo
 			count = processes.Length;
 			foreach (Process p in processes)
 				p.Dispose();
+			// Under Mono other instances are named after the runtime: count the processes running
+			// <processName>.exe instead.
+			if (Type.GetType("Mono.Runtime") != null && Directory.Exists("/proc"))
+			{
+				int running = 0;
+				foreach (string dir in Directory.GetDirectories("/proc"))
+				{
+					try
+					{
+						foreach (string arg in File.ReadAllText(Path.Combine(dir, "cmdline")).Split('\0'))
+							if (string.Equals(Path.GetFileName(arg), processName + ".exe", StringComparison.OrdinalIgnoreCase)) { running++; break; }
+					}
+					catch (Exception) { }
+				}
+				count = Math.Max(count, running);
+			}
 			return count > 0;
 		}
 

@@ -53,7 +53,7 @@ namespace DashBoard
 			if (type == typeof(DMPDuration) || type == typeof(TimeSpan)) return new GroupIntervalDuration();
 			if (name.EndsWith("OutlineNumber")) return new GroupIntervalOutlineNumber();
 			if (type == typeof(string)) return new GroupIntervalString();
-			if (IsNumber(type))
+			if (IsNumber(type) || type == typeof(DMPResourceRate))
 			{
 				if (name.Contains("Percent")) return new GroupIntervalPercent();
 				return new GroupIntervalNumber();

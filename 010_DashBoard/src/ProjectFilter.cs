@@ -104,7 +104,6 @@ namespace DashBoard
 			ParentTasks = ChildTasks = true;
 			OverallocatedResources = NotOverallocatedResources = true;
 			KeepProjectOutline = true;
-			PrependParentTaskName = true;
 			SortDirection = ListSortDirection.Ascending;
 		}
 

@@ -322,9 +322,10 @@ namespace net.sf.mpxj
         public void setRemainingCost(Number value) { remainingCost = value; }
         public Duration getDelay() { return delay; }
         public void setDelay(Duration value) { delay = value; }
-        public Date getStart() { return start; }
+        /// <summary>An assignment without dates of its own spans its task.</summary>
+        public Date getStart() { return start ?? (task == null ? null : task.getStart()); }
         public void setStart(Date value) { start = value; }
-        public Date getFinish() { return finish; }
+        public Date getFinish() { return finish ?? (task == null ? null : task.getFinish()); }
         public void setFinish(Date value) { finish = value; }
         public Date getActualStart() { return actualStart; }
         public void setActualStart(Date value) { actualStart = value; }

@@ -166,6 +166,9 @@ namespace net.sf.mpxj.mspdi
                 calendars[cal.getUniqueID().intValue()] = cal;
                 bases.Add(new KeyValuePair<ProjectCalendar, Integer>(cal, I(c, "BaseCalendarUID")));
                 bool dayExceptions = false;
+                // A base calendar written without week days has Microsoft Project's default week.
+                if (B(c, "IsBaseCalendar") && c.Element(ns + "WeekDays") == null)
+                    cal.addDefaultCalendarHours();
                 foreach (XElement wd in All(c, "WeekDays", "WeekDay"))
                 {
                     int type = I(wd, "DayType").intValue();
