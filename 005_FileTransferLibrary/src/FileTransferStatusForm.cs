@@ -200,6 +200,16 @@ namespace FileTransferLibrary
 		#region thread management methods
 		public static void Creator()
 		{
+			// Mono's X11 driver serves one display to every thread, and a second message loop can
+			// take the events the first one waits for; under Mono the form lives on the caller's
+			// thread and loop. Show runs OnLoad, which hides the form again.
+			if (Type.GetType("Mono.Runtime") != null)
+			{
+				fileTransferForm = new FileTransferStatusForm();
+				Instance = fileTransferForm;
+				fileTransferForm.Show();
+				return;
+			}
 			Thread newThread = new Thread(new ThreadStart(StartFileTransferForm));
 			// Windows Forms requires a single-threaded apartment.
 			newThread.SetApartmentState(ApartmentState.STA);

@@ -289,7 +289,9 @@ namespace MileMex
         {
             // This function can be called at any time, on any thread.
 
-            if (InvokeRequired)
+            // Under Mono InvokeRequired stays true once the strip's window is gone (its form
+            // closed); as on Windows, such a call then falls through to the disposed check below.
+            if (InvokeRequired && IsHandleCreated)
             {
                 // We are not on the UI thread, so we need to make this call via BeginInvoke and then return.
                 object[] o = { statusText, statusText2, showProgressBar, showWaitCursor };

@@ -128,6 +128,8 @@ namespace MileMex
                     // one.
                     if (!location.IsEmpty && location.X >= 0 && location.Y >= 0)
                     {
+                        // Mono applies a centred StartPosition after Load, over this location.
+                        parent.StartPosition = FormStartPosition.Manual;
                         parent.Location = location;
                     }
                 }

@@ -232,6 +232,17 @@ namespace DashBoard
             monitor.BringToFront();
         }
 
+        /// <summary>
+        /// The viewer anchors itself when it initializes, which undocks it; it fills the container
+        /// again at each layout, in a tab or a window of its own.
+        /// </summary>
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            if (monitor != null)
+                monitor.Dock = DockStyle.Fill;
+            base.OnLayout(e);
+        }
+
         internal void SetMonitorReady()
         {
             isMonitorReady = true;

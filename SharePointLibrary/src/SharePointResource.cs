@@ -96,6 +96,8 @@ namespace SharePointLibrary
             // Uploads are not buffered, so they can't be sent again after an authentication
             // challenge: the credentials go with the first request.
             request.PreAuthenticate = true;
+            // The body follows the headers at once, without waiting for a "100 Continue".
+            request.ServicePoint.Expect100Continue = false;
             return request;
         }
 

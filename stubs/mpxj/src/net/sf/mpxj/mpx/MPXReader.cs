@@ -232,6 +232,11 @@ namespace net.sf.mpxj.mpx
                 standard.setUniqueID(Integer.valueOf(1));
                 standard.addDefaultCalendarHours();
             }
+            // A task record without a finish ends its duration after its start on its calendar,
+            // as Microsoft Project works it out on opening the file.
+            foreach (Task t in file.getAllTasks())
+                if (t.getFinish() == null && t.getStart() != null && t.getDuration() != null)
+                    t.setFinish((t.getCalendar() ?? file.getCalendar()).getDate(t.getStart(), t.getDuration(), false));
             AddSummaryTask();
             file.BuildOutline();
             AddLinks(links, true);
