@@ -38,6 +38,10 @@ namespace DashBoard
             passwordProtected = false;
             this.AllowUserScheduledDurations = false; 
             userCancelledLoading = false;
+            // The notes are read through RichTextBoxes made on this (often a pool) thread; making a
+            // control installs a Windows Forms context on the thread, which Mono's own awaits on
+            // that pool thread then wait on for ever. The thread's context is put back at the end.
+            System.Threading.SynchronizationContext context = System.Threading.SynchronizationContext.Current;
 
             try
             {
@@ -303,6 +307,7 @@ namespace DashBoard
                 // read has failed.
                 mpx = null;
                 ObraRo.MemoryManagementServices.FlushMemory(true);
+                System.Threading.SynchronizationContext.SetSynchronizationContext(context);
             }
 		}
 

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Net;
-using System.Text;
 using System.Xml;
 
 namespace SharePointLibrary
@@ -96,8 +95,6 @@ namespace SharePointLibrary
             // Uploads are not buffered, so they can't be sent again after an authentication
             // challenge: the credentials go with the first request.
             request.PreAuthenticate = true;
-            // The body follows the headers at once, without waiting for a "100 Continue".
-            request.ServicePoint.Expect100Continue = false;
             return request;
         }
 
@@ -290,14 +287,11 @@ namespace SharePointLibrary
             try
             {
                 string folderUrl = Url.TrimEnd('/') + "/";
+                // Without a body the site answers all properties (WebDAV allprop), which hold the
+                // name, type, length and date read below.
                 HttpWebRequest request = CreateRequest(folderUrl, "PROPFIND");
                 request.Headers["Depth"] = "1";
-                request.ContentType = "text/xml; charset=\"utf-8\"";
-                byte[] body = Encoding.UTF8.GetBytes("<?xml version=\"1.0\" encoding=\"utf-8\"?><D:propfind xmlns:D=\"DAV:\"><D:prop>" +
-                    "<D:displayname/><D:resourcetype/><D:getcontentlength/><D:getlastmodified/></D:prop></D:propfind>");
-                request.ContentLength = body.Length;
-                using (Stream s = request.GetRequestStream())
-                    s.Write(body, 0, body.Length);
+                request.ContentLength = 0;
 
                 XmlDocument doc = new XmlDocument();
                 doc.XmlResolver = null;

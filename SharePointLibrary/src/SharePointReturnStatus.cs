@@ -1,5 +1,6 @@
 using System;
 using System.Net;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace SharePointLibrary
@@ -57,8 +58,13 @@ namespace SharePointLibrary
                 return;
             if (logError)
                 SPLogging.Log(GetErrorMessage());
-            if (!silentMode)
-                MessageBox.Show(GetErrorMessage(), "SharePoint", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            if (silentMode)
+                return;
+            // Called from worker threads too: the message box would leave its window context on a
+            // pool thread, where asynchronous network calls would then wait for it in vain.
+            SynchronizationContext context = SynchronizationContext.Current;
+            MessageBox.Show(GetErrorMessage(), "SharePoint", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            SynchronizationContext.SetSynchronizationContext(context);
         }
     }
 }

@@ -1,8 +1,6 @@
-// Built once the alarm, mail, SharePoint and update files leave DashBoard.csproj's staging list:
-// drop this guard then.
-#if ALARMS_MAIL_SHAREPOINT_UPDATES_TESTS
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -92,22 +90,21 @@ namespace Tests.AlarmsMailSharePointUpdates
         }
 
         /// <summary>
-        /// Answers every request on 127.0.0.1 with handle, on a thread of its own.
+        /// Starts the SharePoint stand-in in a process of its own, serving root on port, and
+        /// waits until it listens.
         /// </summary>
-        private static HttpListener Serve(int port, Action<HttpListenerContext> handle)
+        private static Process StartSite(int port, string root)
         {
-            HttpListener listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            new Thread(() =>
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SharePointServer.exe");
+            ProcessStartInfo info = new ProcessStartInfo(Process.GetCurrentProcess().MainModule.FileName, "\"" + exe + "\" --port " + port + " --root \"" + root + "\"");
+            info.UseShellExecute = false;
+            Process server = Process.Start(info);
+            Assert.True(WaitFor(() =>
             {
-                while (listener.IsListening)
-                {
-                    try { handle(listener.GetContext()); }
-                    catch (Exception) { }
-                }
-            }) { IsBackground = true }.Start();
-            return listener;
+                try { using (new TcpClient("127.0.0.1", port)) return true; }
+                catch (SocketException) { return false; }
+            }), "the SharePoint stand-in did not start");
+            return server;
         }
 
         [Fact]
@@ -133,7 +130,8 @@ namespace Tests.AlarmsMailSharePointUpdates
             dmp.AddAlarm(instance);
 
             File.WriteAllText(path, Plan.Replace("Pack files", "Pack all files"));
-            Assert.True(WaitFor(() => dmp.GetTask(2).TaskName == "Pack all files"));
+            // A reload fills a fresh task list, so the task may be missing while it runs.
+            Assert.True(WaitFor(() => { DMPTask task = dmp.GetTask(2); return task != null && task.TaskName == "Pack all files"; }));
             Thread.Sleep(500);
             Assert.Empty(triggered);
 
@@ -168,8 +166,7 @@ namespace Tests.AlarmsMailSharePointUpdates
             Directory.CreateDirectory(Path.Combine(site, "Plans"));
             File.WriteAllText(Path.Combine(site, "Plans", "plan.xml"), Plan);
             int port = FreePort();
-            SharePointServerStandIn.DavFolder folder = new SharePointServerStandIn.DavFolder(site, null, string.Empty);
-            HttpListener listener = Serve(port, folder.Handle);
+            Process server = StartSite(port, site);
             try
             {
                 SharePointOrganizer.SitesFileName = Path.Combine(dir, "sites.xml");
@@ -202,47 +199,38 @@ namespace Tests.AlarmsMailSharePointUpdates
             }
             finally
             {
-                listener.Stop();
+                server.Kill();
+                server.WaitForExit();
             }
         }
 
+        /// <summary>
+        /// The update XML is read from the setting's URL; a file:// one keeps the test clear of
+        /// the network (the program reads an http:// one the same way, through WebClient).
+        /// </summary>
         [Fact]
         public void TheUpdateCheckReportsANewerVersionInTheServedXmlAndNoneWhenEqual()
         {
-            string served = "4.6.0.0";
-            int port = FreePort();
-            HttpListener listener = Serve(port, context =>
+            string xml = Path.Combine(dir, "LiveProjectUpdate.xml");
+            Action<string> serve = version => File.WriteAllText(xml, "<update><assemblyIdentity name=\"LiveProject\" version=\"" + version + "\"/></update>");
+            settings.LiveProjectUpdateLocation = new Uri(xml).AbsoluteUri;
+            serve("4.6.0.0");
+            using (CheckVersionOptionsControl page = new CheckVersionOptionsControl())
             {
-                byte[] body = System.Text.Encoding.UTF8.GetBytes("<update><assemblyIdentity name=\"LiveProject\" version=\"" + served + "\"/></update>");
-                context.Response.ContentLength64 = body.Length;
-                context.Response.OutputStream.Write(body, 0, body.Length);
-                context.Response.Close();
-            });
-            try
-            {
-                settings.LiveProjectUpdateLocation = "http://127.0.0.1:" + port + "/LiveProjectUpdate.xml";
-                using (CheckVersionOptionsControl page = new CheckVersionOptionsControl())
-                {
-                    MethodInfo check = typeof(CheckVersionOptionsControl).GetMethod("CheckForUpdatesButton_Click", BindingFlags.Instance | BindingFlags.NonPublic);
-                    Label found = (Label)typeof(CheckVersionOptionsControl).GetField("NewVersionFoundLabel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
-                    check.Invoke(page, new object[] { null, EventArgs.Empty });
-                    Assert.Equal("New version found: 4.6.0.0", found.Text);
-                }
-
-                served = "4.5.0.0";
-                string version = null;
-                Assert.False(LiveProjectUpdate.IsNewVersionAvailable(ref version));
-                Assert.Equal("4.5.0.0", version);
-
-                served = "4.6.0.0";
-                settings.LastSkippedRelease = "4.6.0.0";
-                Assert.False(LiveProjectUpdate.IsNewVersionAvailable(ref version));
+                MethodInfo check = typeof(CheckVersionOptionsControl).GetMethod("CheckForUpdatesButton_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                Label found = (Label)typeof(CheckVersionOptionsControl).GetField("NewVersionFoundLabel", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page);
+                check.Invoke(page, new object[] { null, EventArgs.Empty });
+                Assert.Equal("New version found: 4.6.0.0", found.Text);
             }
-            finally
-            {
-                listener.Stop();
-            }
+
+            serve("4.5.0.0");
+            string version = null;
+            Assert.False(LiveProjectUpdate.IsNewVersionAvailable(ref version));
+            Assert.Equal("4.5.0.0", version);
+
+            serve("4.6.0.0");
+            settings.LastSkippedRelease = "4.6.0.0";
+            Assert.False(LiveProjectUpdate.IsNewVersionAvailable(ref version));
         }
     }
 }
-#endif

@@ -1,4 +1,3 @@
-// Built once the Bugzilla files leave DashBoard.csproj's staging list: drop this guard then.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -17,7 +17,9 @@ namespace Tests.Libraries
         /// </summary>
         static string WriteStartingProgram(string dir)
         {
-            AssemblyBuilder program = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("LiveProjectStart"), AssemblyBuilderAccess.Save, dir);
+            // Named per test run: runs side by side on one machine would otherwise share a channel.
+            AssemblyName name = new AssemblyName("LiveProjectStart" + System.Diagnostics.Process.GetCurrentProcess().Id);
+            AssemblyBuilder program = AppDomain.CurrentDomain.DefineDynamicAssembly(name, AssemblyBuilderAccess.Save, dir);
             TypeBuilder type = program.DefineDynamicModule("LiveProjectStart.exe", "LiveProjectStart.exe").DefineType("Program", TypeAttributes.Public | TypeAttributes.Abstract | TypeAttributes.Sealed);
             MethodBuilder main = type.DefineMethod("Main", MethodAttributes.Public | MethodAttributes.Static, typeof(int), new[] { typeof(string[]) });
             ILGenerator il = main.GetILGenerator();

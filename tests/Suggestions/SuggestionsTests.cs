@@ -32,6 +32,7 @@ namespace Tests.Suggestions
         private readonly HashSet<Form> answered = new HashSet<Form>();
         private string detailsShown;
         private readonly ServerLocation programsServer = ServerLocationCache.Instance.SelectedServerLocation;
+        private readonly int busyAtStart = BusyWorkers();
 
         public SuggestionsTests()
         {
@@ -76,6 +77,9 @@ namespace Tests.Suggestions
 
         public void Dispose()
         {
+            // What a flow leaves running in the background (the publish after an update) ends
+            // before the server stops.
+            WaitFor(() => BusyWorkers() <= busyAtStart);
             answers.Dispose();
             host.Dispose();
             DeleteCachedServerData();
@@ -87,12 +91,23 @@ namespace Tests.Suggestions
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
+        private static int BusyWorkers()
+        {
+            int idle, io, all;
+            ThreadPool.GetAvailableThreads(out idle, out io);
+            ThreadPool.GetMaxThreads(out all, out io);
+            return all - idle;
+        }
+
         private void StartServer()
         {
             server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LiveProjectServer.exe")
                 + "\" --port " + port + " --data \"" + Path.Combine(dir, "data") + "\" --seed \"" + Path.Combine(dir, "seed.xml") + "\"")
                 { UseShellExecute = false, RedirectStandardOutput = true });
             Assert.StartsWith("LiveProject server stand-in", server.StandardOutput.ReadLine());
+            // The server logs every call: its output is drained so it never waits on a full pipe.
+            StreamReader output = server.StandardOutput;
+            new Thread(() => output.ReadToEnd()) { IsBackground = true }.Start();
         }
 
         private void StopServer()

@@ -30,7 +30,8 @@ namespace DashBoard.SharePoint
             InitializeComponent();
 
             // These events come from a shared singleton and may arrive off the UI thread, which is
-            // why each handler checks InvokeRequired.
+            // why each handler checks InvokeRequired. Under Mono InvokeRequired stays true once the
+            // window is gone (a closed main window), so the handle is checked too.
             DataManagerSharePointData.Instance.DMDataModifiedEvent += new DataManagerBase.DMDataModifiedEventHandler(OnSharePointDataModifiedEvent);
             DataManagerSharePointData.Instance.SharePointDataRefreshStartedEvent += new DataManagerSharePointData.SharePointDataRefreshStartedEventHandler(OnSharePointRefreshStartedEvent);
             DataManagerSharePointData.Instance.SharePointDataRefreshCompletedEvent += new DataManagerSharePointData.SharePointDataRefreshCompletedEventHandler(OnSharePointRefreshCompletedEvent);
@@ -93,7 +94,7 @@ namespace DashBoard.SharePoint
             // This re-posts the same call to the UI thread and returns. The disposed check then
             // runs on the UI thread, since the control may be gone by the time the queued call
             // runs.
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
             {
                 this.BeginInvoke(new DataManagerBase.DMDataModifiedEventHandler(OnSharePointDataModifiedEvent), new object[] { source });
                 return;
@@ -111,7 +112,7 @@ namespace DashBoard.SharePoint
             // before any marshalling.
             if ((types & SharePointOrganizer.SharePointDataType.SharePointAsset) != SharePointOrganizer.SharePointDataType.SharePointAsset && (types & SharePointOrganizer.SharePointDataType.SharePointAssetField) != SharePointOrganizer.SharePointDataType.SharePointAssetField)
                 return;
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
             {
                 this.BeginInvoke(new DataManagerSharePointData.SharePointDataRefreshStartedEventHandler(OnSharePointRefreshStartedEvent), new object[] { sender, types });
                 return;
@@ -130,7 +131,7 @@ namespace DashBoard.SharePoint
         {
             if ((types & SharePointOrganizer.SharePointDataType.SharePointAsset) != SharePointOrganizer.SharePointDataType.SharePointAsset && (types & SharePointOrganizer.SharePointDataType.SharePointAssetField) != SharePointOrganizer.SharePointDataType.SharePointAssetField)
                 return;
-            if (InvokeRequired)
+            if (InvokeRequired && IsHandleCreated)
             {
                 this.BeginInvoke(new DataManagerSharePointData.SharePointDataRefreshCompletedEventHandler(OnSharePointRefreshCompletedEvent), new object[] { sender, result, types });
                 return;
