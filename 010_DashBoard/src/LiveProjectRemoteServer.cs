@@ -82,20 +82,20 @@ namespace DashBoard
 
         private void remoteObj_PrintProjectEvent(object sender, PrintProjectRequestArgs args)
         {
+            DataManagerProject DMP = WaitForLoadedDMP(args.FileName);
             OnUIThread(delegate
             {
-                MonitorContainer mc = OpenMonitor(args.FileName, false);
-                if (mc != null)
-                    mc.Monitor.Print(args);
-                SetResult(args, mc != null, "could not be opened");
+                if (DMP != null)
+                    OpenMonitor(args.FileName, false).Monitor.Print(args);
+                SetResult(args, DMP != null, "could not be opened");
             });
         }
 
         private void remoteObj_GetProjectEvent(object sender, GetProjectRequestArgs args)
         {
+            DataManagerProject DMP = WaitForLoadedDMP(args.FileName);
             OnUIThread(delegate
             {
-                DataManagerProject DMP = GetLoadedDMP(args.FileName);
                 if (DMP != null)
                     args.Project = (Project)TypeDescriptor.GetConverter(typeof(DMPProject)).ConvertTo(DMP.GetProject(), typeof(Project));
                 SetResult(args, DMP != null, "is not loaded");
@@ -104,9 +104,9 @@ namespace DashBoard
 
         private void remoteObj_GetTasksEvent(object sender, GetTasksRequestArgs args)
         {
+            DataManagerProject DMP = WaitForLoadedDMP(args.FileName);
             OnUIThread(delegate
             {
-                DataManagerProject DMP = GetLoadedDMP(args.FileName);
                 if (DMP != null)
                     args.Tasks = ConvertAll<DMPTask, Task>(DMP.GetTasks(false));
                 SetResult(args, DMP != null, "is not loaded");
@@ -115,9 +115,9 @@ namespace DashBoard
 
         private void remoteObj_GetResourcesEvent(object sender, GetResourcesRequestArgs args)
         {
+            DataManagerProject DMP = WaitForLoadedDMP(args.FileName);
             OnUIThread(delegate
             {
-                DataManagerProject DMP = GetLoadedDMP(args.FileName);
                 if (DMP != null)
                     args.Resources = ConvertAll<DMPResource, Resource>(DMP.GetResources(true));
                 SetResult(args, DMP != null, "is not loaded");
@@ -155,12 +155,25 @@ namespace DashBoard
             return form.FindMonitorContainer(file);
         }
 
-        private static DataManagerProject GetLoadedDMP(string file)
+        /// <summary>
+        /// Opens the file where no viewer shows it, and waits on the caller's thread (for at most a
+        /// minute) until its data is read, since viewers load in the background.
+        /// </summary>
+        private static DataManagerProject WaitForLoadedDMP(string file)
         {
-            MonitorContainer mc = OpenMonitor(file, false);
-            if (mc == null)
-                return null;
-            DataManagerProject DMP = ((MonitorControlProjectBase)mc.Monitor).GetDMP(file);
+            DataManagerProject DMP = null;
+            DateTime end = DateTime.Now.AddMinutes(1);
+            while (true)
+            {
+                OnUIThread(delegate
+                {
+                    MonitorContainer mc = OpenMonitor(file, false);
+                    DMP = mc == null ? null : ((MonitorControlProjectBase)mc.Monitor).GetDMP(file);
+                });
+                if (DMP == null || DMP.IsDataLoaded || DateTime.Now > end)
+                    break;
+                System.Threading.Thread.Sleep(100);
+            }
             return DMP != null && DMP.IsValid && DMP.IsDataLoaded ? DMP : null;
         }
 
