@@ -21,7 +21,7 @@ namespace Tests.Gantt
     [Collection("DashBoard settings")]
     public class GanttTests : IDisposable
     {
-        // Pack (5-8 Mar) -> Move (11-15 Mar) -> Unpack (18-22 Mar) -> Moved in (milestone, 22 Mar).
+        // Pack (5-8 Mar) -> Move (11-15 Mar) -> Unpack (18-22 Mar) -> Moved in (milestone, 22 Mar); 25 Mar a holiday.
         private const string Plan = @"<?xml version=""1.0""?>
 <Project xmlns=""http://schemas.microsoft.com/project"">
  <Title>Move</Title><CalendarUID>1</CalendarUID><MinutesPerDay>480</MinutesPerDay><MinutesPerWeek>2400</MinutesPerWeek><DaysPerMonth>20</DaysPerMonth>
@@ -29,7 +29,8 @@ namespace Tests.Gantt
   <WeekDay><DayType>1</DayType><DayWorking>0</DayWorking></WeekDay><WeekDay><DayType>7</DayType><DayWorking>0</DayWorking></WeekDay>
   <WeekDay><DayType>2</DayType><DayWorking>1</DayWorking></WeekDay><WeekDay><DayType>3</DayType><DayWorking>1</DayWorking></WeekDay>
   <WeekDay><DayType>4</DayType><DayWorking>1</DayWorking></WeekDay><WeekDay><DayType>5</DayType><DayWorking>1</DayWorking></WeekDay>
-  <WeekDay><DayType>6</DayType><DayWorking>1</DayWorking></WeekDay></WeekDays></Calendar></Calendars>
+  <WeekDay><DayType>6</DayType><DayWorking>1</DayWorking></WeekDay></WeekDays>
+  <Exceptions><Exception><TimePeriod><FromDate>2024-03-25T00:00:00</FromDate><ToDate>2024-03-25T23:59:00</ToDate></TimePeriod><DayWorking>0</DayWorking></Exception></Exceptions></Calendar></Calendars>
  <Tasks>
   <Task><UID>0</UID><ID>0</ID><Name>Move</Name><OutlineLevel>0</OutlineLevel><Summary>1</Summary><Start>2024-03-05T08:00:00</Start><Finish>2024-03-22T17:00:00</Finish></Task>
   <Task><UID>1</UID><ID>1</ID><Name>Pack</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-05T08:00:00</Start><Finish>2024-03-08T17:00:00</Finish><Duration>PT32H0M0S</Duration></Task>
@@ -146,7 +147,7 @@ namespace Tests.Gantt
                 return ((Form)owner).AcceptButton;
             foreach (Control c in owner.Controls)
             {
-                IButtonControl ok = (c is Button && ((Button)c).DialogResult == DialogResult.OK) ? (Button)c : OkButton(c);
+                IButtonControl ok = (c is Button && (((Button)c).DialogResult == DialogResult.OK || c.Name == "okButton")) ? (Button)c : OkButton(c);
                 if (ok != null)
                     return ok;
             }
@@ -161,15 +162,8 @@ namespace Tests.Gantt
         private Tuple<int, int> PrintedBar(IGanttTask task, float x)
         {
             IGantt source = monitor;
-            using (Bitmap page = new Bitmap(gantt.Width, gantt.Height))
+            using (Bitmap page = Printed())
             {
-                using (Graphics g = Graphics.FromImage(page))
-                {
-                    Point location = gantt.Location;
-                    gantt.Location = Point.Empty;
-                    gantt.Print(g);
-                    gantt.Location = location;
-                }
                 int y = gantt.HeaderHeight + source.GetVisibleTaskList().IndexOf(task) * source.GetTaskHeight()
                     + source.GetGanttRowOffset(1) + (source.GetGanttTopTextUsed(1) ? 15 : 0) + 14;
                 Func<int, bool> dark = i => i >= 0 && i < page.Width && page.GetPixel(i, y).GetBrightness() < 0.6f;
@@ -178,6 +172,19 @@ namespace Tests.Gantt
                 while (dark(right + 1) || dark(right + 2)) right++;
                 return Tuple.Create(left, right);
             }
+        }
+
+        private Bitmap Printed()
+        {
+            Bitmap page = new Bitmap(gantt.Width, gantt.Height);
+            using (Graphics g = Graphics.FromImage(page))
+            {
+                Point location = gantt.Location;
+                gantt.Location = Point.Empty;
+                gantt.Print(g);
+                gantt.Location = location;
+            }
+            return page;
         }
 
         [Fact]
@@ -276,6 +283,99 @@ namespace Tests.Gantt
             Assert.False(deadline.StyleApplies(task));
             task.TaskDeadline = new DMPDateTime(new DateTime(2024, 3, 20));
             Assert.True(deadline.StyleApplies(task));
+        }
+
+        [Fact]
+        public void LinksAreDrawnUnlessTheLayoutHidesThem()
+        {
+            // Pack ends at the start of 9 March; its link runs down just after the bar's end,
+            // across the row boundary into Move's row.
+            IGantt source = monitor;
+            int x = (int)gantt.ConvertDateToPixel(new DateTime(2024, 3, 9)) + 5;
+            int y = gantt.HeaderHeight + source.GetVisibleTaskList().IndexOf(Task("Move")) * source.GetTaskHeight();
+            Func<bool> linked = () => { using (Bitmap page = Printed()) return Enumerable.Range(x - 2, 5).Any(i => page.GetPixel(i, y).GetBrightness() < 0.6f); };
+            source.SetLinkStyle(GanttInterfaceHelperClass.LinkStyle.END_START);
+            Assert.True(linked());
+            source.SetLinkStyle(GanttInterfaceHelperClass.LinkStyle.NONE);
+            Assert.False(linked());
+        }
+
+        [Fact]
+        public void WeekendsAndHolidaysAreShaded()
+        {
+            using (Bitmap page = Printed())
+            {
+                Func<int, Color> day = d => page.GetPixel((int)gantt.ConvertDateToPixel(new DateTime(2024, 3, d, 12, 0, 0)), gantt.HeaderHeight + 2);
+                Assert.Equal(Color.FromArgb(235, 235, 235).ToArgb(), day(23).ToArgb());
+                Assert.Equal(Color.FromArgb(235, 235, 235).ToArgb(), day(25).ToArgb());
+                Assert.Equal(Color.White.ToArgb(), day(26).ToArgb());
+            }
+        }
+
+        [Fact]
+        public void TimescaleAndBarStyleDialogsApplyTheirSettings()
+        {
+            AnswerDialog<GanttTimescaleDialog>(d => { d.TopTierUnits = GanttInterfaceHelperClass.ZOOMUNIT.QUARTER; d.MiddleTierUnits = GanttInterfaceHelperClass.ZOOMUNIT.MONTH; },
+                () => gantt.ShowGanttDialog(1));
+            Assert.Equal(GanttInterfaceHelperClass.ZOOMUNIT.QUARTER, gantt.TopTimeline.Zoom);
+            Assert.Equal(GanttInterfaceHelperClass.ZOOMUNIT.MONTH, gantt.MiddleTimeline.Zoom);
+
+            AnswerDialog<GanttBarStylesDialog>(d =>
+            {
+                ColorComboBox color = Field<ColorComboBox>(d, "middleColorComboBox");
+                color.SelectedIndex = color.Colors.FindIndex(c => c.ToArgb() == Color.Red.ToArgb());
+            }, () => gantt.ShowGanttDialog(4));
+            Assert.Equal(Color.Red.ToArgb(), ((IGantt)monitor).GetBarStyles()[0].MiddleStyle.Color.ToArgb());
+            // The viewer's styles are its own: the defaults keep their colour.
+            Assert.NotEqual(Color.Red.ToArgb(), ProjectOrganizer.GanttBarStyles[0].MiddleStyle.Color.ToArgb());
+        }
+
+        [Fact]
+        public void GoToTodayScrollsThereBehindThePremiumGate()
+        {
+            Settings.Default.PremiumViewerTrialEnabled = true;
+            Settings.Default.PremiumViewerTrialExpirationDate = DateTime.Today.AddDays(1);
+            Field<ToolStripItem>(monitor, "ganttGotoCurrentDateToolStripButton").PerformClick();
+            Assert.InRange(gantt.ConvertDateToPixel(DateTime.Now), 0, gantt.Width / 2);
+        }
+
+        [Fact]
+        public void TheLegendListsTheStylesShownInIt()
+        {
+            Field<ToolStripItem>(monitor, "ShowLegendToolStripMenuItem").PerformClick();
+            using (TransactionLegendDialog legend = Application.OpenForms.OfType<TransactionLegendDialog>().Single())
+            {
+                List<string> names = Field<GanttLegendControl>(legend, "ganttLegendControl1").Controls.OfType<Label>().Select(l => l.Text).ToList();
+                Assert.Contains("Task", names);
+                Assert.Contains("Milestone", names);
+                Assert.DoesNotContain(names, n => n.StartsWith("*"));
+            }
+        }
+
+        [Fact]
+        public void CalendarGoToTaskListAndBarStyleDialogsApply()
+        {
+            Field<TabControl>(monitor, "tabControl1").SelectedTab = Field<TabPage>(monitor, "calendarTabPage");
+            CalendarControl calendar = Field<CalendarControl>(monitor, "calendarControl1");
+            WaitFor(() => Field<List<CalendarTaskControl>>(calendar, "taskControls").Count > 0);
+            AnswerDialog<CalendarGotoDialog>(d => d.Date = new DateTime(2024, 3, 20), () => calendar.ShowCalendarDialog(CalendarControl.ICalendarDialog.GOTO));
+            Assert.Equal(new DateTime(2024, 3, 17), calendar.FirstVisibleWeek);
+
+            // The task list holds the tasks of the day gone to; the one chosen is selected.
+            AnswerDialog<CalendarTaskListDialog>(d =>
+            {
+                ListView list = d.Controls.OfType<ListView>().Single();
+                list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Unpack").Selected = true;
+            }, () => calendar.ShowCalendarDialog(CalendarControl.ICalendarDialog.TASKLIST));
+            Assert.Equal("Unpack", calendar.SelectedTask.GetName());
+
+            AnswerDialog<CalendarBarStylesDialog>(d =>
+            {
+                Field<ListBox>(d, "taskTypeListBox").SelectedIndex = (int)CalendarControl.TaskType.MILESTONETASK;
+                ColorComboBox color = Field<ColorComboBox>(d, "colorComboBox");
+                color.SelectedIndex = color.Colors.FindIndex(c => c.ToArgb() == Color.Red.ToArgb());
+            }, () => calendar.ShowCalendarDialog(CalendarControl.ICalendarDialog.BAR_STYLES));
+            Assert.Equal(Color.Red.ToArgb(), calendar.CalendarTaskStyles[(int)CalendarControl.TaskType.MILESTONETASK].BrushStyle.Color.ToArgb());
         }
     }
 }

@@ -886,14 +886,12 @@ namespace DashBoard.CustomGantt
         }
 
         /// <summary>
-        /// Shades the days the calendar does not work, when a day is at least two pixels wide.
-        /// Working exceptions (a working Saturday, say) stay white.
+        /// Shades the days the calendar does not work, when a day is at least two pixels wide:
+        /// non-working weekdays and non-working exceptions (a holiday, say).
         /// </summary>
         private void DrawNonWorkingTime(Graphics g, Rectangle pane)
         {
-            List<DayOfWeek> nonWorkDays = source.GetNonWorkDays();
-            if (nonWorkDays == null || nonWorkDays.Count == 0)
-                return;
+            List<DayOfWeek> nonWorkDays = source.GetNonWorkDays() ?? new List<DayOfWeek>();
             if (TimeSpan.FromDays(1).Ticks / bottomTimeline.GetScale() < 2)
                 return;
             List<GanttInterfaceHelperClass.StartStopDate> exceptions = source.GetNonWorkDayExceptions() ?? new List<GanttInterfaceHelperClass.StartStopDate>();
@@ -901,9 +899,7 @@ namespace DashBoard.CustomGantt
             {
                 for (DateTime day = StartVisibleDate.Date; day < EndVisibleDate; day = day.AddDays(1))
                 {
-                    if (!nonWorkDays.Contains(day.DayOfWeek))
-                        continue;
-                    if (exceptions.Exists(x => x.isValid && day >= x.StartDate.Date && day <= x.StopDate))
+                    if (!nonWorkDays.Contains(day.DayOfWeek) && !exceptions.Exists(x => day >= x.StartDate.Date && day <= x.StopDate.Date))
                         continue;
                     float x1 = ConvertDateToPixel(day);
                     float x2 = ConvertDateToPixel(day.AddDays(1));
