@@ -375,12 +375,13 @@ namespace DashBoard
 			helpProvider1.SetHelpNavigator(this, HelpNavigator.Topic);
 
 			this.printDoc = printDoc;
-			// The document and all three dialogs share one PrinterSettings instance, so a change
-			// made in page setup or the print dialog reaches the document. Margins are in
-			// hundredths of an inch, so 50 gives half an inch on each side.
+			// The document and all three dialogs share one PrinterSettings instance; page setup
+			// edits the document's own page settings. Margins are in hundredths of an inch, so 50
+			// gives half an inch on each side.
 			this.printDoc.PrinterSettings = printerSettings;
-			printerSettings.DefaultPageSettings.Landscape = true;
-			printerSettings.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
+			printDoc.DefaultPageSettings.Landscape = true;
+			printDoc.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
+			printDoc.QueryPageSettings += PrinterBase.TurnLandscapePaperForPreview;
 			printDialog.Document = printDoc;
 			printDialog.PrinterSettings = printerSettings;
 			pageSetupDialog.Document = printDoc;
@@ -584,7 +585,7 @@ namespace DashBoard
 		{
 			try
 			{
-				printPreviewDialog.ShowDialog(this);
+				PrinterBase.ShowPreview(printPreviewDialog, this);
 			}
 			catch (Exception ex)
 			{

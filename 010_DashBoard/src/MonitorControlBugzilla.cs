@@ -534,7 +534,7 @@ namespace DashBoard
                             dlg.Document = printDoc;
                             dlg.Width = (int)Math.Max(SystemInformation.PrimaryMonitorSize.Width * .75, 800);
                             dlg.Height = (int)Math.Max(SystemInformation.PrimaryMonitorSize.Height * .75, 600);
-                            dlg.ShowDialog(this);
+                            PrinterBase.ShowPreview(dlg, this);
                         }
                         break;
                     case PrintAction.PAGESETUP:

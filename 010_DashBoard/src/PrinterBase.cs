@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Windows.Forms;
 using Logging = ObraRo.Logging;
 
 namespace DashBoard
@@ -302,6 +303,38 @@ namespace DashBoard
         public virtual bool PrintPage(Graphics g)
         {
             return false;
+        }
+
+        /// <summary>
+        /// Shows a print preview dialog and then gives the document back the print controller it
+        /// had: Mono's preview leaves its own controller on the document, where the next preview
+        /// (of another view) or print would send its pages.
+        /// </summary>
+        public static void ShowPreview(PrintPreviewDialog dialog, IWin32Window owner)
+        {
+            PrintController controller = dialog.Document.PrintController;
+            try
+            {
+                dialog.ShowDialog(owner);
+            }
+            finally
+            {
+                dialog.Document.PrintController = controller;
+            }
+        }
+
+        /// <summary>
+        /// QueryPageSettings handler of the print documents. Mono's preview draws each page on a
+        /// bitmap of the paper's portrait size whatever the orientation, so a landscape page is
+        /// given to a preview as the paper turned on its side.
+        /// </summary>
+        public static void TurnLandscapePaperForPreview(object sender, QueryPageSettingsEventArgs e)
+        {
+            PrintController controller = ((PrintDocument)sender).PrintController;
+            if (controller == null || !controller.IsPreview || !e.PageSettings.Landscape) return;
+            PaperSize paper = e.PageSettings.PaperSize;
+            e.PageSettings.PaperSize = new PaperSize(paper.PaperName, paper.Height, paper.Width);
+            e.PageSettings.Landscape = false;
         }
 
         public virtual void LogPrintSettings()

@@ -69,11 +69,12 @@ namespace DashBoard
 
 			this.printDoc = printDoc;
 			// The document, print dialog and page setup dialog all share this one PrinterSettings
-			// instance, so Page Setup changes carry through to preview and print.
+			// instance; Page Setup edits the document's own page settings.
 			this.printDoc.PrinterSettings = this.printerSettings;
-			this.printerSettings.DefaultPageSettings.Landscape = true;
+			this.printDoc.DefaultPageSettings.Landscape = true;
 			// Margins are in hundredths of an inch, so 50 gives half an inch on each side.
-			this.printerSettings.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
+			this.printDoc.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
+			this.printDoc.QueryPageSettings += PrinterBase.TurnLandscapePaperForPreview;
 
 			this.printDialog.Document = printDoc;
 			this.printDialog.PrinterSettings = printerSettings;
@@ -876,7 +877,7 @@ namespace DashBoard
 			}
 			try 
 			{
-			    this.printPreviewDialog.ShowDialog(owner);
+			    PrinterBase.ShowPreview(this.printPreviewDialog, owner);
 			} 
 			catch (System.Exception exc) 
 			{

@@ -1362,8 +1362,14 @@ namespace DashBoard
                         // beside them, on the same sheet as the table.
                         if (this.PrintGantt && !this.PrintGanttOnSeparatePage && this.allColumnsPrinted)
                         {
-                            return ((this.PrintGanttPage(g)
-                                || this.printingGrid || this.PrintNotes) && this.MorePagesToPrint());
+                            // The Gantt beside a table page left out of the page range is drawn to
+                            // move on, then wiped with it, and the next page is printed instead.
+                            PrinterSettings range = printDoc.PrinterSettings;
+                            bool wiped = range.PrintRange == PrintRange.SomePages && (pageNumber < range.FromPage || pageNumber > range.ToPage);
+                            bool more = this.PrintGanttPage(g) || this.printingGrid || this.PrintNotes;
+                            if (!wiped || !more)
+                                return more && this.MorePagesToPrint();
+                            g.Clear(Color.White);
                         }
                         else
                         {

@@ -269,7 +269,7 @@ namespace DashBoard
 
             try
             {
-                this.printPreviewDialog.ShowDialog(owner);
+                PrinterBase.ShowPreview(this.printPreviewDialog, owner);
             }
             catch (Exception exp)
             {
@@ -345,14 +345,14 @@ namespace DashBoard
             this.printDoc = printDoc;
 
             // PrinterSettings is a reference type, so the document and both dialogs share this one
-            // instance. The landscape and margin defaults set below still reach all of them,
-            // although they are assigned afterwards.
+            // instance. The document keeps its own page settings, which the page setup dialog edits.
             this.printDoc.PrinterSettings = this.PrinterSettings;
 
             // Set default print page: landscape, half-inch margins.
-            this.PrinterSettings.DefaultPageSettings.Landscape = true;
+            this.printDoc.DefaultPageSettings.Landscape = true;
             // Margins are in hundredths of an inch, so 50 on each side is half an inch.
-            this.PrinterSettings.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
+            this.printDoc.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
+            this.printDoc.QueryPageSettings += PrinterBase.TurnLandscapePaperForPreview;
 
             this.printDialog.Document = this.printDoc;
             this.printDialog.PrinterSettings = this.PrinterSettings;

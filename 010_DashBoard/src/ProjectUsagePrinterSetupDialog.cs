@@ -420,7 +420,7 @@ namespace DashBoard
 			{
 				// The preview runs the parent's PrintPage handler while the dialog shows, so
 				// exceptions from that handler are caught here and reported to the user.
-				this.printPreviewDialog.ShowDialog(owner);
+				PrinterBase.ShowPreview(this.printPreviewDialog, owner);
 			}
 			catch (Exception e)
 			{
@@ -467,11 +467,10 @@ namespace DashBoard
 			// instance, so a printer or page choice made in one is seen by the others and by the
 			// parent's PrintPage handler.
 			this.printDoc.PrinterSettings = this.printerSettings;
-			this.printerSettings.DefaultPageSettings.Landscape = true;
+			this.printDoc.DefaultPageSettings.Landscape = true;
 			// Margins are in hundredths of an inch, so 50 on each side gives half-inch margins.
-			// These defaults are set on the shared instance, so they apply to the document as
-			// well.
-			this.printerSettings.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
+			this.printDoc.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
+			this.printDoc.QueryPageSettings += PrinterBase.TurnLandscapePaperForPreview;
 
 			this.printDialog.Document = printDoc;
 			this.printDialog.PrinterSettings = this.printerSettings; //This is unneccesary because printerOptions assignment was already made

@@ -16,7 +16,7 @@ namespace Tests.Export
     /// <summary>
     /// The viewer's export menus: all, selected or unselected task rows to CSV files, Excel (the
     /// interop stand-in keeps the cells) and PowerPoint. The dialog's Export button is behind the
-    /// premium check, so the tests raise the export it guards.
+    /// premium check, so the tests run in a premium viewer trial.
     /// </summary>
     [Collection("DashBoard settings")]
     public class ExportTests : IDisposable
@@ -44,6 +44,8 @@ namespace Tests.Export
         {
             Settings.Default.Reset();
             Settings.Default.RecentlyOpenedProjects = new System.Collections.ArrayList();
+            Settings.Default.PremiumViewerTrialEnabled = true;
+            Settings.Default.PremiumViewerTrialExpirationDate = DateTime.Today;
             Directory.CreateDirectory(folder);
             form = new DashboardOrganiserForm();
             form.RegisterController(controller);
@@ -91,7 +93,7 @@ namespace Tests.Export
         }
 
         /// <summary>
-        /// Clicks an export menu item; in the dialog it opens, names the file and raises the export,
+        /// Clicks an export menu item; in the dialog it opens, names the file and clicks Export,
         /// then closes it. Message boxes are closed and their captions returned.
         /// </summary>
         private List<string> Export(string menuHandler, string file)
@@ -113,7 +115,7 @@ namespace Tests.Export
                                 open.BeginInvoke(new MethodInvoker(() =>
                                 {
                                     open.Controls.Find(open is Export2PowerPoint ? "fileTextBox" : "exportExcelTextBox", true)[0].Text = file;
-                                    Field<EventHandler>(open, "DoExport")(open, EventArgs.Empty);
+                                    ((Button)open.Controls.Find(open is Export2PowerPoint ? "exportButton" : "ExportButton", true)[0]).PerformClick();
                                     open.Close();
                                 }));
                             }

@@ -205,17 +205,55 @@ namespace Tests.Print
             Assert.True(Ink(pages[0]) > 100);
         }
 
-        [Fact]
-        public void PageSetupMarginsMoveTheLayout()
+        private XElement Title()
         {
-            Field<PrintDocument>(monitor, "printDoc").DefaultPageSettings.Margins = new Margins(200, 200, 150, 150);
+            return XDocument.Load(TextFile).Root.Element("Page").Element("Text");
+        }
 
+        [Fact]
+        public void PagesDefaultToLandscapeWithHalfInchMarginsAndPageSetupMarginsMoveTheLayout()
+        {
+            Image page = Print(PrintProjectRequestArgs.PrintViews.RESOURCE_TABLE_VIEW)[0];
+            Assert.True(page.Width > page.Height);
+            Assert.Equal("50", Title().Attribute("X").Value);
+
+            Field<PrintDocument>(monitor, "printDoc").DefaultPageSettings.Margins = new Margins(200, 200, 150, 150);
             Print(PrintProjectRequestArgs.PrintViews.RESOURCE_TABLE_VIEW);
 
-            XElement title = XDocument.Load(TextFile).Root.Element("Page").Element("Text");
-            Assert.Equal("tiny.xml", title.Value);
-            Assert.Equal("200", title.Attribute("X").Value);
-            Assert.Equal("150", title.Attribute("Y").Value);
+            Assert.Equal("tiny.xml", Title().Value);
+            Assert.Equal("200", Title().Attribute("X").Value);
+            Assert.Equal("150", Title().Attribute("Y").Value);
+        }
+
+        [Fact]
+        public void APreviewGivesTheDocumentBackItsPrintControllerForTheNextPreviewOrPrint()
+        {
+            Settings.Default.PremiumViewerTrialEnabled = true;
+            Settings.Default.PremiumViewerTrialExpirationDate = DateTime.Today;
+            PrintDocument doc = Field<PrintDocument>(monitor, "printDoc");
+            PrintController before = doc.PrintController;
+            bool previewed = false;
+            Thread closer = new Thread(() =>
+            {
+                DateTime end = DateTime.Now.AddSeconds(20);
+                while (!previewed && DateTime.Now < end)
+                {
+                    previewed = doc.PrintController != before;
+                    Thread.Sleep(50);
+                }
+                Thread.Sleep(500);
+                foreach (Form open in Application.OpenForms.Cast<Form>().OfType<PrintPreviewDialog>().ToList())
+                    open.BeginInvoke(new MethodInvoker(open.Close));
+            });
+            closer.Start();
+
+            // File > Print preview.
+            typeof(MonitorControlProject2).GetMethod("Print", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(MonitorControlBase.PrintAction) }, null)
+                .Invoke(monitor, new object[] { MonitorControlBase.PrintAction.PREVIEW });
+            closer.Join();
+
+            Assert.True(previewed);
+            Assert.Same(before, doc.PrintController);
         }
 
         [Fact]
