@@ -428,10 +428,10 @@ namespace DashBoard
 						else
 						{
 							// The parent ID is shifted only when the parent is missing or lives at
-							// the same offset. A parent from another offset keeps its ID.
+							// the same offset in the subproject. A parent from another offset keeps its ID.
 							DMPTask parentTask = newTask.GetParentTask();
 							if ((parentTask == null) || 
-							    (parentTask.SubprojectUniqueIDOffset == newTask.SubprojectUniqueIDOffset))
+							    (parentTask.SubprojectUniqueIDOffset == t.SubprojectUniqueIDOffset))
 							{
 								newTask.TaskParentUniqueID = newTask.TaskOriginalParentUniqueID + taskSubProjectOffset;
 							}

@@ -89,6 +89,15 @@ namespace DashBoard
                 return;
             }
 
+            // make sure user.config is valid xml
+            if (!UserConfigOK())
+            {
+                // False means a backup was copied over the broken user.config. Restarting makes
+                // settings load from the restored file instead of the values already in memory.
+                Application.Restart();
+                return;
+            }
+
             // Reload before reading CallUpgrade, so the flag comes from the stored user settings.
             Properties.Settings.Default.Reload();
 
@@ -136,15 +145,6 @@ namespace DashBoard
                 Logging.Log(ex);
                 // A load failure shows an error, but startup continues.
                 MessageBoxes.ErrorFailedToLoadAssemblies();
-            }
-
-            // make sure user.config is valid xml
-            if (!UserConfigOK())
-            {
-                // False means a backup was copied over the broken user.config. Restarting makes
-                // settings load from the restored file instead of the values already in memory.
-                Application.Restart();
-                return;
             }
 
             // Set only after the user.config check, so the value comes from a readable file.
@@ -205,6 +205,9 @@ namespace DashBoard
             // check for config error
             try
             {
+                // Reading a setting loads the settings file itself (under Mono not the file opened below).
+                Properties.Settings.Default.Reload();
+                object upgrade = Properties.Settings.Default.CallUpgrade;
                 // opening the app configuration
                 configuration = ConfigurationManager
                        .OpenExeConfiguration(ConfigurationUserLevel.PerUserRoamingAndLocal);

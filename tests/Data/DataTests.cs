@@ -173,6 +173,27 @@ namespace Tests.Data
         }
 
         [Fact]
+        public void ASubprojectTheFileNamesOpensBesideItUnderItsTask()
+        {
+            Write("move.xml", Plan);
+            string master = Plan.Substring(0, Plan.IndexOf("<Tasks>")) + @"<Tasks>
+  <Task><UID>1</UID><ID>1</ID><Name>Kick-off</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-01T08:00:00</Start><Finish>2024-03-01T17:00:00</Finish><Duration>PT8H0M0S</Duration></Task>
+  <Task><UID>2</UID><ID>2</ID><Name>Office move</Name><OutlineLevel>1</OutlineLevel><IsSubproject>1</IsSubproject><SubprojectName>C:\Plans\move.xml</SubprojectName><Start>2024-03-04T08:00:00</Start><Finish>2024-03-08T17:00:00</Finish><Duration>PT40H0M0S</Duration></Task>
+ </Tasks></Project>";
+
+            DataManagerProject dmp = Open(Write("master.xml", master));
+
+            // The subproject's own load tells the master's listeners too, before the master is done.
+            Assert.True(WaitFor(() => dmp.IsValid && dmp.GetTasks(false).Count == 6));
+            Assert.Equal(1, dmp.SubProjectDMPs.Count);
+            List<DMPTask> tasks = dmp.GetTasks(false);
+            Assert.Equal(new[] { "Kick-off", "Office move", "Pack", "Pack desks", "Pack files", "Move in" }, tasks.ConvertAll(t => t.TaskName).ToArray());
+            Assert.Equal(tasks[1].TaskUniqueID, tasks[2].TaskParentUniqueID);
+            Assert.Equal(tasks[2].TaskUniqueID, tasks[4].TaskParentUniqueID);
+            Assert.Equal("Ann,Bob", tasks[5].TaskResourceAssignments.ToString());
+        }
+
+        [Fact]
         public void TasksGroupSortAndFilterThroughTheModel()
         {
             DataManagerProject dmp = Open(Write("plan.xml", Plan));

@@ -1,4 +1,10 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
 using DashBoard;
 using DashBoard.Properties;
 using Xunit;
@@ -20,12 +26,51 @@ namespace Tests.Foundation
             settings.Reload();
         }
 
-        // The task-limit rule of the project viewer (MonitorControlProject2.2), fed as
-        // DashboardController sets it at startup.
+        // Opens a five-task plan in a viewer tab as a command-line file is opened, the task limit
+        // set to three, and tells whether the viewer cut the plan (its note answered Cancel).
         bool TaskLimitApplies()
         {
-            return !LicenseController.IsBasicViewer() && !LicenseController.IsPremium() && !settings.PremiumFeatureGrandfatherFlag
-                && settings.LimitNumberOfTasksForFree;
+            settings.FreeProjectViewerTaskLimit = 3;
+            settings.RecentlyOpenedProjects = new System.Collections.ArrayList();
+            string folder = Path.Combine(Path.GetTempPath(), "limit-" + Guid.NewGuid().ToString("N"));
+            string file = Path.Combine(Directory.CreateDirectory(folder).FullName, "five.xml");
+            File.WriteAllText(file, "<?xml version=\"1.0\"?><Project xmlns=\"http://schemas.microsoft.com/project\"><Tasks>" + string.Concat(Enumerable.Range(1, 5).Select(i =>
+                "<Task><UID>" + i + "</UID><ID>" + i + "</ID><Name>Step " + i + "</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-04T08:00:00</Start><Finish>2024-03-04T17:00:00</Finish></Task>")) + "</Tasks></Project>");
+            DashboardController controller = new DashboardController();
+            DashboardOrganiserForm form = new DashboardOrganiserForm();
+            form.RegisterController(controller);
+            form.Show();
+            bool done = false;
+            Thread answer = new Thread(() =>
+            {
+                while (!done)
+                {
+                    try { foreach (Form note in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.IsHandleCreated).ToList()) note.BeginInvoke(new MethodInvoker(note.Close)); }
+                    catch (InvalidOperationException) { }
+                    Thread.Sleep(200);
+                }
+            });
+            answer.Start();
+            try
+            {
+                form.OpenProjectFiles(new List<string> { file });
+                MonitorContainer viewer = DashboardController.GetMonitorList().Single(mc => ((MonitorControlProjectBase)mc.Monitor).FileNames.Contains(file));
+                for (int i = 0; i < 400 && !viewer.IsMonitorReady; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(50);
+                }
+                Assert.True(viewer.IsMonitorReady);
+                return (bool)typeof(MonitorControlProject2).GetField("numberOfTasksLimited", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewer.Monitor);
+            }
+            finally
+            {
+                done = true;
+                answer.Join();
+                controller.CloseMonitors(true, true);
+                form.Dispose();
+                Directory.Delete(folder, true);
+            }
         }
 
         [Fact]

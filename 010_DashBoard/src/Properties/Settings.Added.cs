@@ -5,6 +5,16 @@ namespace DashBoard.Properties {
     
     
     internal sealed partial class Settings {
+        // Mono writes a value still at its default as empty, and reads an empty string back at
+        // the next start. Setting each such value to itself makes it written as it is.
+        public override void Save() {
+            foreach (global::System.Configuration.SettingsPropertyValue value in this.PropertyValues) {
+                object current = value.PropertyValue;
+                if (value.UsingDefaultValue) value.PropertyValue = current;
+            }
+            base.Save();
+        }
+        
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Configuration.DefaultSettingValueAttribute("<?xml version=\"1.0\" encoding=\"utf-16\"?>\r\n<ArrayOfString xmlns:xsi=\"http://www.w3.org/2001/XMLSchema-instance\" xmlns:xsd=\"http://www.w3.org/2001/XMLSchema\" />")]
