@@ -534,6 +534,12 @@ namespace DashBoard
 
          if (!limitStartupUI)
             Organizer.Show();
+         else
+         {
+            // The hidden window still needs its handle: a later start asks it to show itself
+            // through Invoke.
+            IntPtr handle = Organizer.Handle;
+         }
 
          if (SF != null)
          {

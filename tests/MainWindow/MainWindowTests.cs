@@ -171,6 +171,61 @@ namespace Tests.MainWindow
         }
 
         [Fact]
+        public void PlanSentForAnalysisIsAttachedAndNeedsAReplyAddress()
+        {
+            string plan = Path.Combine(Path.GetTempPath(), "analysis-" + Guid.NewGuid() + ".xml");
+            File.WriteAllText(plan, "<Project/>");
+            try
+            {
+                using (FeedbackDialog dialog = new FeedbackDialog())
+                {
+                    dialog.ExtraFilename = plan;
+                    Assert.Equal("Attached: " + Path.GetFileName(plan), Field<Label>(dialog, "attachmentLabel").Text);
+                    TextBox email = Field<TextBox>(dialog, "emailTextBox");
+                    email.Text = "not an address";
+                    Field<TextBox>(dialog, "messageTextBox").Text = "Please look at this plan.";
+                    Click(dialog, "sendButton_Click");
+
+                    Assert.NotEmpty(Field<ErrorProvider>(dialog, "errorProvider").GetError(email));
+                    Assert.Equal(DialogResult.None, dialog.DialogResult);
+                }
+            }
+            finally
+            {
+                File.Delete(plan);
+            }
+        }
+
+        [Fact]
+        public void ColorsResetToTheirDefaultsAndCancelDropsTheChange()
+        {
+            Assert.False(FeatureController.IsAllowed(FeatureController.FeatureType.PREMIUM_FEATURE, false));
+
+            // Behind the gate: the dialog the Customize colors item opens.
+            DashboardController before = DashboardController.Instance;
+            DashboardController.Instance = new DashboardController();
+            try
+            {
+                settings.TaskOnTimeColor = System.Drawing.Color.Red;
+                using (CustomizeLPColorsDialog dialog = new CustomizeLPColorsDialog())
+                {
+                    Click(dialog, "resetButton_Click");
+                    Assert.Equal(settings.TaskOnTimeColorDefault, settings.TaskOnTimeColor);
+                    settings.TaskLateColor = System.Drawing.Color.Blue;
+                    Click(dialog, "cancelButton_Click");
+                }
+                // The dialog saved the red colour on opening, which Cancel returns to.
+                Assert.Equal(System.Drawing.Color.Red.ToArgb(), settings.TaskOnTimeColor.ToArgb());
+                Assert.Equal(settings.TaskLateColorDefault, settings.TaskLateColor);
+            }
+            finally
+            {
+                DashboardController.Instance = before;
+                settings.Reset();
+            }
+        }
+
+        [Fact]
         public void SaveAsIsPremiumAndWritesProjectXml()
         {
             Assert.False(FeatureController.IsAllowed(FeatureController.FeatureType.PREMIUM_FEATURE, false));

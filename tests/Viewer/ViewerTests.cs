@@ -172,6 +172,27 @@ namespace Tests.Viewer
         }
 
         [Fact]
+        public void RecentFilesReopenAndTheTrayListActivatesViewers()
+        {
+            MonitorContainer first = Open("first.xml");
+            Open("second.xml");
+
+            // The tray icon's "Show all viewers" list names every open viewer; picking one brings it forward.
+            ToolStripItemCollection tray = Field<ToolStripMenuItem>(form, "ShowAllToolStripMenuItem").DropDownItems;
+            tray.Cast<ToolStripItem>().Single(item => item.Text == first.MonitorName).PerformClick();
+            Assert.Same(first, ViewerTabs.SelectedTab.Tag);
+
+            // File > Recently opened lists the latest first and opens a closed plan again.
+            ToolStripItemCollection recent = Field<ToolStripMenuItem>(form, "recentlyOpenedToolStripMenuItem").DropDownItems;
+            Assert.Equal(new[] { Path.Combine(folder, "second.xml"), Path.Combine(folder, "first.xml") }, recent.Cast<ToolStripItem>().Select(item => item.Text));
+            controller.CloseMonitors(true, true);
+            recent[1].PerformClick();
+            MonitorContainer reopened = DashboardController.GetMonitorList().Single();
+            Assert.Equal(new[] { Path.Combine(folder, "first.xml") }, ((MonitorControlProjectBase)reopened.Monitor).FileNames);
+            WaitFor(() => reopened.IsMonitorReady);
+        }
+
+        [Fact]
         public void OpenViewersAreRestoredAtTheNextStart()
         {
             MonitorContainer viewer = Open("tiny.xml");
