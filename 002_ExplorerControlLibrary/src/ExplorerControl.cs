@@ -314,6 +314,9 @@ namespace ExplorerControlLibrary
         /// </summary>
         public virtual void AddToolStripItems(ToolStrip menuStrip, ToolStrip toolStrip)
         {
+            // The items are taken off toolStrip1 first: Mono keeps a moved item drawn by its old (hidden) strip.
+            foreach (ToolStripItem item in new ToolStripItem[] { addNewFileToolStripButton, createNewFolderToolStripButton, refreshToolStripButton })
+                toolStrip1.Items.Remove(item);
             if (this.SimplifiedLookAndFeel)
             {
                 menuStrip.Items.Add(addNewFileToolStripButton);

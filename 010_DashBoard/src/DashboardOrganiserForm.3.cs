@@ -220,6 +220,9 @@ namespace DashBoard
             }
 
             if (!LicenseController.IsNoteVaultEnabled()) this.tabControl.TabPages.Remove(this.notevaultTabPage);
+            // Mono raises no SelectedIndexChanged when the selected page is removed.
+            if (this.currentPage != this.tabControl.SelectedTab)
+                tabControl_SelectedIndexChanged(this, EventArgs.Empty);
         }
 
         public void ShowProjectPortfolio()

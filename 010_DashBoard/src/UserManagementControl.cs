@@ -748,8 +748,9 @@ namespace DashBoard
 
         public void AddToolStripItems(ToolStrip menuStrip, ToolStrip toolStrip)
         {
-            // A ToolStripItem belongs to one strip only, so adding it here moves it out of
-            // toolStrip1.
+            // A ToolStripItem belongs to one strip only; they are taken off toolStrip1 first, as
+            // Mono keeps a moved item drawn by its old (hidden) strip.
+            this.toolStrip1.Items.Clear();
             menuStrip.Items.Add(this.refreshToolStripButton);
             toolStrip.Items.Add(this.inviteUsersToolStripButton);
             toolStrip.Items.Add(this.resetPasswordToolStripButton);

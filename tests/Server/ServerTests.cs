@@ -1,0 +1,476 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using DashBoard;
+using DashBoard.net.liveprojectserver;
+using ExplorerControlLibrary;
+using Xunit;
+
+namespace Tests.Server
+{
+    /// <summary>
+    /// The collaboration server jobs against the server stand-in (seed: owner@example.com/owner,
+    /// administrator; member@example.com/member; folder "Projects" (10) with the plan
+    /// "Office Move.xml" (11) and a suggestion with a note from the member). The account has no
+    /// licence, so a login is refused by the program's licence check; the other jobs start behind
+    /// it with the session a login leaves.
+    /// </summary>
+    [Collection("DashBoard settings")]
+    public class ServerTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "ServerTests" + Guid.NewGuid().ToString("N"));
+        private readonly int port;
+        private Process server;
+        private readonly Form host = new Form();
+        private readonly System.Windows.Forms.Timer answers = new System.Windows.Forms.Timer();
+        private readonly HashSet<Form> answered = new HashSet<Form>();
+        private readonly List<string> messages = new List<string>();
+        private readonly ServerLocation programsServer = ServerLocationCache.Instance.SelectedServerLocation;
+        private readonly UserLoginCache programsLoginCache = UserLoginCache.Instance;
+        private string loginPassword;
+        private int logins, loginsToAnswer = 1;
+        private bool forgotPasswordShown;
+
+        public ServerTests()
+        {
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            StartServer();
+            ServerLocation location = new ServerLocation();
+            location.Name = "stand-in";
+            location.LiveProjectServerURL = "http://127.0.0.1:" + port + "/LiveProjectServer/LiveProjectService.asmx";
+            ServerLocationCache.Instance.SelectedServerLocation = location;
+            UserLoginCache.Instance = new UserLoginCache();
+            DashBoard.Properties.Settings.Default.AutoLogin = false;
+            host.Show();
+            answered.Add(host);
+            answers.Interval = 100;
+            answers.Tick += AnswerDialogs;
+            answers.Start();
+        }
+
+        public void Dispose()
+        {
+            answers.Dispose();
+            host.Dispose();
+            foreach (string user in new string[] { "2", "3" })
+                File.Delete(Path.Combine(Path.Combine(ObraRo.IOServices.UserAppDataPath, "Cache"), "ServerData" + user + ".LPData"));
+            UserAccountServer.CurrentAccount = null;
+            AccountLogin.LoggedIn = false;
+            UserLoginCache.Instance = programsLoginCache;
+            ServerLocationCache.Instance.SelectedServerLocation = programsServer;
+            DashBoard.Properties.Settings.Default.Reload();
+            StopServer();
+            try { Directory.Delete(dir, true); } catch (IOException) { }
+        }
+
+        private void StartServer()
+        {
+            server = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LiveProjectServer.exe")
+                + "\" --port " + port + " --data \"" + Path.Combine(dir, "data") + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.StartsWith("LiveProject server stand-in", server.StandardOutput.ReadLine());
+            StreamReader output = server.StandardOutput;
+            new Thread(() => output.ReadToEnd()) { IsBackground = true }.Start();
+        }
+
+        private void StopServer()
+        {
+            if (server.HasExited)
+                return;
+            server.Kill();
+            server.WaitForExit();
+        }
+
+        private static LPSUser ServerUser(string email, string password)
+        {
+            LPSUser user = new LPSUser();
+            user.user_data.email = email;
+            user.user_data.password = password;
+            Assert.True(new LiveProjectServer(user).GetUserInformation(ref user).Success);
+            return user;
+        }
+
+        /// <summary>
+        /// The session a login leaves once the licence check has passed: the user, the server data
+        /// and the feature settings.
+        /// </summary>
+        private static void LogInBehindTheCheck(string email, string password)
+        {
+            LPSUser user = ServerUser(email, password);
+            UserAccountServer account = new UserAccountServer();
+            account.user = user;
+            account.dataManager = new DataManagerServerData(user);
+            UserAccountServer.CurrentAccount = account;
+            account.dataManager.InitializeWithCachedData();
+            AccountLogin.LoggedIn = true;
+            FeatureController.SetupFeatureAccessSettings();
+        }
+
+        private static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true)[0];
+        }
+
+        private static void Click(object owner, string handler)
+        {
+            owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, EventArgs.Empty });
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(60);
+            while (!done())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+        }
+
+        /// <summary>
+        /// Answers as a user would: the login dialog with owner@example.com and loginPassword
+        /// loginsToAnswer times and "Exit" after, the forgotten-password notice with Cancel; message boxes (their text is kept) with OK, Yes to going on
+        /// offline and Cancel to retrying a failed connection; the log message of an upload; the
+        /// invitation of new@example.com.
+        /// </summary>
+        private void AnswerDialogs(object sender, EventArgs e)
+        {
+            foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (!open.Visible || !answered.Add(open))
+                    continue;
+                Form dialog = open;
+                dialog.BeginInvoke((MethodInvoker)delegate
+                {
+                    if (dialog is UserLoginToAccountDialog)
+                    {
+                        if (logins++ >= loginsToAnswer)
+                        {
+                            dialog.DialogResult = DialogResult.Cancel;
+                            return;
+                        }
+                        ((UserLoginToAccountDialog)dialog).Email = "owner@example.com";
+                        Find<TextBox>(dialog, "passwordTextBox").Text = loginPassword;
+                        Click(dialog, "loginButton_Click");
+                    }
+                    else if (dialog is ForgotPasswordDialog)
+                    {
+                        forgotPasswordShown = true;
+                        dialog.DialogResult = DialogResult.Cancel;
+                    }
+                    else if (dialog is ResourceCommitDialog)
+                    {
+                        ((ResourceCommitDialog)dialog).LogMessage = "Added.";
+                        dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                    }
+                    else if (dialog is CreateInvitationDialog)
+                    {
+                        ((CreateInvitationDialog)dialog).Emails = new List<string> { "new@example.com" };
+                        dialog.Controls.OfType<Button>().Single(b => b.Text == "Invite").PerformClick();
+                    }
+                    else if (dialog.GetType().Name.Contains("MessageBox"))
+                    {
+                        string text = (string)dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
+                        messages.Add(text);
+                        dialog.DialogResult = text.Contains("Connection") ? DialogResult.Cancel : text.Contains("offline") ? DialogResult.Yes : DialogResult.OK;
+                    }
+                });
+            }
+        }
+
+        private bool Login(string password)
+        {
+            loginPassword = password;
+            bool result = AccountLogin.Login(false);
+            Assert.False(AccountLogin.LoggedIn);
+            Assert.Null(UserAccountServer.CurrentAccount);
+            return result;
+        }
+
+        [Fact]
+        public void LoginIsRefusedByTheLicenceCheck()
+        {
+            Assert.False(Login("owner"));
+            Assert.Equal(new[] { "Subscription expired." }, messages);
+            Assert.Equal(0, UserLoginCache.Instance.UserCount);
+        }
+
+        [Fact]
+        public void WrongPasswordGivesTheProgramsErrorAndTheThirdOffersHelp()
+        {
+            loginsToAnswer = 3;
+            Assert.False(Login("wrong"));
+            Assert.Equal(Enumerable.Repeat("Account login authentication failed.", 3), messages);
+            Assert.True(forgotPasswordShown);
+            Assert.Equal(3, logins);
+        }
+
+        [Fact]
+        public void OfflineLoginFromTheCacheMeetsTheSameLicenceCheck()
+        {
+            UserLoginCache.Instance.AddUser(ServerUser("owner@example.com", "owner"));
+            StopServer();
+            try
+            {
+                Assert.False(Login("owner"));
+            }
+            finally
+            {
+                UserLoginCache.Instance.RemoveUser("owner@example.com", "owner");
+            }
+            Assert.StartsWith("Connection to server failed", messages[0]);
+            Assert.Equal(new[] { "Account login continue offline.", "Subscription expired." }, messages.Skip(1));
+        }
+
+        [Fact]
+        public void LogoutTakesTheUsersTabAndItsButtonsAway()
+        {
+            LogInBehindTheCheck("owner@example.com", "owner");
+            using (DashboardOrganiserForm form = new DashboardOrganiserForm())
+            {
+                form.Show();
+                form.ActivateUserManagement();
+                ToolStrip toolbar = (ToolStrip)typeof(DashboardOrganiserForm).GetField("toolStrip1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Func<bool> inviteShown = () => toolbar.Items.Cast<ToolStripItem>().Any(i => i.Text == "Invite users" && i.Visible);
+                Assert.True(inviteShown());
+
+                AccountLogin.Logout();
+
+                Assert.False(AccountLogin.LoggedIn);
+                Assert.False(toolbar.Items.Cast<ToolStripItem>().Any(i => i.Text == "Invite users"));
+                Assert.True(toolbar.Items.Cast<ToolStripItem>().Single(i => i.Text == "Log in").Visible);
+            }
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        [Fact]
+        public void ChosenServerLocationIsAddedAndTheDefaultStaysFixed()
+        {
+            using (SelectServerDialog dialog = new SelectServerDialog())
+            {
+                dialog.Show();
+                Assert.False(Field<TextBox>(dialog, "serverUrlTextBox").Enabled);
+                Assert.False(Field<Button>(dialog, "removeButton").Enabled);
+
+                Click(dialog, "addButton_Click");
+                Field<TextBox>(dialog, "nameTextBox").Text = "Office server";
+                Field<TextBox>(dialog, "serverUrlTextBox").Text = "http://office.example/LiveProjectServer/LiveProjectService.asmx";
+                dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+
+                ServerLocation chosen = dialog.SelectedServerLocation;
+                ServerLocationCache.Instance.ServerLocations.Remove(chosen);
+                Assert.Equal("Office server", chosen.Name);
+                Assert.Equal("http://office.example/LiveProjectServer/LiveProjectService.asmx", chosen.LiveProjectServerURL);
+                Assert.True(chosen.AllowDeletion);
+            }
+        }
+
+        [Fact]
+        public void ServerCallsGoThroughTheProxySet()
+        {
+            TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
+            proxy.Start();
+            string request = null;
+            Thread answer = new Thread(() =>
+            {
+                using (TcpClient client = proxy.AcceptTcpClient())
+                {
+                    request = new StreamReader(client.GetStream()).ReadLine();
+                    byte[] refused = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 502 Bad Gateway\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
+                    client.GetStream().Write(refused, 0, refused.Length);
+                }
+            });
+            answer.Start();
+            DashBoard.Properties.Settings settings = DashBoard.Properties.Settings.Default;
+            IWebProxy programsProxy = DownloaderLibrary.ConfigurationSettings.Proxy;
+            object[] before = { settings.ProxyAutomaticallyDetect, settings.ProxyUrl, settings.ProxyPort, settings.ProxyBypassLocal, settings.ProxyUseDefaultCredentials };
+            try
+            {
+                // Loopback addresses never go through a proxy, so the server has a name here.
+                ServerLocationCache.Instance.SelectedServerLocation.LiveProjectServerURL = "http://lps.example:" + port + "/LiveProjectServer/LiveProjectService.asmx";
+                System.Windows.Forms.Timer fill = new System.Windows.Forms.Timer { Interval = 100 };
+                fill.Tick += delegate
+                {
+                    Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Proxy Settings" && f.Visible);
+                    if (dialog == null) return;
+                    fill.Stop();
+                    Field<CheckBox>(dialog, "detectCheckBox").Checked = false;
+                    Field<TextBox>(dialog, "urlTextBox").Text = "127.0.0.1";
+                    Field<NumericUpDown>(dialog, "portUpDown").Value = ((IPEndPoint)proxy.LocalEndpoint).Port;
+                    Field<CheckBox>(dialog, "bypassCheckBox").Checked = false;
+                    dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                };
+                fill.Start();
+                LiveProjectProxy.ConfigureProxy(host);
+
+                LPSUser user = new LPSUser();
+                user.user_data.email = "owner@example.com";
+                user.user_data.password = "owner";
+                Assert.False(new LiveProjectServer(user).GetUserInformation(ref user).Success);
+                answer.Join();
+                Assert.Equal("POST http://lps.example:" + port + "/LiveProjectServer/LiveProjectService.asmx HTTP/1.1", request);
+            }
+            finally
+            {
+                proxy.Stop();
+                settings.ProxyAutomaticallyDetect = (bool)before[0];
+                settings.ProxyUrl = (string)before[1];
+                settings.ProxyPort = (int)before[2];
+                settings.ProxyBypassLocal = (bool)before[3];
+                settings.ProxyUseDefaultCredentials = (bool)before[4];
+                DashboardController.SaveSettings();
+                DownloaderLibrary.ConfigurationSettings.Proxy = programsProxy;
+            }
+        }
+
+        [Fact]
+        public void ExplorerListsTheServerFilesAndOpensAPlanInAViewer()
+        {
+            LogInBehindTheCheck("owner@example.com", "owner");
+            DashBoard.Properties.Settings.Default.RecentlyOpenedProjects = new System.Collections.ArrayList();
+            DashboardController controller = new DashboardController();
+            DashboardOrganiserForm form = new DashboardOrganiserForm();
+            form.RegisterController(controller);
+            form.Show();
+            try
+            {
+                LPSExplorerControl explorer = new LPSExplorerControl();
+                host.Controls.Add(explorer);
+                explorer.Activated();
+                TreeView tree = Find<TreeView>(explorer, "treeView");
+                WaitFor(() => tree.Nodes.Count == 1);
+                Assert.Equal("Projects", tree.Nodes[0].Text);
+                tree.SelectedNode = tree.Nodes[0];
+                ListView list = Find<ListView>(explorer, "listView");
+                WaitFor(() => list.Items.Count == 1);
+                Assert.Equal("Office Move.xml", list.Items[0].Text);
+
+                typeof(LPSExplorerControl).GetMethod("OpenViewers", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(explorer, new object[] { new List<IExplorerResource> { (IExplorerResource)list.Items[0].Tag } });
+
+                MonitorContainer viewer = DashboardController.GetMonitorList().Single();
+                WaitFor(() => viewer.IsMonitorReady);
+                Assert.Equal("Office Move.xml", viewer.MonitorName);
+                TreeView plan = (TreeView)viewer.Monitor.GetType().GetField("projectTree", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewer.Monitor);
+                Assert.Equal(new[] { "Plan the move", "Pack the boxes", "Move in" }, plan.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
+            }
+            finally
+            {
+                controller.CloseMonitors(true, true);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AddedFileIsPublishedWithProgress()
+        {
+            LogInBehindTheCheck("owner@example.com", "owner");
+            string file = Path.Combine(dir, "Budget.xml");
+            File.WriteAllText(file, "<Budget>" + new string('x', 300 * 1024) + "</Budget>");
+            List<int> progress = new List<int>();
+            LPSReturnStatus published = null;
+            LPSResource added = null;
+            LiveProjectServer.PublishProgressDeleg onProgress = (lps, r, source, percent, sent, total) => { lock (progress) progress.Add(percent); };
+            LiveProjectServer.PublishCompletedDeleg onCompleted = (lps, r, source, result, cancelled) => published = result;
+            LiveProjectServer.PublishProgressEvent += onProgress;
+            LiveProjectServer.PublishCompletedEvent += onCompleted;
+            try
+            {
+                DataManagerServerDataFacade facade = new DataManagerServerDataFacade();
+                facade.CreateResourcesCompletedEvent += (result, results, created) => added = created.Single();
+                Assert.True(facade.CreateResources(new List<string> { file }, UserAccountServer.Cache.GetResource(10), false));
+                WaitFor(() => published != null && added != null);
+            }
+            finally
+            {
+                LiveProjectServer.PublishProgressEvent -= onProgress;
+                LiveProjectServer.PublishCompletedEvent -= onCompleted;
+            }
+            Assert.True(published.Success);
+            Assert.True(progress.Count >= 5 && progress.Last() == 100, string.Join(",", progress));
+
+            Assert.Equal("Budget.xml", added.resource_data.resource_name);
+            string back = Path.Combine(dir, "back.xml");
+            bool cancel = false;
+            Assert.True(new LiveProjectServer().DownloadFile(added, back, null, false, ref cancel).Success);
+            Assert.Equal(File.ReadAllText(file), File.ReadAllText(back));
+        }
+
+        [Fact]
+        public void UsersAreInvitedUpdatedRemovedAndPasswordsReset()
+        {
+            LogInBehindTheCheck("owner@example.com", "owner");
+            UserManagementControl users = new UserManagementControl();
+            host.Controls.Add(users);
+            users.Activated();
+            ListView list = Find<ListView>(users, "listView");
+            Func<string[]> emails = () => list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+            Action<string> select = email => { foreach (ListViewItem i in list.Items) i.Selected = i.Text == email; };
+            Func<string, string> mail = to => Directory.GetFiles(Path.Combine(dir, "data", "outbox"), "*" + to + ".txt").Length.ToString();
+
+            users.InviteUsers();
+            WaitFor(() => users.Enabled && emails().Contains("new@example.com"));
+
+            select("member@example.com");
+            UserManagementObj member = (UserManagementObj)Find<PropertyGrid>(users, "propertyGrid").SelectedObject;
+            member.FirstName = "Mia";
+            member.SomethingChanged();
+            Click(users, "updateUserToolStripButton_Click");
+            WaitFor(() => users.Enabled && UserAccountServer.Cache.Users.Exists(u => u.user_data.first_name == "Mia"));
+
+            select("member@example.com");
+            Click(users, "resetPasswordToolStripButton_Click");
+            WaitFor(() => users.Enabled);
+            LPSUser old = new LPSUser();
+            old.user_data.email = "member@example.com";
+            old.user_data.password = "member";
+            Assert.Equal(STATUS_TYPES.LOGIN_ERROR, new LiveProjectServer(old).GetUserInformation(ref old).data.status);
+
+            select("member@example.com");
+            Click(users, "deleteUserToolStripButton_Click");
+            WaitFor(() => users.Enabled && !emails().Contains("member@example.com"));
+
+            Assert.Equal(new[] { "new@example.com", "owner@example.com" }, emails().OrderBy(e => e));
+            Assert.Equal("1", mail("new@example.com"));
+            Assert.Equal("1", mail("member@example.com"));
+        }
+
+        [Fact]
+        public void NoteVaultTabComesWithACollaborationLicence()
+        {
+            LogInBehindTheCheck("owner@example.com", "owner");
+            using (DashboardOrganiserForm form = new DashboardOrganiserForm())
+            {
+                TabControl tabs = (TabControl)typeof(DashboardOrganiserForm).GetField("tabControl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Assert.DoesNotContain(tabs.TabPages.Cast<TabPage>(), t => t.Text == "Messages");
+            }
+
+            // The licence the server's account would carry.
+            UserAccountServer.Cache.License = new ServerLicense();
+            UserAccountServer.Cache.AccountType = ACCOUNT_TYPES.PROFESSIONAL;
+            using (DashboardOrganiserForm form = new DashboardOrganiserForm())
+            {
+                TabControl tabs = (TabControl)typeof(DashboardOrganiserForm).GetField("tabControl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                TabPage notes = tabs.TabPages.Cast<TabPage>().Single(t => t.Text == "Messages");
+                DashBoard.Controls.NoteVaultMessagesControl control = notes.Controls.OfType<DashBoard.Controls.NoteVaultMessagesControl>().Single();
+                control.Reload();
+                ListViewItem message = Find<ListView>(control, "messagesListView").Items.Cast<ListViewItem>().Single();
+                Assert.Contains("The packing is half done.", message.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+                Assert.Contains("Mark Member", message.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+            }
+        }
+    }
+}
