@@ -438,6 +438,7 @@ namespace DashBoard.Controls.Charts
 			series1.Color = Color.Khaki;
 			series1.CustomAttributes = "DrawSideBySide=False";
 			series1.Name = "Remaining";
+			series1.YValueType = ChartValueTypes.DateTime;
 			series1.YValuesPerPoint = 2;
 			series2.BorderColor = Color.DimGray;
 			series2.ChartType = "Gantt";

@@ -252,8 +252,12 @@ namespace DashBoard.Controls.Dashboards
 			sharedItems.Clear();
 			foreach (ToolStripItem item in toolStrip1.Items)
 				if (item != printToolStripButton) sharedItems.Add(item);
+			// Removed before adding: Mono does not take an item out of its old strip by itself.
 			foreach (ToolStripItem item in sharedItems)
+			{
+				toolStrip1.Items.Remove(item);
 				toolStrip.Items.Add(item);
+			}
 		}
 
 		public void RemoveToolStripItems(ToolStrip menuStrip, ToolStrip toolStrip)
