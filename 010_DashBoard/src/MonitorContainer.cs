@@ -457,6 +457,10 @@ namespace DashBoard
                 menuItem.DropDownItems.Remove(item);
                 menu.Items.Add(item);
             }
+            // Mono closes the menu (and so comes here) from inside a mouse click on one of these
+            // items and then reads the item's Parent, which a move leaves empty until the new strip
+            // is laid out.
+            menu.PerformLayout();
             mergedMenuItems = null;
             mergedMenuItem = null;
         }
