@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using DashBoard;
@@ -31,6 +32,7 @@ namespace Tests.Suggestions
         private readonly System.Windows.Forms.Timer answers = new System.Windows.Forms.Timer();
         private readonly HashSet<Form> answered = new HashSet<Form>();
         private string detailsShown;
+        private string noticeShown;
         private readonly ServerLocation programsServer = ServerLocationCache.Instance.SelectedServerLocation;
         private readonly int busyAtStart = BusyWorkers();
 
@@ -193,6 +195,11 @@ namespace Tests.Suggestions
                         Find<Button>(dialog, "RejectAllButton").PerformClick();
                         Find<Button>(dialog, "DoneButton").PerformClick();
                     }
+                    else if (dialog is NotifyForm)
+                    {
+                        noticeShown = ((NotifyForm)dialog).AlertControl.Controls[0].Text;
+                        dialog.Close();
+                    }
                     else if (dialog.GetType().Name.Contains("MessageBox"))
                     {
                         dialog.DialogResult = DialogResult.OK;
@@ -323,6 +330,8 @@ namespace Tests.Suggestions
             Assert.Equal(50, Convert.ToInt32(open.Tasks.UniqueID[2].PercentComplete));
             Assert.True(open.Saved);
             Assert.Equal(TD_STATUS.ACCEPTED, ServerSuggestion(0, 20).details[0].status);
+            // The stand-in is one per machine, as MS Project: nothing stays open for later tests.
+            msProject.Quit();
         }
 
         [Fact]
@@ -358,6 +367,40 @@ namespace Tests.Suggestions
 
             Assert.Equal(TD_STATUS.REJECTED, ServerSuggestion(99, 0).details[0].status);
             Assert.False(orphans.Visible);
+        }
+
+        [Fact]
+        public void ANewSuggestionBringsItsManagerTheNotice()
+        {
+            DashBoard.Properties.Settings.Default.AlertSound = false;
+            DashboardController programs = DashboardController.Instance;
+            DashboardController.Instance = new DashboardController();
+            AlarmTransactionForm.Creator();
+            AlarmTransactionForm alarms = AlarmTransactionForm.Instance;
+            try
+            {
+                // As the program's start ends.
+                ((Delegate)typeof(DashboardController).GetField("DashboardStartupCompleteDeleg", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(DashboardController.Instance)).DynamicInvoke();
+
+                LogIn("owner@example.com", "owner");
+
+                Assert.True(DashBoard.Properties.Settings.Default.NewTransactions);
+                Assert.StartsWith("Change received:" + Environment.NewLine + "Resource: Office Move.xml" + Environment.NewLine + "From: member@example.com", noticeShown);
+            }
+            finally
+            {
+                // The form lets go of the server data as when it is closed, once no refresh runs.
+                WaitFor(() => BusyWorkers() <= busyAtStart);
+                typeof(AlarmTransactionForm).GetMethod("DataManagerRemovedEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(alarms, new object[] { UserAccountServer.CurrentDataManager });
+                foreach (string name in new string[] { "DataManagerAddedEvent", "DataManagerRemovedEvent" })
+                {
+                    EventInfo added = typeof(DataManagerBase).GetEvent(name);
+                    added.RemoveEventHandler(null, Delegate.CreateDelegate(added.EventHandlerType, alarms, name));
+                }
+                alarms.Dispose();
+                AlarmTransactionForm.Instance = null;
+                DashboardController.Instance = programs;
+            }
         }
 
         [Fact]
