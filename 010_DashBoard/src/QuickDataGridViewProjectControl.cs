@@ -290,7 +290,9 @@ namespace DashBoard
                 if (sortColumn != null)
                 {
                     ListSortDirection direction = SortedColumnIndex >= 0 ? SortDirection : defaultSortDirection;
-                    tasks = DataManagerProject.GetSortedTasks(tasks, sortColumn.DataPropertyName, direction, KeepProjectOutline);
+                    // The name column shows TaskNameBranch, a tree cell; its rows sort by the name.
+                    string property = sortColumn.DataPropertyName == "TaskNameBranch" ? "TaskName" : sortColumn.DataPropertyName;
+                    tasks = DataManagerProject.GetSortedTasks(tasks, property, direction, KeepProjectOutline);
                 }
                 UITasks = tasks.ConvertAll(t => new DMPTaskUI(t));
             }

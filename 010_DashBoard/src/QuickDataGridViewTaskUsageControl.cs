@@ -320,7 +320,7 @@ namespace DashBoard
                 {
                     DataGridViewColumn sortColumn = SortedColumnIndex >= 0 && SortedColumnIndex < ColumnCount ? Columns[SortedColumnIndex] : GetDefaultSortColumn();
                     if (sortColumn != null)
-                        tasks = DataManagerProject.GetSortedTasks(tasks, sortColumn.DataPropertyName, SortedColumnIndex >= 0 ? SortDirection : defaultSortDirection, KeepProjectOutline);
+                        tasks = DataManagerProject.GetSortedTasks(tasks, sortColumn.DataPropertyName == "TaskNameBranch" ? "TaskName" : sortColumn.DataPropertyName, SortedColumnIndex >= 0 ? SortDirection : defaultSortDirection, KeepProjectOutline);
                     UITasks = tasks.ConvertAll(t => new DMPTaskUI(t));
                 }
                 foreach (DMPTaskUI ui in UITasks)

@@ -181,6 +181,20 @@ namespace Tests.Grids
         }
 
         [Fact]
+        public void ClickingTheNameHeaderSortsByTheTaskNames()
+        {
+            Tasks.KeepProjectOutline = false;
+            Tasks.GetAllTasks().Single(t => t.TaskName == "Unpack").TaskName = "Aaa";
+            MethodInfo click = typeof(DataGridView).GetMethod("OnColumnHeaderMouseClick", BindingFlags.Instance | BindingFlags.NonPublic);
+            DataGridViewCellMouseEventArgs left = new DataGridViewCellMouseEventArgs(Tasks.Columns["TaskName"].Index, -1, 5, 5, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+
+            click.Invoke(Tasks, new object[] { left });
+            Assert.Equal(new[] { "Aaa", "Pack", "Pack desks", "Pack files" }, VisibleNames(Tasks));
+            click.Invoke(Tasks, new object[] { left });
+            Assert.Equal(new[] { "Pack files", "Pack desks", "Pack", "Aaa" }, VisibleNames(Tasks));
+        }
+
+        [Fact]
         public void ColumnAutoFilterHidesOtherRowsAndClearingItShowsThemAgain()
         {
             Tasks.AutoFilterEnable = true;
