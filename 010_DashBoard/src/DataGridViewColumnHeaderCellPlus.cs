@@ -226,6 +226,16 @@ namespace DashBoard
             this.DataGridView.ColumnDisplayIndexChanged += new DataGridViewColumnEventHandler(DataGridView_ColumnDisplayIndexChanged);
             this.DataGridView.ColumnWidthChanged += new DataGridViewColumnEventHandler(DataGridView_ColumnWidthChanged);
             this.DataGridView.ColumnHeadersHeightChanged += new EventHandler(DataGridView_ColumnHeadersHeightChanged);
+            // Mono raises a header click only as ColumnHeaderMouseClick, never as the cell's own click.
+            this.DataGridView.ColumnHeaderMouseClick -= new DataGridViewCellMouseEventHandler(DataGridView_ColumnHeaderMouseClick);
+            if (CommonFunctions.IsRunningMono)
+                this.DataGridView.ColumnHeaderMouseClick += new DataGridViewCellMouseEventHandler(DataGridView_ColumnHeaderMouseClick);
+        }
+
+        private void DataGridView_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        {
+            if (e.ColumnIndex == this.ColumnIndex)
+                OnMouseClick(e);
         }
 
         private void DataGridView_ColumnHeadersHeightChanged(object sender, EventArgs e)

@@ -210,6 +210,21 @@ namespace Tests.Grids
         }
 
         [Fact]
+        public void ClickingAHeadersFilterButtonOpensItsValuesAndPickingOneFilters()
+        {
+            Tasks.AutoFilterEnable = true;
+            Tasks.Refresh();
+            System.Drawing.Rectangle name = Tasks.GetCellDisplayRectangle(Tasks.Columns["TaskName"].Index, -1, false);
+            MethodInfo click = typeof(DataGridView).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic);
+            click.Invoke(Tasks, new object[] { new MouseEventArgs(MouseButtons.Left, 1, name.X + 9, name.Y + name.Height / 2 + 2, 0) });
+
+            ListBox list = Tasks.Controls.OfType<ListBox>().Single(l => l.Visible);
+            list.SelectedItem = "Pack files";
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(list, new object[] { EventArgs.Empty });
+            Assert.Equal(new[] { "Pack files" }, VisibleNames(Tasks));
+        }
+
+        [Fact]
         public void ColumnLayoutIsStoredAndRestoredInAnotherTable()
         {
             Tasks.Columns["TaskName"].Width = 222;
