@@ -4754,7 +4754,7 @@ namespace DashBoard
                     // The template is cloned because inserting the shared template would tie it to
                     // this grid. Inserting a column that already belongs to a grid throws
                     // InvalidOperationException.
-                    ToInsert = (DataGridViewColumn)Column.Clone();
+                    ToInsert = CloneColumn(Column);
 
                     i = TotalIdx;
 
@@ -4819,7 +4819,7 @@ namespace DashBoard
 
                 if (Column != null && !DGV.Columns.Contains(Column.Name))
                 {
-                    ToInsert = (DataGridViewColumn)Column.Clone();
+                    ToInsert = CloneColumn(Column);
 
                     i = TotalIdx;
 
@@ -4932,6 +4932,20 @@ namespace DashBoard
             }
         }
 
+        /// <summary>
+        /// A copy of a template with a header cell of its own. Mono's column clone shares the
+        /// template's header cell between every grid made from it; the cell keeps the grid and
+        /// column index of the last grid that took it, so another grid painting it threw
+        /// "Invalid ColumnIndex" and its header and rows were left unpainted.
+        /// </summary>
+        private static DataGridViewColumn CloneColumn(DataGridViewColumn Template)
+        {
+            DataGridViewColumn Column = (DataGridViewColumn)Template.Clone();
+            if (Column.HeaderCell == Template.HeaderCell)
+                Column.HeaderCell = (DataGridViewColumnHeaderCell)Template.HeaderCell.Clone();
+            return Column;
+        }
+
         //Prepares a datagridview to absorb a set of columns as defined by the selected set.
 
         public static void AdjustColumns(List<string> TargetColumns, DataGridView DGV)
@@ -4984,7 +4998,7 @@ namespace DashBoard
 
                     if (Idx != -1)
                     {
-                        ToInsert = (DataGridViewColumn)DefaultColumnValues[Idx].DGVCol.Clone();
+                        ToInsert = CloneColumn(DefaultColumnValues[Idx].DGVCol);
 
                         // A missing column aims for its position in the target list. For example,
                         // with the grid [TaskID, TaskName] and the target [TaskID, TaskIndicators,

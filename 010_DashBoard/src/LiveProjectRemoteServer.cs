@@ -163,6 +163,7 @@ namespace DashBoard
         {
             DataManagerProject DMP = null;
             DateTime end = DateTime.Now.AddMinutes(1);
+            bool loaded = false;
             while (true)
             {
                 OnUIThread(delegate
@@ -170,8 +171,11 @@ namespace DashBoard
                     MonitorContainer mc = OpenMonitor(file, false);
                     DMP = mc == null ? null : ((MonitorControlProjectBase)mc.Monitor).GetDMP(file);
                 });
-                if (DMP == null || DMP.IsDataLoaded || DateTime.Now > end)
+                // One more round on the UI thread once loaded: the viewer's refresh, queued as the
+                // load ends, runs before it.
+                if (DMP == null || loaded || DateTime.Now > end)
                     break;
+                loaded = DMP.IsDataLoaded;
                 System.Threading.Thread.Sleep(100);
             }
             return DMP != null && DMP.IsValid && DMP.IsDataLoaded ? DMP : null;

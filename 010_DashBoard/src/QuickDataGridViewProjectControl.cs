@@ -196,7 +196,7 @@ namespace DashBoard
                         FirstDisplayedScrollingRowIndex = newIndex;
                     if (selectRow)
                     {
-                        DataGridViewColumn first = Columns.GetFirstColumn(DataGridViewElementStates.Visible);
+                        DataGridViewColumn first = GetVisibleColumn(false);
                         if (first != null)
                             CurrentCell = this[first.Index, i];
                     }

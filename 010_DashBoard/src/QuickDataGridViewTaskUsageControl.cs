@@ -235,7 +235,7 @@ namespace DashBoard
                     if (i < FirstDisplayedScrollingRowIndex || i >= FirstDisplayedScrollingRowIndex + DisplayedRowCount(false))
                         FirstDisplayedScrollingRowIndex = Rows[top].Visible ? top : i;
                     if (selectRow)
-                        CurrentCell = this[Columns.GetFirstColumn(DataGridViewElementStates.Visible).Index, i];
+                        CurrentCell = this[GetVisibleColumn(false).Index, i];
                     return true;
                 }
             }
