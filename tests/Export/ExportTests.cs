@@ -10,6 +10,7 @@ using DashBoard.Properties;
 using Xunit;
 using Excel = Microsoft.Office.Interop.Excel;
 using PowerPoint = Microsoft.Office.Interop.PowerPoint;
+using static Tests.TestSupport;
 
 namespace Tests.Export
 {
@@ -70,27 +71,7 @@ namespace Tests.Export
             Directory.Delete(folder, true);
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                    return (T)field.GetValue(owner);
-            }
-            throw new MissingFieldException(name);
-        }
 
-        private static void WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(condition());
-        }
 
         /// <summary>
         /// Clicks an export menu item; in the dialog it opens, names the file and clicks Export,

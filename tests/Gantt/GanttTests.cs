@@ -11,6 +11,7 @@ using DashBoard;
 using DashBoard.CustomGantt;
 using DashBoard.Properties;
 using Xunit;
+using static Tests.TestSupport;
 
 namespace Tests.Gantt
 {
@@ -76,27 +77,7 @@ namespace Tests.Gantt
             Directory.Delete(folder, true);
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                    return (T)field.GetValue(owner);
-            }
-            throw new MissingFieldException(name);
-        }
 
-        private static void WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(condition());
-        }
 
         private IGanttTask Task(string name)
         {

@@ -9,6 +9,7 @@ using DashBoard.Properties;
 using MelnoTia.LiveProject.Localization;
 using MelnoTia.LiveProject.UI;
 using Xunit;
+using static Tests.TestSupport;
 
 namespace Tests.MainWindow
 {
@@ -27,10 +28,6 @@ namespace Tests.MainWindow
             settings.Reload();
         }
 
-        static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
 
         static void Click(object owner, string handler)
         {

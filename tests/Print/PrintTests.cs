@@ -12,6 +12,7 @@ using DashBoard;
 using DashBoard.Properties;
 using LiveProjectRemoteClientLibrary;
 using Xunit;
+using static Tests.TestSupport;
 
 namespace Tests.Print
 {
@@ -67,27 +68,7 @@ namespace Tests.Print
             Directory.Delete(folder, true);
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                    return (T)field.GetValue(owner);
-            }
-            throw new MissingFieldException(name);
-        }
 
-        private static void WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(condition());
-        }
 
         private string TextFile
         {

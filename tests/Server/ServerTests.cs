@@ -12,6 +12,7 @@ using DashBoard;
 using DashBoard.net.liveprojectserver;
 using ExplorerControlLibrary;
 using Xunit;
+using static Tests.TestSupport;
 
 namespace Tests.Server
 {
@@ -125,16 +126,6 @@ namespace Tests.Server
             owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, EventArgs.Empty });
         }
 
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(60);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
 
         /// <summary>
         /// Answers as a user would: the login dialog with owner@example.com and loginPassword
@@ -251,10 +242,6 @@ namespace Tests.Server
             }
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
 
         [Fact]
         public void ChosenServerLocationIsAddedAndTheDefaultStaysFixed()
@@ -351,18 +338,18 @@ namespace Tests.Server
                 host.Controls.Add(explorer);
                 explorer.Activated();
                 TreeView tree = Find<TreeView>(explorer, "treeView");
-                WaitFor(() => tree.Nodes.Count == 1);
+                WaitFor(() => tree.Nodes.Count == 1, 60);
                 Assert.Equal("Projects", tree.Nodes[0].Text);
                 tree.SelectedNode = tree.Nodes[0];
                 ListView list = Find<ListView>(explorer, "listView");
-                WaitFor(() => list.Items.Count == 1);
+                WaitFor(() => list.Items.Count == 1, 60);
                 Assert.Equal("Office Move.xml", list.Items[0].Text);
 
                 typeof(LPSExplorerControl).GetMethod("OpenViewers", BindingFlags.Instance | BindingFlags.NonPublic)
                     .Invoke(explorer, new object[] { new List<IExplorerResource> { (IExplorerResource)list.Items[0].Tag } });
 
                 MonitorContainer viewer = DashboardController.GetMonitorList().Single();
-                WaitFor(() => viewer.IsMonitorReady);
+                WaitFor(() => viewer.IsMonitorReady, 60);
                 Assert.Equal("Office Move.xml", viewer.MonitorName);
                 TreeView plan = (TreeView)viewer.Monitor.GetType().GetField("projectTree", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(viewer.Monitor);
                 Assert.Equal(new[] { "Plan the move", "Pack the boxes", "Move in" }, plan.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text));
@@ -392,7 +379,7 @@ namespace Tests.Server
                 DataManagerServerDataFacade facade = new DataManagerServerDataFacade();
                 facade.CreateResourcesCompletedEvent += (result, results, created) => added = created.Single();
                 Assert.True(facade.CreateResources(new List<string> { file }, UserAccountServer.Cache.GetResource(10), false));
-                WaitFor(() => published != null && added != null);
+                WaitFor(() => published != null && added != null, 60);
             }
             finally
             {
@@ -422,18 +409,18 @@ namespace Tests.Server
             Func<string, string> mail = to => Directory.GetFiles(Path.Combine(dir, "data", "outbox"), "*" + to + ".txt").Length.ToString();
 
             users.InviteUsers();
-            WaitFor(() => users.Enabled && emails().Contains("new@example.com"));
+            WaitFor(() => users.Enabled && emails().Contains("new@example.com"), 60);
 
             select("member@example.com");
             UserManagementObj member = (UserManagementObj)Find<PropertyGrid>(users, "propertyGrid").SelectedObject;
             member.FirstName = "Mia";
             member.SomethingChanged();
             Click(users, "updateUserToolStripButton_Click");
-            WaitFor(() => users.Enabled && UserAccountServer.Cache.Users.Exists(u => u.user_data.first_name == "Mia"));
+            WaitFor(() => users.Enabled && UserAccountServer.Cache.Users.Exists(u => u.user_data.first_name == "Mia"), 60);
 
             select("member@example.com");
             Click(users, "resetPasswordToolStripButton_Click");
-            WaitFor(() => users.Enabled);
+            WaitFor(() => users.Enabled, 60);
             LPSUser old = new LPSUser();
             old.user_data.email = "member@example.com";
             old.user_data.password = "member";
@@ -441,7 +428,7 @@ namespace Tests.Server
 
             select("member@example.com");
             Click(users, "deleteUserToolStripButton_Click");
-            WaitFor(() => users.Enabled && !emails().Contains("member@example.com"));
+            WaitFor(() => users.Enabled && !emails().Contains("member@example.com"), 60);
 
             Assert.Equal(new[] { "new@example.com", "owner@example.com" }, emails().OrderBy(e => e));
             Assert.Equal("1", mail("new@example.com"));

@@ -12,6 +12,7 @@ using DashBoard.Controls;
 using DashBoard.net.liveprojectserver;
 using MileMex;
 using Xunit;
+using static Tests.TestSupport;
 
 namespace Tests.Suggestions
 {
@@ -81,7 +82,7 @@ namespace Tests.Suggestions
         {
             // What a flow leaves running in the background (the publish after an update) ends
             // before the server stops.
-            WaitFor(() => BusyWorkers() <= busyAtStart);
+            WaitFor(() => BusyWorkers() <= busyAtStart, 60);
             answers.Dispose();
             host.Dispose();
             DeleteCachedServerData();
@@ -152,16 +153,6 @@ namespace Tests.Suggestions
         /// <summary>
         /// Runs the window's messages until done says so.
         /// </summary>
-        private static void WaitFor(Func<bool> done)
-        {
-            DateTime end = DateTime.Now.AddSeconds(60);
-            while (!done())
-            {
-                Assert.True(DateTime.Now < end, "timed out");
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
 
         /// <summary>
         /// Answers the dialogs these flows ask, as a user would: a suggestion's details (all
@@ -237,7 +228,7 @@ namespace Tests.Suggestions
             LPSReturnStatus result = null;
             facade.AddTransactionsCompletedEvent += delegate(LPSReturnStatus R, LPSTransaction T, LPSTransactionNote N) { result = R; };
             facade.AddTransactions(suggestion, new List<LPSTransactionDetails> { detail }, null, offline);
-            WaitFor(() => result != null);
+            WaitFor(() => result != null, 60);
             return result;
         }
 
@@ -264,7 +255,7 @@ namespace Tests.Suggestions
             bool done = false;
             overview.UpdateCompletedEvent += delegate { done = true; };
             overview.UpdateButton.PerformClick();
-            WaitFor(() => done);
+            WaitFor(() => done, 60);
         }
 
         private int PercentComplete(uint taskUniqueId)
@@ -343,12 +334,12 @@ namespace Tests.Suggestions
             comments.Initialize(11, 2, 20, true, new DMPTask());
             comments.GetComments();
             RichTextBox thread = Find<RichTextBox>(comments, "commentsTextBox");
-            WaitFor(() => comments.Enabled && thread.Text.Contains("The packing is half done."));
+            WaitFor(() => comments.Enabled && thread.Text.Contains("The packing is half done."), 60);
 
             Find<TextBox>(comments, "replyTextBox").Text = "The boxes arrive on Tuesday.";
             Find<Button>(comments, "sendReplyButton").PerformClick();
 
-            WaitFor(() => comments.Enabled && thread.Text.Contains("The boxes arrive on Tuesday."));
+            WaitFor(() => comments.Enabled && thread.Text.Contains("The boxes arrive on Tuesday."), 60);
             Assert.Equal(2, ServerSuggestion(0, 20).notes.Length);
         }
 
@@ -390,7 +381,7 @@ namespace Tests.Suggestions
             finally
             {
                 // The form lets go of the server data as when it is closed, once no refresh runs.
-                WaitFor(() => BusyWorkers() <= busyAtStart);
+                WaitFor(() => BusyWorkers() <= busyAtStart, 60);
                 typeof(AlarmTransactionForm).GetMethod("DataManagerRemovedEvent", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(alarms, new object[] { UserAccountServer.CurrentDataManager });
                 foreach (string name in new string[] { "DataManagerAddedEvent", "DataManagerRemovedEvent" })
                 {

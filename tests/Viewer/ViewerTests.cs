@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using DashBoard;
 using DashBoard.Properties;
 using Xunit;
+using static Tests.TestSupport;
 
 namespace Tests.Viewer
 {
@@ -63,32 +64,12 @@ namespace Tests.Viewer
             return file;
         }
 
-        private static T Field<T>(object owner, string name)
-        {
-            for (Type type = owner.GetType(); type != null; type = type.BaseType)
-            {
-                FieldInfo field = type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null)
-                    return (T)field.GetValue(owner);
-            }
-            throw new MissingFieldException(name);
-        }
 
         private static void Toggle(object owner, string handler)
         {
             owner.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, new object[] { null, EventArgs.Empty });
         }
 
-        private static void WaitFor(Func<bool> condition)
-        {
-            DateTime end = DateTime.Now.AddSeconds(20);
-            while (!condition() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(condition());
-        }
 
         /// <summary>
         /// Opens plans the way command-line files are opened and waits for their data.
