@@ -65,9 +65,12 @@ namespace DashBoard
         #region --- Construction ---
         public CalendarTaskControl()
         {
-            // The transparent BackColor makes the background paint show the parent under the
-            // control; the transparent extended style in CreateParams does the same where the
-            // window system honours it.
+            // Opaque, the empty OnPaintBackground and the transparent extended style in
+            // CreateParams work together, so the parent's pixels are left under the control
+            // instead of being cleared to BackColor. Mono's windows ignore the transparent
+            // style, so there the background is painted and the transparent BackColor shows
+            // the parent.
+            SetStyle(ControlStyles.Opaque, !CommonFunctions.IsRunningMono);
             SetStyle(ControlStyles.UserPaint, true);
             SetStyle(ControlStyles.SupportsTransparentBackColor, true);
             SetStyle(ControlStyles.ResizeRedraw, true);
@@ -168,6 +171,17 @@ namespace DashBoard
         #endregion
 
         #region --- Overloaded Methods ---
+        /// <summary>
+        /// Handle the repaint event by not automatically clearing the background (except under
+        /// Mono, see the constructor).
+        /// </summary>
+        /// <param name="pevent"></param>
+        protected override void OnPaintBackground(PaintEventArgs pevent)
+        {
+            // do nothing, except under Mono.
+            if (CommonFunctions.IsRunningMono) base.OnPaintBackground(pevent);
+        }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);

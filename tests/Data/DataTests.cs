@@ -120,6 +120,16 @@ namespace Tests.Data
         }
 
         [Fact]
+        public void AnMppPlanReachesTheMppReaderWhichRefusesIt()
+        {
+            DataManagerProject dmp = Open(Write("plan.mpp", "\u00D0\u00CF binary"));
+
+            Assert.False(dmp.IsValid);
+            Assert.IsType<global::net.sf.mpxj.MPXJException>(dmp.exception);
+            Assert.Contains(".mpp", dmp.exception.Message);
+        }
+
+        [Fact]
         public void APlanReloadsWhenItsFileChanges()
         {
             string path = Write("plan.xml", Plan);

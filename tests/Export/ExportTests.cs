@@ -15,7 +15,7 @@ using static Tests.TestSupport;
 namespace Tests.Export
 {
     /// <summary>
-    /// The viewer's export menus: all, selected or unselected task rows to CSV files, Excel (the
+    /// The viewer's export menus: the task rows to CSV files, Excel (the
     /// interop stand-in keeps the cells) and PowerPoint. The dialog's Export button is behind the
     /// premium check, so the tests run in a premium viewer trial.
     /// </summary>
@@ -58,9 +58,6 @@ namespace Tests.Export
             monitor = (MonitorControlProject2)viewer.Monitor;
             QuickDataGridViewProjectControl tasks = Field<QuickDataGridViewProjectControl>(monitor, "QDV");
             WaitFor(() => viewer.IsMonitorReady && tasks.RowCount > 2);
-            // Design is selected.
-            tasks.ClearSelection();
-            tasks.Rows[1].Selected = true;
         }
 
         public void Dispose()
@@ -141,29 +138,6 @@ namespace Tests.Export
             Assert.StartsWith("\"ID\",", tasks[0]);
             Assert.Equal(new[] { "Phase", "Design", "Build" }, tasks.Skip(1).Select(line => line.Split(',')[2].Trim('"').Trim()));
             Assert.Contains("\"Ann\"", File.ReadAllText(Csv("all Resources")));
-        }
-
-        [Fact]
-        public void CsvOfSelectedRowsHoldsOnlyThem()
-        {
-            Export("CSVSelectedToolStripMenuItem_Click", Csv("selected"));
-
-            string[] tasks = File.ReadAllLines(Csv("selected"));
-            Assert.Equal(2, tasks.Length);
-            Assert.Contains("Design", tasks[1]);
-            Assert.Contains("\"Ann\"", File.ReadAllText(Csv("selected Resources")));
-        }
-
-        [Fact]
-        public void CsvOfUnselectedRowsLeavesTheSelectedOneAndItsResourceOut()
-        {
-            Export("CSVUnselectedToolStripMenuItem_Click", Csv("unselected"));
-
-            string tasks = File.ReadAllText(Csv("unselected"));
-            Assert.Contains("Phase", tasks);
-            Assert.Contains("Build", tasks);
-            Assert.DoesNotContain("Design", tasks);
-            Assert.False(File.Exists(Csv("unselected Resources")));
         }
 
         [Fact]

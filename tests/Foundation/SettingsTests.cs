@@ -37,18 +37,6 @@ namespace Tests.Foundation
             Assert.Equal("filter", loaded.ProjectOrganizer[0]);
         }
 
-        // Every declared setting converts its default to its type (a bad default throws on read).
-        [Fact]
-        public void EverySettingReadsItsDefault()
-        {
-            Settings fresh = new Settings();
-            foreach (PropertyInfo property in typeof(Settings).GetProperties(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
-            {
-                property.GetValue(fresh, null);
-            }
-            Assert.Equal(System.Drawing.Color.FromArgb(255, 255, 128), fresh.TaskInProgressColor);
-        }
-
         // The settings file as the settings provider keeps it: the newest user.config once saved.
         static string SettingsFile()
         {

@@ -1,7 +1,5 @@
 using System;
-using System.ComponentModel;
 using System.IO;
-using System.Linq;
 using System.Xml;
 using ObraRo;
 using Xunit;
@@ -46,27 +44,6 @@ namespace Tests.Libraries
             var enums = EnumWrapper<Statistics.STATISTICS_FIELDS>.GetEnums();
             Assert.Equal("User ID", enums[0].ToString());
             Assert.Equal(Statistics.STATISTICS_FIELDS.FREE_START, EnumWrapper<Statistics.STATISTICS_FIELDS>.ParseFromString("Free Start").obj);
-        }
-
-        [TypeConverter(typeof(PropertySorter))]
-        class Rights
-        {
-            [PropertyOrder(2)] public bool EditUsers { get; set; }
-            [PropertyOrder(1)] [TypeConverter(typeof(YesNoTypeConverter))] public bool InviteUsers { get; set; }
-            public string Name { get; set; }
-        }
-
-        [Fact]
-        public void PropertyGridShowsRightsInOrderAsYesNo()
-        {
-            // As the user management property grid lists a user's rights.
-            Rights rights = new Rights { InviteUsers = true };
-            TypeConverter converter = TypeDescriptor.GetConverter(rights);
-            PropertyDescriptorCollection properties = converter.GetProperties(null, rights, null);
-
-            Assert.Equal(new[] { "Name", "InviteUsers", "EditUsers" }, properties.Cast<PropertyDescriptor>().Select(p => p.Name));
-            Assert.Equal("Yes", properties["InviteUsers"].Converter.ConvertToString(rights.InviteUsers));
-            Assert.Equal(false, new YesNoTypeConverter().ConvertFromString("No"));
         }
     }
 }

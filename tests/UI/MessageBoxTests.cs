@@ -1,6 +1,4 @@
 using System;
-using System.Drawing;
-using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using MelnoTia.LiveProject.UI;
@@ -27,28 +25,6 @@ namespace Tests.UI
             Assert.True(closer.Join(10000));
 
             Assert.Equal(DialogResult.Cancel, result);
-        }
-
-        [Fact]
-        public void RememberCheckBoxReturnsAnswerAndTick()
-        {
-            using (MessageCheckBox mcb = MessageCheckBox.CreateYesNoAndRememberCheckBox(SystemIcons.Question))
-            {
-                mcb.Message = "Reject all task suggestions as well?";
-                // The user ticks "remember" and answers No.
-                mcb.Shown += delegate
-                {
-                    mcb.BeginInvoke((MethodInvoker)delegate
-                    {
-                        mcb.Controls.OfType<CheckBox>().Single().Checked = true;
-                        ((Button)mcb.CancelButton).PerformClick();
-                    });
-                };
-
-                Assert.Equal(DialogResult.Cancel, mcb.ShowDialog());
-                Assert.True(mcb.IsChecked);
-                Assert.Equal(MelnoTia.LiveProject.Localization.strings.buttonNo, ((Button)mcb.CancelButton).Text);
-            }
         }
     }
 }

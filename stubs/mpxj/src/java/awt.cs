@@ -5,8 +5,6 @@ namespace java.awt
     public class Color
     {
         private readonly int r, g, b, a;
-        public Color(int r, int g, int b) : this(r, g, b, 255) { }
-        public Color(int r, int g, int b, int a) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public int getRed() { return r; }
         public int getGreen() { return g; }
         public int getBlue() { return b; }

@@ -6,7 +6,6 @@ namespace java.io
     {
         /// <summary>The next byte (0-255), or -1 at the end.</summary>
         public abstract int read();
-        public virtual void close() { }
 
         /// <summary>The rest of the stream as a .NET stream, for the readers in this library.</summary>
         internal System.IO.Stream ToStream()

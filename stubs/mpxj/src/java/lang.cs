@@ -13,7 +13,6 @@ namespace java.lang
     /// <summary>A checked Java exception; under IKVM it is a System.Exception.</summary>
     public class Exception : System.Exception
     {
-        public Exception() { }
         public Exception(string message) : base(message) { }
         public Exception(string message, System.Exception cause) : base(message, cause) { }
 
@@ -31,7 +30,6 @@ namespace java.lang
     {
         public abstract double doubleValue();
         public virtual int intValue() { return (int)doubleValue(); }
-        public virtual long longValue() { return (long)doubleValue(); }
         public override string ToString() { return toString(); }
         public virtual string toString() { return doubleValue().ToString(CultureInfo.InvariantCulture); }
     }
@@ -42,14 +40,11 @@ namespace java.lang
         public Integer(int value) { this.value = value; }
         public static Integer valueOf(int value) { return new Integer(value); }
         public static Integer valueOf(string value) { return new Integer(int.Parse(value, CultureInfo.InvariantCulture)); }
-        public static int parseInt(string value) { return int.Parse(value, CultureInfo.InvariantCulture); }
         public override int intValue() { return value; }
-        public override long longValue() { return value; }
         public override double doubleValue() { return value; }
         public bool equals(object o) { return Equals(o); }
         public override bool Equals(object o) { Integer i = o as Integer; return i != null && i.value == value; }
         public override int GetHashCode() { return value; }
-        public int hashCode() { return value; }
         public override string toString() { return value.ToString(CultureInfo.InvariantCulture); }
     }
 
@@ -59,7 +54,6 @@ namespace java.lang
         public Double(double value) { this.value = value; }
         public static Double valueOf(double value) { return new Double(value); }
         public override double doubleValue() { return value; }
-        public bool equals(object o) { return Equals(o); }
         public override bool Equals(object o) { Double d = o as Double; return d != null && d.value.Equals(value); }
         public override int GetHashCode() { return value.GetHashCode(); }
         public override string toString() { return value.ToString("0.0##########", CultureInfo.InvariantCulture); }

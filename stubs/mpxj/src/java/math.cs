@@ -7,7 +7,6 @@ namespace java.math
     public class BigInteger : java.lang.Number
     {
         private readonly long value;
-        public BigInteger(string value) { this.value = long.Parse(value, CultureInfo.InvariantCulture); }
         public override double doubleValue() { return value; }
         public override string toString() { return value.ToString(CultureInfo.InvariantCulture); }
     }

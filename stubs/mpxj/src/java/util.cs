@@ -25,8 +25,6 @@ namespace java.util
         {
         }
 
-        public Date(int year, int month, int date) : this(year, month, date, 0, 0, 0) { }
-
         internal static long ToMillis(DateTime local)
         {
             return (long)Math.Round((DateTime.SpecifyKind(local, DateTimeKind.Local).ToUniversalTime() - Epoch).TotalMilliseconds);
@@ -40,11 +38,9 @@ namespace java.util
 
         internal static Date FromLocal(DateTime local) { return new Date(ToMillis(local)); }
 
-        public long getTime() { return millis; }
         public int getYear() { return ToLocal().Year - 1900; }
         public int getMonth() { return ToLocal().Month - 1; }
         public int getDate() { return ToLocal().Day; }
-        public int getDay() { return (int)ToLocal().DayOfWeek; }
         public int getHours() { return ToLocal().Hour; }
         public int getMinutes() { return ToLocal().Minute; }
         public int getSeconds() { return ToLocal().Second; }
@@ -53,11 +49,9 @@ namespace java.util
         public bool after(Date when) { return millis > when.millis; }
         public int compareTo(Date other) { return millis.CompareTo(other.millis); }
         int IComparable.CompareTo(object obj) { return compareTo((Date)obj); }
-        public bool equals(object o) { return Equals(o); }
         public override bool Equals(object o) { Date d = o as Date; return d != null && d.millis == millis; }
         public override int GetHashCode() { return millis.GetHashCode(); }
         public override string ToString() { return ToLocal().ToString("ddd MMM dd HH:mm:ss yyyy", System.Globalization.CultureInfo.InvariantCulture); }
-        public string toString() { return ToString(); }
     }
 
     /// <summary>Holds one instant; used by the schema classes for times of day.</summary>
@@ -77,10 +71,6 @@ namespace java.util
         object set(int index, object o);
         object remove(int index);
         bool remove(object o);
-        bool isEmpty();
-        bool contains(object o);
-        int indexOf(object o);
-        void clear();
         object[] toArray();
     }
 
@@ -88,8 +78,6 @@ namespace java.util
     {
         object get(object key);
         object put(object key, object value);
-        bool containsKey(object key);
-        int size();
     }
 
     /// <summary>Shared body of the list classes, over a .NET list.</summary>
@@ -104,8 +92,6 @@ namespace java.util
         public object set(int index, object o) { object old = items[index]; items[index] = o; return old; }
         public object remove(int index) { object old = items[index]; items.RemoveAt(index); return old; }
         public bool remove(object o) { int i = indexOf(o); if (i < 0) return false; items.RemoveAt(i); return true; }
-        public bool isEmpty() { return items.Count == 0; }
-        public bool contains(object o) { return indexOf(o) >= 0; }
         public int indexOf(object o) { return items.FindIndex(x => Equals(x, o)); }
         public void clear() { items.Clear(); }
         public object[] toArray() { return items.ToArray(); }
@@ -122,7 +108,5 @@ namespace java.util
 
         public object get(object key) { object v; return key != null && items.TryGetValue(key, out v) ? v : null; }
         public object put(object key, object value) { object old = get(key); items[key] = value; return old; }
-        public bool containsKey(object key) { return key != null && items.ContainsKey(key); }
-        public int size() { return items.Count; }
     }
 }

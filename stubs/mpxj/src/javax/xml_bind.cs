@@ -24,13 +24,12 @@ namespace javax.xml.bind.annotation
 
     /// <summary>
     /// Base of the annotation attributes. IKVM also wrote them in a raw form (an object[] of the
-    /// annotation's encoded values); that form is accepted and kept as it is.
+    /// annotation's encoded values); that form is accepted too.
     /// </summary>
     public abstract class JaxbAnnotationAttribute : Attribute
     {
-        public readonly object[] definition;
         protected JaxbAnnotationAttribute() { }
-        protected JaxbAnnotationAttribute(object[] definition) { this.definition = definition; }
+        protected JaxbAnnotationAttribute(object[] definition) { }
     }
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
@@ -45,7 +44,6 @@ namespace javax.xml.bind.annotation
         public string Name { get { return name; } set { name = value; } }
         public Type Type { get { return type; } set { type = value; } }
         public bool Required { get { return required; } set { required = value; } }
-        public bool Nillable { get { return nillable; } set { nillable = value; } }
     }
 
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
@@ -71,8 +69,7 @@ namespace javax.xml.bind.annotation
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class XmlAccessorTypeAttribute : JaxbAnnotationAttribute
     {
-        public readonly XmlAccessType.__Enum value;
-        public XmlAccessorTypeAttribute(XmlAccessType.__Enum value) { this.value = value; }
+        public XmlAccessorTypeAttribute(XmlAccessType.__Enum value) { }
         public XmlAccessorTypeAttribute(object[] definition) : base(definition) { }
     }
 }
@@ -89,8 +86,7 @@ namespace javax.xml.bind.annotation.adapters
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public sealed class XmlJavaTypeAdapterAttribute : JaxbAnnotationAttribute
     {
-        public readonly Type value;
-        public XmlJavaTypeAdapterAttribute(Type value) { this.value = value; }
+        public XmlJavaTypeAdapterAttribute(Type value) { }
         public XmlJavaTypeAdapterAttribute(object[] definition) : base(definition) { }
     }
 }

@@ -75,7 +75,6 @@ namespace net.sf.mpxj
 
         /// <summary>The amount and the unit's short form, e.g. "2.5d".</summary>
         public override string ToString() { return duration.ToString("0.0###", CultureInfo.InvariantCulture) + units.getName(); }
-        public string toString() { return ToString(); }
     }
 
     /// <summary>A cost per time unit, e.g. 25 per hour.</summary>

@@ -16,7 +16,6 @@ namespace net.sf.mpxj
 
         public int getValue() { return value; }
         public override string ToString() { return name; }
-        public string toString() { return name; }
 
         /// <summary>The instance with the given code, or null.</summary>
         internal static T Find<T>(IEnumerable<T> values, int value) where T : MpxjEnum

@@ -1,7 +1,7 @@
 // Stand-in for net.sf.mpxj.FieldType, TaskField and ResourceField of the MPXJ plan-file
 // library, written from the program's calls: Java-enum-like classes with one static instance
-// per field (the program compares them by reference and with null). Each field's name, code
-// and kind of value are set from its declaration.
+// per field (the program compares them by reference and with null). Each field's name and
+// kind of value are set from its declaration.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -15,10 +15,8 @@ namespace net.sf.mpxj
     public abstract class FieldType
     {
         private string fieldName;
-        private int value;
         private DataType dataType;
 
-        public int getValue() { return value; }
         public string getName() { return fieldName; }
         public override string ToString() { return fieldName; }
         internal DataType Type { get { return dataType; } }
@@ -47,12 +45,10 @@ namespace net.sf.mpxj
         protected static Dictionary<string, T> Init<T>() where T : FieldType
         {
             Dictionary<string, T> byName = new Dictionary<string, T>();
-            int index = 0;
             foreach (FieldInfo f in typeof(T).GetFields(BindingFlags.Public | BindingFlags.Static))
             {
                 T field = (T)f.GetValue(null);
                 field.fieldName = f.Name;
-                field.value = index++;
                 field.dataType = Infer(f.Name);
                 byName[f.Name] = field;
             }

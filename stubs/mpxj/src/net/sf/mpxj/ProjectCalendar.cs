@@ -83,14 +83,12 @@ namespace net.sf.mpxj
             for (int i = 0; i < 7; i++) days[i] = DayType.DEFAULT;
         }
 
-        public ProjectFile getParentFile() { return parentFile; }
         public Integer getUniqueID() { return uniqueID; }
         public void setUniqueID(Integer value) { uniqueID = value; }
         public string getName() { return name; }
         public void setName(string value) { name = value; }
         public ProjectCalendar getBaseCalendar() { return baseCalendar; }
         public void setBaseCalendar(ProjectCalendar value) { baseCalendar = value; }
-        public bool isDerived() { return baseCalendar != null; }
         public Resource getResource() { return resource; }
         public void setResource(Resource value) { resource = value; }
 

@@ -32,8 +32,6 @@ namespace net.sf.mpxj
 
         /// <summary>Every task in file order (by ID after updateStructure).</summary>
         public List getAllTasks() { return allTasks; }
-        /// <summary>The top-level tasks.</summary>
-        public List getChildTasks() { return childTasks; }
         public List getAllResources() { return allResources; }
         public List getAllResourceAssignments() { return allAssignments; }
         public List getBaseCalendars() { return baseCalendars; }
@@ -249,18 +247,17 @@ namespace net.sf.mpxj
     /// <summary>A link between two tasks: the owner of the list and the task it points at.</summary>
     public sealed class Relation
     {
-        private readonly Task sourceTask, targetTask;
+        private readonly Task targetTask;
         private readonly RelationType type;
         private readonly Duration lag;
 
         public Relation(Task sourceTask, Task targetTask, RelationType type, Duration lag)
         {
-            this.sourceTask = sourceTask; this.targetTask = targetTask;
+            this.targetTask = targetTask;
             this.type = type ?? RelationType.FINISH_START;
             this.lag = lag ?? Duration.getInstance(0, TimeUnit.DAYS);
         }
 
-        public Task getSourceTask() { return sourceTask; }
         public Task getTargetTask() { return targetTask; }
         public RelationType getType() { return type; }
         public Duration getLag() { return lag; }
@@ -296,7 +293,6 @@ namespace net.sf.mpxj
         private readonly bool resourceFlag;
         private readonly java.util.ArrayList columns = new java.util.ArrayList();
 
-        public Table(int id, string name, bool resourceFlag) { this.id = id; this.name = name; this.resourceFlag = resourceFlag; }
         public int getID() { return id; }
         public string getName() { return name; }
         public bool getResourceFlag() { return resourceFlag; }
@@ -307,7 +303,6 @@ namespace net.sf.mpxj
     {
         private readonly FieldType fieldType;
         private readonly string title;
-        public Column(FieldType fieldType, string title) { this.fieldType = fieldType; this.title = title; }
         public FieldType getFieldType() { return fieldType; }
         public string getTitle() { return title; }
     }

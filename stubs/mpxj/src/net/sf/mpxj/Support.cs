@@ -26,11 +26,7 @@ namespace net.sf.mpxj
         private readonly bool display;
         private readonly List<KeyValuePair<Predicate<object>, int>> criteria = new List<KeyValuePair<Predicate<object>, int>>();
 
-        public GraphicalIndicator(FieldType field, bool displayGraphicalIndicators) { this.field = field; display = displayGraphicalIndicators; }
-
-        public FieldType getFieldType() { return field; }
         public bool getDisplayGraphicalIndicators() { return display; }
-        public void addCriteria(Predicate<object> test, int indicator) { criteria.Add(new KeyValuePair<Predicate<object>, int>(test, indicator)); }
 
         /// <summary>The indicator of the first criterion met, or 0 for none.</summary>
         public int evaluate(Task task)
@@ -48,7 +44,6 @@ namespace net.sf.mpxj.reader
     public interface ProjectReader
     {
         ProjectFile read(string fileName);
-        ProjectFile read(java.io.InputStream stream);
     }
 
     /// <summary>Reads a file by opening it and handing the stream to the format's parser.</summary>

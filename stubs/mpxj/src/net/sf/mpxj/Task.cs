@@ -62,9 +62,7 @@ namespace net.sf.mpxj
         public SubProject getSubProject() { return subProject; }
         public void setSubProject(SubProject value) { subProject = value; }
         public List getSplits() { return splits; }
-        public void setSplits(List value) { splits = value; }
         public Duration getSplitCompleteDuration() { return splitCompleteDuration; }
-        public void setSplitCompleteDuration(Duration value) { splitCompleteDuration = value; }
 
         /// <summary>Adds a link making this task follow <paramref name="target"/>; both tasks record it.</summary>
         public Relation addPredecessor(Task target, RelationType type, Duration lag)
@@ -129,7 +127,6 @@ namespace net.sf.mpxj
             }
             return sb.ToString();
         }
-        public void setResourceInitials(string value) { set(TaskField.RESOURCE_INITIALS, value); }
 
         public Date getStart() { return When(TaskField.START); }
         public void setStart(Date value) { set(TaskField.START, value); }
@@ -199,35 +196,12 @@ namespace net.sf.mpxj
             Duration v = Dur(TaskField.DURATION_VARIANCE);
             return v ?? Difference(getDuration(), getBaselineDuration());
         }
-        public Duration getWorkVariance()
-        {
-            Duration v = Dur(TaskField.WORK_VARIANCE);
-            return v ?? Difference(getWork(), getBaselineWork());
-        }
-        public Duration getStartVariance()
-        {
-            Duration v = Dur(TaskField.START_VARIANCE);
-            return v ?? DateDifference(getBaselineStart(), getStart());
-        }
-        public Duration getFinishVariance()
-        {
-            Duration v = Dur(TaskField.FINISH_VARIANCE);
-            return v ?? DateDifference(getBaselineFinish(), getFinish());
-        }
 
         private Duration Difference(Duration value, Duration baseline)
         {
             if (value == null || baseline == null) return null;
             ProjectHeader header = parentFile.getProjectHeader();
             return Duration.getInstance(value.getDuration() - baseline.convertUnits(value.getUnits(), header).getDuration(), value.getUnits());
-        }
-
-        private Duration DateDifference(Date from, Date to)
-        {
-            if (from == null || to == null) return null;
-            ProjectCalendar cal = calendar ?? parentFile.getCalendar();
-            if (cal == null) return null;
-            return cal.getWork(from, to, TimeUnit.DAYS);
         }
 
         public Number getCost() { return Num(TaskField.COST); }
@@ -250,7 +224,6 @@ namespace net.sf.mpxj
             if (v != null || getCost() == null || getBaselineCost() == null) return v;
             return Double.valueOf(getCost().doubleValue() - getBaselineCost().doubleValue());
         }
-        public void setCostVariance(Number value) { set(TaskField.COST_VARIANCE, value); }
         public Number getPercentageComplete() { return Num(TaskField.PERCENT_COMPLETE); }
         public void setPercentageComplete(Number value) { set(TaskField.PERCENT_COMPLETE, value); }
         public Number getPercentageWorkComplete() { return Num(TaskField.PERCENT_WORK_COMPLETE); }
@@ -303,7 +276,6 @@ namespace net.sf.mpxj
         public void setExternalTask(bool value) { Flag(TaskField.EXTERNAL_TASK, value); }
         public bool getNull() { return Flag(TaskField.NULL); }
         public void setNull(bool value) { Flag(TaskField.NULL, value); }
-        public bool getOverAllocated() { return Flag(TaskField.OVERALLOCATED); }
         public void setOverAllocated(bool value) { Flag(TaskField.OVERALLOCATED, value); }
 
         public Integer getSubprojectTaskID() { return Num(TaskField.SUBPROJECT_TASK_ID) as Integer; }

@@ -14,12 +14,9 @@ namespace net.sf.mpxj.mpp
     {
         internal const string NotSupported = "The binary Microsoft Project format (.mpp) can't be read here; save the plan as Microsoft Project XML (.xml) or MPX.";
 
-        private bool useRawTimephasedData, preserveNoteFormatting;
-        private string readPassword;
-
-        public void setUseRawTimephasedData(bool value) { useRawTimephasedData = value; }
-        public void setPreserveNoteFormatting(bool value) { preserveNoteFormatting = value; }
-        public void setReadPassword(string value) { readPassword = value; }
+        public void setUseRawTimephasedData(bool value) { }
+        public void setPreserveNoteFormatting(bool value) { }
+        public void setReadPassword(string value) { }
 
         protected override ProjectFile Read(System.IO.Stream stream) { throw new MPXJException(NotSupported); }
     }
@@ -106,7 +103,6 @@ namespace net.sf.mpxj.mpp
     {
         private readonly int value;
         private readonly string name;
-        public TimescaleFormat(int value, string name) { this.value = value; this.name = name; }
         public int getValue() { return value; }
         public string getName() { return name; }
     }
@@ -115,7 +111,6 @@ namespace net.sf.mpxj.mpp
     {
         private readonly string name;
         private readonly int size;
-        public FontBase(string name, int size) { this.name = name; this.size = size; }
         public string getName() { return name; }
         public int getSize() { return size; }
     }
