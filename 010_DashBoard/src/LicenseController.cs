@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using DashBoard.Properties;
-using MileMex;
 using ObraRo;
 
 namespace DashBoard
@@ -28,7 +27,6 @@ namespace DashBoard
         private const string PurchaseURL = "http://www.vendor.example/restricted/CreateOrder.aspx";
         private const string LearnMoreURL = "http://www.vendor.example/PremiumViewer.aspx";
         private const string CompareVersionsURL = "http://www.vendor.example/CompareVersions.aspx";
-        private const string CollaborationTrialURL = "http://www.vendor.example/CollaborationTrial.aspx";
 
         /// <summary>
         /// Raised by SendLicenseStatusChangedEvent, once the main window has shown a new licence
@@ -169,27 +167,30 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// Asks the registration and support service about the licence key of this machine. The
-        /// registration holds only while the service confirms it; a trial expiry date the service
-        /// sends replaces the stored one. Returns true when the licence in force changed. When
-        /// the service cannot be reached nothing changes.
+        /// Asks the registration and support service about the licence key of this machine (a
+        /// machine without a key has no registration). The registration holds only while the
+        /// service confirms it; a trial expiry date the service sends replaces the stored one.
+        /// Returns true when the licence in force changed.
         /// </summary>
         public static bool CheckSupport()
         {
             LicenseLevel before = CurrentLevel;
-            string licenseKey = LiveProjectClassLibrary.RegistryManagement.LiveProjectLicenseKey;
-            try
+            LPSSupport support = new LPSSupport();
+            support.code = LiveProjectClassLibrary.RegistryManagement.LiveProjectLicenseKey;
+            LPSReturnStatus result = null;
+            if (!string.IsNullOrEmpty(support.code))
             {
-                DateTime trialExpirationDate;
-                bool registered = new LicenseService().CheckSupport(licenseKey, Settings.Default.InstallationGUID, out trialExpirationDate);
-                Settings.Default.Registered = registered;
-                if (trialExpirationDate != DateTime.MinValue)
-                    Settings.Default.PremiumViewerTrialExpirationDate = trialExpirationDate;
+                DataManagerServerDataFacade facade = new DataManagerServerDataFacade();
+                using (System.Threading.ManualResetEvent answered = new System.Threading.ManualResetEvent(false))
+                {
+                    facade.GetSupportCompletedEvent += delegate(LPSReturnStatus R, LPSSupport S) { result = R; support = S; answered.Set(); };
+                    facade.GetSupportByCode(support);
+                    answered.WaitOne();
+                }
             }
-            catch (Exception ex)
-            {
-                Logging.Log(ex);
-            }
+            Settings.Default.Registered = result != null && result.Success;
+            if (Settings.Default.Registered && support.expiration_date != DateTime.MinValue)
+                Settings.Default.PremiumViewerTrialExpirationDate = support.expiration_date;
             return CurrentLevel != before;
         }
 
@@ -238,16 +239,15 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// Signing up for the collaboration trial happens on the web site. Returns true when the
-        /// user then wants to log in with the new account.
+        /// Signs up for the collaboration trial: the sign-up form has the server make the new
+        /// account. Returns true once it is made, so the user logs in with it.
         /// </summary>
         public static bool Trial(Form owner)
         {
-            LaunchURL(CollaborationTrialURL, "trial");
-            string message = "The sign-up page for the LiveProject Collaboration trial has been opened in your web browser." +
-                Environment.NewLine + Environment.NewLine +
-                "Once you have signed up, log in with your new account. Log in now?";
-            return MessageBoxPlus.Show(owner, message, "LiveProject", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes;
+            using (SignupForTrialDialog dialog = new SignupForTrialDialog())
+            {
+                return dialog.ShowDialog(owner) == DialogResult.OK;
+            }
         }
 
         private static void LaunchURL(string url, string campaign)

@@ -20,12 +20,14 @@ namespace DashBoard
         private Button closeButton;
 
         private string source = string.Empty;
+        private DataManagerServerDataFacade serverDataFacade = new DataManagerServerDataFacade();
 
         public RequestTrialLicenseDialog()
         {
             InitializeComponent();
             ObraRo.GraphicsServices.FixScaling(this);
             this.Icon = ApplicationIcons.favicon;
+            this.serverDataFacade.GetSupportCompletedEvent += new DataManagerServerDataFacade.GetSupportCompletedDeleg(GetSupportCompleted);
         }
 
         /// <summary>
@@ -45,23 +47,32 @@ namespace DashBoard
                 return;
             }
 
-            DateTime trialExpirationDate;
-            Cursor.Current = Cursors.WaitCursor;
-            try
+            LPSSupport support = new LPSSupport();
+            support.code = RegistryManagement.LiveProjectLicenseKey;
+            this.requestButton.Enabled = false;
+            this.UseWaitCursor = true;
+            this.serverDataFacade.GetSupportByCode(support);
+        }
+
+        /// <summary>
+        /// Arrives on a worker thread once the service has answered; a refusal has been shown by
+        /// then.
+        /// </summary>
+        private void GetSupportCompleted(LPSReturnStatus result, LPSSupport support)
+        {
+            if (this.IsDisposed)
+                return;
+            if (this.InvokeRequired)
             {
-                new LicenseService().CheckSupport(RegistryManagement.LiveProjectLicenseKey, Settings.Default.InstallationGUID, out trialExpirationDate);
-            }
-            catch (Exception ex)
-            {
-                Logging.Log(ex);
-                MessageBoxPlus.Show(this, "The registration service could not be reached. Please try again later.", strings.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                this.BeginInvoke(new DataManagerServerDataFacade.GetSupportCompletedDeleg(GetSupportCompleted), result, support);
                 return;
             }
-            finally
-            {
-                Cursor.Current = Cursors.Default;
-            }
+            this.UseWaitCursor = false;
+            this.requestButton.Enabled = true;
+            if (!result.Success)
+                return;
 
+            DateTime trialExpirationDate = support.expiration_date;
             if (trialExpirationDate < DateTime.Today)
             {
                 MessageBoxPlus.Show(this, "The registration service did not grant a Premium Viewer trial for this computer.", strings.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);

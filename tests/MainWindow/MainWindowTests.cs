@@ -98,9 +98,13 @@ namespace Tests.MainWindow
         {
             using (RegisterLiveProjectDialog dialog = new RegisterLiveProjectDialog())
             {
+                dialog.Show();
+                LPSReturnStatus answer = null;
+                Field<DataManagerServerDataFacade>(dialog, "serverDataFacade").ActivationCompletedEvent += delegate(LPSReturnStatus R, LPSSupport S) { answer = R; };
                 Field<TextBox>(dialog, "keyTextBox").Text = "LP-PREMIUM-0001";
-                AnsweringMessageBoxes(() => Click(dialog, "registerButton_Click"));
+                AnsweringMessageBoxes(() => { Click(dialog, "registerButton_Click"); WaitFor(() => answer != null && Field<Button>(dialog, "registerButton").Enabled); });
 
+                Assert.False(answer.Success);
                 Assert.Equal(DialogResult.None, dialog.DialogResult);
                 Assert.False(settings.Registered);
                 Assert.False(LicenseController.IsPremium());
@@ -113,11 +117,57 @@ namespace Tests.MainWindow
             using (RequestTrialLicenseDialog dialog = new RequestTrialLicenseDialog())
             {
                 dialog.Source = "test";
-                AnsweringMessageBoxes(() => Click(dialog, "requestButton_Click"));
+                dialog.Show();
+                LPSReturnStatus answer = null;
+                Field<DataManagerServerDataFacade>(dialog, "serverDataFacade").GetSupportCompletedEvent += delegate(LPSReturnStatus R, LPSSupport S) { answer = R; };
+                AnsweringMessageBoxes(() => { Click(dialog, "requestButton_Click"); WaitFor(() => answer != null && Field<Button>(dialog, "requestButton").Enabled); });
 
+                Assert.False(answer.Success);
                 Assert.False(settings.PremiumViewerTrialEnabled);
                 Assert.False(LicenseController.IsPremiumViewerTrial());
             }
+        }
+
+        [Fact]
+        public void CollaborationTrialSignUpNeedsEveryFieldAndIsRefusedByTheService()
+        {
+            string emptyRefused = null;
+            LPSReturnStatus answer = null;
+            System.Windows.Forms.Timer user = new System.Windows.Forms.Timer { Interval = 100 };
+            user.Tick += delegate
+            {
+                SignupForTrialDialog dialog = Application.OpenForms.OfType<SignupForTrialDialog>().FirstOrDefault(f => f.Visible);
+                if (dialog == null)
+                    return;
+                TextBox[] boxes = Field<TextBox[]>(dialog, "boxes");
+                if (emptyRefused == null)
+                {
+                    // Everything but the answer, then the answer too.
+                    Field<DataManagerServerDataFacade>(dialog, "serverDataFacade").IsEmailAvailableCompletedEvent += delegate(LPSReturnStatus R) { answer = R; };
+                    string[] typed = { "Office Movers", "new@example.com", "secret", "First pet?", "Rex" };
+                    for (int i = 0; i < 4; i++)
+                        boxes[i].Text = typed[i];
+                    Click(dialog, "signupButton_Click");
+                    emptyRefused = Field<ErrorProvider>(dialog, "errorProvider").GetError(boxes[4]);
+                    boxes[4].Text = typed[4];
+                    Click(dialog, "signupButton_Click");
+                }
+                else if (answer != null && Field<Button>(dialog, "signupButton").Enabled)
+                {
+                    user.Stop();
+                    dialog.Close();
+                }
+            };
+            using (DashboardOrganiserForm form = new DashboardOrganiserForm())
+            {
+                user.Start();
+                AnsweringMessageBoxes(() => Click(form, "trialHelpToolStripMenuItem_Click"));
+            }
+            user.Dispose();
+
+            Assert.Equal("Please fill in this field.", emptyRefused);
+            Assert.False(answer.Success);
+            Assert.False(AccountLogin.LoggedIn);
         }
 
         [Fact]

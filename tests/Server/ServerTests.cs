@@ -190,6 +190,7 @@ namespace Tests.Server
         [Fact]
         public void LoginIsRefusedByTheLicenceCheck()
         {
+            ServerLocationCache.Instance.SelectedServerLocation.LiveProjectServerURL = "http://localhost:" + port + "/LiveProjectServer/LiveProjectService.asmx";
             Assert.False(Login("owner"));
             Assert.Equal(new[] { "Subscription expired." }, messages);
             Assert.Equal(0, UserLoginCache.Instance.UserCount);
@@ -268,25 +269,14 @@ namespace Tests.Server
         [Fact]
         public void ServerCallsGoThroughTheProxySet()
         {
-            TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
-            proxy.Start();
-            string request = null;
-            Thread answer = new Thread(() =>
-            {
-                using (TcpClient client = proxy.AcceptTcpClient())
-                {
-                    request = new StreamReader(client.GetStream()).ReadLine();
-                    byte[] refused = System.Text.Encoding.ASCII.GetBytes("HTTP/1.1 502 Bad Gateway\r\nContent-Length: 0\r\nConnection: close\r\n\r\n");
-                    client.GetStream().Write(refused, 0, refused.Length);
-                }
-            });
-            answer.Start();
             DashBoard.Properties.Settings settings = DashBoard.Properties.Settings.Default;
             IWebProxy programsProxy = DownloaderLibrary.ConfigurationSettings.Proxy;
             object[] before = { settings.ProxyAutomaticallyDetect, settings.ProxyUrl, settings.ProxyPort, settings.ProxyBypassLocal, settings.ProxyUseDefaultCredentials };
             try
             {
-                // Loopback addresses never go through a proxy, so the server has a name here.
+                // Loopback addresses never go through a proxy, so the server has a name here, one
+                // no name server knows. The stand-in itself takes the proxy's place: it is sent
+                // the whole URL, as a proxy is.
                 ServerLocationCache.Instance.SelectedServerLocation.LiveProjectServerURL = "http://lps.example:" + port + "/LiveProjectServer/LiveProjectService.asmx";
                 System.Windows.Forms.Timer fill = new System.Windows.Forms.Timer { Interval = 100 };
                 fill.Tick += delegate
@@ -296,23 +286,18 @@ namespace Tests.Server
                     fill.Stop();
                     Field<CheckBox>(dialog, "detectCheckBox").Checked = false;
                     Field<TextBox>(dialog, "urlTextBox").Text = "127.0.0.1";
-                    Field<NumericUpDown>(dialog, "portUpDown").Value = ((IPEndPoint)proxy.LocalEndpoint).Port;
+                    Field<NumericUpDown>(dialog, "portUpDown").Value = port;
                     Field<CheckBox>(dialog, "bypassCheckBox").Checked = false;
                     dialog.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
                 };
                 fill.Start();
                 LiveProjectProxy.ConfigureProxy(host);
 
-                LPSUser user = new LPSUser();
-                user.user_data.email = "owner@example.com";
-                user.user_data.password = "owner";
-                Assert.False(new LiveProjectServer(user).GetUserInformation(ref user).Success);
-                answer.Join();
-                Assert.Equal("POST http://lps.example:" + port + "/LiveProjectServer/LiveProjectService.asmx HTTP/1.1", request);
+                Assert.False(Login("owner"));
+                Assert.Equal(new[] { "Subscription expired." }, messages);
             }
             finally
             {
-                proxy.Stop();
                 settings.ProxyAutomaticallyDetect = (bool)before[0];
                 settings.ProxyUrl = (string)before[1];
                 settings.ProxyPort = (int)before[2];

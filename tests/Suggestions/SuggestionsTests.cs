@@ -344,6 +344,24 @@ namespace Tests.Suggestions
         }
 
         [Fact]
+        public void OwnersCommentLeavesTheOpenSuggestionsAsTheyWere()
+        {
+            LogIn("owner@example.com", "owner");
+            // As the accept dialog sends it for a task of the plan: by the task, with no suggestion id.
+            TransactionCommentControl comments = new TransactionCommentControl();
+            host.Controls.Add(comments);
+            comments.Initialize(11, 2, 0, true, new DMPTask());
+            Find<TextBox>(comments, "replyTextBox").Text = "Half done is fine.";
+            Find<Button>(comments, "sendReplyButton").PerformClick();
+            WaitFor(() => comments.Enabled && Find<RichTextBox>(comments, "commentsTextBox").Text.Contains("Half done is fine."), 60);
+
+            LogIn("owner@example.com", "owner");
+            ListView projects;
+            OpenSuggestions(out projects);
+            Assert.Equal("1", projects.Items[0].SubItems[1].Text);
+        }
+
+        [Fact]
         public void SuggestionOnAMissingTaskIsRejectedAsOrphan()
         {
             LogIn("member@example.com", "member");

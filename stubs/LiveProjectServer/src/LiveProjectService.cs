@@ -1,8 +1,8 @@
 // Stand-in for the LiveProject collaboration server's operations: the ones the program calls,
 // with the parameter names of its proxy (they are the message's element names). Each call is made
 // by the user of the request's username token (Caller); a wrong e-mail or password gets
-// LOGIN_ERROR. The account licence is the store's: an account without one gets no licence, so
-// the program's licence check refuses the login as it would.
+// LOGIN_ERROR. It grants no licence: every account is answered that it has none, so the
+// program's licence check refuses the login as it would.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -164,10 +164,7 @@ namespace LiveProjectServerStandIn
             license = null;
             type = store.AccountType;
             if (Caller == null) return NotLoggedIn();
-            if (store.License == null)
-                return Error(STATUS_TYPES.RECORD_NOT_FOUND, "The account has no licence.");
-            license = Copy(store.License);
-            return Ok();
+            return Error(STATUS_TYPES.RECORD_NOT_FOUND, "The account has no licence.");
         }
 
         public ReturnStatus GetUsers(out ServerUser[] users)
@@ -661,8 +658,8 @@ namespace LiveProjectServerStandIn
         }
 
         /// <summary>
-        /// A new suggestion: the details start pending. A suggestion that already exists takes the
-        /// new details (and the note) on.
+        /// A new suggestion: the details start pending; one holding only a note and no changes is
+        /// complete. A suggestion that already exists takes the new details (and the note) on.
         /// </summary>
         private ReturnStatus AddTransaction(ServerTransaction transaction, ServerTransactionNote note)
         {
@@ -679,7 +676,7 @@ namespace LiveProjectServerStandIn
                 if (t.transaction_type == TRANSACTION_TYPES.PROJECT_CHANGE) t.transaction_type = TRANSACTION_TYPES.PROJECT_UPDATE_TASK;
                 t.sender_id = Caller.User.user_id;
                 t.creation_time = now;
-                t.complete = false;
+                t.complete = true;
                 t.notes = null;
                 t.details = null;
                 store.Transactions.Add(t);

@@ -1,8 +1,10 @@
 // Stand-in for the LiveProject collaboration server (the program's server cannot be had): a
-// small console program answering the service's SOAP operations on 127.0.0.1 from its own data.
+// small console program answering the service's SOAP operations on its port, by any host name,
+// from its own data.
 //   mono LiveProjectServer.exe [--port 8731] [--data <folder>] [--seed <file>]
 // The data folder is created from the seed file at the first start and kept up to date.
-// The service URL is http://127.0.0.1:<port>/LiveProjectServer/LiveProjectService.asmx.
+// The service URL is http://127.0.0.1:<port>/LiveProjectServer/LiveProjectService.asmx, or the
+// same with any name of the machine (localhost, or a name a proxy sends on to it).
 using System;
 using System.IO;
 using System.Net;
@@ -33,7 +35,7 @@ namespace LiveProjectServerStandIn
             ServerStore store = ServerStore.Open(Path.GetFullPath(data), seed);
             SoapEndpoint endpoint = new SoapEndpoint(new LiveProjectService(store));
             HttpListener listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Prefixes.Add("http://+:" + port + "/");
             listener.Start();
             Console.WriteLine("LiveProject server stand-in: http://127.0.0.1:" + port + "/LiveProjectServer/LiveProjectService.asmx");
             Console.WriteLine("data: " + store.Folder);

@@ -32,8 +32,6 @@ namespace LiveProjectServerStandIn
     {
         public ServerAccount Account = new ServerAccount();
         public ACCOUNT_TYPES AccountType;
-        /// <summary>The account's licence; none means the account is not licensed.</summary>
-        public ServerLicense License;
         public List<StoredUser> Users = new List<StoredUser>();
         public List<ServerResource> Resources = new List<ServerResource>();
         public List<ServerParticipant> Participants = new List<ServerParticipant>();
