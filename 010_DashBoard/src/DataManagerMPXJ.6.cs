@@ -190,6 +190,7 @@ namespace DashBoard
                         dmpTask.TaskResourceInitials = task.getResourceInitials();
 
                         dmpTask.TaskPercentComplete = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getPercentageComplete());
+                        dmpTask.TaskPercentCompleteDate = MPXJUtilities.ConvertDateToDateTime(task.getCompleteThrough());
                         dmpTask.TaskPercentWorkComplete = global::net.sf.mpxj.utility.NumberUtility.getDouble(task.getPercentageWorkComplete());
 
                         dmpTask.TaskPhysicalPercentComplete = global::net.sf.mpxj.utility.NumberUtility.getInt(task.getPhysicalPercentComplete());

@@ -223,6 +223,9 @@ namespace DashBoard
         private void taskUsageDetailsToolStripDropDownButton_DropDownOpening(object sender, EventArgs e)
         {
             UpdateTaskUsageDetailsMenus();
+            // Taken off the settings menu first: Mono keeps a moved item drawn by its old strip.
+            foreach (ToolStripItem item in new ToolStripItem[] { taskUsageWorkToolStripMenuItem, taskUsageActualWorkToolStripMenuItem, taskUsageCumulativeWorkToolStripMenuItem, taskUsageCostToolStripMenuItem, taskUsageActualCostToolStripMenuItem })
+                this.taskUsageSettingsToolStripMenuItem.DropDownItems.Remove(item);
             this.taskUsageDetailsToolStripDropDownButton.DropDownItems.Add(this.taskUsageWorkToolStripMenuItem);
             this.taskUsageDetailsToolStripDropDownButton.DropDownItems.Add(this.taskUsageActualWorkToolStripMenuItem);
             this.taskUsageDetailsToolStripDropDownButton.DropDownItems.Add(this.taskUsageCumulativeWorkToolStripMenuItem);
@@ -236,6 +239,8 @@ namespace DashBoard
         /// </summary>
         private void taskUsageDetailsToolStripDropDownButton_DropDownClosed(object sender, EventArgs e)
         {
+            // Taken off the drop-down first, for the same reason.
+            this.taskUsageDetailsToolStripDropDownButton.DropDownItems.Clear();
             this.taskUsageSettingsToolStripMenuItem.DropDownItems.Add(this.taskUsageWorkToolStripMenuItem);
             this.taskUsageSettingsToolStripMenuItem.DropDownItems.Add(this.taskUsageActualWorkToolStripMenuItem);
             this.taskUsageSettingsToolStripMenuItem.DropDownItems.Add(this.taskUsageCumulativeWorkToolStripMenuItem);
@@ -465,6 +470,8 @@ namespace DashBoard
         private void resourceUsageDetailsToolStripDropDownButton_DropDownOpening(object sender, EventArgs e)
         {
             UpdateResourceUsageDetailsMenus();
+            foreach (ToolStripItem item in new ToolStripItem[] { resourceUsageWorkToolStripMenuItem, resourceUsageActualWorkToolStripMenuItem, resourceUsageCumulativeWorkToolStripMenuItem, resourceUsageCostToolStripMenuItem, resourceUsageActualCostToolStripMenuItem, resourceUsageOverallocationToolStripMenuItem, resourceUsageRemainingAvailabilityToolStripMenuItem })
+                this.resourceUsageSettingsToolStripMenuItem.DropDownItems.Remove(item);
             this.resourceUsageDetailsToolStripDropDownButton.DropDownItems.Add(this.resourceUsageWorkToolStripMenuItem);
             this.resourceUsageDetailsToolStripDropDownButton.DropDownItems.Add(this.resourceUsageActualWorkToolStripMenuItem);
             this.resourceUsageDetailsToolStripDropDownButton.DropDownItems.Add(this.resourceUsageCumulativeWorkToolStripMenuItem);
@@ -481,6 +488,7 @@ namespace DashBoard
         /// </summary>
         private void resourceUsageDetailsToolStripDropDownButton_DropDownClosed(object sender, EventArgs e)
         {
+            this.resourceUsageDetailsToolStripDropDownButton.DropDownItems.Clear();
             this.resourceUsageSettingsToolStripMenuItem.DropDownItems.Add(this.resourceUsageWorkToolStripMenuItem);
             this.resourceUsageSettingsToolStripMenuItem.DropDownItems.Add(this.resourceUsageActualWorkToolStripMenuItem);
             this.resourceUsageSettingsToolStripMenuItem.DropDownItems.Add(this.resourceUsageCumulativeWorkToolStripMenuItem);

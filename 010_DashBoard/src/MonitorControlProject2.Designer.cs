@@ -486,6 +486,7 @@ namespace DashBoard
             this.selectAlarmsToolStripMenuItem.Name = "selectAlarmsToolStripMenuItem";
             this.selectAlarmsToolStripMenuItem.Text = "Select Alarms";
             this.selectAlarmsToolStripMenuItem.DropDownOpening += new System.EventHandler(this.selectAlarmsToolStripMenuItem_DropDownOpening);
+            this.selectAlarmsToolStripMenuItem.DropDownItemClicked += new System.Windows.Forms.ToolStripItemClickedEventHandler(this.selectAlarmsToolStripMenuItem_DropDownItemClicked);
             // 
             // editAlarmsToolStripMenuItem
             // 

@@ -128,6 +128,9 @@ namespace DashBoard
                 }
             };
             settingsPanel.Controls.Add(colorButton);
+            // Colours follow the current values, not only the changed ones.
+            conditionsControl.OnlyWhenChanged = false;
+            conditionsControl.ShowExplanationLabel = false;
             LoadConditions(CustomColorRule.GetFields(null, allowTaskFields, allowResourceFields), rule.AndConditions, rule.OrConditions);
         }
 

@@ -239,6 +239,87 @@ namespace Tests.Viewer
         }
 
         [Fact]
+        public void ATableChosenFromTheTasksMenuShowsItsColumnsAtOnce()
+        {
+            MonitorContainer viewer = Open("tiny.xml");
+            QuickDataGridViewProjectControl grid = Field<QuickDataGridViewProjectControl>(viewer.Monitor, "QDV");
+            Application.DoEvents();
+            bool painted = false;
+            grid.Paint += delegate { painted = true; };
+
+            Field<ToolStripDropDownItem>(viewer.Monitor, "tasksButton").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Cost").PerformClick();
+            WaitFor(() => painted);
+            Assert.True(grid.Columns["TaskFixedCost"].Visible);
+        }
+
+        [Fact]
+        public void UsageDetailsMenuShowsItsItemsAndAppliesTheOnePickedBehindThePremiumGate()
+        {
+            Settings.Default.PremiumViewerTrialEnabled = true;
+            Settings.Default.PremiumViewerTrialExpirationDate = DateTime.Today.AddDays(1);
+            MonitorContainer viewer = Open("tiny.xml");
+            Field<TabControl>(viewer.Monitor, "tabControl1").SelectedTab = Field<TabPage>(viewer.Monitor, "taskUsageTabPage");
+            ToolStripDropDownItem details = Field<ToolStripDropDownItem>(viewer.Monitor, "taskUsageDetailsToolStripDropDownButton");
+            ToolStripItem cost = Field<ToolStripItem>(viewer.Monitor, "taskUsageCostToolStripMenuItem");
+
+            details.ShowDropDown();
+            Application.DoEvents();
+            Assert.True(cost.Visible);
+            cost.PerformClick();
+            details.HideDropDown();
+
+            Assert.Contains("TaskCost", Field<List<string>>(viewer.Monitor, "TaskUsageDetails"));
+            // Closed, the drop-down hands the item back to the Task Usage settings menu.
+            Assert.Contains(cost, Field<ToolStripMenuItem>(viewer.Monitor, "taskUsageSettingsToolStripMenuItem").DropDownItems.Cast<ToolStripItem>());
+        }
+
+        [Fact]
+        public void AColourRuleColoursTheRowsMatchingItNow()
+        {
+            MonitorContainer viewer = Open("tiny.xml");
+            CustomColorRule rule = new CustomColorRule { Color = System.Drawing.Color.Gold };
+            using (CustomColorRuleDialog dialog = new CustomColorRuleDialog(rule))
+            {
+                dialog.Show();
+                AlarmConditionsControl conditions = Field<AlarmConditionsControl>(dialog, "conditionsControl");
+                Field<Button>(conditions, "newConditionButton").PerformClick();
+                AlarmConditionControl condition = Field<TableLayoutPanel>(conditions, "conditionFieldsTableLayoutPanel").Controls.OfType<AlarmConditionControl>().Single();
+                Field<NumericUpDownPlus>(condition, "valueNumericUpDownPlus").Value = 50;
+                dialog.AcceptButton.PerformClick();
+            }
+            // The first field offered is % Complete, compared with "equals".
+            Assert.Equal("TaskPercentComplete", rule.AndConditions.Single().Field);
+
+            ProjectOrganizer.CustomColorRules.Add(rule);
+            try
+            {
+                viewer.Monitor.refresh();
+                QuickDataGridViewProjectControl grid = Field<QuickDataGridViewProjectControl>(viewer.Monitor, "QDV");
+                Func<string, System.Drawing.Color> colour = name => grid.QuickRowStyles[grid.GetRowIndex(grid.GetAllTasks().Single(t => t.TaskName == name))].BackgroundColor;
+                WaitFor(() => colour("Design") == System.Drawing.Color.Gold);
+                Assert.NotEqual(System.Drawing.Color.Gold, colour("Build"));
+            }
+            finally
+            {
+                ProjectOrganizer.CustomColorRules.Remove(rule);
+            }
+        }
+
+        [Fact]
+        public void AnAlarmPickedFromSelectAlarmsTurnsActiveAndHighlightsTheTasksItCatches()
+        {
+            MonitorContainer viewer = Open("tiny.xml");
+            ToolStripMenuItem select = Field<ToolStripMenuItem>(viewer.Monitor, "selectAlarmsToolStripMenuItem");
+            select.ShowDropDown();
+            select.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Highlight all changes").PerformClick();
+            Assert.Equal("Alarms [Active]", Field<ToolStripItem>(viewer.Monitor, "alarmsButton").Text);
+
+            File.WriteAllText(Path.Combine(folder, "tiny.xml"), Plan.Replace("<Name>Build</Name>", "<Name>Build walls</Name>"));
+            QuickDataGridViewProjectControl grid = Field<QuickDataGridViewProjectControl>(viewer.Monitor, "QDV");
+            WaitFor(() => Field<List<TaskHighlightSection>>(grid, "TaskHighlights").Any(s => s.TaskHighlights.ContainsKey(3)));
+        }
+
+        [Fact]
         public void StoredViewerKeepsItsViewColumnsAndPanels()
         {
             MonitorContainer viewer = Open("tiny.xml");

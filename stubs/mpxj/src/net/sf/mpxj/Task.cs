@@ -1,7 +1,7 @@
 // Stand-in for net.sf.mpxj.Task of the MPXJ plan-file library, written from the program's
 // calls: a task's values are held per TaskField; links, children, assignments and the parent
 // are kept as objects. A few values are worked out when the file holds none (variances,
-// resource initials).
+// resource initials, complete through).
 using System;
 using System.Collections.Generic;
 using System.Text;
@@ -253,6 +253,20 @@ namespace net.sf.mpxj
         public void setCostVariance(Number value) { set(TaskField.COST_VARIANCE, value); }
         public Number getPercentageComplete() { return Num(TaskField.PERCENT_COMPLETE); }
         public void setPercentageComplete(Number value) { set(TaskField.PERCENT_COMPLETE, value); }
+        /// <summary>
+        /// The date the task is done through, when the file gives none: the percent complete of the
+        /// duration worked from the actual start; at 100 % the actual finish.
+        /// </summary>
+        public Date getCompleteThrough()
+        {
+            Date value = When(TaskField.COMPLETE_THROUGH);
+            double percent = getPercentageComplete() == null ? 0 : getPercentageComplete().doubleValue();
+            if (value != null || percent <= 0) return value;
+            if (percent >= 100) return getActualFinish();
+            ProjectCalendar cal = calendar ?? parentFile.getCalendar();
+            if (getActualStart() == null || getDuration() == null || cal == null) return null;
+            return cal.getDate(getActualStart(), Duration.getInstance(getDuration().getDuration() * percent / 100, getDuration().getUnits()), true);
+        }
         public Number getPercentageWorkComplete() { return Num(TaskField.PERCENT_WORK_COMPLETE); }
         public void setPercentageWorkComplete(Number value) { set(TaskField.PERCENT_WORK_COMPLETE, value); }
         public Number getPhysicalPercentComplete() { return Num(TaskField.PHYSICAL_PERCENT_COMPLETE); }
