@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 namespace ObraRo
@@ -36,13 +37,17 @@ namespace ObraRo
 		}
 
 		/// <summary>
-		/// Opens a URL, document or program the way the desktop does. Failures are logged.
+		/// Opens a URL, document or program the way the desktop does. Failures are logged. Under
+		/// Mono, whose shell execute cannot open web and mail links, xdg-open opens them.
 		/// </summary>
 		public static void LaunchProcess(string target)
 		{
 			try
 			{
-				using (Process.Start(new ProcessStartInfo(target) { UseShellExecute = true })) { }
+				if (Type.GetType("Mono.Runtime") != null && Regex.IsMatch(target, "^(https?|mailto):", RegexOptions.IgnoreCase))
+					using (Process.Start(new ProcessStartInfo("xdg-open", "\"" + target + "\"") { UseShellExecute = false })) { }
+				else
+					using (Process.Start(new ProcessStartInfo(target) { UseShellExecute = true })) { }
 			}
 			catch (Exception x)
 			{

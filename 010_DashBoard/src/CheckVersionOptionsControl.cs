@@ -228,12 +228,13 @@ namespace DashBoard
                 string version = string.Empty;
                 if (LiveProjectUpdate.IsNewVersionAvailable(ref version))
                 {
-                    this.NewVersionFoundLabel.Text = this.NewVersionFoundLabel.Text.Replace("#version#", version);
+                    this.NewVersionFoundLabel.Text = "New version found: " + version;
                     this.NewUpdateNowButton.Visible = true;
                 }
                 else
                 {
                     this.NewVersionFoundLabel.Text = "You have the latest version !";
+                    this.NewUpdateNowButton.Visible = false;
                 }
                 this.Refresh();
             }

@@ -919,27 +919,27 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// Opens a mailto: link with the shell's default mail handler; every part is appended
-        /// exactly as given.
+        /// Opens a mailto: link with the desktop's mail handler (ProcessServices.LaunchProcess);
+        /// every part is appended exactly as given.
         /// </summary>
         public static void SendMail(string email)
         {
-            Process.Start("mailto:" + email);
+            ProcessServices.LaunchProcess("mailto:" + email);
         }
 
         public static void SendMail(string email, string subject)
         {
-            Process.Start("mailto:" + email + "?" + "subject=" + subject);
+            ProcessServices.LaunchProcess("mailto:" + email + "?" + "subject=" + subject);
         }
 
         public static void SendMail(string email, string subject, string body)
         {
-            Process.Start("mailto:" + email + "?" + "subject=" + subject + "&" + "body=" + body);
+            ProcessServices.LaunchProcess("mailto:" + email + "?" + "subject=" + subject + "&" + "body=" + body);
         }
 
         public static void SendMail(string email, string subject, string body, string attachment)
         {
-            Process.Start("mailto:" + email + "?" + "subject=" + subject + "&" + "body=" + body + "&" + "attachments=" + "\"\"" + attachment + "\"\"");
+            ProcessServices.LaunchProcess("mailto:" + email + "?" + "subject=" + subject + "&" + "body=" + body + "&" + "attachments=" + "\"\"" + attachment + "\"\"");
         }
 
         public static void LaunchURL(string URL)

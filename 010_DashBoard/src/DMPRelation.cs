@@ -14,6 +14,7 @@ namespace DashBoard
 	/// an optional subproject path.
 	/// </summary>
 	[Serializable]
+	[TypeConverter(typeof(DMPRelationTypeConverter))]
 	public class DMPRelation : ICloneable
 	{
         public int TaskID;

@@ -1654,6 +1654,8 @@ namespace DashBoard
                         if (MC.IsProjectMonitor)
                            restoredProjectMonitorsCount++;
 
+                        MC.Monitor.Initialize(MC);
+                        MC.Monitor.DMB_InitializeAsync();
                         addMonitorContainer(MC, null);
 
                         addedMonitorContainers.Add(MC);

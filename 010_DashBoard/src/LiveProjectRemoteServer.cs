@@ -74,10 +74,8 @@ namespace DashBoard
 
         private void remoteObj_OpenProjectEvent(object sender, RequestArgs args)
         {
-            OnUIThread(delegate
-            {
-                SetResult(args, OpenMonitor(args.FileName, true) != null, "could not be opened");
-            });
+            OnUIThread(delegate { OpenMonitor(args.FileName, true); });
+            SetResult(args, WaitForLoadedDMP(args.FileName) != null, "could not be opened");
         }
 
         private void remoteObj_PrintProjectEvent(object sender, PrintProjectRequestArgs args)

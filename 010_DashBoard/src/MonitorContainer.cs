@@ -567,9 +567,9 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// Reads a record written by StoreMonitorForm, creates the viewer of the stored type and
-        /// starts loading its data. Returns the index after the record, or index when the record
-        /// is not a container's.
+        /// Reads a record written by StoreMonitorForm and creates the viewer of the stored type;
+        /// the caller starts loading the viewers it keeps. Returns the index after the record, or
+        /// index when the record is not a container's.
         /// </summary>
         public int RestoreMonitorContainer(ArrayList AL, int index)
         {
@@ -590,8 +590,6 @@ namespace DashBoard
             SetMonitor(newMonitor);
             if (form != null)
                 form.AddMonitor(this);
-            newMonitor.Initialize(this);
-            newMonitor.DMB_InitializeAsync();
             return i;
         }
         #endregion

@@ -149,8 +149,8 @@ namespace DashBoard
 				}	
 				newTask.State = task.TaskState;
 
-				// Predecessors and successors use the same lookup. Each list ends up empty if the
-				// converter found for DMPRelation cannot produce Relation.
+				// Predecessors and successors use the same lookup: DMPRelation names
+				// DMPRelationTypeConverter, which produces Relation.
 				newTask.PredecessorList = new List<Relation>();
 				converter = TypeDescriptor.GetConverter(typeof(DMPRelation));
 				if (converter != null && converter.CanConvertTo(typeof(Relation)))

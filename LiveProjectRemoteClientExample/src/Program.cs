@@ -7,8 +7,8 @@ namespace LiveProjectRemoteClientExample
 {
     /// <summary>
     /// Example of another program on this machine using the running LiveProject (started with the
-    /// registry's RemoteServer value set): it opens a plan, reads its project, tasks and resources
-    /// and prints its task view, writing the printed text beside the plan.
+    /// registry's RemoteServer value set): it opens a plan, reads its project, tasks (with their
+    /// links) and resources and prints its task view, writing the printed text beside the plan.
     /// Usage: LiveProjectRemoteClientExample plan.xml
     /// </summary>
     public static class Program
@@ -40,7 +40,8 @@ namespace LiveProjectRemoteClientExample
             live.GetTasks(ref tasks);
             if (Report("GetTasks", tasks))
                 foreach (Task task in tasks.Tasks)
-                    Console.WriteLine("Task {0}: {1}, {2:d} - {3:d}, {4}%", task.Id, task.Name, task.Start, task.Finish, task.PercentComplete);
+                    Console.WriteLine("Task {0}: {1}, {2:d} - {3:d}, {4}%, after [{5}], before [{6}]", task.Id, task.Name, task.Start, task.Finish, task.PercentComplete,
+                        string.Join(",", task.PredecessorList.ConvertAll(r => r.TaskID)), string.Join(",", task.SuccessorList.ConvertAll(r => r.TaskID)));
 
             GetResourcesRequestArgs resources = new GetResourcesRequestArgs { FileName = file };
             live.GetResources(ref resources);

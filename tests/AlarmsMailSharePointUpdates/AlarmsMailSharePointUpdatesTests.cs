@@ -232,5 +232,54 @@ namespace Tests.AlarmsMailSharePointUpdates
             settings.LastSkippedRelease = "4.6.0.0";
             Assert.False(LiveProjectUpdate.IsNewVersionAvailable(ref version));
         }
+
+        // Two checks on one Options page, equal then newer: the second shows its own version and button.
+        [Fact]
+        public void EachUpdateCheckOnTheOptionsPageShowsItsOwnResult()
+        {
+            string xml = Path.Combine(dir, "LiveProjectUpdate.xml");
+            settings.LiveProjectUpdateLocation = new Uri(xml).AbsoluteUri;
+            using (CheckVersionOptionsControl page = new CheckVersionOptionsControl())
+            {
+                MethodInfo check = typeof(CheckVersionOptionsControl).GetMethod("CheckForUpdatesButton_Click", BindingFlags.Instance | BindingFlags.NonPublic);
+                File.WriteAllText(xml, "<update><assemblyIdentity version=\"4.5.0.0\"/></update>");
+                check.Invoke(page, new object[] { null, EventArgs.Empty });
+                Assert.Equal("You have the latest version !", TestSupport.Field<Label>(page, "NewVersionFoundLabel").Text);
+
+                File.WriteAllText(xml, "<update><assemblyIdentity version=\"4.6.0.0\"/></update>");
+                check.Invoke(page, new object[] { null, EventArgs.Empty });
+                Assert.Equal("New version found: 4.6.0.0", TestSupport.Field<Label>(page, "NewVersionFoundLabel").Text);
+                Assert.True(TestSupport.Field<Button>(page, "NewUpdateNowButton").Visible);
+            }
+        }
+
+        // Under Mono a web link and a mail to resources reach xdg-open, here one on PATH that records its argument.
+        [Fact]
+        public void AWebLinkAndAMailToResourcesGoToXdgOpen()
+        {
+            string log = Path.Combine(dir, "xdg.log");
+            File.WriteAllText(Path.Combine(dir, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + log + "'\n");
+            Process.Start("chmod", "+x \"" + Path.Combine(dir, "xdg-open") + "\"").WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", dir + ":" + path);
+            try
+            {
+                DataManagerProject dmp = Open(Write("plan.xml", Plan));
+                MailOrganizer.AddAllDefaults();
+                MailOrganizer mailer = new MailOrganizer();
+                mailer.StartNewMailSession();
+                mailer.BuildMail(new DMPResource(), new List<IMailTemplateObject> { dmp.GetResourceByName("Ann") }, false);
+                string mailto = mailer.GenerateMail();
+                CommonFunctions.LaunchURL("https://www.example.com/support");
+
+                Assert.True(WaitFor(() => File.Exists(log) && File.ReadAllLines(log).Length == 2));
+                Assert.Contains(mailto, File.ReadAllLines(log));
+                Assert.Contains("https://www.example.com/support", File.ReadAllLines(log));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
     }
 }

@@ -41,5 +41,25 @@ namespace Tests.Libraries
             foreach (string ext in new[] { ".lpx", ".lpsec", ".mpp", ".mpt", ".mpx" })
                 Registry.CurrentUser.DeleteSubKey(@"Software\Classes\" + ext, false);
         }
+
+        // Installed beside the built program, the associations start that program.
+        [Fact]
+        public void TheAssociationsNameTheBuiltProgram()
+        {
+            string program = typeof(DashBoard.DashboardController).Assembly.Location;
+            LiveProjectCustomInstaller.LiveProjectCustomInstaller installer = new LiveProjectCustomInstaller.LiveProjectCustomInstaller();
+            installer.Context = new InstallContext();
+            installer.Context.Parameters["FileAssociation"] = "1";
+            installer.Context.Parameters["PerMachine"] = "0";
+            installer.Context.Parameters["OnlyAssocIfNoProject"] = "0";
+            installer.Context.Parameters["TargetDir"] = Path.GetDirectoryName(program);
+
+            installer.Install(new Hashtable());
+            Assert.Equal("\"" + program + "\" \"%1\"", RegistryManagement.GetExecutableLocation());
+
+            RegistryManagement.RemoveFileAssociations(true);
+            foreach (string ext in new[] { ".lpx", ".lpsec", ".mpp", ".mpt", ".mpx" })
+                Registry.CurrentUser.DeleteSubKey(@"Software\Classes\" + ext, false);
+        }
     }
 }

@@ -27,6 +27,7 @@ namespace Tests.Remoting
  <Tasks>
   <Task><UID>0</UID><ID>0</ID><Name>Remote</Name><OutlineLevel>0</OutlineLevel><Summary>1</Summary></Task>
   <Task><UID>1</UID><ID>1</ID><Name>Design</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-04T08:00:00</Start><Finish>2024-03-05T17:00:00</Finish><Duration>PT16H0M0S</Duration><PercentComplete>50</PercentComplete></Task>
+  <Task><UID>2</UID><ID>2</ID><Name>Build</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-06T08:00:00</Start><Finish>2024-03-06T17:00:00</Finish><Duration>PT8H0M0S</Duration><PredecessorLink><PredecessorUID>1</PredecessorUID><Type>1</Type></PredecessorLink></Task>
  </Tasks>
  <Resources><Resource><UID>1</UID><ID>1</ID><Name>Ann</Name></Resource></Resources>
  <Assignments><Assignment><UID>1</UID><TaskUID>1</TaskUID><ResourceUID>1</ResourceUID><Units>1</Units><Work>PT16H0M0S</Work></Assignment></Assignments>
@@ -47,12 +48,12 @@ namespace Tests.Remoting
             if (remoteServer)
                 using (RegistryKey key = Registry.LocalMachine.CreateSubKey(Key))
                     key.SetValue("RemoteServer", "True");
-            program = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DashBoard.exe") + "\"") { UseShellExecute = false });
+            program = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LiveProject.exe") + "\"") { UseShellExecute = false });
         }
 
-        private int RunExample(out string output)
+        private int RunExample(out string output, string file = null)
         {
-            using (Process example = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LiveProjectRemoteClientExample.exe") + "\" \"" + plan + "\"")
+            using (Process example = Process.Start(new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "LiveProjectRemoteClientExample.exe") + "\" \"" + (file ?? plan) + "\"")
                 { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true }))
             {
                 example.ErrorDataReceived += delegate { };
@@ -73,10 +74,17 @@ namespace Tests.Remoting
                 Thread.Sleep(2000);
 
             Assert.Contains("Project: Remote,", output);
-            Assert.Contains("Task 1: Design, 03/04/2024 - 03/05/2024, 50%", output);
+            Assert.Contains("Task 1: Design, 03/04/2024 - 03/05/2024, 50%, after [], before [2]", output);
+            Assert.Contains("Task 2: Build, 03/06/2024 - 03/06/2024, 0%, after [1], before []", output);
             Assert.Contains("Resource 1: Ann,", output);
             Assert.Contains("<Text X=\"", File.ReadAllText(plan + ".print.xml"));
             Assert.Contains(">Design<", File.ReadAllText(plan + ".print.xml"));
+
+            // A missing file is refused at OpenProject, before any other request.
+            string missing = Path.Combine(folder, "missing.xml");
+            Assert.NotEqual(0, RunExample(out output, missing));
+            Assert.Contains("OpenProject: failed: Project '" + missing + "' could not be opened.", output);
+            Assert.DoesNotContain("GetProject", output);
         }
 
         [Fact]

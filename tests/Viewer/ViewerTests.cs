@@ -194,6 +194,28 @@ namespace Tests.Viewer
             Assert.Equal("Tiny", Field<TreeView>(restored.Monitor, "projectTree").Nodes[0].Text);
         }
 
+        // With RestoreXProjects 1 the detached viewer beyond the cap neither loads nor shows its window.
+        [Fact]
+        public void OnlyViewersWithinTheCapComeBackAtTheNextStart()
+        {
+            Open("a.xml");
+            Open("b.xml").Detach();
+            ArrayList record = new ArrayList();
+            typeof(DashboardController).GetMethod("Store_DashBoardController", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(controller, new object[] { record, false });
+            controller.CloseMonitors(true, false);
+
+            DashboardController next = new DashboardController();
+            typeof(DashboardController).GetField("Organizer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(next, form);
+            form.RegisterController(next);
+            typeof(DashboardController).GetMethod("Restore_DashBoardController", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(next, new object[] { record, 1 });
+
+            MonitorContainer restored = DashboardController.GetMonitorList().Single();
+            Assert.Equal(new[] { Path.Combine(folder, "a.xml") }, ((MonitorControlProjectBase)restored.Monitor).FileNames);
+            WaitFor(() => restored.IsMonitorReady);
+            for (int n = 0; n < 50; n++) { Application.DoEvents(); Thread.Sleep(20); }
+            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is MonitorForm);
+        }
+
         [Fact]
         public void F3SearchesTheActiveViewerWhichAsksTheFreeViewerToSubscribe()
         {
