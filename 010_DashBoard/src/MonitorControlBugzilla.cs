@@ -560,6 +560,7 @@ namespace DashBoard
 
         private void printDoc_PrintPage(object sender, PrintPageEventArgs e)
         {
+            PrinterBase.SetPrinterPageUnit(sender, e);
             if (bugzillaPrinter == null)
             {
                 bugzillaPrinter = new BugzillaPrinter(bugzillaGrid, printDoc, MonitorMenuName);

@@ -255,6 +255,7 @@ namespace DashBoard
 
         private void printDoc_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
+            PrinterBase.SetPrinterPageUnit(sender, e);
             if (View == ProjectViews.CALENDAR_VIEW)
             {
                 // PrintPage fires once per page, so the printer is built and its settings logged

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using Logging = ObraRo.Logging;
@@ -308,11 +309,14 @@ namespace DashBoard
         /// <summary>
         /// Shows a print preview dialog and then gives the document back the print controller it
         /// had: Mono's preview leaves its own controller on the document, where the next preview
-        /// (of another view) or print would send its pages.
+        /// (of another view) or print would send its pages. Mono's preview puts its controller in
+        /// only where the document's does not show a status dialog, as the one the print dialog
+        /// leaves after a print does, so the document goes to the preview with a plain one.
         /// </summary>
         public static void ShowPreview(PrintPreviewDialog dialog, IWin32Window owner)
         {
             PrintController controller = dialog.Document.PrintController;
+            dialog.Document.PrintController = new StandardPrintController();
             try
             {
                 dialog.ShowDialog(owner);
@@ -335,6 +339,19 @@ namespace DashBoard
             PaperSize paper = e.PageSettings.PaperSize;
             e.PageSettings.PaperSize = new PaperSize(paper.PaperName, paper.Height, paper.Width);
             e.PageSettings.Landscape = false;
+        }
+
+        /// <summary>
+        /// Called as each page starts. Mono's printer Graphics (PostScript) turns lines from page
+        /// units into points but sets text in points as given, and so clips the text of a rectangle
+        /// away. There the page is set in points scaled to hundredths of an inch, where lines and
+        /// text meet as on the preview, which draws on a bitmap and is left as it is.
+        /// </summary>
+        public static void SetPrinterPageUnit(object sender, PrintPageEventArgs e)
+        {
+            if (Type.GetType("Mono.Runtime") == null || ((PrintDocument)sender).PrintController.IsPreview) return;
+            e.Graphics.PageUnit = GraphicsUnit.Point;
+            e.Graphics.Transform = new Matrix(0.72f, 0, 0, 0.72f, 0, 0);
         }
 
         public virtual void LogPrintSettings()

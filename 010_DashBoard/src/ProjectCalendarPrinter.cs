@@ -246,9 +246,10 @@ namespace DashBoard
 
                 Rectangle bounds = new Rectangle((int)(leftMargin / ScaleFactor), (int)(currentY / ScaleFactor),
                     (int)(clientAreaWidth / ScaleFactor), DayHeaderHeight + block.Weeks * weekHeight);
+                System.Drawing.Drawing2D.Matrix page = g.Transform;
                 g.ScaleTransform(ScaleFactor, ScaleFactor);
                 Calendar.PrintWeeks(g, bounds, block.Start, block.Weeks, weekHeight, block.Month, ShowOverflowTasks ? pageOverflow : null, TextOutputter);
-                g.ResetTransform();
+                g.Transform = page;
                 currentY = top + blockHeight;
             }
         }

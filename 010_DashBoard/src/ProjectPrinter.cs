@@ -371,11 +371,12 @@ namespace DashBoard
 
         /// <summary>
         /// r is in page units. The sample bar draws under a scale transform, so its box is divided
-        /// by the same factor. ResetTransform clears every transform, not only this one.
+        /// by the same factor, and the page's own transform comes back afterwards.
         /// </summary>
         protected virtual void DrawGanttBarLegend(Graphics g, RectangleF r, GanttBarStyleItem style, Font font)
         {
             float sf = this.ScaleFactor * this.LegendScaleFactor;
+            Matrix page = g.Transform;
             g.ScaleTransform(sf, sf);
 
             fakeTaskControl.Style = style;
@@ -384,7 +385,7 @@ namespace DashBoard
 
             fakeTaskControl.Print(g);
 
-            g.ResetTransform();
+            g.Transform = page;
         }
 
         /// <summary>
@@ -446,9 +447,10 @@ namespace DashBoard
 
             if (PrintGantt)
             {
+                Matrix page = g.Transform;
                 g.ScaleTransform(this.ScaleFactor, this.ScaleFactor);
                 Gantt.Print(g);
-                g.ResetTransform();
+                g.Transform = page;
 
                 g.DrawRectangle(Pens.Black, currentX, currentY, (this.pageWidth - this.currentX - this.rightMargin), rowBottom - this.currentY);
             }

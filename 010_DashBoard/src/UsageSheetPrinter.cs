@@ -216,6 +216,7 @@ namespace DashBoard
             // look way too big, so we grab the prior graphics device size and
             // scale it so we dont skwew our DPI calculations. The g here represents
             // 300 dpi
+            System.Drawing.Drawing2D.Matrix page = g.Transform;
             g.ScaleTransform(this.ScaleFactor, this.ScaleFactor);
             // The 3 timescales have been setup and resized and are now ready to be
             // printed. We just print them out now
@@ -226,7 +227,7 @@ namespace DashBoard
             TopHeader.Print(g);
             // We are done so we now reset the graphics to print around the
             // various borders ok
-            g.ResetTransform();
+            g.Transform = page;
 
             // DRAW  the last border on the top header left corner
             g.DrawRectangle(Pens.Black, leftMargin, yPos, boundaryX - leftMargin, currentRowHeight);

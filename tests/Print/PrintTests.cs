@@ -237,6 +237,87 @@ namespace Tests.Print
             Assert.Same(before, doc.PrintController);
         }
 
+        /// <summary>
+        /// The text of a page as a printer gets it: printed to a file, as the print dialog's Print
+        /// to file does, and read back with Ghostscript.
+        /// </summary>
+        [Fact]
+        public void APrintoutHoldsTheTextOfItsPreview()
+        {
+            Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW);
+            PrintDocument doc = Field<PrintDocument>(monitor, "printDoc");
+            doc.PrintController = new StandardPrintController();
+            doc.PrinterSettings.PrintToFile = true;
+            doc.PrinterSettings.PrintFileName = Path.Combine(folder, "tasks.ps");
+
+            monitor.Print(new PrintProjectRequestArgs { PrintView = PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW });
+
+            System.Diagnostics.Process gs = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("gs",
+                "-q -dNOPAUSE -dBATCH -sDEVICE=txtwrite -sOutputFile=- " + doc.PrinterSettings.PrintFileName) { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = gs.StandardOutput.ReadToEnd();
+            gs.WaitForExit();
+            Assert.Contains("tiny.xml", text);
+            Assert.Contains("Task Name", text);
+            Assert.Contains("Design", text);
+            Assert.Contains("Ann", text);
+            Assert.Contains("Page 1", text);
+        }
+
+        /// <summary>
+        /// Presses the buttons one after another as the forms that hold them are shown.
+        /// </summary>
+        private static void Press(params string[] buttons)
+        {
+            new Thread(() =>
+            {
+                foreach (string text in buttons)
+                {
+                    Button button = null;
+                    for (DateTime end = DateTime.Now.AddSeconds(20); button == null && DateTime.Now < end; Thread.Sleep(200))
+                        foreach (Form open in Application.OpenForms.Cast<Form>().ToList())
+                            open.Invoke(new MethodInvoker(() => button = button ?? open.Controls.Cast<Control>().SelectMany(Descendants)
+                                .OfType<Button>().FirstOrDefault(b => b.Text == text && b.Visible && b.Enabled && b.FindForm().CanFocus)));
+                    if (button != null) button.BeginInvoke(new MethodInvoker(button.PerformClick));
+                    Thread.Sleep(1000);
+                }
+            }).Start();
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            return new[] { control }.Concat(control.Controls.Cast<Control>().SelectMany(Descendants));
+        }
+
+        [Fact]
+        public void APreviewAfterAPrintFromThePrintDialogShowsThePages()
+        {
+            Settings.Default.PremiumViewerTrialEnabled = true;
+            Settings.Default.PremiumViewerTrialExpirationDate = DateTime.Today;
+            PrintDocument doc = Field<PrintDocument>(monitor, "printDoc");
+            MethodInfo print = typeof(MonitorControlProject2).GetMethod("Print", BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(MonitorControlBase.PrintAction) }, null);
+            // File > Print..., Print... in the print options, OK in the print dialog, Close.
+            Press("Print...", "OK", "Close");
+            print.Invoke(monitor, new object[] { MonitorControlBase.PrintAction.PRINT });
+            PrintController afterPrint = doc.PrintController;
+            bool previewed = false;
+            doc.EndPrint += (sender, e) => previewed = doc.PrintController.IsPreview;
+            Thread closer = new Thread(() =>
+            {
+                for (DateTime end = DateTime.Now.AddSeconds(20); !previewed && DateTime.Now < end; Thread.Sleep(50)) { }
+                Thread.Sleep(500);
+                foreach (Form open in Application.OpenForms.Cast<Form>().OfType<PrintPreviewDialog>().ToList())
+                    open.BeginInvoke(new MethodInvoker(open.Close));
+            });
+            closer.Start();
+
+            // File > Print preview.
+            print.Invoke(monitor, new object[] { MonitorControlBase.PrintAction.PREVIEW });
+            closer.Join();
+
+            Assert.True(previewed);
+            Assert.Same(afterPrint, doc.PrintController);
+        }
+
         [Fact]
         public void APageRangePrintsOnlyItsPagesWithTheirOwnTitleAndNumber()
         {

@@ -2260,6 +2260,7 @@ namespace DashBoard.Controls.Charts
         /// </summary>
         protected virtual void pd_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs ev)
         {
+            PrinterBase.SetPrinterPageUnit(sender, ev);
             Rectangle chartPosition;
             if (PrintStretchToFullPage)
             {

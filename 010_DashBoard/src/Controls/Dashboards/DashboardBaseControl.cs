@@ -406,6 +406,7 @@ namespace DashBoard.Controls.Dashboards
 		/// </summary>
 		private void printDoc_PrintPage(object sender, PrintPageEventArgs e)
 		{
+			PrinterBase.SetPrinterPageUnit(sender, e);
 			List<BaseChartControl> shown = GetShownCharts();
 			Rectangle area = e.MarginBounds;
 			bool landscape = e.PageBounds.Width > e.PageBounds.Height;
