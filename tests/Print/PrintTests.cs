@@ -244,6 +244,7 @@ namespace Tests.Print
         [Fact]
         public void APrintoutHoldsTheTextOfItsPreview()
         {
+            // The print options, built for a preview first, share their printer settings with the document.
             Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW);
             PrintDocument doc = Field<PrintDocument>(monitor, "printDoc");
             doc.PrintController = new StandardPrintController();
