@@ -342,11 +342,13 @@ namespace DashBoard
         private void printDoc_BeginPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
             printing = false;
+            PrinterBase.TurnLandscapePaperForPrinter(printDoc, true);
         }
 
         private void printDoc_EndPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
             printing = false;
+            PrinterBase.TurnLandscapePaperForPrinter(printDoc, false);
             // Text output is saved only for the calendar, Gantt and resource views. The usage
             // views write none here.
             if (View == ProjectViews.CALENDAR_VIEW)

@@ -354,6 +354,23 @@ namespace DashBoard
             e.Graphics.Transform = new Matrix(0.72f, 0, 0, 0.72f, 0, 0);
         }
 
+        /// <summary>
+        /// Called as a job begins and ends. For a landscape job Mono turns the pages and asks CUPS
+        /// to turn them as well, which puts every page after the first sideways off the paper. A
+        /// printer job therefore goes out with page settings of the paper turned on its side, and
+        /// the document gets landscape ones back as the job ends.
+        /// </summary>
+        public static void TurnLandscapePaperForPrinter(PrintDocument doc, bool begin)
+        {
+            PageSettings page = doc.DefaultPageSettings;
+            if (Type.GetType("Mono.Runtime") == null || doc.PrintController.IsPreview
+                || (begin ? !page.Landscape : page.Landscape || page.PaperSize.Width < page.PaperSize.Height)) return;
+            page = (PageSettings)page.Clone();
+            page.PaperSize = new PaperSize(page.PaperSize.PaperName, page.PaperSize.Height, page.PaperSize.Width) { RawKind = page.PaperSize.RawKind };
+            page.Landscape = !begin;
+            doc.DefaultPageSettings = page;
+        }
+
         public virtual void LogPrintSettings()
         {
             string settings = "PrinterBase settings:" + Environment.NewLine;

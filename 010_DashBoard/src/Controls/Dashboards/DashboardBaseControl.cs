@@ -343,6 +343,7 @@ namespace DashBoard.Controls.Dashboards
 
 			printDoc = new PrintDocument();
 			printDoc.BeginPrint += new PrintEventHandler(printDoc_BeginPrint);
+			printDoc.EndPrint += (sender, e) => PrinterBase.TurnLandscapePaperForPrinter(printDoc, false);
 			printDoc.PrintPage += new PrintPageEventHandler(printDoc_PrintPage);
 			printDialog = new DashboardPrinterSetupDialog(printDoc);
 			printDialog.Title = Title;
@@ -380,6 +381,7 @@ namespace DashBoard.Controls.Dashboards
 		private void printDoc_BeginPrint(object sender, PrintEventArgs e)
 		{
 			printChartIndex = 0;
+			PrinterBase.TurnLandscapePaperForPrinter(printDoc, true);
 		}
 
 		/// <summary>
