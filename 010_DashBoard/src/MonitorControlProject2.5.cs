@@ -255,6 +255,7 @@ namespace DashBoard
 
         private void printDoc_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
+            PrinterBase.SetPrinterPageUnit(sender, e);
             if (View == ProjectViews.CALENDAR_VIEW)
             {
                 // PrintPage fires once per page, so the printer is built and its settings logged
@@ -341,11 +342,13 @@ namespace DashBoard
         private void printDoc_BeginPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
             printing = false;
+            PrinterBase.TurnLandscapePaperForPrinter(printDoc, true);
         }
 
         private void printDoc_EndPrint(object sender, System.Drawing.Printing.PrintEventArgs e)
         {
             printing = false;
+            PrinterBase.TurnLandscapePaperForPrinter(printDoc, false);
             // Text output is saved only for the calendar, Gantt and resource views. The usage
             // views write none here.
             if (View == ProjectViews.CALENDAR_VIEW)
