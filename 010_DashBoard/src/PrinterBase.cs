@@ -349,7 +349,7 @@ namespace DashBoard
         /// </summary>
         public static void SetPrinterPageUnit(object sender, PrintPageEventArgs e)
         {
-            if (Type.GetType("Mono.Runtime") == null || ((PrintDocument)sender).PrintController.IsPreview) return;
+            if (!CommonFunctions.IsRunningMono || ((PrintDocument)sender).PrintController.IsPreview) return;
             e.Graphics.PageUnit = GraphicsUnit.Point;
             e.Graphics.Transform = new Matrix(0.72f, 0, 0, 0.72f, 0, 0);
         }
@@ -363,7 +363,7 @@ namespace DashBoard
         public static void TurnLandscapePaperForPrinter(PrintDocument doc, bool begin)
         {
             PageSettings page = doc.DefaultPageSettings;
-            if (Type.GetType("Mono.Runtime") == null || doc.PrintController.IsPreview
+            if (!CommonFunctions.IsRunningMono || doc.PrintController.IsPreview
                 || (begin ? !page.Landscape : page.Landscape || page.PaperSize.Width < page.PaperSize.Height)) return;
             page = (PageSettings)page.Clone();
             page.PaperSize = new PaperSize(page.PaperSize.PaperName, page.PaperSize.Height, page.PaperSize.Width) { RawKind = page.PaperSize.RawKind };
