@@ -1854,7 +1854,8 @@ namespace ExplorerControlLibrary
             {
                 ListViewItem item = listView.Items.Add("New Folder");
                 item.ImageKey = CLOSED_FOLDER_ICON;
-                item.BeginEdit();
+                // The edit starts once the list has laid the new item out.
+                BeginInvoke(new MethodInvoker(item.BeginEdit));
             }
             else
             {

@@ -220,6 +220,7 @@ namespace DashBoard
             }
 
             if (!LicenseController.IsNoteVaultEnabled()) this.tabControl.TabPages.Remove(this.notevaultTabPage);
+            else if (!this.tabControl.TabPages.Contains(this.notevaultTabPage)) this.tabControl.TabPages.Add(this.notevaultTabPage);
             // Mono raises no SelectedIndexChanged when the selected page is removed.
             if (this.currentPage != this.tabControl.SelectedTab)
                 tabControl_SelectedIndexChanged(this, EventArgs.Empty);

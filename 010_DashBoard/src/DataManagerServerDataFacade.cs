@@ -797,7 +797,7 @@ namespace DashBoard
 
             if (refresh)
             {
-                RefreshServerData(ServerDataCache.ServerDataType.RESOURCE);
+                RefreshServerData(ServerDataCache.ServerDataType.PARTICIPANT);
             }
         }
 

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using ExplorerControlLibrary;
 using MileMex;
 
+using DashBoard.Controls.Dashboards;
 using DashBoard.net.liveprojectserver;
 
 namespace DashBoard
@@ -12,7 +13,8 @@ namespace DashBoard
     /// <summary>
     /// The explorer of the LiveProject server's files and folders: the logged-in user's server
     /// data shown in the explorer, and its actions (open in a viewer, add files and folders,
-    /// publish, overwrite, rename, delete) done through the server data facade.
+    /// publish, overwrite, rename, move, delete, properties, access rights, log) done through the
+    /// server data facade; server plans also go to the portfolio, are secured and have settings.
     /// </summary>
     public class LPSExplorerControl : ExplorerControl
     {
@@ -187,13 +189,109 @@ namespace DashBoard
             }
         }
 
-        protected override bool SupportAddToPortfolio { get { return false; } }
-        protected override bool SupportProperties { get { return false; } }
-        protected override bool SupportAccessRights { get { return false; } }
-        protected override bool SupportProjectSettings { get { return false; } }
-        protected override bool SupportSecureFile { get { return false; } }
-        protected override bool SupportVersioning { get { return false; } }
-        protected override bool SupportMove { get { return false; } }
+        /// <summary>
+        /// Files and folders dropped onto a folder move there.
+        /// </summary>
+        protected override void MoveResources(List<IExplorerResource> resources, IExplorerResource parentResource)
+        {
+            LPSResource parent = parentResource as LPSResource;
+            if (parent == null)
+                return;
+            foreach (IExplorerResource resource in resources)
+            {
+                LPSResource lpsResource = resource as LPSResource;
+                if (lpsResource == null || lpsResource.Equals(parent) || lpsResource.resource_data.parent_resource == parent.resource_data.resource_id)
+                    continue;
+                lpsResource.resource_data.parent_resource = parent.resource_data.resource_id;
+                serverDataFacade.UpdateResource(lpsResource);
+            }
+        }
+
+        protected override void ShowResourceLog(IExplorerResource resource)
+        {
+            if (resource is LPSResource)
+                using (ResourceLogDialog dialog = new ResourceLogDialog((LPSResource)resource))
+                    dialog.ShowDialog(this);
+        }
+
+        protected override void ShowResourceSettings(IExplorerResource resource)
+        {
+            if (resource is LPSResource)
+                using (ResourceSettingsDialog dialog = new ResourceSettingsDialog((LPSResource)resource))
+                    dialog.ShowDialog(this);
+        }
+
+        /// <summary>
+        /// The server plans go to the project portfolio, as the viewer's Add to Project Portfolio
+        /// adds its plan.
+        /// </summary>
+        protected override void AddToPortfolio(List<IExplorerResource> resources)
+        {
+            ProjectPortfolioDashboard portfolioDashboard = ProjectPortfolioDashboard.Instance;
+            foreach (IExplorerResource resource in resources)
+            {
+                LPSResource lpsResource = resource as LPSResource;
+                if (portfolioDashboard == null || lpsResource == null || !lpsResource.IsProjectType)
+                    continue;
+                DataManagerProject dmp = DataManagerProject.Creator(new ServerURL(lpsResource).ServerUrlDescriptor, UserAccountServer.CurrentUser);
+                if (!dmp.IsDataLoaded)
+                    dmp.InitializeAsync();
+                portfolioDashboard.AddSource(dmp);
+                DataManagerProject.Destructor(dmp);
+            }
+            DashboardOrganiserForm.Instance.ShowProjectPortfolio();
+        }
+
+        /// <summary>
+        /// The plan's file: the manager's own where it is, otherwise a copy of the server's.
+        /// </summary>
+        private static string GetLocalFile(LPSResource resource)
+        {
+            string file = resource.GetFileName();
+            if (file == null && !resource.Download(file = resource.GetTempFileName(true), true))
+                return null;
+            return file;
+        }
+
+        /// <summary>
+        /// The viewer's secure file wizard, for this server plan.
+        /// </summary>
+        protected override void CreateSecureFile(IExplorerResource resource)
+        {
+            LPSResource lpsResource = resource as LPSResource;
+            if (lpsResource == null || !FeatureController.IsAllowed(FeatureController.FeatureType.PREMIUM_FEATURE))
+                return;
+            using (SecureFileWizard form = new SecureFileWizard(lpsResource, GetLocalFile(lpsResource)))
+            {
+                form.ShowOpenViewer = false;
+                if (form.ShowDialog(this) == DialogResult.OK)
+                    RefreshData(false);
+            }
+        }
+
+        /// <summary>
+        /// The viewer's secure project settings, for this server secure plan; the changed secure
+        /// file is sent back to the server.
+        /// </summary>
+        protected override void SecureProjectSettings(IExplorerResource resource)
+        {
+            LPSResource lpsResource = resource as LPSResource;
+            if (lpsResource == null || !FeatureController.IsAllowed(FeatureController.FeatureType.PREMIUM_FEATURE))
+                return;
+            string filename = GetLocalFile(lpsResource);
+            ObraRo.SecureProjectFile secureProject = filename == null ? null : ObraRo.SecureFile.GetSecureFile(filename, false) as ObraRo.SecureProjectFile;
+            if (secureProject == null)
+            {
+                MelnoTia.LiveProject.UI.MessageBoxPlus.Show(this, "Unable to load secure file at " + filename + "." + Environment.NewLine + Environment.NewLine
+                    + "Error: " + ObraRo.SecureFile.ErrorMessage, "LiveProject", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            using (SecureFileSetupDialog sfsd = new SecureFileSetupDialog(secureProject, lpsResource, filename))
+            {
+                if (sfsd.ShowDialog(this) == DialogResult.OK)
+                    serverDataFacade.CopyResource(lpsResource, filename);
+            }
+        }
 
         protected override void Dispose(bool disposing)
         {

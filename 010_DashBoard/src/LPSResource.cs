@@ -334,14 +334,22 @@ namespace DashBoard
             SendMailToManager();
         }
 
+        /// <summary>
+        /// The name and the manager, saved through the server data facade.
+        /// </summary>
         public bool Edit(IExplorerResource parent, Image image)
         {
-            return false;
+            using (ResourcePropertiesDialog dialog = new ResourcePropertiesDialog(this))
+                return dialog.ShowDialog() == DialogResult.OK;
         }
 
+        /// <summary>
+        /// Which of the account's users take part, saved through the server data facade.
+        /// </summary>
         public bool EditAccessRights(IExplorerResource parent, Image image)
         {
-            return false;
+            using (ResourceAccessRightsDialog dialog = new ResourceAccessRightsDialog(this))
+                return dialog.ShowDialog() == DialogResult.OK;
         }
 
         /// <summary>

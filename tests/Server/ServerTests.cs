@@ -8,6 +8,7 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using System.Xml.Linq;
 using DashBoard;
 using DashBoard.net.liveprojectserver;
 using ExplorerControlLibrary;
@@ -38,6 +39,7 @@ namespace Tests.Server
         private string loginPassword;
         private int logins, loginsToAnswer = 1;
         private bool forgotPasswordShown;
+        private Action<Form> answer;
 
         public ServerTests()
         {
@@ -142,7 +144,9 @@ namespace Tests.Server
                 Form dialog = open;
                 dialog.BeginInvoke((MethodInvoker)delegate
                 {
-                    if (dialog is UserLoginToAccountDialog)
+                    if (answer != null && (dialog is ServerResourceDialog || dialog is SecureFileWizard))
+                        answer(dialog);
+                    else if (dialog is UserLoginToAccountDialog)
                     {
                         if (logins++ >= loginsToAnswer)
                         {
@@ -457,6 +461,289 @@ namespace Tests.Server
                 ListViewItem message = Find<ListView>(control, "messagesListView").Items.Cast<ListViewItem>().Single();
                 Assert.Contains("The packing is half done.", message.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
                 Assert.Contains("Mark Member", message.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+            }
+        }
+
+        private static readonly XNamespace Lps = "http://liveprojectserver.net/";
+
+        /// <summary>
+        /// What the server has stored of a kind (ServerResource, ServerParticipant), read from its data folder.
+        /// </summary>
+        private XElement[] Stored(string kind)
+        {
+            try { return XDocument.Load(Path.Combine(dir, "data", "store.xml")).Descendants(Lps + kind).ToArray(); }
+            catch (IOException) { return new XElement[0]; }
+        }
+
+        private static string Of(XElement stored, string name)
+        {
+            return (string)stored.Element(Lps + name);
+        }
+
+        private bool TakesPart(string resource, string user, bool manager)
+        {
+            return Stored("ServerParticipant").Any(p => Of(p, "resource_id") == resource && Of(p, "user_id") == user && (!manager || Of(p, "is_manager") == "true"));
+        }
+
+        /// <summary>
+        /// A new server file or folder in the folder Projects; a file holds a copy of the plan.
+        /// </summary>
+        private uint AddToServer(string name, RESOURCE_TYPES type)
+        {
+            LiveProjectServer owner = new LiveProjectServer(ServerUser("owner@example.com", "owner"));
+            LPSResource plan = new LPSResource(), added = new LPSResource();
+            plan.resource_data.resource_id = 11;
+            string file = Path.Combine(dir, name);
+            bool cancelled = false;
+            added.resource_data.resource_name = name;
+            added.resource_data.resource_type = type;
+            added.resource_data.parent_resource = 10;
+            added.resource_data.original_file_location = file;
+            List<LPSResource> list = new List<LPSResource> { added };
+            List<LPSReturnStatus> statuses;
+            Assert.True(owner.AddResources(ref list, out statuses).Success);
+            if (type == RESOURCE_TYPES.FILE)
+            {
+                Assert.True(owner.DownloadFile(plan, file, null, false, ref cancelled).Success);
+                Assert.True(owner.PublishFile(list[0], file, null, "Copied.", ref cancelled).Success);
+            }
+            return list[0].resource_data.resource_id;
+        }
+
+        private LPSExplorerControl Explorer()
+        {
+            LPSExplorerControl explorer = new LPSExplorerControl();
+            host.Controls.Add(explorer);
+            explorer.Activated();
+            TreeView tree = Find<TreeView>(explorer, "treeView");
+            WaitFor(() => tree.Nodes.Count == 1, 60);
+            tree.SelectedNode = tree.Nodes[0];
+            WaitFor(() => Find<ListView>(explorer, "listView").Items.Count > 0, 60);
+            // The server's answer to the explorer's first refresh lays the list out again.
+            DateTime settled = DateTime.Now.AddSeconds(3);
+            WaitFor(() => DateTime.Now > settled);
+            return explorer;
+        }
+
+        /// <summary>
+        /// The explorer's context menu on the named list items (none: on the folder selected in
+        /// the tree), and a click on one of its items.
+        /// </summary>
+        private void Menu(LPSExplorerControl explorer, string item, params string[] names)
+        {
+            ListView list = Find<ListView>(explorer, "listView");
+            WaitFor(() => names.All(n => list.Items.Cast<ListViewItem>().Any(i => i.Text == n)), 60);
+            foreach (ListViewItem i in list.Items)
+                i.Selected = names.Contains(i.Text);
+            ContextMenuStrip menu = Field<ContextMenuStrip>(explorer, "contextMenuStrip");
+            Control source = names.Length > 0 ? (Control)list : Find<TreeView>(explorer, "treeView");
+            // As a right click on the control opens it under Mono: the control first, then the menu
+            // (at the screen's top, where the whole menu fits).
+            typeof(ContextMenuStrip).GetMethod("SetSourceControl", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(menu, new object[] { source });
+            menu.Show(source, source.PointToClient(System.Drawing.Point.Empty));
+            ToolStripMenuItem menuItem = Field<ToolStripMenuItem>(explorer, item);
+            Assert.True(menuItem.Available, item);
+            menuItem.PerformClick();
+            menu.Close();
+        }
+
+        private static void OK(Form dialog)
+        {
+            dialog.Controls.OfType<Button>().First(b => b.Text == "OK" || b.Text == "Close").PerformClick();
+        }
+
+        [Fact]
+        public void PropertiesRenameAServerFileAndChangeItsManager()
+        {
+            LogInBehindTheCheck("owner@example.com", "owner");
+            LPSExplorerControl explorer = Explorer();
+            answer = dialog =>
+            {
+                Field<TextBox>(dialog, "nameTextBox").Text = "Office Move 2.xml";
+                ComboBox manager = Field<ComboBox>(dialog, "managerComboBox");
+                manager.SelectedItem = manager.Items.Cast<LPSUser>().Single(u => u.user_data.email == "member@example.com");
+                OK(dialog);
+            };
+            Menu(explorer, "propertiesToolStripMenuItem", "Office Move.xml");
+            WaitFor(() => Stored("ServerResource").Any(r => Of(r, "resource_id") == "11" && Of(r, "resource_name") == "Office Move 2.xml")
+                && TakesPart("11", "3", true) && !TakesPart("11", "2", true), 60);
+        }
+
+        [Fact]
+        public void AccessRightsGiveASecondUserAFolderAndTakeItAway()
+        {
+            LogInBehindTheCheck("owner@example.com", "owner");
+            LPSExplorerControl explorer = Explorer();
+            answer = dialog =>
+            {
+                CheckedListBox users = Field<CheckedListBox>(dialog, "usersListBox");
+                int member = users.Items.Cast<LPSUser>().ToList().FindIndex(u => u.user_data.email == "member@example.com");
+                users.SetItemChecked(member, !users.GetItemChecked(member));
+                OK(dialog);
+            };
+            Func<bool> inCache = () => UserAccountServer.Cache.Participants.Exists(p => p.participant_data.resource_id == 10 && p.participant_data.user_id == 3);
+            Menu(explorer, "accessRightsToolStripMenuItem");
+            WaitFor(() => TakesPart("10", "3", false) && inCache(), 60);
+
+            Menu(explorer, "accessRightsToolStripMenuItem");
+            WaitFor(() => !TakesPart("10", "3", false) && !inCache(), 60);
+            Assert.True(TakesPart("10", "2", true));
+        }
+
+        [Fact]
+        public void LogOfAFileListsItsPublishes()
+        {
+            LogInBehindTheCheck("owner@example.com", "owner");
+            string file = Path.Combine(dir, "plan.xml");
+            bool cancelled = false;
+            foreach (string message in new[] { "Dates moved.", "Boxes added." })
+            {
+                File.WriteAllText(file, message);
+                Assert.True(new LiveProjectServer().PublishFile(UserAccountServer.Cache.GetResource(11), file, null, message, ref cancelled).Success);
+            }
+            LPSExplorerControl explorer = Explorer();
+            string[] lines = null;
+            answer = dialog =>
+            {
+                System.Windows.Forms.Timer shown = new System.Windows.Forms.Timer { Interval = 100 };
+                shown.Tick += delegate
+                {
+                    ListView log = Field<ListView>(dialog, "logListView");
+                    if (log.Items.Count < 3) return;
+                    shown.Dispose();
+                    lines = log.Items.Cast<ListViewItem>().Select(i => i.Text + " " + i.SubItems[2].Text + " " + i.SubItems[3].Text).ToArray();
+                    OK(dialog);
+                };
+                shown.Start();
+            };
+            Menu(explorer, "showLogToolStripMenuItem", "Office Move.xml");
+            Assert.Equal(new[] { "1 Olivia Owner First version.", "2 Olivia Owner Dates moved.", "3 Olivia Owner Boxes added." }, lines);
+        }
+
+        [Fact]
+        public void FileDroppedOntoAFolderMovesThere()
+        {
+            string archive = AddToServer("Archive", RESOURCE_TYPES.WORKAREA).ToString();
+            LogInBehindTheCheck("owner@example.com", "owner");
+            LPSExplorerControl explorer = Explorer();
+            TreeView tree = Find<TreeView>(explorer, "treeView");
+            ListView list = Find<ListView>(explorer, "listView");
+            WaitFor(() => tree.Nodes[0].Nodes.Count == 1 && list.Items.Count == 2, 60);
+            tree.Nodes[0].Expand();
+            Application.DoEvents();
+
+            ListViewItem plan = list.Items.Cast<ListViewItem>().Single(i => i.Text == "Office Move.xml");
+            plan.Selected = true;
+            System.Drawing.Point over = tree.PointToScreen(new System.Drawing.Point(tree.Nodes[0].Nodes[0].Bounds.X + 5, tree.Nodes[0].Nodes[0].Bounds.Y + 5));
+            DragEventArgs drop = new DragEventArgs((IDataObject)Activator.CreateInstance(typeof(ExplorerControl).Assembly.GetType("ExplorerControlLibrary.ExplorerDataObject"),
+                new List<IExplorerResource> { (IExplorerResource)plan.Tag }), 0, over.X, over.Y, DragDropEffects.All, DragDropEffects.Move);
+            foreach (string handler in new[] { "OnDragOver", "OnDragDrop" })
+                typeof(ExplorerControl).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(DragEventArgs) }, null)
+                    .Invoke(explorer, new object[] { tree, drop });
+
+            WaitFor(() => Stored("ServerResource").Any(r => Of(r, "resource_id") == "11" && Of(r, "parent_resource") == archive), 60);
+        }
+
+        [Fact]
+        public void TwoServerPlansGoToThePortfolio()
+        {
+            AddToServer("Second Move.xml", RESOURCE_TYPES.FILE);
+            LogInBehindTheCheck("owner@example.com", "owner");
+            DashboardOrganiserForm form = new DashboardOrganiserForm();
+            form.Show();
+            try
+            {
+                LPSExplorerControl explorer = Explorer();
+                Menu(explorer, "addToPortfolioToolStripMenuItem", "Office Move.xml", "Second Move.xml");
+                List<DashBoard.Controls.Dashboards.IProjectDashboardSource> sources = null;
+                WaitFor(() => (sources = Field<List<DashBoard.Controls.Dashboards.IProjectDashboardSource>>(ProjectPortfolioDashboard(), "sources")) != null
+                    && sources.Count == 2 && sources.All(s => s.DMP.IsDataLoaded), 60);
+                Assert.Equal(new[] { "Office Move.xml", "Second Move.xml" }, sources.Select(s => s.DMP.GetServerResource().resource_data.resource_name).OrderBy(n => n));
+            }
+            finally
+            {
+                form.Dispose();
+            }
+        }
+
+        private static DashBoard.Controls.Dashboards.ProjectPortfolioDashboard ProjectPortfolioDashboard()
+        {
+            return DashBoard.Controls.Dashboards.ProjectPortfolioDashboard.Instance;
+        }
+
+        [Fact]
+        public void ServerPlanIsSecuredByTheViewersWizard()
+        {
+            DashBoard.Properties.Settings.Default.PremiumViewerTrialEnabled = true;
+            DashBoard.Properties.Settings.Default.PremiumViewerTrialExpirationDate = DateTime.Today;
+            LogInBehindTheCheck("owner@example.com", "owner");
+            LPSExplorerControl explorer = Explorer();
+            string secure = Path.Combine(dir, "Office Move.xml.lpsec");
+            answer = dialog =>
+            {
+                Field<TextBox>(dialog, "targetTextBox").Text = secure;
+                Field<TextBox>(dialog, "adminPasswordTextBox").Text = Field<TextBox>(dialog, "adminConfirmTextBox").Text = "admin";
+                Field<Button>(dialog, "finishButton").PerformClick();
+            };
+            Menu(explorer, "secureFileToolStripMenuItem", "Office Move.xml");
+            ObraRo.SecureProjectFile secured = (ObraRo.SecureProjectFile)ObraRo.SecureFile.GetSecureFile(secure, false);
+            Assert.Contains("Plan the move", System.Text.Encoding.UTF8.GetString(secured.GetFileData("admin")));
+        }
+
+        [Fact]
+        public void ServerPlanSettingsAreKeptForItsResource()
+        {
+            LogInBehindTheCheck("owner@example.com", "owner");
+            LPSExplorerControl explorer = Explorer();
+            answer = dialog =>
+            {
+                Field<CheckBox>(dialog, "commentRequiredCheckBox").Checked = true;
+                OK(dialog);
+            };
+            Menu(explorer, "projectSettingsToolStripMenuItem", "Office Move.xml");
+            Assert.True(ProjectSettingsProvider.Instance.LoadSettings(11).CommentRequired);
+        }
+
+        [Fact]
+        public void MessagesTabComesWithTheLoginInTheRunningWindow()
+        {
+            LogInBehindTheCheck("owner@example.com", "owner");
+            using (DashboardOrganiserForm form = new DashboardOrganiserForm())
+            {
+                form.Show();
+                TabControl tabs = (TabControl)typeof(DashboardOrganiserForm).GetField("tabControl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                Func<bool> messages = () => tabs.TabPages.Cast<TabPage>().Any(t => t.Text == "Messages");
+                Assert.False(messages());
+
+                // The login a collaboration licence lets through.
+                UserAccountServer.Cache.License = new ServerLicense();
+                UserAccountServer.Cache.AccountType = ACCOUNT_TYPES.PROFESSIONAL;
+                ((Delegate)typeof(AccountLogin).GetField("LoginEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null)).DynamicInvoke();
+                Assert.True(messages());
+            }
+        }
+
+        [Fact]
+        public void NewFolderTakesTheTypedName()
+        {
+            LogInBehindTheCheck("owner@example.com", "owner");
+            LPSExplorerControl explorer = Explorer();
+            Field<ToolStripButton>(explorer, "createNewFolderToolStripButton").PerformClick();
+            ListView list = Find<ListView>(explorer, "listView");
+            Func<TextBox> editor = () => Descendants(list).OfType<TextBox>().FirstOrDefault(t => t.Visible);
+            WaitFor(() => editor() != null);
+            editor().Text = "Budgets";
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor(), new object[] { new KeyEventArgs(Keys.Return) });
+            WaitFor(() => Stored("ServerResource").Any(r => Of(r, "resource_name") == "Budgets" && Of(r, "parent_resource") == "10"), 60);
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                yield return child;
+                foreach (Control grandChild in Descendants(child))
+                    yield return grandChild;
             }
         }
     }
