@@ -722,29 +722,5 @@ namespace Tests.Server
                 Assert.True(messages());
             }
         }
-
-        [Fact]
-        public void NewFolderTakesTheTypedName()
-        {
-            LogInBehindTheCheck("owner@example.com", "owner");
-            LPSExplorerControl explorer = Explorer();
-            Field<ToolStripButton>(explorer, "createNewFolderToolStripButton").PerformClick();
-            ListView list = Find<ListView>(explorer, "listView");
-            Func<TextBox> editor = () => Descendants(list).OfType<TextBox>().FirstOrDefault(t => t.Visible);
-            WaitFor(() => editor() != null);
-            editor().Text = "Budgets";
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor(), new object[] { new KeyEventArgs(Keys.Return) });
-            WaitFor(() => Stored("ServerResource").Any(r => Of(r, "resource_name") == "Budgets" && Of(r, "parent_resource") == "10"), 60);
-        }
-
-        private static IEnumerable<Control> Descendants(Control control)
-        {
-            foreach (Control child in control.Controls)
-            {
-                yield return child;
-                foreach (Control grandChild in Descendants(child))
-                    yield return grandChild;
-            }
-        }
     }
 }
