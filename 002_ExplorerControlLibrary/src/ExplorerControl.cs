@@ -1854,8 +1854,9 @@ namespace ExplorerControlLibrary
             {
                 ListViewItem item = listView.Items.Add("New Folder");
                 item.ImageKey = CLOSED_FOLDER_ICON;
-                // The edit starts once the list has laid the new item out.
-                BeginInvoke(new MethodInvoker(item.BeginEdit));
+                // The edit starts once the list has laid the new item out, in the focused list, so
+                // that its edit box keeps the focus (under Mono a lost focus ends the edit).
+                BeginInvoke(new MethodInvoker(delegate { listView.Focus(); item.BeginEdit(); }));
             }
             else
             {
