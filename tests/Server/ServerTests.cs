@@ -630,6 +630,22 @@ namespace Tests.Server
         }
 
         [Fact]
+        public void NewFolderIsCreatedUnderTheNameTypedInTheList()
+        {
+            LogInBehindTheCheck("owner@example.com", "owner");
+            LPSExplorerControl explorer = Explorer();
+            Field<ToolStripButton>(explorer, "createNewFolderToolStripButton").PerformClick();
+            object items = Field<object>(Find<ListView>(explorer, "listView"), "item_control");
+            TextBox edit = null;
+            WaitFor(() => (edit = Field<TextBox>(items, "edit_text_box")) != null && edit.Visible, 60);
+
+            // The name typed into the list's edit box, ended with Enter.
+            edit.Text = "Archive";
+            typeof(TextBox).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { new KeyEventArgs(Keys.Enter) });
+            WaitFor(() => Stored("ServerResource").Any(r => Of(r, "resource_name") == "Archive" && Of(r, "parent_resource") == "10"), 60);
+        }
+
+        [Fact]
         public void TwoServerPlansGoToThePortfolio()
         {
             AddToServer("Second Move.xml", RESOURCE_TYPES.FILE);
