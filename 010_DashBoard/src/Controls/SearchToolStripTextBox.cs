@@ -71,8 +71,8 @@ namespace DashBoard.Controls
         protected override void Dispose(bool disposing)
         {
             // The guard lets repeated Dispose calls unhook only once, while base.Dispose still
-            // runs every time.
-            if (!IsDisposed)
+            // runs every time; the finalizer's call (not disposing) leaves the hosted control alone.
+            if (disposing && !IsDisposed)
             {
                 SearchEvent = null;
                 UnhookSystemEventUserPreferenceChangedEvent.UnhookObject(Control);
