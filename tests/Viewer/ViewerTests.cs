@@ -173,11 +173,9 @@ namespace Tests.Viewer
             WaitFor(() => reopened.IsMonitorReady);
         }
 
-        [Fact]
-        public void OpenViewersAreRestoredAtTheNextStart()
+        // Stores the open viewers as an exit does, closes them and restores them in a new controller.
+        private void StoreExitAndRestore(int restoreCount)
         {
-            MonitorContainer viewer = Open("tiny.xml");
-            viewer.Detach();
             ArrayList record = new ArrayList();
             typeof(DashboardController).GetMethod("Store_DashBoardController", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(controller, new object[] { record, false });
             controller.CloseMonitors(true, false);
@@ -185,7 +183,15 @@ namespace Tests.Viewer
             DashboardController next = new DashboardController();
             typeof(DashboardController).GetField("Organizer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(next, form);
             form.RegisterController(next);
-            typeof(DashboardController).GetMethod("Restore_DashBoardController", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(next, new object[] { record, -1 });
+            typeof(DashboardController).GetMethod("Restore_DashBoardController", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(next, new object[] { record, restoreCount });
+        }
+
+        [Fact]
+        public void OpenViewersAreRestoredAtTheNextStart()
+        {
+            MonitorContainer viewer = Open("tiny.xml");
+            viewer.Detach();
+            StoreExitAndRestore(-1);
 
             MonitorContainer restored = DashboardController.GetMonitorList().Single();
             Assert.Equal(new[] { Path.Combine(folder, "tiny.xml") }, ((MonitorControlProjectBase)restored.Monitor).FileNames);
@@ -200,14 +206,7 @@ namespace Tests.Viewer
         {
             Open("a.xml");
             Open("b.xml").Detach();
-            ArrayList record = new ArrayList();
-            typeof(DashboardController).GetMethod("Store_DashBoardController", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(controller, new object[] { record, false });
-            controller.CloseMonitors(true, false);
-
-            DashboardController next = new DashboardController();
-            typeof(DashboardController).GetField("Organizer", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(next, form);
-            form.RegisterController(next);
-            typeof(DashboardController).GetMethod("Restore_DashBoardController", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(next, new object[] { record, 1 });
+            StoreExitAndRestore(1);
 
             MonitorContainer restored = DashboardController.GetMonitorList().Single();
             Assert.Equal(new[] { Path.Combine(folder, "a.xml") }, ((MonitorControlProjectBase)restored.Monitor).FileNames);
