@@ -619,14 +619,39 @@ namespace Tests.Server
 
             ListViewItem plan = list.Items.Cast<ListViewItem>().Single(i => i.Text == "Office Move.xml");
             plan.Selected = true;
-            System.Drawing.Point over = tree.PointToScreen(new System.Drawing.Point(tree.Nodes[0].Nodes[0].Bounds.X + 5, tree.Nodes[0].Nodes[0].Bounds.Y + 5));
-            DragEventArgs drop = new DragEventArgs((IDataObject)Activator.CreateInstance(typeof(ExplorerControl).Assembly.GetType("ExplorerControlLibrary.ExplorerDataObject"),
-                new List<IExplorerResource> { (IExplorerResource)plan.Tag }), 0, over.X, over.Y, DragDropEffects.All, DragDropEffects.Move);
-            foreach (string handler in new[] { "OnDragOver", "OnDragDrop" })
-                typeof(ExplorerControl).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(DragEventArgs) }, null)
-                    .Invoke(explorer, new object[] { tree, drop });
+            Drop(explorer, (IExplorerResource)plan.Tag, tree.Nodes[0].Nodes[0]);
 
             WaitFor(() => Stored("ServerResource").Any(r => Of(r, "resource_id") == "11" && Of(r, "parent_resource") == archive), 60);
+        }
+
+        /// <summary>
+        /// The resource dragged over the tree node and dropped there, as a move.
+        /// </summary>
+        private static void Drop(LPSExplorerControl explorer, IExplorerResource resource, TreeNode node)
+        {
+            System.Drawing.Point over = node.TreeView.PointToScreen(new System.Drawing.Point(node.Bounds.X + 5, node.Bounds.Y + 5));
+            DragEventArgs drop = new DragEventArgs((IDataObject)Activator.CreateInstance(typeof(ExplorerControl).Assembly.GetType("ExplorerControlLibrary.ExplorerDataObject"),
+                new List<IExplorerResource> { resource }), 0, over.X, over.Y, DragDropEffects.All, DragDropEffects.Move);
+            foreach (string handler in new[] { "OnDragOver", "OnDragDrop" })
+                typeof(ExplorerControl).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic, null, new[] { typeof(object), typeof(DragEventArgs) }, null)
+                    .Invoke(explorer, new object[] { node.TreeView, drop });
+        }
+
+        [Fact]
+        public void FolderDroppedOntoItsSubfolderIsRefusedAndTheTreeStays()
+        {
+            AddToServer("Archive", RESOURCE_TYPES.WORKAREA);
+            LogInBehindTheCheck("owner@example.com", "owner");
+            LPSExplorerControl explorer = Explorer();
+            TreeView tree = Find<TreeView>(explorer, "treeView");
+            WaitFor(() => tree.Nodes[0].Nodes.Count == 1, 60);
+            tree.Nodes[0].Expand();
+            Application.DoEvents();
+
+            Drop(explorer, (IExplorerResource)tree.Nodes[0].Tag, tree.Nodes[0].Nodes[0]);
+
+            WaitFor(() => messages.Contains("Projects cannot be moved into itself or one of its subfolders.") && UserAccountServer.Cache.GetResource(10).resource_data.parent_resource == 0, 60);
+            WaitFor(() => tree.Nodes.Count == 1 && tree.Nodes[0].Text == "Projects" && tree.Nodes[0].Nodes.Count == 1 && tree.Nodes[0].Nodes[0].Text == "Archive", 60);
         }
 
         [Fact]

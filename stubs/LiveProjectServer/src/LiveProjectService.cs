@@ -484,6 +484,8 @@ namespace LiveProjectServerStandIn
             if (!CanManage(r.resource_id)) return Error(STATUS_TYPES.ACCESS_DENIED, "Only the manager may change " + r.resource_name + ".");
             if (updatedResource.parent_resource != r.parent_resource && store.FindResource(updatedResource.parent_resource) == null)
                 return Error(STATUS_TYPES.RECORD_NOT_FOUND, "The folder does not exist.");
+            if (updatedResource.parent_resource != r.parent_resource && (updatedResource.parent_resource == r.resource_id || store.Descendants(r).Exists(d => d.resource_id == updatedResource.parent_resource)))
+                return Error(STATUS_TYPES.GENERAL_ERROR, r.resource_name + " cannot be moved into itself or one of its subfolders.");
             r.resource_name = updatedResource.resource_name;
             r.parent_resource = updatedResource.parent_resource;
             r.original_file_location = updatedResource.original_file_location;
