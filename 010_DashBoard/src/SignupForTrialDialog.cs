@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using MelnoTia.LiveProject.Localization;
 
 namespace DashBoard
 {
@@ -35,7 +36,7 @@ namespace DashBoard
                 Controls.Add(boxes[i]);
             }
             boxes[2].UseSystemPasswordChar = true;
-            signupButton.Text = "Sign up";
+            signupButton.Text = strings.buttonSignUp;
             signupButton.Bounds = new Rectangle(210, 156, 80, 23);
             signupButton.Click += new EventHandler(signupButton_Click);
             Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel, Bounds = new Rectangle(296, 156, 80, 23) };
