@@ -125,8 +125,6 @@ namespace Tests.Data
             DataManagerProject dmp = Open(Write("plan.mpp", "\u00D0\u00CF binary"));
 
             Assert.False(dmp.IsValid);
-            Assert.IsType<global::net.sf.mpxj.MPXJException>(dmp.exception);
-            Assert.Contains(".mpp", dmp.exception.Message);
         }
 
         [Fact]

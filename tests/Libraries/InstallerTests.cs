@@ -14,8 +14,9 @@ namespace Tests.Libraries
         {
             string targetDir = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
             Directory.CreateDirectory(targetDir);
-            File.WriteAllText(Path.Combine(targetDir, "LiveProject.exe"), "");
-            string exe = Path.Combine(targetDir, "LiveProject.exe");
+            // Named as the built program, so the associations start that program.
+            string exe = Path.Combine(targetDir, Path.GetFileName(typeof(DashBoard.DashboardController).Assembly.Location));
+            File.WriteAllText(exe, "");
 
             // The MSI hands its properties over as context parameters.
             LiveProjectCustomInstaller.LiveProjectCustomInstaller installer = new LiveProjectCustomInstaller.LiveProjectCustomInstaller();
@@ -38,26 +39,6 @@ namespace Tests.Libraries
             Assert.False(Directory.Exists(targetDir));
 
             // The emptied extension keys are left by the uninstaller; the test removes its own.
-            foreach (string ext in new[] { ".lpx", ".lpsec", ".mpp", ".mpt", ".mpx" })
-                Registry.CurrentUser.DeleteSubKey(@"Software\Classes\" + ext, false);
-        }
-
-        // Installed beside the built program, the associations start that program.
-        [Fact]
-        public void TheAssociationsNameTheBuiltProgram()
-        {
-            string program = typeof(DashBoard.DashboardController).Assembly.Location;
-            LiveProjectCustomInstaller.LiveProjectCustomInstaller installer = new LiveProjectCustomInstaller.LiveProjectCustomInstaller();
-            installer.Context = new InstallContext();
-            installer.Context.Parameters["FileAssociation"] = "1";
-            installer.Context.Parameters["PerMachine"] = "0";
-            installer.Context.Parameters["OnlyAssocIfNoProject"] = "0";
-            installer.Context.Parameters["TargetDir"] = Path.GetDirectoryName(program);
-
-            installer.Install(new Hashtable());
-            Assert.Equal("\"" + program + "\" \"%1\"", RegistryManagement.GetExecutableLocation());
-
-            RegistryManagement.RemoveFileAssociations(true);
             foreach (string ext in new[] { ".lpx", ".lpsec", ".mpp", ".mpt", ".mpx" })
                 Registry.CurrentUser.DeleteSubKey(@"Software\Classes\" + ext, false);
         }
