@@ -22,7 +22,7 @@ namespace Tests.Gantt
     [Collection("DashBoard settings")]
     public class GanttTests : IDisposable
     {
-        // Pack (5-8 Mar, done) -> Move (11-15 Mar, half done) -> Unpack (18-22 Mar) -> Moved in (milestone, 22 Mar); 25 Mar a holiday.
+        // Pack (5-8 Mar, done) -> Move (11-15 Mar, 60 % done) -> Unpack (18-22 Mar) -> Moved in (milestone, 22 Mar); 25 Mar a holiday.
         private const string Plan = @"<?xml version=""1.0""?>
 <Project xmlns=""http://schemas.microsoft.com/project"">
  <Title>Move</Title><CalendarUID>1</CalendarUID><MinutesPerDay>480</MinutesPerDay><MinutesPerWeek>2400</MinutesPerWeek><DaysPerMonth>20</DaysPerMonth>
@@ -35,7 +35,7 @@ namespace Tests.Gantt
  <Tasks>
   <Task><UID>0</UID><ID>0</ID><Name>Move</Name><OutlineLevel>0</OutlineLevel><Summary>1</Summary><Start>2024-03-05T08:00:00</Start><Finish>2024-03-22T17:00:00</Finish></Task>
   <Task><UID>1</UID><ID>1</ID><Name>Pack</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-05T08:00:00</Start><Finish>2024-03-08T17:00:00</Finish><Duration>PT32H0M0S</Duration><PercentComplete>100</PercentComplete><ActualStart>2024-03-05T08:00:00</ActualStart><ActualFinish>2024-03-08T17:00:00</ActualFinish></Task>
-  <Task><UID>2</UID><ID>2</ID><Name>Move</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-11T08:00:00</Start><Finish>2024-03-15T17:00:00</Finish><Duration>PT40H0M0S</Duration><PercentComplete>50</PercentComplete><ActualStart>2024-03-11T08:00:00</ActualStart><PredecessorLink><PredecessorUID>1</PredecessorUID><Type>1</Type></PredecessorLink></Task>
+  <Task><UID>2</UID><ID>2</ID><Name>Move</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-11T08:00:00</Start><Finish>2024-03-15T17:00:00</Finish><Duration>PT40H0M0S</Duration><PercentComplete>60</PercentComplete><ActualStart>2024-03-11T08:00:00</ActualStart><PredecessorLink><PredecessorUID>1</PredecessorUID><Type>1</Type></PredecessorLink></Task>
   <Task><UID>3</UID><ID>3</ID><Name>Unpack</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-18T08:00:00</Start><Finish>2024-03-22T17:00:00</Finish><Duration>PT40H0M0S</Duration><PredecessorLink><PredecessorUID>2</PredecessorUID><Type>1</Type></PredecessorLink></Task>
   <Task><UID>4</UID><ID>4</ID><Name>Moved in</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-22T17:00:00</Start><Finish>2024-03-22T17:00:00</Finish><Duration>PT0H0M0S</Duration><Milestone>1</Milestone><PredecessorLink><PredecessorUID>3</PredecessorUID><Type>1</Type></PredecessorLink></Task>
  </Tasks>
@@ -187,8 +187,8 @@ namespace Tests.Gantt
         [Fact]
         public void ProgressIsDrawnOverTheDonePartOfEachBar()
         {
-            // Half of Move's 40 hours from 11 March: done through the middle of 13 March.
-            Assert.Equal(new DateTime(2024, 3, 13, 13, 0, 0), Task("Move").GetPercentDateComplete());
+            // 60 % of Move's 40 hours from 11 March: done through the end of 13 March, not the start of the 14th.
+            Assert.Equal(new DateTime(2024, 3, 13, 17, 0, 0), Task("Move").GetPercentDateComplete());
             Assert.Equal(new DateTime(2024, 3, 8, 17, 0, 0), Task("Pack").GetPercentDateComplete());
             IGantt source = monitor;
             using (Bitmap page = Printed())
@@ -202,7 +202,7 @@ namespace Tests.Gantt
                         .Any(c => c.R == c.G && c.G == c.B && c.GetBrightness() < 0.5f);
                 };
                 Assert.True(progress("Pack", 7));
-                Assert.True(progress("Move", 12));
+                Assert.True(progress("Move", 13));
                 Assert.False(progress("Move", 14));
             }
         }

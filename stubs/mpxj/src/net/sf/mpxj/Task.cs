@@ -238,7 +238,7 @@ namespace net.sf.mpxj
             if (percent >= 100) return getActualFinish();
             ProjectCalendar cal = calendar ?? parentFile.getCalendar();
             if (getActualStart() == null || getDuration() == null || cal == null) return null;
-            return cal.getDate(getActualStart(), Duration.getInstance(getDuration().getDuration() * percent / 100, getDuration().getUnits()), true);
+            return cal.getDate(getActualStart(), Duration.getInstance(getDuration().getDuration() * percent / 100, getDuration().getUnits()), false);
         }
         public Number getPercentageWorkComplete() { return Num(TaskField.PERCENT_WORK_COMPLETE); }
         public void setPercentageWorkComplete(Number value) { set(TaskField.PERCENT_WORK_COMPLETE, value); }
