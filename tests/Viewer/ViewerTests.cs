@@ -29,7 +29,7 @@ namespace Tests.Viewer
   <Task><UID>0</UID><ID>0</ID><Name>Tiny</Name><OutlineLevel>0</OutlineLevel><Summary>1</Summary><Start>2024-03-04T08:00:00</Start><Finish>2024-03-08T17:00:00</Finish></Task>
   <Task><UID>1</UID><ID>1</ID><Name>Phase</Name><OutlineLevel>1</OutlineLevel><Summary>1</Summary><Start>2024-03-04T08:00:00</Start><Finish>2024-03-08T17:00:00</Finish></Task>
   <Task><UID>2</UID><ID>2</ID><Name>Design</Name><OutlineLevel>2</OutlineLevel><Start>2024-03-04T08:00:00</Start><Finish>2024-03-05T17:00:00</Finish><Duration>PT16H0M0S</Duration><PercentComplete>50</PercentComplete></Task>
-  <Task><UID>3</UID><ID>3</ID><Name>Build</Name><OutlineLevel>2</OutlineLevel><Start>2024-03-06T08:00:00</Start><Finish>2024-03-08T17:00:00</Finish><Duration>PT24H0M0S</Duration></Task>
+  <Task><UID>3</UID><ID>3</ID><Name>Build</Name><OutlineLevel>2</OutlineLevel><Start>2024-03-06T08:00:00</Start><Finish>2024-03-08T17:00:00</Finish><Duration>PT24H0M0S</Duration><Hyperlink>Site</Hyperlink><HyperlinkAddress>https://www.example.com/build</HyperlinkAddress></Task>
  </Tasks>
  <Resources><Resource><UID>1</UID><ID>1</ID><Name>Ann</Name><MaxUnits>1.00</MaxUnits></Resource></Resources>
  <Assignments><Assignment><UID>1</UID><TaskUID>2</TaskUID><ResourceUID>1</ResourceUID><Units>1</Units><Work>PT16H0M0S</Work></Assignment></Assignments>
@@ -363,6 +363,32 @@ namespace Tests.Viewer
                 Assert.Equal(statusHidden, Field<SplitContainer>(copy, "monitorSplitContainer").Panel1Collapsed);
                 Assert.Equal(treeHidden, Field<SplitContainer>(copy, "treeSplitContainer").Panel1Collapsed);
                 Assert.False(treeHidden);
+            }
+        }
+
+        // Under Mono a hyperlink cell's address reaches xdg-open, here one on PATH that records its argument.
+        [Fact]
+        public void AClickOnAHyperlinkCellOpensItsAddress()
+        {
+            string log = Path.Combine(folder, "xdg.log");
+            File.WriteAllText(Path.Combine(folder, "xdg-open"), "#!/bin/sh\necho \"$1\" >> '" + log + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + Path.Combine(folder, "xdg-open") + "\"").WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
+            try
+            {
+                MonitorContainer viewer = Open("tiny.xml");
+                Field<ToolStripDropDownItem>(viewer.Monitor, "tasksButton").DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Hyperlink").PerformClick();
+                QuickDataGridViewProjectControl grid = Field<QuickDataGridViewProjectControl>(viewer.Monitor, "QDV");
+                DataGridViewCellEventArgs click = new DataGridViewCellEventArgs(grid.Columns["TaskHyperlink"].Index, grid.GetRowIndex(grid.GetAllTasks().Single(t => t.TaskName == "Build")));
+                typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { click });
+
+                WaitFor(() => File.Exists(log) && File.ReadAllText(log).EndsWith("\n"));
+                Assert.Equal("https://www.example.com/build", File.ReadAllText(log).Trim());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
             }
         }
     }
