@@ -57,6 +57,8 @@ namespace DashBoard
             CancelButton = cancelButton;
             ClientSize = new Size(484, 371);
             Controls.AddRange(new Control[] { nameLabel, nameTextBox, enabledCheckBox, settingsPanel, conditionsGroupBox, okButton, cancelButton });
+            // Widened after the anchored controls are in: the conditions box grows to hold a whole condition row.
+            ClientSize = new Size(770, 371);
             MinimizeBox = false;
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;

@@ -305,7 +305,10 @@ namespace Tests.Viewer
                 AlarmConditionsControl conditions = Field<AlarmConditionsControl>(dialog, "conditionsControl");
                 Field<Button>(conditions, "newConditionButton").PerformClick();
                 AlarmConditionControl condition = Field<TableLayoutPanel>(conditions, "conditionFieldsTableLayoutPanel").Controls.OfType<AlarmConditionControl>().Single();
-                Field<NumericUpDownPlus>(condition, "valueNumericUpDownPlus").Value = 50;
+                NumericUpDownPlus value = Field<NumericUpDownPlus>(condition, "valueNumericUpDownPlus");
+                // The dialog opens wide enough for a whole condition row: the Value box is not squeezed out of sight.
+                Assert.True(value.Width >= Field<ComboBox>(condition, "fieldComboBox").Width);
+                value.Value = 50;
                 dialog.AcceptButton.PerformClick();
             }
             // The first field offered is % Complete, compared with "equals".
