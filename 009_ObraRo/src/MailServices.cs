@@ -53,7 +53,16 @@ namespace ObraRo
                     }
                 }
 
-                smtpClient.Send(mailMessage);
+                try
+                {
+                    smtpClient.Send(mailMessage);
+                }
+                finally
+                {
+                    // Closes the attachments' files, sent or not: under Mono disposing the
+                    // message would not close them.
+                    mailMessage.Attachments.Dispose();
+                }
 
                 // Error holds the most recent outcome: null after a success, or the exception
                 // after a failure.
