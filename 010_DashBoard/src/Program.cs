@@ -159,6 +159,8 @@ namespace DashBoard
             ExceptionHandler.AppSettings.EmailTo = Properties.Settings.Default.UnhandledExceptionEmailTo;
             ExceptionHandler.AppSettings.EmailFrom = Properties.Settings.Default.UnhandledExceptionEmailFrom;
             ExceptionHandler.AppSettings.ContactInfo = Properties.Settings.Default.UnhandledExceptionContactInfo;
+            ExceptionHandler.AppSettings.SmtpHost = Properties.Settings.Default.SmtpHost;
+            ExceptionHandler.AppSettings.SmtpPort = Properties.Settings.Default.SmtpPort;
             UnhandledExceptionManager.EmailScreenshot = Properties.Settings.Default.UnhandledExceptionEmailScreenshot;
             UnhandledExceptionManager.TakeScreenshot = Properties.Settings.Default.UnhandledExceptionTakeScreenshot;
             UnhandledExceptionManager.SendEmail = Properties.Settings.Default.UnhandledExceptionSendEmail;

@@ -158,7 +158,7 @@ namespace ExceptionHandler
         }
 
         /// <summary>
-        /// Sends through the SMTP server of the program's configuration (system.net/mailSettings).
+        /// Sends through the mail server at AppSettings.SmtpHost and SmtpPort, without SSL or login.
         /// </summary>
         private static void SendReport(string report, string screenshot)
         {
@@ -170,7 +170,7 @@ namespace ExceptionHandler
                     mail.Body = report;
                     if (screenshot != null)
                         mail.Attachments.Add(new Attachment(screenshot));
-                    new SmtpClient().Send(mail);
+                    new SmtpClient(AppSettings.SmtpHost, AppSettings.SmtpPort).Send(mail);
                 }
             }
             catch (Exception e)
