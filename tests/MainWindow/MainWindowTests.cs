@@ -1,7 +1,14 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Security.Authentication;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using DashBoard;
@@ -241,6 +248,137 @@ namespace Tests.MainWindow
             {
                 File.Delete(plan);
             }
+        }
+
+        /// <summary>
+        /// A self-signed certificate for localhost (RSA, PKCS#12 without a password) for the test's mail server.
+        /// </summary>
+        const string TestCertificate = @"
+            MIIF1wIBAzCCBY0GCSqGSIb3DQEHAaCCBX4EggV6MIIFdjCCAnUGCSqGSIb3DQEHAaCCAmYEggJiMIICXjCCAloGCyqGSIb3DQEM
+            CgEDoIICIjCCAh4GCiqGSIb3DQEJFgGgggIOBIICCjCCAgYwggFvoAMCAQICFGm1WLt+kBqF/T9audmvGUuleNUrMA0GCSqGSIb3
+            DQEBCwUAMBQxEjAQBgNVBAMMCWxvY2FsaG9zdDAgFw0yNjEyMTQxMDA0MDJaGA8yMTI2MTEyMDEwMDQwMlowFDESMBAGA1UEAwwJ
+            bG9jYWxob3N0MIGfMA0GCSqGSIb3DQEBAQUAA4GNADCBiQKBgQDAtnuGQHzk88HdfRzx81b6pG76xfw0hYTykDGDccn5ssbcssaU
+            xMhP9bm3ifTl3wl6nnv5E1z9etXQTsKV33mbT4xTe6jHkmYEfi+dadK53+lDg0A6PPZKU86pGfUqjtSosO/1NTIYBlZ1m2JURgNw
+            l7YuoKfKBSNNhk4cfBxhxQIDAQABo1MwUTAdBgNVHQ4EFgQUTUlFnj2iU1yr/0FLPzXtZkIYhvYwHwYDVR0jBBgwFoAUTUlFnj2i
+            U1yr/0FLPzXtZkIYhvYwDwYDVR0TAQH/BAUwAwEB/zANBgkqhkiG9w0BAQsFAAOBgQCVx6EpCO4qOsTmGEcfaxXDeIcQhYZq1AeN
+            j5sGj0kG9gaPul6chla1Uv+tdg7zJRLvv5UOUVFjdU9wus5V6cQq6ZQ9WP2ijbMwPOh5TiqQYZFHfx3NXMuQ/ACLJrr1298ib2Tb
+            XWi7Ve+2HQWBuW0zhU7HobiDzVmdwn9WHHYm+jElMCMGCSqGSIb3DQEJFTEWBBQWeLQxrbTPH+BBy+62kQovLjrKRTCCAvkGCSqG
+            SIb3DQEHAaCCAuoEggLmMIIC4jCCAt4GCyqGSIb3DQEMCgECoIICpjCCAqIwHAYKKoZIhvcNAQwBAzAOBAgc4XbBKMFBNwICCAAE
+            ggKA64qyhMWxmjIv5GTm+2aFRFdLhCz9aD+vMHR/+s3OWzcCDHmfx6khJZqehknoAhW0/tMxVloForCNk0aoxofDLZGZxZlQBbIj
+            WbgaPoXXJHKudQcR8hSIZcCPlZlHTtqS3PIFpMZ369XhPFgeIuPhi7uE3CfXPFoqjziFOTVKwtSaDreBaA/9pBE2XOox2ylYOp6M
+            WkVzeTEO3JXS8CtcFKK0uOIk/YJyUeichbQ3fvkl1wJKivk9f3+DZhLilvthtYxPlAr38OSewzJuiNOQO8afPA+oZ2a7+xjYGnv+
+            uyilZn+lCboIEzytZd5RwzQtMDtycm2hxBr4CRgSemHUQle+DnyW+t4BbAK9WquppQRt2ZVUI+yQud7DYtgxVx9ocTEQf8EYoSjr
+            8h+LJG0BfD8Ws4RRZtI1hsEvYwlmxeLKQY6rVHfjcLPJ47E5O9Gd8OAJaj5P95fOP5H+ZBUxU90SsmEpLJ9Qj1PcmX/TxtOCrAny
+            M9hqNJ75TcsPGg+J+8++6CtYBVecqm+ndwkVMflIcisYnIdDWhZpHtfWTnf36B2FItNJ2F7ERZtXrNND2gfBtS3KlsrWKNfimMFT
+            7hcGDEGPwZAR1fApVUN/BeVelPyq/ZxXxh4Us+vBJiwzYqPVDKPg3nweLNzyQCfP8uRIdIqqOKNPOn651a32UJpDHIoRKVnT8S+k
+            +YeLPo/27WtbBF0H5GkdBU6pdsq5zszubsK8qWWs58o+D6CRMyIduqZTH9P3Oj1K188N39DwhgWX5WdN0j39deNKyG+I4dYmZfHl
+            tB5x6ezFG4PyC92aO/psFo3GWZPGelQO7vWbetEc5c8MTpmFD4+mg1FILzElMCMGCSqGSIb3DQEJFTEWBBQWeLQxrbTPH+BBy+62
+            kQovLjrKRTBBMDEwDQYJYIZIAWUDBAIBBQAEIP/xBKXqWS5PPn8SQsVQKPR5IrAoi8GF8hvIXk7leyVOBAgPeKS+Zg+WrgICCAA=";
+
+        /// <summary>
+        /// One session of the test's mail server: STARTTLS over TLS 1.0 (all Mono's SmtpClient speaks), no
+        /// login; keeps the message's text.
+        /// </summary>
+        static void ReceiveMail(TcpClient client, X509Certificate2 certificate, List<string> mails)
+        {
+            using (client)
+            {
+                Stream stream = client.GetStream();
+                StreamReader reader = new StreamReader(stream);
+                Action<string> say = s => { byte[] b = Encoding.ASCII.GetBytes(s + "\r\n"); stream.Write(b, 0, b.Length); };
+                say("220 test");
+                for (string line; (line = reader.ReadLine()) != "QUIT"; )
+                {
+                    if (line.StartsWith("EHLO"))
+                        say("250-test\r\n250 STARTTLS");
+                    else if (line == "STARTTLS")
+                    {
+                        say("220 go");
+                        SslStream ssl = new SslStream(stream);
+                        ssl.AuthenticateAsServer(certificate, false, SslProtocols.Tls, false);
+                        stream = ssl;
+                        reader = new StreamReader(ssl);
+                    }
+                    else if (line == "DATA")
+                    {
+                        say("354 go");
+                        StringBuilder mail = new StringBuilder();
+                        for (string l; (l = reader.ReadLine()) != "."; )
+                            mail.AppendLine(l);
+                        lock (mails) mails.Add(mail.ToString());
+                        say("250 kept");
+                    }
+                    else
+                        say("250 ok");
+                }
+                say("221 bye");
+            }
+        }
+
+        [Fact]
+        public void APlanSentForAnalysisTwiceArrivesWithThePlanAttachedBothTimes()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "analysis-" + Guid.NewGuid());
+            string plan = Path.Combine(folder, "kitchen.xml");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(plan, @"<?xml version=""1.0""?><Project xmlns=""http://schemas.microsoft.com/project""><Title>Kitchen</Title><Tasks>
+<Task><UID>1</UID><ID>1</ID><Name>Tiles</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-04T08:00:00</Start><Finish>2024-03-05T17:00:00</Finish><Duration>PT16H0M0S</Duration></Task></Tasks></Project>");
+            string attached = Convert.ToBase64String(File.ReadAllBytes(plan));
+
+            // The mail server, reached through the program's settings; this process accepts its certificate.
+            X509Certificate2 certificate = new X509Certificate2(Convert.FromBase64String(TestCertificate));
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            List<string> mails = new List<string>();
+            new Thread(() => { try { while (true) ReceiveMail(listener.AcceptTcpClient(), certificate, mails); } catch (Exception) { } }) { IsBackground = true }.Start();
+            settings["SmtpHost"] = "127.0.0.1";
+            settings["SmtpPort"] = ((IPEndPoint)listener.LocalEndpoint).Port;
+            ServicePointManager.ServerCertificateValidationCallback = delegate { return true; };
+
+            // The user: No to cleaning the plan, the message dialog filled in and sent, OK to the boxes after.
+            HashSet<Form> answered = new HashSet<Form>();
+            System.Windows.Forms.Timer answers = new System.Windows.Forms.Timer { Interval = 200 };
+            answers.Tick += delegate
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Visible && answered.Add(f)).ToList())
+                    dialog.BeginInvoke((MethodInvoker)delegate
+                    {
+                        if (dialog is FeedbackDialog)
+                        {
+                            Field<TextBox>(dialog, "emailTextBox").Text = "ann@example.org";
+                            Field<TextBox>(dialog, "messageTextBox").Text = "Please look at my plan.";
+                            Click(dialog, "sendButton_Click");
+                        }
+                        else if (dialog.GetType().Name.Contains("MessageBox"))
+                            dialog.DialogResult = dialog.Text == "Clean Project file?" ? DialogResult.No : DialogResult.OK;
+                    });
+            };
+            settings.RecentlyOpenedProjects = new System.Collections.ArrayList();
+            DashboardController controller = new DashboardController();
+            using (DashboardOrganiserForm form = new DashboardOrganiserForm())
+            {
+                try
+                {
+                    form.RegisterController(controller);
+                    form.Show();
+                    form.OpenProjectFiles(new List<string> { plan });
+                    WaitFor(() => DashboardController.GetMonitorList().Single().IsMonitorReady);
+                    answers.Start();
+                    form.SendProjectForAnalysis();
+                    form.SendProjectForAnalysis();
+                }
+                finally
+                {
+                    answers.Dispose();
+                    controller.CloseMonitors(true, true);
+                    listener.Stop();
+                    ServicePointManager.ServerCertificateValidationCallback = null;
+                    Directory.Delete(folder, true);
+                }
+            }
+
+            Assert.Equal(2, mails.Count);
+            Assert.All(mails, mail => Assert.Contains("filename=kitchen.xml" + attached, mail.Replace(Environment.NewLine, "")));
         }
 
         [Fact]
