@@ -301,5 +301,45 @@ namespace Tests.Grids
             Assert.Equal("16 hrs", sheet.GetCellValue(sheet.GetRowIndex(rows[unpack]), 1).ToString());
             Assert.Equal(string.Empty, sheet.GetCellValue(sheet.GetRowIndex(rows[unpack]), 3).ToString());
         }
+
+        [Fact]
+        public void TaskUsageSheetStaysWhereItWasWhenItsViewerTabIsLeftAndShownAgain()
+        {
+            Settings.Default.PremiumViewerTrialEnabled = true;
+            Settings.Default.PremiumViewerTrialExpirationDate = DateTime.Today.AddDays(1);
+            DashboardController controller = new DashboardController();
+            using (DashboardOrganiserForm organiser = new DashboardOrganiserForm())
+            {
+                organiser.RegisterController(controller);
+                organiser.Show();
+                try
+                {
+                    foreach (string name in new[] { "first.xml", "second.xml" })
+                    {
+                        File.WriteAllText(Path.Combine(folder, name), Plan);
+                        organiser.OpenProjectFiles(new List<string> { Path.Combine(folder, name) });
+                    }
+                    Tests.TestSupport.WaitFor(() => DashboardController.GetMonitorList().All(v => v.IsMonitorReady));
+                    TabControl viewers = Tests.TestSupport.Field<TabControl>(organiser, "projectMonitorsTabControl");
+                    TabPage first = viewers.TabPages[0];
+                    viewers.SelectedTab = first;
+                    MonitorControlBase monitor = ((MonitorContainer)first.Tag).Monitor;
+                    Tests.TestSupport.Field<TabControl>(monitor, "tabControl1").SelectedTab = Tests.TestSupport.Field<TabPage>(monitor, "taskUsageTabPage");
+                    TaskUsageControl usage = Tests.TestSupport.Field<TaskUsageControl>(monitor, "taskUsageControl1");
+                    DateTime start = usage.USDGV.GetStartDate();
+
+                    for (int i = 0; i < 2; i++)
+                    {
+                        viewers.SelectedTab = viewers.TabPages[1];
+                        viewers.SelectedTab = first;
+                    }
+                    Assert.Equal(start, usage.USDGV.GetStartDate());
+                }
+                finally
+                {
+                    controller.CloseMonitors(true, true);
+                }
+            }
+        }
     }
 }

@@ -1096,7 +1096,10 @@ namespace DashBoard.Controls
                     }
                     if (e.ScrollOrientation == System.Windows.Forms.ScrollOrientation.HorizontalScroll)
                     {
-                        if (sender != HorizontalScrollbar_USDGV)
+                        // USDGV is kept at its first column, so an event at offset 0 moved
+                        // nothing: Mono raises one at each resize, as when the viewer's tab is
+                        // hidden or shown.
+                        if (sender != HorizontalScrollbar_USDGV && e.NewValue != 0)
                         {
                         	// Horizontal scrolling inside USDGV becomes a one-divider step on the
                         	// outer bar. A small increment counts as +1 and any other type as -1.
