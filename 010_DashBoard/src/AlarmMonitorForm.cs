@@ -40,7 +40,7 @@ namespace DashBoard
         public static AlarmMonitorForm Instance;
 
 		private object alarmsLock = new object();
-		private List<ProjectTaskAlarm> alarms = new List<ProjectTaskAlarm>();
+		private List<ProjectTaskAlarmInstance> alarms = new List<ProjectTaskAlarmInstance>();
         private bool abortNotifications = false;
         private bool startupComplete = false;
 
@@ -131,13 +131,11 @@ namespace DashBoard
                 BeginInvoke(new AlarmInstance<DMPTask>.AlarmTriggeredDeleg(ProjectAlarmTriggered), sender, alarmData);
                 return;
             }
-            ProjectTaskAlarm alarm = ((ProjectTaskAlarmInstance)sender).Alarm;
-
             Properties.Settings.Default.NewAlarmsTriggered = true;
-            ShowNewAlarmAlert(alarm);
+            ShowNewAlarmAlert((ProjectTaskAlarmInstance)sender);
         }
 
-        private void ShowNewAlarmAlert(ProjectTaskAlarm newAlarm)
+        private void ShowNewAlarmAlert(ProjectTaskAlarmInstance newAlarm)
         {
 	        lock (alarmsLock)
 	        {
@@ -160,13 +158,14 @@ namespace DashBoard
 
             while (alarms.Count > 0)
             {
-                ProjectTaskAlarm alarm;
+                ProjectTaskAlarmInstance instance;
                 lock (alarmsLock)
                 {
                     // The head stays in the list while its notice is shown, so the count stays
                     // above zero and later alarms are queued rather than shown at once.
-                    alarm = alarms[0];
+                    instance = alarms[0];
                 }
+                ProjectTaskAlarm alarm = instance.Alarm;
 	
 				AlertBaseControl alertControl = new AlertBaseControl();
 				alertControl.AlertText = "Alarm \"" + alarm.AlarmName + "\" triggered.";
@@ -175,7 +174,7 @@ namespace DashBoard
                 {
                     notifyForm.AlertControl = alertControl;
                     notifyForm.NotificationClickedEvent += new EventHandler(notifyForm_NotificationClickedEvent);
-                    notifyForm.Tag = alarm;
+                    notifyForm.Tag = instance;
 
                     bool semiPermanentAlert = (alarm.Alert & AlarmBase<DMPTask>.AlertType.OUTLOOK_LIKE_SEMIPERMANENT) == AlarmBase<DMPTask>.AlertType.OUTLOOK_LIKE_SEMIPERMANENT;
 
@@ -209,6 +208,8 @@ namespace DashBoard
 
         private void ShowChanges(NotifyForm notifyForm)
         {
+            // Brings forward the viewer whose tasks tripped the alarm.
+            DashboardOrganiserForm.Instance.OpenProjectFile(((ProjectTaskAlarmInstance)notifyForm.Tag).Monitor.FileNames, true);
         }
 
         #endregion

@@ -940,6 +940,7 @@ namespace DashBoard
                 // instance.
                 ProjectTaskAlarmInstance alarmInstance = new ProjectTaskAlarmInstance();
                 alarmInstance.Alarm = alarm;
+                alarmInstance.Monitor = this;
                 alarmInstance.Alarm.ProjectAlarmChangedEvent += ProjectAlarmChanged;
                 alarmInstance.AlarmTriggered += alarm_AlarmTriggered;
 

@@ -6,5 +6,6 @@ namespace DashBoard
     public class ProjectTaskAlarmInstance : AlarmInstance<DMPTask>
     {
         public ProjectTaskAlarm Alarm;
+        public MonitorControlProjectBase Monitor;
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -139,6 +140,56 @@ namespace Tests.AlarmsMailSharePointUpdates
                 "<Name>Pack files</Name><OutlineLevel>1</OutlineLevel><Start>2024-03-06T08:00:00</Start><Finish>2024-03-06T17:00:00</Finish><Duration>PT8H0M0S</Duration><DurationFormat>7</DurationFormat><PercentComplete>60"));
             Assert.True(WaitFor(() => { lock (triggered) return triggered.Count > 0; }));
             Assert.Equal(new[] { "Pack files:1" }, triggered.ToArray());
+        }
+
+        [Fact]
+        public void ClickingAnAlarmNoticeBringsTheViewerWhoseTasksTrippedItForward()
+        {
+            settings.RecentlyOpenedProjects = new System.Collections.ArrayList();
+            DashboardController before = DashboardController.Instance;
+            DashboardController controller = DashboardController.Instance = new DashboardController();
+            AlarmMonitorForm.Creator();
+            ProjectTaskAlarm alarm = new ProjectTaskAlarm { AlarmName = "Any change", Alert = ProjectTaskAlarm.AlertType.OUTLOOK_LIKE };
+            ProjectTaskAlarm.AddAlarm(alarm);
+            using (DashboardOrganiserForm organiser = new DashboardOrganiserForm())
+            {
+                organiser.RegisterController(controller);
+                organiser.Show();
+                try
+                {
+                    string first = Write("first.xml", Plan);
+                    organiser.OpenProjectFiles(new List<string> { first });
+                    MonitorContainer viewer = DashboardController.GetMonitorList().Single();
+                    TestSupport.WaitFor(() => viewer.IsMonitorReady);
+                    ToolStripMenuItem select = TestSupport.Field<ToolStripMenuItem>(viewer.Monitor, "selectAlarmsToolStripMenuItem");
+                    select.ShowDropDown();
+                    select.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == alarm.AlarmName).PerformClick();
+                    organiser.OpenProjectFiles(new List<string> { Write("second.xml", Plan) });
+                    TabControl viewers = TestSupport.Field<TabControl>(organiser, "projectMonitorsTabControl");
+                    Assert.NotSame(viewer, viewers.SelectedTab.Tag);
+
+                    // The notice is modal; a timer clicks it from within its message loop.
+                    System.Windows.Forms.Timer clicker = new System.Windows.Forms.Timer { Interval = 100 };
+                    clicker.Tick += delegate
+                    {
+                        NotifyForm notice = Application.OpenForms.OfType<NotifyForm>().FirstOrDefault();
+                        if (notice == null) return;
+                        clicker.Stop();
+                        typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(notice.AlertControl, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
+                    };
+                    clicker.Start();
+                    File.WriteAllText(first, Plan.Replace("Pack files", "Pack all files"));
+                    TestSupport.WaitFor(() => viewers.SelectedTab.Tag == viewer);
+                    clicker.Dispose();
+                }
+                finally
+                {
+                    controller.CloseMonitors(true, true);
+                    DashboardController.CloseAlarmMonitorForm();
+                    DashboardController.Instance = before;
+                    ProjectOrganizer.Alarms.Remove(alarm);
+                }
+            }
         }
 
         [Fact]
