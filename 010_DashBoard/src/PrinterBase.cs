@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
@@ -357,19 +358,28 @@ namespace DashBoard
         /// <summary>
         /// Called as a job begins and ends. For a landscape job Mono turns the pages and asks CUPS
         /// to turn them as well, which puts every page after the first sideways off the paper. A
-        /// printer job therefore goes out with page settings of the paper turned on its side, and
-        /// the document gets landscape ones back as the job ends.
+        /// printer job therefore goes out with a copy of the page settings, of the paper turned on
+        /// its side (Mono hands the job's settings to CUPS after EndPrint, so they stay the job's).
+        /// The end of a job that was turned gives the document back its own page settings, which
+        /// the page setup dialogs edit.
         /// </summary>
         public static void TurnLandscapePaperForPrinter(PrintDocument doc, bool begin)
         {
             PageSettings page = doc.DefaultPageSettings;
-            if (!CommonFunctions.IsRunningMono || doc.PrintController.IsPreview
-                || (begin ? !page.Landscape : page.Landscape || page.PaperSize.Width < page.PaperSize.Height)) return;
+            if (!begin)
+            {
+                if (turnedDocuments.TryGetValue(doc, out page)) doc.DefaultPageSettings = page;
+                turnedDocuments.Remove(doc);
+                return;
+            }
+            if (!CommonFunctions.IsRunningMono || doc.PrintController.IsPreview || !page.Landscape) return;
+            turnedDocuments[doc] = page;
             page = (PageSettings)page.Clone();
             page.PaperSize = new PaperSize(page.PaperSize.PaperName, page.PaperSize.Height, page.PaperSize.Width) { RawKind = page.PaperSize.RawKind };
-            page.Landscape = !begin;
+            page.Landscape = false;
             doc.DefaultPageSettings = page;
         }
+        private static readonly Dictionary<PrintDocument, PageSettings> turnedDocuments = new Dictionary<PrintDocument, PageSettings>();
 
         public virtual void LogPrintSettings()
         {

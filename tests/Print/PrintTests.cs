@@ -349,5 +349,26 @@ namespace Tests.Print
 
             Assert.Single(pages);
         }
+
+        [Fact]
+        public void PageSetupAfterALandscapePrintSetsTheNextPages()
+        {
+            // A landscape job to the printer, printed to a file.
+            Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW);
+            PrintDocument doc = Field<PrintDocument>(monitor, "printDoc");
+            doc.PrintController = new StandardPrintController();
+            doc.PrinterSettings.PrintToFile = true;
+            doc.PrinterSettings.PrintFileName = Path.Combine(folder, "tasks.ps");
+            monitor.Print(new PrintProjectRequestArgs { PrintView = PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW });
+
+            // Page setup: portrait, with a wider left margin.
+            PageSettings page = Field<PageSetupDialog>(Field<ProjectPrinterSetupDialog>(monitor, "printDialog"), "pageSetupDialog").PageSettings;
+            page.Landscape = false;
+            page.Margins = new Margins(157, 50, 50, 50);
+
+            Image preview = Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW)[0];
+            Assert.True(preview.Height > preview.Width);
+            Assert.Equal("157", Title().Attribute("X").Value);
+        }
     }
 }
