@@ -312,12 +312,12 @@ namespace DashBoard
         /// had: Mono's preview leaves its own controller on the document, where the next preview
         /// (of another view) or print would send its pages. Mono's preview puts its controller in
         /// only where the document's does not show a status dialog, as the one the print dialog
-        /// leaves after a print does, so the document goes to the preview with a plain one.
+        /// leaves after a print does, so there the document goes to the preview with a plain one.
         /// </summary>
         public static void ShowPreview(PrintPreviewDialog dialog, IWin32Window owner)
         {
             PrintController controller = dialog.Document.PrintController;
-            dialog.Document.PrintController = new StandardPrintController();
+            if (CommonFunctions.IsRunningMono) dialog.Document.PrintController = new StandardPrintController();
             try
             {
                 dialog.ShowDialog(owner);
