@@ -111,6 +111,24 @@ namespace DashBoard
             sheetStarted = true;
         }
 
+        /// <summary>
+        /// The table's size, or the usage sheet's where that is larger, as the sheet prints on
+        /// pages of its own after the table.
+        /// </summary>
+        public override bool GetRequiredDimensions(Graphics g, int pagesWide, int pagesTall, ref float requiredWidth, ref float requiredHeight,
+            ref int remainderPagesWide, ref int remainderPagesTall)
+        {
+            if (!base.GetRequiredDimensions(g, pagesWide, pagesTall, ref requiredWidth, ref requiredHeight, ref remainderPagesWide, ref remainderPagesTall))
+                return false;
+            if (!PrintUsageSheet) return true;
+            float sheetWidth = 0, sheetHeight = 0;
+            StartSheet();
+            sheetPrinter.GetRequiredDimensions(g, pagesWide, pagesTall, ref sheetWidth, ref sheetHeight, ref remainderPagesWide, ref remainderPagesTall);
+            requiredWidth = Math.Max(requiredWidth, sheetWidth);
+            requiredHeight = Math.Max(requiredHeight, sheetHeight);
+            return true;
+        }
+
         public override bool PrintPage(Graphics g)
         {
             try

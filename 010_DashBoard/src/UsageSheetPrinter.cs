@@ -400,12 +400,12 @@ namespace DashBoard
             return 0;
         }
 
-        protected override bool PrintGridPage(Graphics g)
+        /// <summary>
+        /// Sets the sheet's dates and the timescale tiers for the page starting at
+        /// CurrentPageStartDate, and reloads the sheet's columns on the bottom tier.
+        /// </summary>
+        private void LoadPageColumns(Graphics g)
         {
-            // Every page starts at the top margin. The title, header and rows each move currentY
-            // down from here.
-            currentY = topMargin;
-
             if (TimescaleSelectedDates || TimescaleEntireProject) // Setup Column Dates For Task And Resource Sheets
             {
                 // Only these two modes push the from and to dates. With TimescaleXPagesWide alone,
@@ -448,6 +448,40 @@ namespace DashBoard
                 this.BottomHeader.Zoom,
                 this.BottomHeader.UnitsPerDivider,
                 this.BottomHeader.BlockWidth);
+        }
+
+        /// <summary>
+        /// The Details column and the date columns up to TimescaleToDate wide, as the first sheet
+        /// page loads them. Tall, the rows the sheet prints plus title, header, legend and footer
+        /// once per page tall.
+        /// </summary>
+        public override bool GetRequiredDimensions(Graphics g, int pagesWide, int pagesTall, ref float requiredWidth, ref float requiredHeight,
+            ref int remainderPagesWide, ref int remainderPagesTall)
+        {
+            LoadPageColumns(g);
+            DateTime start, finish;
+            requiredWidth = GetHeaderWidth(g, 0);
+            for (int i = 1; i < DGV.Columns.Count; i++)
+            {
+                USDGV.GetColumnDates(i, out start, out finish);
+                if (start >= TimescaleToDate) break;
+                requiredWidth += GetHeaderWidth(g, i);
+            }
+            requiredHeight = (GetTitleHeight(g) + GetHeaderHeight(g) + GetLegendHeight(g) + GetFooterHeight(g)) * pagesTall;
+            for (int r = 0; r < DGV.Rows.Count - USDGV.Details.Count; r++)
+            {
+                if (DGV.Rows[r].Visible) requiredHeight += GetRowHeight(r);
+            }
+            return true;
+        }
+
+        protected override bool PrintGridPage(Graphics g)
+        {
+            // Every page starts at the top margin. The title, header and rows each move currentY
+            // down from here.
+            currentY = topMargin;
+
+            LoadPageColumns(g);
 
             // We need to know the height of the columns, otherwise we wont be able to figure out
             if (pageNumber == 0)

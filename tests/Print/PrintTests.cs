@@ -351,6 +351,21 @@ namespace Tests.Print
         }
 
         [Fact]
+        public void FitToOnePageScalesTheUsageSheetOntoOnePageAfterTheTable()
+        {
+            Print(PrintProjectRequestArgs.PrintViews.TASK_USAGE_VIEW);
+            ProjectUsagePrinterSetupDialog options = Field<ProjectUsagePrinterSetupDialog>(monitor, "printUsageDialog");
+            options.TimescaleSelectedDates = true;
+            options.TimescaleFromDate = new DateTime(2024, 3, 4);
+            options.TimescaleToDate = new DateTime(2024, 4, 26);
+            Assert.True(Print(PrintProjectRequestArgs.PrintViews.TASK_USAGE_VIEW).Count > 2);
+
+            options.FitToPages = true;
+
+            Assert.Equal(2, Print(PrintProjectRequestArgs.PrintViews.TASK_USAGE_VIEW).Count);
+        }
+
+        [Fact]
         public void PageSetupAfterALandscapePrintSetsTheNextPages()
         {
             // A landscape job to the printer, printed to a file.
