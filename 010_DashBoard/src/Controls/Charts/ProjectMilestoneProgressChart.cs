@@ -582,7 +582,7 @@ namespace DashBoard.Controls.Charts
 			chartArea1.AxisX2.MajorTickMark.IntervalOffset = 0D;
 			chartArea1.AxisX2.MajorTickMark.IntervalOffsetType = Dundas.Charting.WinControl.DateTimeIntervalType.Auto;
 			chartArea1.AxisX2.MajorTickMark.IntervalType = Dundas.Charting.WinControl.DateTimeIntervalType.Auto;
-			chartArea1.AxisY.LabelStyle.Format = "P0";
+			chartArea1.AxisY.LabelStyle.Format = "0'%'";
 			chartArea1.AxisY.LabelStyle.Interval = 0D;
 			chartArea1.AxisY.LabelStyle.IntervalOffset = 0D;
 			chartArea1.AxisY.LabelStyle.IntervalOffsetType = Dundas.Charting.WinControl.DateTimeIntervalType.Auto;
