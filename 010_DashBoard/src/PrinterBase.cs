@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Drawing.Printing;
@@ -311,12 +312,12 @@ namespace DashBoard
         /// had: Mono's preview leaves its own controller on the document, where the next preview
         /// (of another view) or print would send its pages. Mono's preview puts its controller in
         /// only where the document's does not show a status dialog, as the one the print dialog
-        /// leaves after a print does, so the document goes to the preview with a plain one.
+        /// leaves after a print does, so there the document goes to the preview with a plain one.
         /// </summary>
         public static void ShowPreview(PrintPreviewDialog dialog, IWin32Window owner)
         {
             PrintController controller = dialog.Document.PrintController;
-            dialog.Document.PrintController = new StandardPrintController();
+            if (CommonFunctions.IsRunningMono) dialog.Document.PrintController = new StandardPrintController();
             try
             {
                 dialog.ShowDialog(owner);
@@ -357,19 +358,28 @@ namespace DashBoard
         /// <summary>
         /// Called as a job begins and ends. For a landscape job Mono turns the pages and asks CUPS
         /// to turn them as well, which puts every page after the first sideways off the paper. A
-        /// printer job therefore goes out with page settings of the paper turned on its side, and
-        /// the document gets landscape ones back as the job ends.
+        /// printer job therefore goes out with a copy of the page settings, of the paper turned on
+        /// its side (Mono hands the job's settings to CUPS after EndPrint, so they stay the job's).
+        /// The end of a job that was turned gives the document back its own page settings, which
+        /// the page setup dialogs edit.
         /// </summary>
         public static void TurnLandscapePaperForPrinter(PrintDocument doc, bool begin)
         {
             PageSettings page = doc.DefaultPageSettings;
-            if (!CommonFunctions.IsRunningMono || doc.PrintController.IsPreview
-                || (begin ? !page.Landscape : page.Landscape || page.PaperSize.Width < page.PaperSize.Height)) return;
+            if (!begin)
+            {
+                if (turnedDocuments.TryGetValue(doc, out page)) doc.DefaultPageSettings = page;
+                turnedDocuments.Remove(doc);
+                return;
+            }
+            if (!CommonFunctions.IsRunningMono || doc.PrintController.IsPreview || !page.Landscape) return;
+            turnedDocuments[doc] = page;
             page = (PageSettings)page.Clone();
             page.PaperSize = new PaperSize(page.PaperSize.PaperName, page.PaperSize.Height, page.PaperSize.Width) { RawKind = page.PaperSize.RawKind };
-            page.Landscape = !begin;
+            page.Landscape = false;
             doc.DefaultPageSettings = page;
         }
+        private static readonly Dictionary<PrintDocument, PageSettings> turnedDocuments = new Dictionary<PrintDocument, PageSettings>();
 
         public virtual void LogPrintSettings()
         {
