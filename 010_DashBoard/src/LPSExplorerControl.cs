@@ -70,7 +70,8 @@ namespace DashBoard
         /// </summary>
         private void ServerDataRefreshCompleted(DataManagerServerData sender, LPSReturnStatus result, ServerDataCache.ServerDataType types)
         {
-            if (IsDisposed || !result.Success)
+            // A control whose handle is already gone (its form closing) can't take the call back.
+            if (IsDisposed || !result.Success || (InvokeRequired && !IsHandleCreated))
                 return;
             if ((types & (ServerDataCache.ServerDataType.RESOURCE | ServerDataCache.ServerDataType.PARTICIPANT)) != 0)
             {
