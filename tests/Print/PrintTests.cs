@@ -244,14 +244,7 @@ namespace Tests.Print
         [Fact]
         public void APrintoutHoldsTheTextOfItsPreview()
         {
-            // The print options, built for a preview first, share their printer settings with the document.
-            Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW);
-            PrintDocument doc = Field<PrintDocument>(monitor, "printDoc");
-            doc.PrintController = new StandardPrintController();
-            doc.PrinterSettings.PrintToFile = true;
-            doc.PrinterSettings.PrintFileName = Path.Combine(folder, "tasks.ps");
-
-            monitor.Print(new PrintProjectRequestArgs { PrintView = PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW });
+            PrintDocument doc = PrintTasksToFile();
 
             System.Diagnostics.Process gs = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("gs",
                 "-q -dNOPAUSE -dBATCH -sDEVICE=txtwrite -sOutputFile=- " + doc.PrinterSettings.PrintFileName) { UseShellExecute = false, RedirectStandardOutput = true });
@@ -369,12 +362,7 @@ namespace Tests.Print
         public void PageSetupAfterALandscapePrintSetsTheNextPages()
         {
             // A landscape job to the printer, printed to a file.
-            Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW);
-            PrintDocument doc = Field<PrintDocument>(monitor, "printDoc");
-            doc.PrintController = new StandardPrintController();
-            doc.PrinterSettings.PrintToFile = true;
-            doc.PrinterSettings.PrintFileName = Path.Combine(folder, "tasks.ps");
-            monitor.Print(new PrintProjectRequestArgs { PrintView = PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW });
+            PrintTasksToFile();
 
             // Page setup: portrait, with a wider left margin.
             PageSettings page = Field<PageSetupDialog>(Field<ProjectPrinterSetupDialog>(monitor, "printDialog"), "pageSetupDialog").PageSettings;
@@ -384,6 +372,21 @@ namespace Tests.Print
             Image preview = Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW)[0];
             Assert.True(preview.Height > preview.Width);
             Assert.Equal("157", Title().Attribute("X").Value);
+        }
+
+        /// <summary>
+        /// The tasks printed as a printer job to tasks.ps. The print options, built for a preview
+        /// first, share their printer settings with the document.
+        /// </summary>
+        private PrintDocument PrintTasksToFile()
+        {
+            Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW);
+            PrintDocument doc = Field<PrintDocument>(monitor, "printDoc");
+            doc.PrintController = new StandardPrintController();
+            doc.PrinterSettings.PrintToFile = true;
+            doc.PrinterSettings.PrintFileName = Path.Combine(folder, "tasks.ps");
+            monitor.Print(new PrintProjectRequestArgs { PrintView = PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW });
+            return doc;
         }
     }
 }
