@@ -40,6 +40,7 @@ namespace Tests.Server
         private int logins, loginsToAnswer = 1;
         private bool forgotPasswordShown;
         private Action<Form> answer;
+        private DateTime lastAnswer;
 
         public ServerTests()
         {
@@ -63,6 +64,9 @@ namespace Tests.Server
 
         public void Dispose()
         {
+            // The program's last calls (an action's refresh, its result) are answered before the server stops.
+            for (DateTime end = DateTime.Now.AddSeconds(10); DateTime.Now - lastAnswer < TimeSpan.FromSeconds(0.5) && DateTime.Now < end; Thread.Sleep(20))
+                Application.DoEvents();
             answers.Dispose();
             host.Dispose();
             foreach (string user in new string[] { "2", "3" })
@@ -82,7 +86,7 @@ namespace Tests.Server
                 + "\" --port " + port + " --data \"" + Path.Combine(dir, "data") + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
             Assert.StartsWith("LiveProject server stand-in", server.StandardOutput.ReadLine());
             StreamReader output = server.StandardOutput;
-            new Thread(() => output.ReadToEnd()) { IsBackground = true }.Start();
+            new Thread(() => { while (output.ReadLine() != null) lastAnswer = DateTime.Now; }) { IsBackground = true }.Start();
         }
 
         private void StopServer()
