@@ -155,25 +155,24 @@ namespace DashBoard
 
         /// <summary>
         /// Opens the file where no viewer shows it, and waits on the caller's thread (for at most a
-        /// minute) until its data is read, since viewers load in the background.
+        /// minute) until its data is read and its viewer shows it, since viewers load in the background.
         /// </summary>
         private static DataManagerProject WaitForLoadedDMP(string file)
         {
             DataManagerProject DMP = null;
             DateTime end = DateTime.Now.AddMinutes(1);
-            bool loaded = false;
+            bool ready = false;
             while (true)
             {
                 OnUIThread(delegate
                 {
                     MonitorContainer mc = OpenMonitor(file, false);
                     DMP = mc == null ? null : ((MonitorControlProjectBase)mc.Monitor).GetDMP(file);
+                    ready = mc != null && mc.IsMonitorReady;
                 });
-                // One more round on the UI thread once loaded: the viewer's refresh, queued as the
-                // load ends, runs before it.
-                if (DMP == null || loaded || DateTime.Now > end)
+                // The viewer is ready once its refresh has shown the loaded data.
+                if (DMP == null || ready || DateTime.Now > end)
                     break;
-                loaded = DMP.IsDataLoaded;
                 System.Threading.Thread.Sleep(100);
             }
             return DMP != null && DMP.IsValid && DMP.IsDataLoaded ? DMP : null;
