@@ -556,6 +556,8 @@ namespace Tests.Server
             Menu(explorer, "propertiesToolStripMenuItem", "Office Move.xml");
             WaitFor(() => Stored("ServerResource").Any(r => Of(r, "resource_id") == "11" && Of(r, "resource_name") == "Office Move 2.xml")
                 && TakesPart("11", "3", true) && !TakesPart("11", "2", true), 60);
+            // The explorer shows the new name once its refresh after the change is answered.
+            WaitFor(() => Find<ListView>(explorer, "listView").Items.Cast<ListViewItem>().Any(i => i.Text == "Office Move 2.xml"), 60);
         }
 
         [Fact]
@@ -626,6 +628,8 @@ namespace Tests.Server
             Drop(explorer, (IExplorerResource)plan.Tag, tree.Nodes[0].Nodes[0]);
 
             WaitFor(() => Stored("ServerResource").Any(r => Of(r, "resource_id") == "11" && Of(r, "parent_resource") == archive), 60);
+            // The explorer's refresh after the move takes the plan out of the Projects list.
+            WaitFor(() => list.Items.Count == 1 && list.Items[0].Text == "Archive", 60);
         }
 
         /// <summary>
@@ -672,6 +676,9 @@ namespace Tests.Server
             edit.Text = "Archive";
             typeof(TextBox).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(edit, new object[] { new KeyEventArgs(Keys.Enter) });
             WaitFor(() => Stored("ServerResource").Any(r => Of(r, "resource_name") == "Archive" && Of(r, "parent_resource") == "10"), 60);
+            // The explorer's refresh after the create puts the folder in the tree.
+            TreeView tree = Find<TreeView>(explorer, "treeView");
+            WaitFor(() => tree.Nodes[0].Nodes.Cast<TreeNode>().Any(n => n.Text == "Archive"), 60);
         }
 
         [Fact]
