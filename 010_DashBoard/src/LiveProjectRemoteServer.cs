@@ -128,6 +128,11 @@ namespace DashBoard
 
         private static void OnUIThread(MethodInvoker call)
         {
+            // A request that arrives while the program starts waits until the startup is complete,
+            // as files handed to the program meanwhile do: a viewer opened before then was not
+            // found again, and each later look opened another.
+            while (!DashboardController.Instance.StartupCompleted)
+                System.Threading.Thread.Sleep(100);
             DashboardOrganiserForm form = DashboardOrganiserForm.Instance;
             if (form != null && form.InvokeRequired)
                 form.Invoke(call);
