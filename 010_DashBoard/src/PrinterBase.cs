@@ -62,7 +62,7 @@ namespace DashBoard
         /// Pages printed so far, skipped pages included.
         /// </summary>
         protected int pageNumber;
-        protected int numberOfVerticalPages, numberOfHorizontalPages;
+        protected int numberOfVerticalPages, numberOfHorizontalPages = 1;
 
         protected bool titlePrintedForPage, footerPrintedForPage, legendPrintedForPage;
 

@@ -119,6 +119,11 @@ namespace Tests.Print
         [Fact]
         public void TaskViewPrintsTheTableBesideTheGanttWithTitleLegendFooterAndNotes()
         {
+            // Portrait, narrow enough that the table spans two column groups.
+            Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW);
+            PageSettings paper = Field<PageSetupDialog>(Field<ProjectPrinterSetupDialog>(monitor, "printDialog"), "pageSetupDialog").PageSettings;
+            paper.Landscape = false;
+            paper.Margins = new Margins(50, 150, 50, 50);
             List<Image> pages = Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW, null, a => a.PrintWhiteBackground = false);
 
             Dictionary<int, List<string>> text = PrintedText();
@@ -127,7 +132,9 @@ namespace Tests.Print
             Assert.Contains("Page 1", text[1]);
             Assert.Contains("Task is on time", text[1]);
             Assert.Contains(text[1], s => s.EndsWith("Design"));
-            Assert.Contains("Ann", text.Values.SelectMany(t => t));
+            Assert.Contains("Finish", text[2]);
+            // Every Gantt page (with its timescale) holds the rows, Design's bar labelled Ann.
+            Assert.All(text.Values.Where(t => t.Contains("2024")), t => Assert.Contains("Ann", t));
             Assert.Contains("Sketch first", text[pages.Count]);
             Assert.All(pages, page => Assert.True(Ink(page) > 100));
         }
