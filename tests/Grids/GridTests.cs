@@ -303,6 +303,31 @@ namespace Tests.Grids
         }
 
         [Fact]
+        public void UsageSheetScrollBarArrowMovesTheSheetOneDividerEachWay()
+        {
+            TaskUsageControl usage = new TaskUsageControl();
+            // Narrow enough that the plan's days do not all fit and the thumb has room to move.
+            form.Width = 600;
+            Show(usage);
+            usage.SetITaskUsageSource(new UsageSource(dmp));
+            usage.OnDataIsReady();
+            Application.DoEvents();
+            HScrollBar bar = Tests.TestSupport.Field<HScrollBar>(usage, "HorizontalScrollbar_USDGV");
+            DateTime start = usage.USDGV.GetStartDate();
+
+            // A click as the mouse makes it: pressed and released over the right arrow, then the left.
+            Action<int> click = x =>
+            {
+                foreach (string step in new[] { "OnMouseDown", "OnMouseUp" })
+                    typeof(Control).GetMethod(step, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(bar, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, bar.Height / 2, 0) });
+            };
+            click(bar.Width - 2);
+            Assert.Equal(start.AddDays(1), usage.USDGV.GetStartDate());
+            click(2);
+            Assert.Equal(start, usage.USDGV.GetStartDate());
+        }
+
+        [Fact]
         public void TaskUsageSheetStaysWhereItWasWhenItsViewerTabIsLeftAndShownAgain()
         {
             Settings.Default.PremiumViewerTrialEnabled = true;

@@ -1044,6 +1044,7 @@ namespace DashBoard.Controls
                 HorizontalScrollbar_USDGV.LargeChange = System.Math.Max(1, (int)(NumberOfDividersInView * 0.8));
                 // A Value above Maximum throws, so it is capped at the project's divider count.
                 HorizontalScrollbar_USDGV.Value = System.Math.Min(StartVisibleFromProject, NumberOfDividersInProject);
+                HorizontalScrollbarValue = HorizontalScrollbar_USDGV.Value;
 
                 VerticalScrollBar.SmallChange = 1;
                 VerticalScrollBar.Minimum = 0;
@@ -1112,6 +1113,7 @@ namespace DashBoard.Controls
                             	HorizontalScrollbar_USDGV.Value += diff;
                             } catch {
                             }
+                            HorizontalScrollbarValue = HorizontalScrollbar_USDGV.Value;
 							// USDGV's own columns stay at the first column. Moving in time is done
 							// by the headers and SetStartDate instead.
 							USDGV.FirstDisplayedScrollingColumnIndex = 0;
@@ -1145,13 +1147,20 @@ namespace DashBoard.Controls
             /// subtract it back out and reset it to zero.
             /// </summary>
             private int CurrentlyScrolledOutOfBounds = 0;
+            /// <summary>
+            /// The bar's position as last set by code or left by a Scroll. Mono raises Scroll
+            /// with OldValue -1, and for a thumb drag has already moved Value, so the handler
+            /// takes the old position from here.
+            /// </summary>
+            private int HorizontalScrollbarValue = 0;
             private void HorizontalScrollbar_USDGV_Scroll(object sender, System.Windows.Forms.ScrollEventArgs e)
             {
-                int Change = e.NewValue - e.OldValue;
+                int OldValue = (e.OldValue == -1) ? HorizontalScrollbarValue : e.OldValue;
+                int Change = e.NewValue - OldValue;
                 // The thumb can only reach Maximum - LargeChange + 1, so this is true when it sits
                 // at its right end. With Maximum 100 and LargeChange 20 that is OldValue 81.
-                bool IsAtMaximum = (e.OldValue + HorizontalScrollbar_USDGV.LargeChange == HorizontalScrollbar_USDGV.Maximum + 1);
-                bool IsAtMinimum = (e.OldValue == 1);
+                bool IsAtMaximum = (OldValue + HorizontalScrollbar_USDGV.LargeChange == HorizontalScrollbar_USDGV.Maximum + 1);
+                bool IsAtMinimum = (OldValue == 1);
                 switch (e.Type)
                 {
                     case System.Windows.Forms.ScrollEventType.SmallDecrement:
@@ -1165,7 +1174,7 @@ namespace DashBoard.Controls
                             // one divider and pins the thumb, because the thumb never moved on the
                             // way out.
                             if (CurrentlyScrolledOutOfBounds > 0)
-                                e.NewValue = e.OldValue;
+                                e.NewValue = OldValue;
                             CurrentlyScrolledOutOfBounds--;
                         }
                         else
@@ -1190,7 +1199,7 @@ namespace DashBoard.Controls
                             // While before the left end, a right arrow only walks the headers
                             // forward one divider and pins the thumb.
                             if (CurrentlyScrolledOutOfBounds < 0)
-                                e.NewValue = e.OldValue;
+                                e.NewValue = OldValue;
                             CurrentlyScrolledOutOfBounds++;
                         }
                         else
@@ -1254,6 +1263,7 @@ namespace DashBoard.Controls
                         break;
 
                 }
+                HorizontalScrollbarValue = e.NewValue;
             }
 
 
