@@ -820,7 +820,11 @@ namespace DashBoard
             {
                 monitorTabPage.Tag = null;
                 monitorTabPage.Controls.Remove(MC);
+                TabControl monitorTabs = (TabControl)monitorTabPage.Parent;
                 monitorTabPage.Dispose();
+                // Mono does not show the newly selected page when the selected page is removed.
+                if (monitorTabs.SelectedTab != null)
+                    monitorTabs.SelectedTab.Show();
             }
             // Added to replace old control behaviour when monitors could be dragged between different tab pages from the drop down menus.
             this.PopulateMonitors(); 

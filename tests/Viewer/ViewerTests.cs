@@ -153,6 +153,20 @@ namespace Tests.Viewer
         }
 
         [Fact]
+        public void ClosingTheSelectedOfTwoViewersShowsTheOther()
+        {
+            Settings.Default.PremiumViewerTrialEnabled = true;
+            Settings.Default.PremiumViewerTrialExpirationDate = DateTime.Today.AddDays(1);
+            MonitorContainer first = Open("first.xml");
+            MonitorContainer second = Open("second.xml");
+            ViewerTabs.SelectedIndex = 0;
+
+            first.Close();
+            Assert.Same(second, ViewerTabs.SelectedTab.Tag);
+            Assert.True(second.Visible);
+        }
+
+        [Fact]
         public void RecentFilesReopenAndTheTrayListActivatesViewers()
         {
             MonitorContainer first = Open("first.xml");
