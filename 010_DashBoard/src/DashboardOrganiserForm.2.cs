@@ -541,20 +541,8 @@ namespace DashBoard
 
         private void OnActiveMonitorClick(object sender, EventArgs e)
         {
-            // The Tag is the MonitorContainer stored by BuildContextMenus. A viewer with its own
-            // form gets that form shown, restored and focused; any other viewer is activated in
-            // this window.
-            MonitorContainer mconatiner = (MonitorContainer)((ToolStripMenuItem)sender).Tag;
-            if (mconatiner.OwnerMonitorForm == null)
-            {
-                ActivateMonitor(mconatiner);
-            }
-            else
-            {
-                mconatiner.OwnerMonitorForm.Visible = true;
-                mconatiner.OwnerMonitorForm.WindowState = FormWindowState.Normal;
-                mconatiner.OwnerMonitorForm.Focus();
-            }
+            // The Tag is the MonitorContainer stored by BuildContextMenus.
+            ActivateMonitor((MonitorContainer)((ToolStripMenuItem)sender).Tag);
 
         }
 

@@ -1010,6 +1010,15 @@ namespace DashBoard
             {
                 return;
             }
+            // A viewer with its own form gets that form shown, restored and focused; any other
+            // viewer is activated in this window.
+            if (MC.OwnerMonitorForm != null)
+            {
+                MC.OwnerMonitorForm.Visible = true;
+                MC.OwnerMonitorForm.WindowState = FormWindowState.Normal;
+                MC.OwnerMonitorForm.Focus();
+                return;
+            }
             this.ReActivate();
             if (MC.IsProjectMonitor)
             {

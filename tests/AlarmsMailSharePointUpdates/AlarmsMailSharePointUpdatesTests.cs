@@ -180,6 +180,13 @@ namespace Tests.AlarmsMailSharePointUpdates
                     clicker.Start();
                     File.WriteAllText(first, Plan.Replace("Pack files", "Pack all files"));
                     TestSupport.WaitFor(() => viewers.SelectedTab.Tag == viewer);
+
+                    // A viewer in a window of its own, hidden as its close box leaves it: the notice shows that window.
+                    viewer.Detach();
+                    viewer.OwnerMonitorForm.Hide();
+                    clicker.Start();
+                    File.WriteAllText(first, Plan);
+                    TestSupport.WaitFor(() => viewer.OwnerMonitorForm.Visible);
                     clicker.Dispose();
                 }
                 finally
