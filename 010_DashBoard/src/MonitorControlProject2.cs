@@ -383,6 +383,10 @@ namespace DashBoard
             // InitializeComponent must run first so the designer controls exist and InitialSize
             // takes the designer size.
             InitializeComponent();
+            // The default print page of all the views' print dialogs, which share printDoc:
+            // landscape, half-inch margins (in hundredths of an inch).
+            printDoc.DefaultPageSettings.Landscape = true;
+            printDoc.DefaultPageSettings.Margins = new System.Drawing.Printing.Margins(50, 50, 50, 50);
             InitializeGanttInvokers();
             InitialSize = this.Size;
             //Register events

@@ -71,9 +71,6 @@ namespace DashBoard
 			// The document, print dialog and page setup dialog all share this one PrinterSettings
 			// instance; Page Setup edits the document's own page settings.
 			this.printDoc.PrinterSettings = this.printerSettings;
-			this.printDoc.DefaultPageSettings.Landscape = true;
-			// Margins are in hundredths of an inch, so 50 gives half an inch on each side.
-			this.printDoc.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
 			this.printDoc.QueryPageSettings += PrinterBase.TurnLandscapePaperForPreview;
 
 			this.printDialog.Document = printDoc;

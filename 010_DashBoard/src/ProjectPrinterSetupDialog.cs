@@ -348,10 +348,6 @@ namespace DashBoard
             // instance. The document keeps its own page settings, which the page setup dialog edits.
             this.printDoc.PrinterSettings = this.PrinterSettings;
 
-            // Set default print page: landscape, half-inch margins.
-            this.printDoc.DefaultPageSettings.Landscape = true;
-            // Margins are in hundredths of an inch, so 50 on each side is half an inch.
-            this.printDoc.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
             this.printDoc.QueryPageSettings += PrinterBase.TurnLandscapePaperForPreview;
 
             this.printDialog.Document = this.printDoc;

@@ -467,9 +467,6 @@ namespace DashBoard
 			// instance, so a printer or page choice made in one is seen by the others and by the
 			// parent's PrintPage handler.
 			this.printDoc.PrinterSettings = this.printerSettings;
-			this.printDoc.DefaultPageSettings.Landscape = true;
-			// Margins are in hundredths of an inch, so 50 on each side gives half-inch margins.
-			this.printDoc.DefaultPageSettings.Margins = new Margins(50, 50, 50, 50);
 			this.printDoc.QueryPageSettings += PrinterBase.TurnLandscapePaperForPreview;
 
 			this.printDialog.Document = printDoc;

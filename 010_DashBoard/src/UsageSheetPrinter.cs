@@ -451,22 +451,26 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// The Details column and the date columns up to TimescaleToDate wide, as the first sheet
-        /// page loads them. Tall, the rows the sheet prints plus title, header, legend and footer
-        /// once per page tall.
+        /// The date columns up to TimescaleToDate, as the first sheet page loads them, plus the
+        /// Details column once per page wide and, as pages break on whole date columns, the widest
+        /// date column once per page break. Tall, the rows the sheet prints plus title, header,
+        /// legend and footer once per page tall.
         /// </summary>
         public override bool GetRequiredDimensions(Graphics g, int pagesWide, int pagesTall, ref float requiredWidth, ref float requiredHeight,
             ref int remainderPagesWide, ref int remainderPagesTall)
         {
             LoadPageColumns(g);
             DateTime start, finish;
-            requiredWidth = GetHeaderWidth(g, 0);
+            float widest = 0;
+            requiredWidth = GetHeaderWidth(g, 0) * pagesWide;
             for (int i = 1; i < DGV.Columns.Count; i++)
             {
                 USDGV.GetColumnDates(i, out start, out finish);
                 if (start >= TimescaleToDate) break;
                 requiredWidth += GetHeaderWidth(g, i);
+                widest = Math.Max(widest, GetHeaderWidth(g, i));
             }
+            requiredWidth += widest * (pagesWide - 1);
             requiredHeight = (GetTitleHeight(g) + GetHeaderHeight(g) + GetLegendHeight(g) + GetFooterHeight(g)) * pagesTall;
             for (int r = 0; r < DGV.Rows.Count - USDGV.Details.Count; r++)
             {

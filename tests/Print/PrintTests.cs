@@ -201,12 +201,11 @@ namespace Tests.Print
         [Fact]
         public void PagesDefaultToLandscapeWithHalfInchMarginsAndPageSetupMarginsMoveTheLayout()
         {
+            Assert.Equal(new Margins(50, 50, 50, 50), Field<PrintDocument>(monitor, "printDoc").DefaultPageSettings.Margins);
+            // Page setup before the print dialogs are made: they keep its margins.
+            Field<PrintDocument>(monitor, "printDoc").DefaultPageSettings.Margins = new Margins(200, 200, 150, 150);
             Image page = Print(PrintProjectRequestArgs.PrintViews.RESOURCE_TABLE_VIEW)[0];
             Assert.True(page.Width > page.Height);
-            Assert.Equal("50", Title().Attribute("X").Value);
-
-            Field<PrintDocument>(monitor, "printDoc").DefaultPageSettings.Margins = new Margins(200, 200, 150, 150);
-            Print(PrintProjectRequestArgs.PrintViews.RESOURCE_TABLE_VIEW);
 
             Assert.Equal("tiny.xml", Title().Value);
             Assert.Equal("200", Title().Attribute("X").Value);
@@ -351,7 +350,7 @@ namespace Tests.Print
         }
 
         [Fact]
-        public void FitToOnePageScalesTheUsageSheetOntoOnePageAfterTheTable()
+        public void FitToPagesScalesTheUsageSheetOntoThatManyPagesAfterTheTable()
         {
             Print(PrintProjectRequestArgs.PrintViews.TASK_USAGE_VIEW);
             ProjectUsagePrinterSetupDialog options = Field<ProjectUsagePrinterSetupDialog>(monitor, "printUsageDialog");
@@ -363,6 +362,8 @@ namespace Tests.Print
             options.FitToPages = true;
 
             Assert.Equal(2, Print(PrintProjectRequestArgs.PrintViews.TASK_USAGE_VIEW).Count);
+            options.FitPagesWide = 2;
+            Assert.Equal(3, Print(PrintProjectRequestArgs.PrintViews.TASK_USAGE_VIEW).Count);
         }
 
         [Fact]
