@@ -78,7 +78,8 @@ namespace DashBoard
                     }
                     return false; });   
             }
-            if( reactivateUI )
+            // A viewer with a window of its own stays in front of this one.
+            if( reactivateUI && (mcontainer == null || mcontainer.OwnerMonitorForm == null) )
             {
                 ReActivate();
             }

@@ -1010,13 +1010,11 @@ namespace DashBoard
             {
                 return;
             }
-            // A viewer with its own form gets that form shown, restored and focused; any other
-            // viewer is activated in this window.
+            // A viewer with its own form gets that form shown and activated; any other viewer is
+            // activated in this window.
             if (MC.OwnerMonitorForm != null)
             {
-                MC.OwnerMonitorForm.Visible = true;
-                MC.OwnerMonitorForm.WindowState = FormWindowState.Normal;
-                MC.OwnerMonitorForm.Focus();
+                MC.OwnerMonitorForm.ShowMonitor();
                 return;
             }
             this.ReActivate();

@@ -525,6 +525,7 @@ namespace DashBoard
             {
                 try
                 {
+                    int ownWindows = 0;
                     foreach (string file in files)
                     {
                         Logging.Log("File: " + file);
@@ -542,15 +543,17 @@ namespace DashBoard
                         if (mc1 != null)
                         {
                             this.ActivateMonitor(mc1);
+                            if (mc1.OwnerMonitorForm != null) ownWindows++;
                         }
                         else
                         {
                             FeatureController.AddProjectMonitor(new List<string>() { file });
                         }
                     }
-                    // An empty list opens nothing and does not reactivate the window. A null list
-                    // throws and is caught and logged below.
-                    if (files.Count > 0)
+                    // An empty list opens nothing and does not reactivate the window, nor do files
+                    // whose viewers have windows of their own. A null list throws and is caught
+                    // and logged below.
+                    if (files.Count > ownWindows)
                     {
                         this.ReActivate();
                     }
@@ -872,8 +875,10 @@ namespace DashBoard
                     return (mcontainer.IsProjectMonitor && ((MonitorControlProjectBase)mcontainer.Monitor).FileNames.Contains(url.ServerUrlDescriptor));
                 });
             }
-            // ReActivate runs whether the monitor was found, created or not located.
-            this.ReActivate();
+            // ReActivate runs whether the monitor was found, created or not located, unless the
+            // viewer has a window of its own.
+            if (mc1 == null || mc1.OwnerMonitorForm == null)
+                this.ReActivate();
             return mc1;
         }
 

@@ -223,12 +223,26 @@ namespace DashBoard
             Invalidate();
         }
 
+        /// <summary>
+        /// True while the form is being shown, when Mono may still hold the window as minimized.
+        /// </summary>
+        private bool showing;
+
+        protected override void SetVisibleCore(bool value)
+        {
+            showing = value;
+            base.SetVisibleCore(value);
+            showing = false;
+        }
+
         private void MonitorForm_Resize(object sender, EventArgs e)
         {
-            // A minimized form is hidden. The early return keeps the Maximized flag unchanged.
+            // A minimized form is hidden, unless it is being shown. The early return keeps the
+            // Maximized flag unchanged.
             if (WindowState == FormWindowState.Minimized)
             {
-                Hide();
+                if (!showing)
+                    Hide();
                 return;
             }
             if (WindowState == FormWindowState.Maximized)

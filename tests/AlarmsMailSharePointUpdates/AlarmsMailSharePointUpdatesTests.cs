@@ -181,12 +181,15 @@ namespace Tests.AlarmsMailSharePointUpdates
                     File.WriteAllText(first, Plan.Replace("Pack files", "Pack all files"));
                     TestSupport.WaitFor(() => viewers.SelectedTab.Tag == viewer);
 
-                    // A viewer in a window of its own, hidden as its close box leaves it: the notice shows that window.
+                    // A viewer in a window of its own, hidden as its close box leaves it, and the main window in the tray:
+                    // the notice shows the viewer's window and leaves the main window in the tray.
                     viewer.Detach();
                     viewer.OwnerMonitorForm.Hide();
+                    organiser.Hide();
                     clicker.Start();
                     File.WriteAllText(first, Plan);
                     TestSupport.WaitFor(() => viewer.OwnerMonitorForm.Visible);
+                    Assert.False(organiser.Visible);
                     clicker.Dispose();
                 }
                 finally
