@@ -83,7 +83,7 @@ namespace Dundas.Extensions
 				{
 					this.color2 = Color.FromArgb( Convert.ToInt32(keyValuePair[1] ) );
 				}
-				else if (keyValuePair[0] == SHOW_IN_LEGEND)
+				else if (keyValuePair[0] == SHOW_IN_LEGEND.ToLower())
 				{
 					this.showInLegend = Convert.ToBoolean(keyValuePair[1]);
 				}
