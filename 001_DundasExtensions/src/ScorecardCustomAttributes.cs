@@ -324,10 +324,10 @@ namespace Dundas.Extensions
 			get
 			{
 				// The default 0.9 is stored on first read, so the getter changes the series.
-				// Reading "0.9" through Convert.ToSingle depends on the current culture's decimal
-				// separator.
+				// The default is written in the current culture's format, as the setter does, so
+				// Convert.ToSingle reads it back.
 				if(series["ScorecardSparkColumnPointWidth"]==null)
-					series["ScorecardSparkColumnPointWidth"]="0.9";
+					series["ScorecardSparkColumnPointWidth"]=(0.9f).ToString();
 				return Convert.ToSingle(series["ScorecardSparkColumnPointWidth"]);
 			}
 			set
