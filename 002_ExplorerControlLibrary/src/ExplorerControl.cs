@@ -2288,7 +2288,7 @@ namespace ExplorerControlLibrary
             Point pt = Cursor.Position;
             pt = this.PointToClient(pt);
 
-            if (!this.Bounds.Contains(pt))
+            if (!this.ClientRectangle.Contains(pt))
             {
                 e.Action = DragAction.Cancel;
             }
