@@ -72,9 +72,8 @@ namespace LiveProjectCustomInstaller
                         bOnlyAssocIfNoProject = false;
                 }
 
-                // Registration runs when any one of the three flags is set, even if
-                // FileAssociation is not.
-                if (bFileTypes == true || bPerMachine == true || bOnlyAssocIfNoProject == true)
+                // Registration runs only when FileAssociation is set.
+                if (bFileTypes == true)
                 {
                     string TargetDir = Context.Parameters["TargetDir"].ToString();
                     string path = Path.Combine(TargetDir,
