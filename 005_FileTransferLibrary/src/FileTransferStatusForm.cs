@@ -211,6 +211,7 @@ namespace FileTransferLibrary
 				return;
 			}
 			Thread newThread = new Thread(new ThreadStart(StartFileTransferForm));
+			newThread.IsBackground = true;
 			// Windows Forms requires a single-threaded apartment.
 			newThread.SetApartmentState(ApartmentState.STA);
 			newThread.Start();
