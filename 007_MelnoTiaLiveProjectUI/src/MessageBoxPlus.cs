@@ -131,7 +131,7 @@ namespace MelnoTia.LiveProject.UI
         #region メソッド1(usr32系）
 
         /// <summary>
-        /// 指定したタイトルを持つダイアログボックスが見つからなくなるまで、<br/>
+        /// 指定したタイトルを持つダイアログボックスを順に探し、<br/>
         /// 見つかったダイアログボックスへ閉じるメッセージを送ります
         /// </summary>
         /// <param name="windowTitle">閉じるダイアログボックスのタイトル</param>
@@ -141,16 +141,16 @@ namespace MelnoTia.LiveProject.UI
             // whether a dialog was found or closed.
             try
             {
-                IntPtr hwnd;
-                // PostMessage returns before the dialog handles the message, so the same window
-                // can be found again on the next pass. The loop keeps polling until no window with
-                // this title remains, which covers several open boxes with one title.
+                IntPtr hwnd = IntPtr.Zero;
+                // PostMessage returns before the dialog handles the message. Each pass searches
+                // after the window found last, so every open box with this title is visited once
+                // and a box that ignores the messages does not keep the loop running.
                 do
                 {
                     // "#32770" is the standard Win32 dialog window class, so only dialog windows
-                    // whose title matches exactly are found, not ordinary forms. FindWindow
+                    // whose title matches exactly are found, not ordinary forms. FindWindowEx
                     // returns one top-level match per call.
-                    hwnd = Win32.FindWindow("#32770", windowTitle);
+                    hwnd = Win32.FindWindowEx(IntPtr.Zero, hwnd, "#32770", windowTitle);
                     if (!(hwnd == IntPtr.Zero))
                     {
                         Win32.PostMessage(hwnd, WM_CLOSE, 0, 0);

@@ -175,6 +175,8 @@ namespace MelnoTia.Windows.PInvokes
             public static extern int MessageBoxIndirect(ref MSGBOXPARAMS lpMsgBoxParams);
             [DllImport("user32.dll", CharSet = CharSet.Unicode)]
             public static extern IntPtr FindWindow(string lpClassName, string lpWindowName);
+            [DllImport("user32.dll", CharSet = CharSet.Unicode)]
+            public static extern IntPtr FindWindowEx(IntPtr hwndParent, IntPtr hwndChildAfter, string lpszClass, string lpszWindow);
             [DllImport("user32.dll")]
             public static extern bool PostMessage(IntPtr hWnd, int msg, int wParam, int lParam);
             [DllImport("user32.dll")]
@@ -238,14 +240,34 @@ namespace MelnoTia.Windows.PInvokes
             if (IsWindows)
                 return Native.FindWindow(lpClassName, lpWindowName);
 
-            Form form = FindForm(lpClassName, lpWindowName);
+            Form form = FindForm(lpClassName, lpWindowName, IntPtr.Zero);
             return form == null ? IntPtr.Zero : form.Handle;
         }
 
-        static Form FindForm(string className, string title)
+        /// <summary>
+        /// Finds the next top-level window after hwndChildAfter (zero: the first), so a loop can
+        /// visit every matching window once. Off Windows the open forms are searched as in
+        /// FindWindow.
+        /// </summary>
+        public static IntPtr FindWindowEx(IntPtr hwndParent, IntPtr hwndChildAfter, string lpszClass, string lpszWindow)
         {
+            if (IsWindows)
+                return Native.FindWindowEx(hwndParent, hwndChildAfter, lpszClass, lpszWindow);
+
+            Form form = FindForm(lpszClass, lpszWindow, hwndChildAfter);
+            return form == null ? IntPtr.Zero : form.Handle;
+        }
+
+        static Form FindForm(string className, string title, IntPtr after)
+        {
+            bool past = after == IntPtr.Zero;
             foreach (Form form in Application.OpenForms)
             {
+                if (!past)
+                {
+                    past = form.IsHandleCreated && form.Handle == after;
+                    continue;
+                }
                 if (form.IsDisposed || !form.Visible)
                     continue;
                 if (className == "#32770" && form.GetType().Assembly != typeof(Form).Assembly)
@@ -294,7 +316,7 @@ namespace MelnoTia.Windows.PInvokes
                 return hWnd != IntPtr.Zero && Native.SetForegroundWindow(hWnd);
             }
 
-            Form form = FindForm(className, windowName);
+            Form form = FindForm(className, windowName, IntPtr.Zero);
             if (form == null)
                 return false;
             form.Activate();
