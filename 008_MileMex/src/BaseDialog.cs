@@ -78,6 +78,7 @@ namespace MileMex
         }
 
         private bool stopRequested = false;
+        private readonly object stopLock = new object();
         /// <summary>
         /// Any thread may call this, even before the wait thread has shown the dialog.
         /// </summary>
@@ -86,6 +87,8 @@ namespace MileMex
             if (IsDisposed)
                 return;
 
+            lock (stopLock)
+            {
             if (IsHandleCreated)
             {
                 if (InvokeRequired)
@@ -103,6 +106,7 @@ namespace MileMex
                 // the dialog as soon as it appears.
                 stopRequested = true;
             }
+            }
         }
 
         protected override void OnLoad(EventArgs e)
@@ -110,7 +114,12 @@ namespace MileMex
             base.OnLoad(e);
 
             // Honors a close that was requested before the handle existed.
-            if (stopRequested)
+            bool stop;
+            lock (stopLock)
+            {
+                stop = stopRequested;
+            }
+            if (stop)
             {
                 this.Close();
             }
