@@ -161,14 +161,14 @@ namespace MileMex
     {
       // Exceptions from the lookup or the posts end the loop early and are only logged.
       try{
-      IntPtr ptrRename;
-      // The loop runs until FindWindow finds no matching window. PostMessage only queues the
-      // messages, so the same window can be found again and re-posted until it has actually gone.
+      IntPtr ptrRename = IntPtr.Zero;
+      // The loop visits each matching window once, starting after the previous one, and ends when
+      // FindWindowEx finds no further match. PostMessage only queues the messages.
       do
       {
-        // Find MessageBox by title using FindWindow
-        // If window will not be founded FindWindow returns "0".
-        ptrRename = Win32.FindWindow("#32770", windowTitle);
+        // Find MessageBox by title using FindWindowEx
+        // If window will not be founded FindWindowEx returns "0".
+        ptrRename = Win32.FindWindowEx(IntPtr.Zero, ptrRename, "#32770", windowTitle);
         // If MessageBox was founded, we'll close them.
         if (ptrRename != IntPtr.Zero)
         {
@@ -177,7 +177,7 @@ namespace MileMex
           Win32.PostMessage(ptrRename, (int)Win32.WindowMessages.WM_CLOSE, 0, 0);
           Win32.PostMessage(ptrRename, (int)Win32.WindowMessages.WM_DESTROY, 0, 0);
         }
-      } while (ptrRename != IntPtr.Zero); // Do while MessageBoxes still exist.
+      } while (ptrRename != IntPtr.Zero); // Do while further MessageBoxes are found.
       }catch(Exception ex){KCLLogging.Log(ex);}
     }
 
