@@ -137,7 +137,7 @@ namespace MileMex
         {
             // With no RotateLabelClicked subscriber, a click does nothing at all, including
             // opening the link. NotifyParent only decides whether the event is raised.
-            if (RotateLabelClicked != null)
+            if (RotateLabelClicked != null && texts != null && rotateTextIndex < texts.Count)
             {
                 if (texts[rotateTextIndex].NotifyParent)
                 {
