@@ -46,16 +46,19 @@ namespace ObraRo
 
         public static string GetAppSetting(AppSettingsSection appSettings, string settingName)
         {
-            // The key must already exist. A missing key yields a null element, and .Value then
-            // throws.
-            return appSettings.Settings[settingName].Value;
+            // A missing key yields a null element, and null is then returned.
+            KeyValueConfigurationElement element = appSettings.Settings[settingName];
+            return element != null ? element.Value : null;
         }
 
         public static bool SetAppSetting(string exePath, string settingName, string value)
         {
             Configuration config = GetAppConfigByExe(exePath);
-            if (config != null)
-                return SetAppSetting(config, settingName, value);
+            if (config != null && SetAppSetting(config, settingName, value))
+            {
+                config.Save();
+                return true;
+            }
             return false;
         }
 
