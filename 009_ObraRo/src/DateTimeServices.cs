@@ -87,7 +87,7 @@ namespace ObraRo
                         case DayOfWeek.Monday: subtract = 0; break;
                     }
 
-                    switch (day)
+                    switch (char.ToUpperInvariant(day[0]) + day.Substring(1))
                     {
                         case "Sun": subtract -= 6; break;
                         case "Sat": subtract -= 5; break;
