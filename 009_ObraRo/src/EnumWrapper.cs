@@ -124,12 +124,12 @@ namespace ObraRo
         }
 
         /// <summary>
-        /// Only included for the compiler.
+        /// Hashes the wrapped value so that equal wrappers share a hash code.
         /// </summary>
         /// <returns></returns>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return obj.GetHashCode();
         }
     }
 }
