@@ -95,10 +95,9 @@ namespace ObraRo
                 ADRESSINFO info = new ADRESSINFO();
                 info.ConvertHTTPResponse(IP, ret);
 
-                // With FailuresInResult true, a parsed response is kept only when its Error is
-                // non-empty, so successful lookups are dropped; with it false, every parsed
-                // response is kept whatever its Error.
-                if ((!FailuresInResult) || (FailuresInResult && (!string.IsNullOrEmpty(info.Error))))
+                // With FailuresInResult true, every parsed response is kept whatever its Error;
+                // with it false, only responses with an empty Error are kept.
+                if (FailuresInResult || string.IsNullOrEmpty(info.Error))
                     results.Add(info);
             }
             return results;
