@@ -31,7 +31,8 @@ namespace ObraRo
 
 				if (secureFile != null && secureFile.ValidateAdminPassword(adminPassword))
 				{
-					secureFile.ReadFileData(adminPassword, source);
+					if (!secureFile.ReadFileData(adminPassword, source))
+						return false;
 					// The file is written before the cache is updated, so a failed write leaves
 					// the cache unchanged.
 					if (!Serialize(secureFile, path, Key))
