@@ -90,6 +90,7 @@ namespace DashBoard
 		/// </summary>
 		private void UpdateComparison(bool allowContains)
 		{
+			AlarmCondition.ComparisonType previous = Comparison;
 			bool update = false;
 			if (allowContains)
 			{
@@ -126,6 +127,8 @@ namespace DashBoard
 			// box keeps showing the old items.
 			comparisonComboBox.DataSource = null;
 			comparisonComboBox.DataSource = comparisons;
+			if (comparisons.Contains(new EnumWrapper<AlarmCondition.ComparisonType>(previous)))
+				Comparison = previous;
 			changingComparisonSource = false;
 		}
 
@@ -176,6 +179,11 @@ namespace DashBoard
 			}
 		}
 
+		private bool UsesValuesList(CustomField cf)
+		{
+			return cf.Values != null && cf.Values.Count > 0 && Comparison != AlarmCondition.ComparisonType.CHANGED && Comparison != AlarmCondition.ComparisonType.INCREASED && Comparison != AlarmCondition.ComparisonType.DECREASED;
+		}
+
 		private object Value
 		{
 			set
@@ -189,10 +197,10 @@ namespace DashBoard
 				Type t = cfItem.Type;
 				if (cfItem.Property != null)
 					t = cfItem.Property.PropertyType;
-				// The combo branch is taken whenever the combo is visible, i.e. whenever the field
-				// has its own Values list, whatever its type. This must match the field handler
+				// The combo branch is taken whenever the field has its own Values list and a value
+				// is compared, whatever its type. This must match the field handler
 				// and the getter.
-				if (valueComboBox.Visible || t == typeof(DMPCostAccrual) || t == typeof(DMPTaskStatus) || t == typeof(DMPTaskConstraintType) || t == typeof(DMPTaskType))
+				if (UsesValuesList(cfItem) || t == typeof(DMPCostAccrual) || t == typeof(DMPTaskStatus) || t == typeof(DMPTaskConstraintType) || t == typeof(DMPTaskType))
 				{
 					valueComboBox.SelectedItem = value;
 				}
@@ -264,7 +272,7 @@ namespace DashBoard
 					Type t = cfItem.Type;
 					if (cfItem.Property != null)
 						t = cfItem.Property.PropertyType;
-					if (valueComboBox.Visible || t == typeof(DMPCostAccrual) || t == typeof(DMPTaskStatus) || t == typeof(DMPTaskConstraintType) || t == typeof(DMPTaskType))
+					if (UsesValuesList(cfItem) || t == typeof(DMPCostAccrual) || t == typeof(DMPTaskStatus) || t == typeof(DMPTaskConstraintType) || t == typeof(DMPTaskType))
 					{
 						return valueComboBox.SelectedItem;
 					}
