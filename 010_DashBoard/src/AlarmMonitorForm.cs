@@ -147,6 +147,8 @@ namespace DashBoard
 					alarms.Add(newAlarm);
 					return;
 				}
+				// A stop asked for while no notice was shown does not cut this new run short.
+				abortNotifications = false;
 				alarms.Add(newAlarm);
             }
 
@@ -186,8 +188,12 @@ namespace DashBoard
                 lock (alarmsLock)
                 {
                     // Removed only after the dialog closes; the loop ends when nothing was queued
-                    // meanwhile.
+                    // meanwhile or notices were stopped.
                     alarms.RemoveAt(0);
+                    if (abortNotifications)
+                    {
+                        alarms.Clear();
+                    }
                 }
             }
         }
