@@ -36,9 +36,9 @@ namespace DashBoard
             get { return Properties.Settings.Default.TransactionAlarm; }
             set
             {
-                // The branch uses the stored value from before this call; the new value is written
-                // only after the timer action.
-                if (!Properties.Settings.Default.TransactionAlarm)
+                // The new value is stored first, since StartPollTransactionsTimer reads it.
+                Properties.Settings.Default.TransactionAlarm = value;
+                if (value)
                 {
                     StartPollTransactionsTimer();
                 }
@@ -46,7 +46,6 @@ namespace DashBoard
                 {
                     StopPollTransactionsTimer();
                 }
-                Properties.Settings.Default.TransactionAlarm = value;
             }
         }
 
