@@ -211,7 +211,7 @@ namespace DashBoard
 			AL.Add(CalendarDayStyle.StoreEnumerations.FONT_TL);
 			AL.Add(TopLeftFont);
 			AL.Add(CalendarDayStyle.StoreEnumerations.COLOR_TL);
-			// The colour is stored as its Name string and read back through Color.FromName.
+			// The colour is stored as its Name string and read back by name, or as hex ARGB for custom colours.
 			AL.Add(TopLeftColor.Name);
 
 			AL.Add(CalendarDayStyle.StoreEnumerations.FONT_TR);
@@ -231,6 +231,15 @@ namespace DashBoard
 
 
 			AL.Add(CalendarDayStyle.StoreEnumerations.ENDLIST);
+		}
+
+		private static System.Drawing.Color ColorFromStoredName(string name)
+		{
+			System.Drawing.Color c = System.Drawing.Color.FromName(name);
+			int argb;
+			if (!c.IsKnownColor && int.TryParse(name, System.Globalization.NumberStyles.HexNumber, null, out argb))
+				c = System.Drawing.Color.FromArgb(argb);
+			return c;
 		}
 
 		/// <summary>
@@ -303,28 +312,28 @@ namespace DashBoard
 						TopLeftFont  = (System.Drawing.Font) AL[++ret]; ++ret;
 						break;
 					case CalendarDayStyle.StoreEnumerations.COLOR_TL:
-						TopLeftColor = System.Drawing.Color.FromName((string) AL[++ret]); ++ret;
+						TopLeftColor = ColorFromStoredName((string) AL[++ret]); ++ret;
 						break;
 
 					case CalendarDayStyle.StoreEnumerations.FONT_TR:
 						TopRightFont  = (System.Drawing.Font) AL[++ret]; ++ret;
 						break;
 					case CalendarDayStyle.StoreEnumerations.COLOR_TR:
-						TopRightColor = System.Drawing.Color.FromName((string) AL[++ret]); ++ret;
+						TopRightColor = ColorFromStoredName((string) AL[++ret]); ++ret;
 						break;
 
 					case CalendarDayStyle.StoreEnumerations.FONT_BL:
 						BottomLeftFont  = (System.Drawing.Font) AL[++ret]; ++ret;
 						break;
 					case CalendarDayStyle.StoreEnumerations.COLOR_BL:
-						BottomLeftColor = System.Drawing.Color.FromName((string) AL[++ret]); ++ret;
+						BottomLeftColor = ColorFromStoredName((string) AL[++ret]); ++ret;
 						break;
 
 					case CalendarDayStyle.StoreEnumerations.FONT_BR:
 						BottomRightFont  = (System.Drawing.Font) AL[++ret]; ++ret;
 						break;
 					case CalendarDayStyle.StoreEnumerations.COLOR_BR:
-						BottomRightColor = System.Drawing.Color.FromName((string) AL[++ret]); ++ret;
+						BottomRightColor = ColorFromStoredName((string) AL[++ret]); ++ret;
 						break;
 
 					// An unrecognised tag moves ahead by one entry only.
