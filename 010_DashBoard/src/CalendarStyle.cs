@@ -156,7 +156,7 @@ namespace DashBoard
                 {
                     case StoreEnumerations.BORDER_COLOR:
                         // The border is rebuilt as a new Pen from the stored colour name.
-                        BorderPen = new Pen(Color.FromName((string)AL[i++]));
+                        BorderPen = new Pen(ColorFromStoredName((string)AL[i++]));
                         break;
                     case StoreEnumerations.WEEK_FORMAT:
                         // The second value is the Apply2Zoom written by Store, read back as a
@@ -182,24 +182,37 @@ namespace DashBoard
                         MonthFont = (Font)AL[i++];
                         break;
                     case StoreEnumerations.MONTH_COLOR:
-                        MonthColor = Color.FromName((string)AL[i++]);
+                        MonthColor = ColorFromStoredName((string)AL[i++]);
                         break;
                     case StoreEnumerations.WEEK_FONT:
                         WeekFont = (Font)AL[i++];
                         break;
                     case StoreEnumerations.WEEK_COLOR:
-                        WeekColor = Color.FromName((string)AL[i++]);
+                        WeekColor = ColorFromStoredName((string)AL[i++]);
                         break;
                     case StoreEnumerations.DAY_FONT:
                         DayFont = (Font)AL[i++];
                         break;
                     case StoreEnumerations.DAY_COLOR:
-                        DayColor = Color.FromName((string)AL[i++]);
+                        DayColor = ColorFromStoredName((string)AL[i++]);
                         break;
                     case StoreEnumerations.ENDLIST:
                         return i;
                 }
             }
+        }
+
+        /// <summary>
+        /// Reads a colour written by Store: a known colour name, or the hex ARGB value that
+        /// Color.Name gives for a colour made from RGB values.
+        /// </summary>
+        private static Color ColorFromStoredName(string name)
+        {
+            Color c = Color.FromName(name);
+            int argb;
+            if (!c.IsKnownColor && int.TryParse(name, System.Globalization.NumberStyles.HexNumber, System.Globalization.CultureInfo.InvariantCulture, out argb))
+                c = Color.FromArgb(argb);
+            return c;
         }
     }
 }
