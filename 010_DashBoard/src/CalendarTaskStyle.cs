@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Globalization;
 
 namespace DashBoard
 {
@@ -193,7 +194,11 @@ namespace DashBoard
                         Font=(System.Drawing.Font)AL[i++];
                         break;
                     case StoreEnumerations.TEXTCOLOR:
-                        TextColor = Color.FromName((string)AL[i++]);
+                        string colorName = (string)AL[i++];
+                        TextColor = Color.FromName(colorName);
+                        int argb;
+                        if (!TextColor.IsKnownColor && int.TryParse(colorName, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
+                            TextColor = Color.FromArgb(argb);
                         break;
                 }
             }
