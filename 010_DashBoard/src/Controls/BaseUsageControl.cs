@@ -1512,7 +1512,7 @@ namespace DashBoard.Controls
                                 case StoreEnumerations.BOTTOMCALENDARHEADERUNITCOUNT: BottomHeaderZoomUnits = ((int)AL[start++]); break;
                                 case StoreEnumerations.BOTTOMCALENDARHEADERUNITS: BottomHeaderZoom = ((GanttInterfaceHelperClass.ZOOMUNIT)AL[start++]); break;
                                 case StoreEnumerations.BOTTOMCALENDARHEADERFORMATTING: BottomHeaderFormat = GanttDateTimeFormatter.GetFormatInfo((string)AL[start++], BottomHeaderZoom); break;
-                                case StoreEnumerations.SHOWSHEET: this.splitContainer1.Panel2Collapsed = !((bool)AL[start++]); break;
+                                case StoreEnumerations.SHOWSHEET: this.ShowAssignmentSheet = ((bool)AL[start++]); break;
                                 case StoreEnumerations.ENDLIST:
                                     return start;
                                 default:
