@@ -388,6 +388,11 @@ namespace DashBoard.Controls
 			keywordsTextBox.Text = filter.Keywords;
 			keywordsSearchTypeComboBox.SelectedItem = filter.KeywordsSearchType;
 
+			productTextBox.Text = string.Empty;
+			componentTextBox.Text = string.Empty;
+			versionTextBox.Text = string.Empty;
+			targetTextBox.Text = string.Empty;
+
 			// Product names
 			foreach (string product in filter.Product)
 			{
@@ -445,6 +450,7 @@ namespace DashBoard.Controls
 
 			// Status
 			statusCheckedListBox.ClearSelected();
+			UncheckAll(statusCheckedListBox);
 			foreach (string status in filter.Status)
 			{
 				int index = statusCheckedListBox.Items.IndexOf(status);
@@ -460,6 +466,7 @@ namespace DashBoard.Controls
 
 			// Resolution
 			resolutionCheckedListBox.ClearSelected();
+			UncheckAll(resolutionCheckedListBox);
 			foreach (string resolution in filter.Resolution)
 			{
 				int index = resolutionCheckedListBox.Items.IndexOf(resolution);
@@ -472,6 +479,7 @@ namespace DashBoard.Controls
 
 			// Severity
 			severityCheckedListBox.ClearSelected();
+			UncheckAll(severityCheckedListBox);
 			foreach (string severity in filter.Severity)
 			{
 				int index = severityCheckedListBox.Items.IndexOf(severity);
@@ -484,6 +492,7 @@ namespace DashBoard.Controls
 
 			// Priority
 			priorityCheckedListBox.ClearSelected();
+			UncheckAll(priorityCheckedListBox);
 			foreach (string priority in filter.Priority)
 			{
 				int index = priorityCheckedListBox.Items.IndexOf(priority);
@@ -496,6 +505,7 @@ namespace DashBoard.Controls
 
 			// Hardware
 			hardwareCheckedListBox.ClearSelected();
+			UncheckAll(hardwareCheckedListBox);
 			foreach (BugzillaFilter.SearchType hardware in filter.Hardware)
 			{
 				int index = hardwareCheckedListBox.Items.IndexOf(hardware);
@@ -508,6 +518,7 @@ namespace DashBoard.Controls
 
 			// OS
 			osCheckedListBox.ClearSelected();
+			UncheckAll(osCheckedListBox);
 			foreach (BugzillaFilter.SearchType os in filter.OS)
 			{
 				int index = osCheckedListBox.Items.IndexOf(os);
@@ -520,6 +531,7 @@ namespace DashBoard.Controls
 
 			// Email 1
 			email1CheckedListBox.ClearSelected();
+			UncheckAll(email1CheckedListBox);
 			foreach (BugzillaFilter.SearchType email1 in filter.Email1Type)
 			{
 				int index = email1CheckedListBox.Items.IndexOf(email1);
@@ -532,6 +544,7 @@ namespace DashBoard.Controls
 
 			// Email 2
 			email2CheckedListBox.ClearSelected();
+			UncheckAll(email2CheckedListBox);
 			foreach (BugzillaFilter.SearchType email2 in filter.Email2Type)
 			{
 				int index = email2CheckedListBox.Items.IndexOf(email2);
@@ -558,6 +571,7 @@ namespace DashBoard.Controls
 			dateEndTextBox.Text = filter.DateTo;
 
 			changeTypeCheckedListBox.ClearSelected();
+			UncheckAll(changeTypeCheckedListBox);
 			foreach (BugzillaFilter.SearchType changeType in filter.ChangeType)
 			{
 				int index = changeTypeCheckedListBox.Items.IndexOf(changeType);
@@ -573,6 +587,18 @@ namespace DashBoard.Controls
 
 			// Alternative Search
 			bugzillaURLTextBox.Text = filter.AdvancedSearchURL;
+		}
+
+
+		/// <summary>
+		/// Remove the check from every item in the list
+		/// </summary>
+		private void UncheckAll(CheckedListBox list)
+		{
+			for (int i = 0; i < list.Items.Count; ++i)
+			{
+				list.SetItemChecked(i, false);
+			}
 		}
 
 
