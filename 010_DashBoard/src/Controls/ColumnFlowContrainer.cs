@@ -264,6 +264,7 @@ namespace DashBoard.Controls
             {
                 column.Controls.SetChildIndex(itemAsControl, index);
             }
+            columnItems.Clear();
             columnItems[ColumnCount] = GetColumnItems();
             AdjustTableHeight();
             if (ItemAdded != null)
@@ -301,6 +302,7 @@ namespace DashBoard.Controls
                     {
                         ItemRemoved(item, EventArgs.Empty);
                     }
+                    columnItems.Clear();
                     columnItems[ColumnCount] = GetColumnItems();
                     AdjustTableHeight();
                     return column;
@@ -456,6 +458,7 @@ namespace DashBoard.Controls
         {
             FlowLayoutPanel column = (FlowLayoutPanel)sender;
             DragDropControlWrapper ddcw = (DragDropControlWrapper)e.Data.GetData(typeof(DragDropControlWrapper));
+            if (ddcw == null) return;
             MoveDragDropControl(column, ddcw.Control, new Point(e.X, e.Y));
         }
 
@@ -469,6 +472,8 @@ namespace DashBoard.Controls
                 ItemAdded(ddcw.Control, EventArgs.Empty);
             }
             AdjustTableHeight();
+            currentDragColumn = null;
+            currentIndex = -1;
         }
 
         /// <summary>
