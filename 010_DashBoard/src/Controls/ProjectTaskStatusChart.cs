@@ -407,7 +407,7 @@ namespace DashBoard.Controls
         {
             // On a single project's pie, the hit slice opens the task list for that project
             // filtered to the slice's status.
-            if (source != null && contextMenuHitIndex != -1)
+            if (source != null && CombineValues == false && contextMenuHitIndex != -1)
             {
                 List<IProjectDashboardSource> list = new List<IProjectDashboardSource>();
                 list.Add(source);
