@@ -1806,6 +1806,7 @@ namespace DashBoard.Controls
                     }
 
                     DMP.CleanupOrphanList();
+                    Orphans = new List<LPSTransaction>();
 
                     statusStrip.SetStatus(null, null, false, false);
                     statusStrip.Refresh();
