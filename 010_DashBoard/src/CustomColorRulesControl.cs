@@ -250,7 +250,7 @@ namespace DashBoard
         {
             // A rule the dialog cancels is dropped. Only OK adds it to Rules and to the grid.
             CustomColorRule rule = new CustomColorRule();
-            using (CustomColorRuleDialog dialog = new CustomColorRuleDialog(rule))
+            using (CustomColorRuleDialog dialog = new CustomColorRuleDialog(rule, AllowTaskFields, AllowResourceFields))
             {
                 if (dialog.ShowDialog(this) == DialogResult.OK)
                 {
