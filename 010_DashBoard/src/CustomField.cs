@@ -222,6 +222,14 @@ namespace DashBoard
     }
     public override int GetHashCode()
     {
+      if (property != null)
+      {
+        return property.GetHashCode();
+      }
+      if (name != null)
+      {
+        return name.GetHashCode();
+      }
       return base.GetHashCode();
     }
     /// <summary>
