@@ -634,6 +634,7 @@ namespace DashBoard
 		public CustomizeLPColorsDialog()
 		{
             InitializeComponent();
+            this.FormClosed += new FormClosedEventHandler(this.CustomizeLPColorsDialog_FormClosed);
 
             GraphicsServices.FixScaling(this);
             this.Icon = ApplicationIcons.favicon;
@@ -873,12 +874,18 @@ namespace DashBoard
             // Setting this to true also re-enables the three status bars through CheckedChanged.
             this.useLPColorsCheckBox.Checked = true;
 
-            // Unlike the color settings, this replaces ProjectOrganizer.CustomColorRules at once.
-            // this.rules then holds the same rule objects, not clones.
+            // The defaults are built in ProjectOrganizer.CustomColorRules, cloned into this.rules,
+            // and the live rules are then put back until OK.
+            List<CustomColorRule> liveRules = new List<CustomColorRule>(ProjectOrganizer.CustomColorRules);
             ProjectOrganizer.CustomColorRules.Clear();
             ProjectOrganizer.AddColorRuleDefaults();
             this.rules.Clear();
-            this.rules.AddRange(ProjectOrganizer.CustomColorRules.ToArray());
+            foreach (CustomColorRule rule in ProjectOrganizer.CustomColorRules)
+            {
+                this.rules.Add((CustomColorRule)rule.Clone());
+            }
+            ProjectOrganizer.CustomColorRules.Clear();
+            ProjectOrganizer.CustomColorRules.AddRange(liveRules.ToArray());
             this.customColorRulesControl1.Initialize(this.rules);
                         
         }
@@ -905,6 +912,15 @@ namespace DashBoard
             // Drops every in-memory color change since the last Save. Escape also triggers this
             // through the form's CancelButton.
             Properties.Settings.Default.Reload();
+        }
+
+        private void CustomizeLPColorsDialog_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            // Any close other than OK drops the unsaved color changes.
+            if (this.DialogResult != DialogResult.OK)
+            {
+                Properties.Settings.Default.Reload();
+            }
         }
 
         private void useLPColorsCheckBox_CheckedChanged(object sender, EventArgs e)
