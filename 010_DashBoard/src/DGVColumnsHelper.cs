@@ -339,6 +339,15 @@ namespace DashBoard
         /// </summary>
         private static int DefaulFillweight = 40;
 
+        // Must stay declared above DefaultColumnTable, so the styles exist when the templates are built.
+        private static bool StylesReady = InitStyles();
+
+        private static bool InitStyles()
+        {
+            SetupStyles();
+            return true;
+        }
+
         /// <summary>
         /// Template columns, built once at type initialisation. Every set, user set and lookup
         /// refers to an entry by DGVCol.Name, so each Name must be unique. Renaming one breaks
@@ -4476,7 +4485,7 @@ namespace DashBoard
 
             new ColumnSet(DefaultColumnSets.DEFAULT_PROJECT_EXPORT_RESOURCE_COLUMNS, new List<string>(new string[]
             {
-                "ResourceID", "TaskUniqueID", "ResourceName", "ResourceEmailAddress", "ResourceGroup", "ResourceStandardRate", "ResourceOvertimeRate", 
+                "ResourceID", "ResourceUniqueID", "ResourceName", "ResourceEmailAddress", "ResourceGroup", "ResourceStandardRate", "ResourceOvertimeRate", 
                 "ResourceCost", "ResourceCostPerUse", "ResourceWork"
             })),
 
@@ -4568,8 +4577,8 @@ namespace DashBoard
             }
         }
         /// <summary>
-        /// The styles are null until SetupStyles first runs, either from the constructor or from
-        /// SetupColumns.
+        /// The styles are first set during type initialisation, before the templates are built,
+        /// and are replaced when SetupStyles runs again from the constructor or from SetupColumns.
         /// </summary>
         protected static DataGridViewCellStyle IdStyle;
         protected static DataGridViewCellStyle NameStyle;
