@@ -541,6 +541,7 @@ namespace DashBoard
                     else if (CLD1.IsAccepted && CLD2.IsRejected) return -1;
                     else if (CLD1.IsRejected && CLD2.IsAccepted) return 1;
                 }
+                else if (CLD2.IsCompleted) return -1;
 
                 // 2nd timephased assignment sorted by their properties, completed always first
                 if (DMPAssignment.IsTimephasedAssignmentProperty(CLD1.PropertyName) && DMPAssignment.IsTimephasedAssignmentProperty(CLD2.PropertyName))
@@ -952,6 +953,7 @@ namespace DashBoard
         {
             if (!property.StartsWith(prefix)) return null;
             DGVColumnsHelper.ColumnHelper CH = MailTemplateColumns.Find(delegate(DGVColumnsHelper.ColumnHelper CH1) { return CH1.ColOriginalDisplayName == property.Substring(prefix.Length); });
+            if (CH == null) return String.Empty;
             PropertyInfo pi = this.GetType().GetProperty(CH.ColPropertyName);
             if (pi == null) return String.Empty;
             object value = pi.GetValue(this, null);
