@@ -197,7 +197,7 @@ namespace DashBoard
 
     public override int GetHashCode()
     {
-      return (base.GetHashCode());
+      return (CAType.GetHashCode());
     }
 
     public string PackString()
