@@ -214,7 +214,7 @@ namespace DashBoard
             }
             set
             {
-                Resource = null; // clear cache
+                resource = null; // clear cache
                 this.resourceUniqueID = value;
             }
         }
@@ -227,7 +227,7 @@ namespace DashBoard
             }
             set
             {
-                Task = null; // clear cache
+                task = null; // clear cache
                 this.taskUniqueID = value;
             }
         }
