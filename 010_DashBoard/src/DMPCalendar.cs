@@ -126,10 +126,10 @@ namespace DashBoard
                 // equal. 2 means this starts earlier and ends later; 1 means it starts earlier and
                 // ends no later. 3 means this starts no earlier and ends later; 4 means this lies
                 // within DR.
-                if (!this.Overlaps(DR))
-                    return 0;
-                else if (this.Equals(DR))
+                if (this.Equals(DR))
                     return 5;
+                else if (!this.Overlaps(DR))
+                    return 0;
 
                 if (this.StartDate < DR.StartDate)
                 {
@@ -901,7 +901,7 @@ namespace DashBoard
             if ((Exception.WorkTimeRange <= CountDown && DCR.StopTime.Equals(new TimeSpan(0))) || Exception.WorkTimePerDay.Equals(new TimeSpan(0)))
             {
                 CountDown = CountDown - Exception.WorkTimeRange;// WorkingWeeks;
-                DCR.StopTime = DCR.StopTime.AddDays(Exception.ExceptionDates.GetNumberOfDays());
+                DCR.StopTime = Exception.ExceptionDates.EndDate.Date.AddDays(1);
                 if (CountDown.Equals(new TimeSpan(0)))
                 {
                     DCR.SpentAllTime = true;
@@ -1268,7 +1268,8 @@ namespace DashBoard
                             // 1st–10th and calendar 4th–5th give a base copy 1st–3rd, then the
                             // calendar 4th–5th, and the base remainder is taken from the 6th.
                             case 4:
-                                fixedExceptions.Add(BaseCalendar.OriginalExceptions[currentBaseIndex].CloneNewDates(new DateRange(startSnippedException, CurrentCalEx.StartDate.AddDays(-1))));
+                                if (CurrentCalEx.StartDate > startSnippedException)
+                                    fixedExceptions.Add(BaseCalendar.OriginalExceptions[currentBaseIndex].CloneNewDates(new DateRange(startSnippedException, CurrentCalEx.StartDate.AddDays(-1))));
                                 additionalException = CurrentCalEx.EndDate.AddDays(1);
                                 fixedExceptions.Add(OriginalExceptions[currentCalIndex]);
                                 currentCalIndex++;
@@ -1276,6 +1277,7 @@ namespace DashBoard
                             case 5:
                                 fixedExceptions.Add(OriginalExceptions[currentCalIndex]);
                                 currentCalIndex++;
+                                currentBaseIndex++;
                                 break;
                         }
                     }
@@ -1288,11 +1290,12 @@ namespace DashBoard
                         // For leftover base exceptions, the first may have to start after a
                         // calendar exception that covered its head (additionalException). The
                         // others are appended unchanged.
+                        CurrentBaseEx = BaseCalendar.OriginalExceptions[currentBaseIndex].ExceptionDates;
                         startSnippedException = additionalException;
                         if (CurrentBaseEx.StartDate > additionalException)
                             startSnippedException = CurrentBaseEx.StartDate;
 
-                        fixedExceptions.Add(BaseCalendar.OriginalExceptions[currentBaseIndex++].CloneNewDates(new DateRange(startSnippedException, CurrentCalEx.StartDate.AddDays(-1))));
+                        fixedExceptions.Add(BaseCalendar.OriginalExceptions[currentBaseIndex++].CloneNewDates(new DateRange(startSnippedException, CurrentBaseEx.EndDate)));
                         fixedExceptions.AddRange(BaseCalendar.OriginalExceptions.GetRange(currentBaseIndex, BaseCalendar.OriginalExceptions.Count - currentBaseIndex));
                     }
 
@@ -1381,10 +1384,10 @@ namespace DashBoard
             // wir können >datum< immer um Moindestens 1 x SaT, So sein*** "WorkTimeRange" erhöhen
             // wir können das datum um 4 wochen erhöhen ohne ein großer fehler in errechnung
             // von days <> date entsteht
-            if (Exception.WorkTimeRange <= CountDown || Exception.WorkTimePerDay.Equals(TimeSpan.Zero))
+            if ((Exception.WorkTimeRange <= CountDown && DCR.StopTime.AddTicks(1) >= Exception.ExceptionDates.EndDate.Date.AddDays(1)) || Exception.WorkTimePerDay.Equals(TimeSpan.Zero))
             {
                 CountDown = CountDown - Exception.WorkTimeRange;// WorkingWeeks;
-                DCR.StopTime = DCR.StopTime.AddDays(-Exception.ExceptionDates.GetNumberOfDays());
+                DCR.StopTime = Exception.ExceptionDates.StartDate.Date.AddTicks(-1);
                 if (CountDown.Equals(TimeSpan.Zero))
                 {
                     DCR.SpentAllTime = true;
@@ -1404,6 +1407,7 @@ namespace DashBoard
                 if (weeks > 1) // letzter arbeitstag darfnicht 
                 {
                     weeks--;
+                    weeks = Math.Min(weeks, (DCR.StopTime.Date - Exception.ExceptionDates.StartDate.Date).Days);
                     CountDown = CountDown.Subtract(new TimeSpan(Exception.WorkTimePerDay.Ticks * weeks));// WorkingWeeks;
                     DCR.StopTime = DCR.StopTime.AddDays(-weeks);
                     if (CountDown.Equals(TimeSpan.Zero))
