@@ -230,7 +230,7 @@ namespace DashBoard
                     string ss = Splits2[n++];
                     // A first field not starting with a digit is taken as the owner path. An owner
                     // path must therefore not begin with a digit, or it is read as the task ID.
-                    if (!Char.IsDigit(ss[0]))
+                    if (!s.TrimStart().StartsWith(";") && !Char.IsDigit(ss[0]))
                     {
                         Item.OwnerPath = ss;
                         ss = Splits2[n++];
@@ -248,6 +248,16 @@ namespace DashBoard
                     {
                         Item.SubprojectPath = Path.GetDirectoryName(ss);
                         string s1 = IOServices.GetFileNameWithoutExtension(ss);
+                        if (s1.StartsWith(DMPRelationSeparatorList.NewTaskRelationMarker))
+                        {
+                            // A new task in a subproject: the number is the TransactionID.
+                            Item.TransactionID = uint.Parse(
+                                s1.Substring(DMPRelationSeparatorList.NewTaskRelationMarker.Length));
+                            OriginalUniqueTaskID = 0;
+                            Obsolete = 0;
+                        }
+                        else
+                        {
                         OriginalUniqueTaskID = int.Parse(s1);
 
                         string s2 = Path.GetExtension(ss);
@@ -258,6 +268,7 @@ namespace DashBoard
                             Obsolete = int.Parse(s2.Substring(1));
                             t = DMP.GetTaskByIDAndProject(Item.SubprojectPath,
                                 Obsolete);
+                        }
                         }
                     }
                     else
