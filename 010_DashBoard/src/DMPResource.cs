@@ -6546,6 +6546,7 @@ namespace DashBoard
             if (this.Start.CompareTo(start) >= 0 &&
                 this.Finish.CompareTo(finish) <= 0)
             {
+                foundWork = true;
                 return this.ActualWork.TotalMinutes;
             }
 
