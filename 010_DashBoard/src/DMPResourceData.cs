@@ -557,11 +557,13 @@ namespace DashBoard {
                         if (assignment.Calendar != null) {
                             totalmins = assignment.Calendar.GetWork(planned.Start, planned.Finish).TotalMinutes;
                         } else {
-                            totalmins = (planned.Finish.Date - planned.Start.Date).TotalDays / DMP.GetMinutesPerDay();
+                            totalmins = (planned.Finish.Date - planned.Start.Date).TotalDays * DMP.GetMinutesPerDay();
                         }
                         planned.TotalWork = DMPDuration.WorkFromTotalMinutes(DMP, remaining);
                         planned.WorkPerDay = DMPDuration.WorkFromTotalMinutes(DMP, (double)DMP.GetMinutesPerDay());
-                        planned.Units = (remaining / totalmins) * 100.0;
+                        if (totalmins > 0.0) {
+                            planned.Units = (remaining / totalmins) * 100.0;
+                        }
                         assignment.AddTimePhasedPlanned(planned);
                         assignment.ResourceUniqueID = resource.ResourceUniqueID;
                         assignment.Resource = resource;
@@ -926,6 +928,7 @@ namespace DashBoard {
                     }
                     index--;
                 }
+                resultDescending.AddRange(subGroup);
                 result = resultDescending;
             }
             return result;
@@ -946,12 +949,10 @@ namespace DashBoard {
                 assignments.Sort((A1, A2) => {
                         int num = 0;
                         if (A1.Task == null) {
-                            num = (A2 == null) ? 0 : -1;
-                        }
-                        if (A2.Task == null) {
+                            num = (A2.Task == null) ? 0 : -1;
+                        } else if (A2.Task == null) {
                             num = 1;
-                        }
-                        if (num == 0) {
+                        } else {
                             num = A1.Task.TaskID.CompareTo(A2.Task.TaskID);
                         }
                         if (sortDirection == ListSortDirection.Ascending) {
