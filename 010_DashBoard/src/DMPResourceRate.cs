@@ -118,7 +118,7 @@ namespace DashBoard
                     for (; j < s1.Length && (Char.IsDigit(s1, j) || s1[j] == '-' || s1[j] == '.'); j++) { };
 
                     number = s1.Substring(0, j);
-                    GetRate.Amount = double.Parse(number);
+                    GetRate.Amount = double.Parse(number, System.Globalization.CultureInfo.InvariantCulture);
                     // The unit comes from text attached to the number if present, otherwise from
                     // the next token, otherwise it stays "hr".
                     if (j < s1.Length)
@@ -147,7 +147,7 @@ namespace DashBoard
                         unit = unit.Substring(1);
                     }
                     // Unit names match exactly and are case-sensitive. An "e" prefix marks elapsed
-                    // time. There is no years alias, and an unknown unit returns null.
+                    // time. Years use "yr", and an unknown unit returns null.
                     switch (unit)
                     {
                         case "days":
@@ -223,6 +223,13 @@ namespace DashBoard
                         case "emonth":
                         case "emonths":
                             GetRate.RateUnit = RATEUNIT.MONTHS;
+                            GetRate.Elapsed = true;
+                            break;
+                        case "yr":
+                            GetRate.RateUnit = RATEUNIT.YEARS;
+                            break;
+                        case "eyr":
+                            GetRate.RateUnit = RATEUNIT.YEARS;
                             GetRate.Elapsed = true;
                             break;
                         case "%":
@@ -318,7 +325,7 @@ namespace DashBoard
         /// </summary>
         public override string ToString()
         {
-            string sResult = this.CurrencySymbol + this.Amount.ToString(this.CurrencyFormat) + "/";
+            string sResult = this.CurrencySymbol + this.Amount.ToString(this.CurrencyFormat, System.Globalization.CultureInfo.InvariantCulture) + "/";
             if (this.Elapsed)
                 sResult += "e";
 
