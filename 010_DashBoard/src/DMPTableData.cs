@@ -266,10 +266,10 @@ namespace DashBoard
 				new DMPColumn(null, new DMPColumnMapping(TaskField.NAME, "TaskName")),
 				new DMPColumn(null, new DMPColumnMapping(TaskField.START, "TaskStart")),
 				new DMPColumn(null, new DMPColumnMapping(TaskField.FINISH, "TaskFinish")),
-				new DMPColumn(null, new DMPColumnMapping(TaskField.START, "TaskBaselineStart")),
-				new DMPColumn(null, new DMPColumnMapping(TaskField.FINISH, "TaskBaselineFinish")),
-				new DMPColumn(null, new DMPColumnMapping(TaskField.START, "TaskStartVariance")),
-				new DMPColumn(null, new DMPColumnMapping(TaskField.FINISH, "TaskFinishVariance"))
+				new DMPColumn(null, new DMPColumnMapping(TaskField.BASELINE_START, "TaskBaselineStart")),
+				new DMPColumn(null, new DMPColumnMapping(TaskField.BASELINE_FINISH, "TaskBaselineFinish")),
+				new DMPColumn(null, new DMPColumnMapping(TaskField.START_VARIANCE, "TaskStartVariance")),
+				new DMPColumn(null, new DMPColumnMapping(TaskField.FINISH_VARIANCE, "TaskFinishVariance"))
         };
 
         static DMPColumn[] taskWorkColumns = new DMPColumn[]
@@ -289,7 +289,7 @@ namespace DashBoard
 				new DMPColumn(null, new DMPColumnMapping(TaskField.ID, "TaskID")),
 				new DMPColumn(null, new DMPColumnMapping(TaskField.INDICATORS, "TaskIndicators")),
 				new DMPColumn(null, new DMPColumnMapping(TaskField.NAME, "TaskName")),
-				new DMPColumn(null, new DMPColumnMapping(TaskField.DURATION, "TaskLevelingDelay")),
+				new DMPColumn(null, new DMPColumnMapping(TaskField.LEVELING_DELAY, "TaskLevelingDelay")),
 				new DMPColumn(null, new DMPColumnMapping(TaskField.DURATION, "TaskDuration")),
 				new DMPColumn(null, new DMPColumnMapping(TaskField.START, "TaskStart")),
 				new DMPColumn(null, new DMPColumnMapping(TaskField.FINISH, "TaskFinish")),
