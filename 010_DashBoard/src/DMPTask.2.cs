@@ -111,9 +111,13 @@ namespace DashBoard
                         System.DateTime startDate = (start > this.Start.Date) ? start : this.Start.Date;
                         System.DateTime finishDate = (finish < this.Finish.Date) ? finish : this.Finish.Date;
                         double num2 = activeCalendar.GetWork(startDate, finishDate);
-                        // A zero ActualWork Duration has already returned 0 above, so this divisor
-                        // comes from a task with recorded actual work.
-                        num += (num2 * this.DMP.GetMinutesPerDay()) / this.ActualWork.TotalMinutes;
+                        // The task's actual work is scaled by the period's share of the task's
+                        // calendar minutes, as planned work is in GetPlannedWork.
+                        double taskCalendarWork = activeCalendar.GetWork(this.Start.Date, this.Finish.Date);
+                        if (taskCalendarWork > 0.0)
+                        {
+                            num += this.ActualWork.TotalMinutes * num2 / taskCalendarWork;
+                        }
                     }
                 }
                 // Child tasks are added on top of whichever branch ran above, including the
