@@ -47,7 +47,7 @@ namespace DashBoard {
                 return PercentComplete == 100;
             }
             set {
-                TaskPercentComplete = 100;
+                TaskPercentComplete = value ? 100 : 0;
             }
         }
 
