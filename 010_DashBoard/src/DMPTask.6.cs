@@ -1060,7 +1060,7 @@ namespace DashBoard
             }
             set 
             {
-                if (this.Deadline != null)
+                if (value != null)
                 {
                     this.Deadline = value;
                     this.Deadline.DMP = this.DMP;
