@@ -506,8 +506,8 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// base.Clone supplies the new object. CopyToTask then gives it its own date, duration,
-        /// list and status copies, so the clone can be edited without altering this task.
+        /// base.Clone supplies the new object. CopyToTask then gives it its own date, duration
+        /// and list copies, so the clone's dates, durations and lists can be edited without altering this task.
         /// </summary>
         public override DMBase Clone()
         {
@@ -529,6 +529,9 @@ namespace DashBoard
             task.DMP = this.DMP;
             task.Calendar = this.Calendar;
             task.ChildTaskList = new SeparatorList<int>(this.ChildTaskList);
+            task.NewChildTaskList = new SeparatorList<int>(this.NewChildTaskList);
+            task.Created = new DMPDateTime(this.Created);
+            task.LevelingDelay = new DMPDuration(this.LevelingDelay);
             task.Contact = (string)this.Contact.Clone();
             task.Date1 = new DMPDateTime(this.Date1);
             task.Date2 = new DMPDateTime(this.Date2);
@@ -712,11 +715,8 @@ namespace DashBoard
             task.LateStart = new DMPDateTime(this.LateStart);
             task.Name = (string)this.Name.Clone();
 
-            // Clone the TaskNotes if we have a value.
-            if (!string.IsNullOrEmpty(this.Notes.Text))
-            {
-                task.Notes = new DMPTaskNote(this.Notes);
-            }
+            // Clone the TaskNotes.
+            task.Notes = new DMPTaskNote(this.Notes);
 
             task.OvertimeWork = new DMPDuration(this.OvertimeWork);
             // PercentCompleteDate is a DateTime value, so plain assignment already gives the
