@@ -751,6 +751,8 @@ namespace DashBoard
 				return cachedParentTask;
 			}
 
+			cachedParentTask = null;
+
 			// A parent transaction is searched in the supplied list first, and the DMP is searched
 			// by unique ID only if that fails. This overload does not check DMP for null before
 			// that fallback.
