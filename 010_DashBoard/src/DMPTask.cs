@@ -295,7 +295,10 @@ namespace DashBoard
                 {
                     if (!System.IO.Path.IsPathRooted(url))
                     {
-                        url = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(DMP.FileName), url);
+                        if (DMP != null && !string.IsNullOrEmpty(DMP.FileName))
+                        {
+                            url = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(DMP.FileName) ?? string.Empty, url);
+                        }
                     }
                 }
             }
@@ -1186,11 +1189,14 @@ namespace DashBoard
                         DateTime actualFinish = finish < Finish.Date ? finish : Finish.Date;
                         double calendarWork = calendar.GetWork(actualStart, actualFinish);
 
-                        // With no assignments, the window's calendar minutes are scaled by minutes
-                        // per day over the task's total work. For example, 480 calendar minutes,
-                        // 480 minutes per day and 2400 minutes of work give 480 * 480 / 2400 = 96.
-                        // Work is nonzero here because zero work has already returned 0.
-                        work += calendarWork * DMP.GetMinutesPerDay() / Work.TotalMinutes;
+                        // With no assignments, the task's total work is scaled by the window's
+                        // share of the task's calendar minutes. For example, 480 of 2400 calendar
+                        // minutes on a task with 1200 minutes of work give 1200 * 480 / 2400 = 240.
+                        double taskCalendarWork = calendar.GetWork(Start.Date, Finish.Date);
+                        if (taskCalendarWork > 0d)
+                        {
+                            work += Work.TotalMinutes * calendarWork / taskCalendarWork;
+                        }
                     }
                 }
                 foreach (int uid in TaskChildTasks)
