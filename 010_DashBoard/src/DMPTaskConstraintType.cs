@@ -131,7 +131,7 @@ namespace DashBoard
     /// <returns>Hash code of this object</returns>
     public override int GetHashCode()
     {
-      return base.GetHashCode();
+      return ((int)this.ConstraintType).GetHashCode();
     }
 
     #region IServerPackUnpack implementation
