@@ -175,22 +175,22 @@ namespace DashBoard
         public DMPTask GetTask(int taskUniqueID)
         {
             DMPTask task;
-            lock (this.tasksLock)
+            lock (this.taskMapUniqueIDLock)
             {
                 if (this.taskMapUniqueID == null)
                 {
-                    return this.tasks.Find(t => t.TaskUniqueID == taskUniqueID);
+                    lock (this.tasksLock)
+                    {
+                        return this.tasks.Find(t => t.TaskUniqueID == taskUniqueID);
+                    }
                 }
-                lock (this.taskMapUniqueIDLock)
+                try
                 {
-                    try
-                    {
-                        return (DMPTask)this.taskMapUniqueID[taskUniqueID];
-                    }
-                    catch
-                    {
-                        task = null;
-                    }
+                    return (DMPTask)this.taskMapUniqueID[taskUniqueID];
+                }
+                catch
+                {
+                    task = null;
                 }
             }
             return task;
@@ -563,6 +563,7 @@ namespace DashBoard
                         list4.Insert(0, item);
                     }
                 }
+                list3.AddRange(list4);
                 return list3;
             }
             return result;
@@ -809,6 +810,7 @@ namespace DashBoard
                         list4.Insert(0, item);
                     }
                 }
+                list3.AddRange(list4);
                 return list3;
             }
             return result;
