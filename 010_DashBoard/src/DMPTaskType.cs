@@ -129,7 +129,7 @@ namespace DashBoard
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return TaskType.GetHashCode();
         }
 
         //
