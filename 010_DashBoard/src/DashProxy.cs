@@ -154,7 +154,7 @@ namespace DashBoard
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return (RTF == null ? 0 : RTF.GetHashCode()) ^ Text.GetHashCode();
         }
 
         public int CompareTo(DMPTaskNote other)
