@@ -1551,6 +1551,8 @@ namespace DashBoard
                      FS.Dispose();
                }
             }
+            else if (FS != null)
+               FS.Dispose();
             // Server viewers are never capped; -1 disables the project limit.
             if (AL != null)
                Restore_DashBoardController(AL, -1);
@@ -1591,6 +1593,8 @@ namespace DashBoard
                      FS.Dispose();
                }
             }
+            else if (FS != null)
+               FS.Dispose();
             if (AL != null)
                Restore_DashBoardController(AL, startupProjectMonitorsCount);
          }
