@@ -572,6 +572,9 @@ namespace DashBoard
 				if (value != null)
 				{
 					printerSettings = value;
+					printDoc.PrinterSettings = printerSettings;
+					printDialog.PrinterSettings = printerSettings;
+					pageSetupDialog.PrinterSettings = printerSettings;
 				}
 			}
 		}
