@@ -223,8 +223,16 @@ namespace DashBoard
                     FileDeleted();
                     break;
                 case WatcherChangeTypes.Renamed:
-                    // FullPath is the new path, so FileName follows the file after a rename.
-                    FileMoved(e.FullPath);
+                    // FileName stays on the watched path; a rename onto it or away from it is
+                    // treated as that path being created or deleted.
+                    if (File.Exists(this.FileName))
+                    {
+                        FileCreated();
+                    }
+                    else
+                    {
+                        FileDeleted();
+                    }
                     break;
                 case WatcherChangeTypes.Created|WatcherChangeTypes.Deleted:
                     break;
