@@ -152,6 +152,8 @@ namespace DashBoard
         {
             System.Threading.Monitor.Enter(CacheRemoteFileLock);
             bool result = false;
+            try
+            {
             dataChanged = false;
             CreateTempFileName();
             DownloadStatus loginState = DownloadStatus.SUCCESS;
@@ -202,7 +204,11 @@ namespace DashBoard
             SendEvents(result, dataChanged);
             if (result)
                 lastSuccessfulUpdate = DateTime.Now;
-            System.Threading.Monitor.Exit(CacheRemoteFileLock);
+            }
+            finally
+            {
+                System.Threading.Monitor.Exit(CacheRemoteFileLock);
+            }
             return result;
         }
 
