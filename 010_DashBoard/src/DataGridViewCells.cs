@@ -59,14 +59,14 @@ namespace DashBoard
                 // Clearing first resets the binding before the list is bound again.
                 box.DataSource = null;
                 box.DataSource = cf.Values;
-                if(box.Items.Contains(this.Value))
+                if(this.Value != null && box.Items.Contains(this.Value))
                 {
                     box.SelectedItem = this.Value;
                 }
                 else
                 {
                     box.SelectedItem = null;
-                    box.Text = this.Value.ToString();
+                    box.Text = Convert.ToString(this.Value);
                 }
             }
         }
