@@ -48,7 +48,7 @@ namespace DashBoard
                 // list is assigned again.
                 cbo.DataSource = null;
                 cbo.DataSource = customField.Values;
-                if (cbo.Items.Contains(Value))
+                if (Value != null && cbo.Items.Contains(Value))
                 {
                     cbo.SelectedItem = Value;
                 }
@@ -57,7 +57,7 @@ namespace DashBoard
                     // A value outside the predefined list is kept as free text, which the DropDown
                     // style allows.
                     cbo.SelectedItem = null;
-                    cbo.Text = Value.ToString();
+                    cbo.Text = Convert.ToString(Value);
                 }
             }
         }
@@ -129,7 +129,10 @@ namespace DashBoard
             {
                 DataManagerProject dmp = ((QuickDataGridViewProjectBaseControl)this.DataGridView).GetDMP(rowIndex);
                 // Offers the row's project resources sorted by ResourceName, ascending.
-                cbo.Items = new List<object>(dmp.GetSortedResources("ResourceName", ListSortDirection.Ascending).ToArray());
+                if (dmp != null)
+                {
+                    cbo.Items = new List<object>(dmp.GetSortedResources("ResourceName", ListSortDirection.Ascending).ToArray());
+                }
             }
             cbo.Text = DMPAssignment.ParseResourceNameListFromString((string)this.FormattedValue);
         }
