@@ -22,7 +22,7 @@ namespace DashBoard
             MultiSelectDropDownWithTextBox control = DataGridView.EditingControl as MultiSelectDropDownWithTextBox;
             control.AllowFreeText = false;
             control.Items = new List<object>(ObraRo.EnumWrapper<GanttBarStyleItem.GanttConditions>.GetEnums().ToArray());
-            control.Text = initialFormattedValue.ToString();
+            control.Text = Convert.ToString(initialFormattedValue);
         }
 
         public override Type EditType
