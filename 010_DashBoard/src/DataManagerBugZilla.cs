@@ -151,8 +151,8 @@ namespace DashBoard {
             // If we need to login, create the URL
             if (BgzAccount.needLogin) {
                 loginURL = BgzAccount.BugzillaURL + LoginURL;
-                loginURL = loginURL.Replace("#username#", BgzAccount.Login);
-                loginURL = loginURL.Replace("#password#", BgzAccount.Password);
+                loginURL = loginURL.Replace("#username#", Uri.EscapeDataString(BgzAccount.Login ?? string.Empty));
+                loginURL = loginURL.Replace("#password#", Uri.EscapeDataString(BgzAccount.Password ?? string.Empty));
             }
 
             DataEncapsulatorWebData DW = DataEncapsulatorWebData.Creator(filterURL, loginURL);
@@ -433,8 +433,8 @@ namespace DashBoard {
             string login = null;
             if (BgzAccount.needLogin) {
                 login = BgzAccount.BugzillaURL + LoginURL;
-                login = login.Replace("#username#", BgzAccount.Login);
-                login = login.Replace("#password#", BgzAccount.Password);
+                login = login.Replace("#username#", Uri.EscapeDataString(BgzAccount.Login ?? string.Empty));
+                login = login.Replace("#password#", Uri.EscapeDataString(BgzAccount.Password ?? string.Empty));
             }
             string bugDetailURL = BgzAccount.BugzillaURL + BugDetailURL;
             bugDetailURL = bugDetailURL.Replace("#ID#", ID);
