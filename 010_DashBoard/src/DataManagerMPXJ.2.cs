@@ -51,7 +51,7 @@ namespace DashBoard
         /// </summary>
         DMPColumnMapping[] CustomTaskDescriptorColumnMapping = new DMPColumnMapping[]
             {
-                new DMPColumnMapping(TaskField.ACTUAL_COST, "TaskActualCost", "TaskActualCost"),
+                new DMPColumnMapping(TaskField.ACTUAL_COST, "TaskActualCost", "TaskActualCostText"),
                 new DMPColumnMapping(TaskField.ACTUAL_OVERTIME_COST, "TaskActualOvertimeCost", "TaskActualOvertimeCostText"),
                 new DMPColumnMapping(TaskField.BASELINE_COST, "TaskBaselineCost", "TaskBaselineCostText"),
                 new DMPColumnMapping(TaskField.BASELINE1_COST, "TaskBaselineCost1", "TaskBaselineCost1Text"),
