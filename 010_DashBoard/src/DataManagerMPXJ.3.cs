@@ -264,10 +264,8 @@ namespace DashBoard
 						{
 							return;
 						}
-						// Validity is set before caching. CacheAllData throws on a cancel before
-						// its own try, and the catches below turn that back to false. A cancel
-						// thrown inside its later try is caught there and only logged, so validity
-						// stays true and the rest of the load still runs.
+						// Validity is set before caching. CacheAllData throws on a cancel or on a
+						// failed caching step, and the catches below turn that back to false.
 						this.CurrentValidity = true;
 
 						this.CacheAllData();
@@ -398,6 +396,7 @@ namespace DashBoard
 			}
 			GetColumnData();
 
+			Exception cacheException = null;
 
 			try
 			{
@@ -476,7 +475,7 @@ namespace DashBoard
                             res.TaskResourceAssignments.RemoveAll(
                             delegate(DMPAssignment assignment)
                             {
-                                return assignment.Task.IsResourcePoolTask;
+                                return (assignment.Task != null) && assignment.Task.IsResourcePoolTask;
                             });
                         }
 					}	
@@ -823,6 +822,7 @@ namespace DashBoard
 			catch (Exception exception)
 			{
 				Logging.Log(exception);
+				cacheException = exception;
 			}
 
             {
@@ -952,6 +952,10 @@ namespace DashBoard
                 {
                     Logging.Log(exception);
                 }
+			}
+			if (cacheException != null)
+			{
+				throw new Exception("Caching project data failed.", cacheException);
 			}
 		}
 
