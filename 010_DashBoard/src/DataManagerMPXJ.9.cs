@@ -576,6 +576,7 @@ namespace DashBoard
 					{
 						ParentProject.IsResourcePool = true;
 					}
+					return;
 				}
 				else
 				{
@@ -951,7 +952,7 @@ namespace DashBoard
 							// exists on the task is reused rather than converted again.
 							if (!list.Exists(delegate(DMPAssignment a) { return ReferenceEquals(a.Task, dmpTask); }))
 							{
-								DMPAssignment assignment = dmpTask.GetAssignment(mpxAssignment.getResource().getName(), NumberUtility.getInt(mpxAssignment.getResourceUniqueID()));
+								DMPAssignment assignment = (mpxAssignment.getResource() != null) ? dmpTask.GetAssignment(mpxAssignment.getResource().getName(), NumberUtility.getInt(mpxAssignment.getResourceUniqueID())) : null;
 								if (assignment != null)
 								{
 									list.Add(assignment);
