@@ -2084,7 +2084,7 @@ namespace DashBoard
             {
                 note = new LPSTransactionNote();
                 note.transaction_note_data.transaction_id = transaction.transaction_data.transaction_id;
-                note.transaction_note_data.resource_id = (uint)task.TaskResourceID;
+                note.transaction_note_data.resource_id = (uint)transaction.transaction_data.resource_id;
                 note.transaction_note_data.unique_task_id = (uint)task.TaskOriginalUniqueID;
                 note.transaction_note_data.comment = Note4Manager;
             }
