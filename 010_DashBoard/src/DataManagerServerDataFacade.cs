@@ -1174,7 +1174,6 @@ namespace DashBoard
                             
                             if (cancelAddResources || cancelled)
                             {
-                                lps.RemoveResource(resourceThis);
                                 results[i].data.status = STATUS_TYPES.GENERAL_ERROR;
                                 results[i].data.UserError = "Cancelled.";
                             }                            
@@ -1230,12 +1229,13 @@ namespace DashBoard
                 }
             }
 
-            // Recursion continues only while the batch succeeded, there are children and nothing
-            // was cancelled. Otherwise this is the final round.
+            // Recursion continues only while the batch succeeded, there are children, nothing
+            // was cancelled and the next level was queued. Otherwise this is the final round.
             if ((result.data.status == STATUS_TYPES.SUCCESS) &&
-                (childResources.Count > 0) && (!cancelCreateResources))
+                (childResources.Count > 0) && (!cancelCreateResources) &&
+                CreateResources(childResources, recurseDirectories))
             {
-                CreateResources(childResources, recurseDirectories);
+                // The next directory level completes through this method again.
             }
             else
             {
