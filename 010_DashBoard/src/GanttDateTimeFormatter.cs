@@ -555,8 +555,8 @@ namespace DashBoard
 			double DaysFromStartWOTime = HowLongSince.TotalDays + 1;
 			double DaysFromEndWOTime = HowLongTill.TotalDays + 1;
 			
-			// No offset is added here, so the start hour itself is hour 0.
-			double HoursFromStart = HowLongSince.TotalHours;
+			// Whole hours since the start, numbered from 1, so the start hour itself is hour 1.
+			double HoursFromStart = Math.Floor (HowLongSince.TotalHours) + 1;
 			double HoursFromEnd = HowLongTill.TotalHours;
 			
 			double MinutesFromStart = HowLongSince.TotalMinutes;
