@@ -39,8 +39,7 @@ namespace DashBoard
         ~GanttEndStyleComboBox()
         {
 
-            base.Dispose();
-            this.Dispose(true);
+            this.Dispose(false);
         }
 
         /// <summary>
