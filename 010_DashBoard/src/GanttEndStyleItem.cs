@@ -503,7 +503,7 @@ namespace DashBoard {
 					} else if (Shape == GanttEndShape.RIGHTGRADIENT) {
 						r.Inflate(1,1);
 						b = new LinearGradientBrush(r, Color.White, Color, LinearGradientMode.Horizontal);
-					}else	if (r.Height > 0 || r.Width > 0) {
+					}else	if (r.Height > 0 && r.Width > 0) {
 						// The gradient spans the whole containing rectangle, so the symbol shows
 						// only the slice of it that it covers.
 						b = new LinearGradientBrush(r, ControlPaint.Light(this.Color,1.3f), Color, LinearGradientMode.Vertical);
@@ -570,7 +570,12 @@ namespace DashBoard {
 					this.Type = (GanttEndType) Enum.Parse( typeof( GanttEndType ), (string) AL[i++], true );
 					break;
 				case StoreEnumerations.COLOR:
-					this.Color = System.Drawing.Color.FromName( (string) AL[i++] );
+					string colorName = (string) AL[i++];
+					Color c = System.Drawing.Color.FromName( colorName );
+					int argb;
+					if ( !c.IsKnownColor && int.TryParse( colorName, System.Globalization.NumberStyles.HexNumber, null, out argb ) )
+						c = System.Drawing.Color.FromArgb( argb );
+					this.Color = c;
 					break;
 				case StoreEnumerations.ENDLIST:
 					done = true;
