@@ -41,8 +41,7 @@ namespace DashBoard
         // Destructor
         ~GanttMiddleStyleComboBox()
         {
-            base.Dispose();
-            Dispose(true);
+            Dispose(false);
         }
 
         public void InitializeDropDown(bool addDefault)
