@@ -151,7 +151,7 @@ namespace DashBoard
     private void loginDuringStartupCheckBox_Click(object sender, EventArgs e)
     {
       Properties.Settings.Default.LoginOnStartupSet = true;
-
+      SomethingChanged();
     }
 
     /// <summary> 
