@@ -81,9 +81,9 @@ namespace DashBoard
 			else
 				return base.InInterval(start, value);
 			// The end from GetIntervalEnd is inclusive, so a value lies in the interval only while
-			// it is strictly before that end. start is cast directly, so it must be a DateTime
+			// it is at or before that end. start is cast directly, so it must be a DateTime
 			// whenever GroupOn is not EACH_VALUE.
-			return GetIntervalEnd(s)>d;
+			return GetIntervalEnd(s)>=d;
 		}
 
 		public override string GetIntervalDescriptor(IComparable value)
