@@ -199,9 +199,9 @@ namespace DashBoard
                 case GroupOnType.DAYS:
                     return TimeSpan.FromDays(value);
                 case GroupOnType.WEEKS:
-                    return TimeSpan.FromDays(value / 5);
+                    return TimeSpan.FromDays(value * 5);
                 case GroupOnType.MONTHS:
-                    return TimeSpan.FromDays(value / 30);
+                    return TimeSpan.FromDays(value * 30);
                 default:
                     throw new Exception("Missing GroupOnType: " + GroupOn.ToString());
             }
@@ -222,7 +222,7 @@ namespace DashBoard
                     double wkcount = duration.TotalDays / 5;
                     return wkcount.ToString("N0") + " wks";
                 case GroupOnType.MONTHS:
-                    double moncount = duration.TotalDays / 5;
+                    double moncount = duration.TotalDays / 30;
                     return moncount.ToString("N0") + " mons";
                 default:
                     throw new Exception("Missing GroupOnType: " + GroupOn.ToString());
