@@ -3,6 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.ComponentModel;
+using System.Globalization;
 using System.Windows.Forms;
 using ObraRo;
 using LiveProjectClassLibrary;
@@ -166,7 +167,11 @@ namespace DashBoard
 						Font=new Font(fontFamilyName, fontSize, fontStyle);
 						break;
 					case StoreEnumerations.TEXTCOLOR:
-						TextColor=Color.FromName((string)AL[i++]);
+						string colorName=(string)AL[i++];
+						int argb;
+						TextColor=Color.FromName(colorName);
+						if (!TextColor.IsKnownColor && int.TryParse(colorName, NumberStyles.HexNumber, CultureInfo.InvariantCulture, out argb))
+							TextColor=Color.FromArgb(argb);
 						break;
 					case StoreEnumerations.BRUSHSTYLE:
 						i=BrushStyle.RestoreBrushStyle(AL, i);
