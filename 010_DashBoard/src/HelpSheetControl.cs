@@ -133,8 +133,10 @@ namespace DashBoard
 
                 if (! (e.Url.Host.Equals("www.helpcenter.example") || e.Url.Host.Equals("forum.helpcenter.example") || e.Url.Host.Contains("googleadservices.com") || e.Url.Host.Contains("googleanalytics.com") || e.Url.Host.Contains("translate.google.com") || e.Url.Host.Contains("translate.googleapis.com") ))
                 {
-                    WebBrowser1.Navigate("http://www.helpcenter.example/Help/LiveProjectHelp.aspx?HelpFile=GettingStarted&" + LiveProjectHelpURLParameters +
-                                         "&utm_source=LP_" + utmsourceLiveProjectSource);
+                    e.Cancel = true;
+                    if (string.IsNullOrEmpty(e.TargetFrameName))
+                        WebBrowser1.Navigate("http://www.helpcenter.example/Help/LiveProjectHelp.aspx?HelpFile=GettingStarted&" + LiveProjectHelpURLParameters +
+                                             "&utm_source=LP_" + utmsourceLiveProjectSource);
                 }
             }
             catch (Exception exception)
