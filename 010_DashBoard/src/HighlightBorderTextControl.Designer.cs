@@ -55,10 +55,10 @@ namespace DashBoard
             }
 
 			System.Drawing.Rectangle r = 
-				new System.Drawing.Rectangle(e.ClipRectangle.Location,
+				new System.Drawing.Rectangle(this.ClientRectangle.Location,
 					                    new System.Drawing.Size(
-				                            e.ClipRectangle.Width-2,
-				                            e.ClipRectangle.Height-2));
+				                            this.ClientRectangle.Width-2,
+				                            this.ClientRectangle.Height-2));
 
             System.Drawing.Pen p = new System.Drawing.Pen(BorderColor);
             for(int n= 0; n<Thickness; ++n)
