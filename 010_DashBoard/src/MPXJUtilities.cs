@@ -514,8 +514,8 @@ namespace DashBoard
 
 		public static void ValidateRelations(Task task, List predecessors, List successors)
 		{
-			// One ID list is shared by both walks, so an ID recorded while walking predecessors is
-			// also checked during the successor walk.
+			// One ID list is shared by both walks. Each walk holds only the IDs on its current
+			// chain and removes them as it returns.
 			List<int> uniqueIds = new List<int>();
 			ValidatePredecessors(task, predecessors, ref uniqueIds);
 			ValidateSuccessors(task, successors, ref uniqueIds);
@@ -533,8 +533,9 @@ namespace DashBoard
 				int id = t.getUniqueID().intValue();
 				if(uniqueIDs.Contains(id))
 					throw new ProjectWriteException(String.Format("Invalid predecessors for task {0}."+Environment.NewLine+Environment.NewLine+"Circular relationship detected for unique ID: {1}.", task.getName(), id.ToString()), id);
-				ValidatePredecessors(t, t.getPredecessors(), ref uniqueIDs);
 				uniqueIDs.Add(id);
+				ValidatePredecessors(t, t.getPredecessors(), ref uniqueIDs);
+				uniqueIDs.Remove(id);
 			}
 		}
 
@@ -550,8 +551,9 @@ namespace DashBoard
 				int id = t.getUniqueID().intValue();
 				if(uniqueIDs.Contains(id))
 					throw new ProjectWriteException(String.Format("Invalid successor for task {0}."+Environment.NewLine+Environment.NewLine+"Circular relationship detected for unique ID: {1}.", task.getName(), id.ToString()), id);
-				ValidateSuccessors(t, t.getSuccessors(), ref uniqueIDs);
 				uniqueIDs.Add(id);
+				ValidateSuccessors(t, t.getSuccessors(), ref uniqueIDs);
+				uniqueIDs.Remove(id);
 			}
 		}
 		public static ResourceAssignment FindAssignment(java.util.List dmpAssignments, Integer uniqueID)
