@@ -612,8 +612,8 @@ namespace DashBoard
 
         #region IResourceUsageSource
         /// <summary>
-        /// Whether the row is shown depends only on the resource filter. The ShowTask call for an
-        /// assignment row does not change the value returned.
+        /// Whether the row is shown depends on the resource filter and, for an assignment row, also
+        /// on the ShowTask result for its task.
         /// </summary>
         bool IResourceUsageSource.ShowResource(ResourceUsageRowItem rowItem)
         {
@@ -621,7 +621,7 @@ namespace DashBoard
             {
                 if (rowItem.Assignment != null)
                 {
-                    this.ShowTask(rowItem.Assignment.Task);
+                    return this.ShowTask(rowItem.Assignment.Task);
                 }
                 return true;
             }
