@@ -133,7 +133,7 @@ namespace DashBoard
             projectDashboard1.CreatePrintDialog();
 
             // With the entire-project timescale, the caller's dates are replaced by the project's
-            // own start and end. The replaced values are what both dialogs receive below, and the
+            // own start and end. The replaced values are what the dialogs receive below, and the
             // caller's args object keeps them too.
             if (args.TimescaleEntireProject)
             {
@@ -206,6 +206,16 @@ namespace DashBoard
             printCalendarDialog.TimescaleSelectedDates = args.TimescaleSelectedDates;
             printCalendarDialog.TimescaleFromDate = args.TimescaleFromDate;
             printCalendarDialog.TimescaleToDate = args.TimescaleToDate;
+
+            printUsageDialog.ScaleFactor = args.ScaleFactor;
+            printUsageDialog.AdjustToScale = args.AdjustToScale;
+            printUsageDialog.FitToPages = args.FitToPages;
+            printUsageDialog.FitPagesWide = args.FitPagesWide;
+            printUsageDialog.FitPagesTall = args.FitPagesTall;
+            printUsageDialog.TimescaleEntireProject = args.TimescaleEntireProject;
+            printUsageDialog.TimescaleSelectedDates = args.TimescaleSelectedDates;
+            printUsageDialog.TimescaleFromDate = args.TimescaleFromDate;
+            printUsageDialog.TimescaleToDate = args.TimescaleToDate;
 
             printCalendarDialog.ShowOverflowTasks = args.ShowOverflowTasks;
             printCalendarDialog.ShowOverflowTasksAfterEveryPage = args.ShowOverflowTasksAfterEveryPage;

@@ -352,18 +352,20 @@ namespace Tests.Print
         [Fact]
         public void FitToPagesScalesTheUsageSheetOntoThatManyPagesAfterTheTable()
         {
-            Print(PrintProjectRequestArgs.PrintViews.TASK_USAGE_VIEW);
-            ProjectUsagePrinterSetupDialog options = Field<ProjectUsagePrinterSetupDialog>(monitor, "printUsageDialog");
-            options.TimescaleSelectedDates = true;
-            options.TimescaleFromDate = new DateTime(2024, 3, 4);
-            options.TimescaleToDate = new DateTime(2024, 4, 26);
-            Assert.True(Print(PrintProjectRequestArgs.PrintViews.TASK_USAGE_VIEW).Count > 2);
+            Action<PrintProjectRequestArgs> options = a =>
+            {
+                a.TimescaleEntireProject = false;
+                a.TimescaleSelectedDates = true;
+                a.TimescaleFromDate = new DateTime(2024, 3, 4);
+                a.TimescaleToDate = new DateTime(2024, 4, 26);
+            };
+            Assert.True(Print(PrintProjectRequestArgs.PrintViews.TASK_USAGE_VIEW, null, options).Count > 2);
 
-            options.FitToPages = true;
+            options += a => a.FitToPages = true;
 
-            Assert.Equal(2, Print(PrintProjectRequestArgs.PrintViews.TASK_USAGE_VIEW).Count);
-            options.FitPagesWide = 2;
-            Assert.Equal(3, Print(PrintProjectRequestArgs.PrintViews.TASK_USAGE_VIEW).Count);
+            Assert.Equal(2, Print(PrintProjectRequestArgs.PrintViews.TASK_USAGE_VIEW, null, options).Count);
+            options += a => a.FitPagesWide = 2;
+            Assert.Equal(3, Print(PrintProjectRequestArgs.PrintViews.TASK_USAGE_VIEW, null, options).Count);
         }
 
         [Fact]
