@@ -82,7 +82,7 @@ namespace DashBoard
                     break;
                 case ProjectViews.TASK_USAGE_VIEW:
                     CurrentTaskUsageColumns = withSelectedColumns;
-                    PreviousColumns = new List<string>(CurrentTaskUsageColumns);
+                    PreviousTaskUsageColumns = new List<string>(CurrentTaskUsageColumns);
                     SetVisibleTaskUsageColumns(CurrentTaskUsageColumns, false);
                     taskTableID = -1;
                     break;
@@ -192,7 +192,7 @@ namespace DashBoard
                     break;
                 case ProjectViews.TASK_USAGE_VIEW:
                     CurrentTaskUsageColumns = selectedColumns;
-                    PreviousColumns = new List<string>(CurrentTaskUsageColumns);
+                    PreviousTaskUsageColumns = new List<string>(CurrentTaskUsageColumns);
                     SetVisibleTaskUsageColumns(CurrentTaskUsageColumns, true);
                     taskTableID = -1;
                     break;
@@ -275,7 +275,7 @@ namespace DashBoard
                     break;
                 case ProjectViews.TASK_USAGE_VIEW:
                     CurrentTaskUsageColumns = withSelectedColumns;
-                    PreviousColumns = new List<string>(CurrentTaskUsageColumns);
+                    PreviousTaskUsageColumns = new List<string>(CurrentTaskUsageColumns);
                     SetVisibleTaskUsageColumns(CurrentTaskUsageColumns, true);
                     taskTableID = -1;
                     break;
