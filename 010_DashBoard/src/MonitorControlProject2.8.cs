@@ -418,7 +418,7 @@ namespace DashBoard
             if(DMPs == null)
                 return 22;
 
-            List<GanttBarStyleItem> styles = GanttView.BarStyles;
+            List<GanttBarStyleItem> styles = GanttView != null ? GanttView.BarStyles : null;
             if(styles == null)
                 return 22;
 
@@ -1061,7 +1061,7 @@ namespace DashBoard
             else
             {
                 //compare the alarm to be added with the project name
-                if(alarm.TaskUniqueIDs != null && alarm.TaskUniqueIDs.Count > 0)
+                if(alarm.TaskUniqueIDs != null && alarm.TaskUniqueIDs.Count > 0 && DMPs != null)
                 {
                     //...for each project
                     foreach(DataManagerProject dmp in DMPs)
