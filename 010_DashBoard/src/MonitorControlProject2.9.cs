@@ -185,8 +185,10 @@ namespace DashBoard
                 // Removing before adding keeps at most one subscription, even if this viewer
                 // already listens to the group.
                 if (ProjGroup != null)
+                {
                     ProjGroup.ProjectGroupChangedEvent -= new GroupBy.ProjectGroupChangedEventHandler(ProjectGroupChanged);
-                ProjGroup.ProjectGroupChangedEvent += new GroupBy.ProjectGroupChangedEventHandler(ProjectGroupChanged);
+                    ProjGroup.ProjectGroupChangedEvent += new GroupBy.ProjectGroupChangedEventHandler(ProjectGroupChanged);
+                }
             }
             if (groupToolStripComboBox.ComboBox != null)
             {
@@ -265,12 +267,12 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// Only RESOURCE_VIEW gets the resource default. Every other view, including
-        /// RESOURCE_USAGE_VIEW, gets the task default.
+        /// RESOURCE_VIEW and RESOURCE_USAGE_VIEW get the resource default. Every other view
+        /// gets the task default.
         /// </summary>
         private GroupBy GetDefaultProjectGroup()
         {
-            if (View == ProjectViews.RESOURCE_VIEW)
+            if (View == ProjectViews.RESOURCE_VIEW || View == ProjectViews.RESOURCE_USAGE_VIEW)
                 return ProjectOrganizer.GetDefaultProjectResourceGroup();
             else
                 return ProjectOrganizer.GetDefaultProjectTaskGroup();
