@@ -349,11 +349,11 @@ namespace DashBoard
         {
             AL.Add(GetType().ToString());
             AL.Add(StoreEnumerations.SCREEN);
-            AL.Add(Screen.FromPoint(this.Location).Primary);
+            AL.Add(Screen.FromPoint(location).Primary);
             char[] splitchar = { '\0', '\\' };
             // A device name such as \\.\DISPLAY1 splits into "." and "DISPLAY1". The part
             // containing DISPLAY is saved, or INVALIDDISPLAYNAME when no part does.
-            string[] screenname = Screen.FromPoint(this.Location).DeviceName.Split(splitchar, StringSplitOptions.RemoveEmptyEntries);
+            string[] screenname = Screen.FromPoint(location).DeviceName.Split(splitchar, StringSplitOptions.RemoveEmptyEntries);
             bool found = false;
             for (int i = 0; i < screenname.Length; i++)
             {
@@ -430,12 +430,12 @@ namespace DashBoard
                         Maximized = (bool)AL[i++];
                         break;
                     case StoreEnumerations.LOCATIONX:
-                        // Clamped to the chosen screen's working area. With Right at 1920, a
-                        // stored 2500 becomes 1919 and -40 becomes 0.
-                        loc.X = Math.Max(0, Math.Min(screen.WorkingArea.Right - 1, (int)AL[i++]));
+                        // Clamped to the chosen screen's working area. With Left at 0 and Right at
+                        // 1920, a stored 2500 becomes 1919 and -40 becomes 0.
+                        loc.X = Math.Max(screen.WorkingArea.Left, Math.Min(screen.WorkingArea.Right - 1, (int)AL[i++]));
                         break;
                     case StoreEnumerations.LOCATIONY:
-                        loc.Y = Math.Max(0, Math.Min(screen.WorkingArea.Bottom - 1, (int)AL[i++]));
+                        loc.Y = Math.Max(screen.WorkingArea.Top, Math.Min(screen.WorkingArea.Bottom - 1, (int)AL[i++]));
                         break;
                     case StoreEnumerations.SCREEN:
                         {
