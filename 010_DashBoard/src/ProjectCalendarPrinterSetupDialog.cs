@@ -856,6 +856,9 @@ namespace DashBoard
 			set {
 				if (value != null) {
 					this.printerSettings = value;
+					this.printDoc.PrinterSettings = value;
+					this.printDialog.PrinterSettings = value;
+					this.pageSetupDialog.PrinterSettings = value;
 				}
 			}
 		}
