@@ -667,6 +667,7 @@ namespace DashBoard
             // reset so the copy rebuilds it.
             ProjectEditRule ret = (ProjectEditRule)this.MemberwiseClone();
             ret.fields = null;
+            ret.fieldList = null;
             ret.OrConditions = new List<AlarmCondition>(this.OrConditions.Count);
             foreach (AlarmCondition cond in this.OrConditions)
                 ret.OrConditions.Add((AlarmCondition)cond.Clone());
