@@ -208,6 +208,7 @@ namespace DashBoard
             this.restoreXProjectsNumericUpDown.Name = "restoreXProjectsNumericUpDown";
             this.restoreXProjectsNumericUpDown.Size = new System.Drawing.Size(53, 20);
             this.restoreXProjectsNumericUpDown.TabIndex = 1;
+            this.restoreXProjectsNumericUpDown.ValueChanged += new System.EventHandler(this.restoreXProjectsNumericUpDown_ValueChanged);
             // 
             // restoreXProjectsCheckBox
             // 
@@ -452,6 +453,11 @@ namespace DashBoard
         {
             restoreXProjectsNumericUpDown.Enabled = restoreXProjectsCheckBox.Checked;
             restoreXProjectsLabel.Enabled = restoreXProjectsCheckBox.Checked;
+            SomethingChanged();
+        }
+
+        private void restoreXProjectsNumericUpDown_ValueChanged(object sender, EventArgs e)
+        {
             SomethingChanged();
         }
 
