@@ -181,6 +181,18 @@ namespace DashBoard
                                 changeDescriptor.SelectedValue = null;
                                 changeDescriptor.UserMadeSelection = true;
                                 results.add(dmpTask, changeDescriptor.PropertyName);
+                                if (action == ProjectUpdater.UserActions.PREV)
+                                {
+                                    index--;
+                                    if (index < 0)
+                                    {
+                                        return true;
+                                    }
+                                }
+                                else
+                                {
+                                    index++;
+                                }
                                 continue;
                             }
 
@@ -199,6 +211,18 @@ namespace DashBoard
                                 changeDescriptor.SelectedValue = null;
                                 changeDescriptor.UserMadeSelection = true;
                                 results.add(dmpTask, changeDescriptor.PropertyName);
+                                if (action == ProjectUpdater.UserActions.PREV)
+                                {
+                                    index--;
+                                    if (index < 0)
+                                    {
+                                        return true;
+                                    }
+                                }
+                                else
+                                {
+                                    index++;
+                                }
                                 continue;
                             }
 
@@ -876,6 +900,7 @@ namespace DashBoard
                         {
                             if (projectApp.ActiveSelection.Tasks[selectIndex].UniqueID == task.UniqueID)
                             {
+                                projectApp.ScreenUpdating = true;
                                 return index;
                             }
                             else
@@ -927,6 +952,7 @@ namespace DashBoard
                         {
                             if (projectApp.ActiveSelection.Tasks[selectIndex].ID == ID)
                             {
+                                projectApp.ScreenUpdating = true;
                                 return index;
                             }
                             else
@@ -977,6 +1003,7 @@ namespace DashBoard
                         {
                             if (projectApp.ActiveSelection.Resources[selectIndex].UniqueID == resource.UniqueID)
                             {
+                                projectApp.ScreenUpdating = true;
                                 return selectIndex;
                             }
                         }
