@@ -243,7 +243,7 @@ namespace DashBoard
                         // On the first visit, if the user has not chosen yet, the add is
                         // auto-accepted without waiting. viewedChanges stops this from repeating
                         // when the user comes back to this step.
-                        if (!viewedChanges.Contains(changeToShow) && !changeToShow.UserMadeSelection)
+                        if (changeToShow != null && !viewedChanges.Contains(changeToShow) && !changeToShow.UserMadeSelection)
                         {
                             changeToShow.SelectedValue = changeToShow.GetSuggestedValue();
                             changeToShow.UserMadeSelection = true;
@@ -263,9 +263,13 @@ namespace DashBoard
                                 changeToShow.SelectedValue = changeToShow.GetSuggestedValue();
                                 changeToShow.UserMadeSelection = true;
                             }
-                            if (!AddResource(dmpResource, ref resource, ref results))
+                            if (resource == null)
                             {
-                                return false;
+                                if (!AddResource(dmpResource, ref resource, ref results))
+                                {
+                                    return false;
+                                }
+                                dmpResource.ResourceUniqueID = resource.UniqueID;
                             }
                             action = ProjectUpdater.UserActions.NONE;
                             break;
@@ -435,6 +439,12 @@ namespace DashBoard
             }
         }
 
+        /// <summary>
+        /// The value each resource change's field held when its step was first entered in this
+        /// run, so a later REJECT or CLEAR restores it even after stepping away and back.
+        /// </summary>
+        private Dictionary<ChangeListDescriptor, string> resourceChangeOriginalValues = new Dictionary<ChangeListDescriptor, string>();
+
         private bool DMPSetResourceChanges(DMPResource dmpResource, MSP.Resource resource, out ProjectUpdateResults results, out ProjectUpdater.UserActions action)
         {
             results = new ProjectUpdateResults();
@@ -464,12 +474,20 @@ namespace DashBoard
                         if ((MPPFieldName != null) && (!dmpResource.isNew || propertyName != mappedPropName))
                         {
                             // The current value is kept so that REJECT or CLEAR can write it back
-                            // after an ACCEPT on this same step. It is read again each time the
-                            // step is entered.
-                            object tmpValue = resource.GetField(projectResourceField);
-                            if (tmpValue != null)
+                            // after an ACCEPT on this same step. It is read only the first time
+                            // the step is entered in this run.
+                            if (resourceChangeOriginalValues.ContainsKey(change))
                             {
-                                originalValue = tmpValue.ToString();
+                                originalValue = resourceChangeOriginalValues[change];
+                            }
+                            else
+                            {
+                                object tmpValue = resource.GetField(projectResourceField);
+                                if (tmpValue != null)
+                                {
+                                    originalValue = tmpValue.ToString();
+                                }
+                                resourceChangeOriginalValues[change] = originalValue;
                             }
                         }
                         else
