@@ -254,9 +254,17 @@ namespace DashBoard
         {
             get { return printerSettings; }
             // A null value is ignored and the current settings are kept. Replacing the settings
-            // later only changes what this getter returns; the document and dialogs keep the
-            // instance wired up in the constructor.
-            set { if (value != null) printerSettings = value; }
+            // later passes the new instance to the document and both dialogs.
+            set
+            {
+                if (value != null)
+                {
+                    printerSettings = value;
+                    this.printDoc.PrinterSettings = value;
+                    this.printDialog.PrinterSettings = value;
+                    this.pageSetupDialog.PrinterSettings = value;
+                }
+            }
         }
 
         public void ShowPrintPreviewDialog(IWin32Window owner)
@@ -394,9 +402,10 @@ namespace DashBoard
                     }
                     catch (Exception exp)
                     {
-                        // Print failures are logged only. Preview and page setup show a message
-                        // box instead.
+                        // Print failures are logged and reported with a message box, as in
+                        // preview and page setup.
                         Logging.Log(exp);
+                        MessageBoxes.PrintingFailed(this, exp.Message);
                     }
                 }
              }
