@@ -208,10 +208,13 @@ namespace DashBoard
             
             FileShouldChange = false;
             AbortAll = false;
+            SaveHasHappened = false;
             // On a failed or cancelled walk nothing is saved or sent to the server.
-            // SubmitChangesDone runs first, then in interactive mode the data is refreshed.
+            // The plan is closed unsaved, SubmitChangesDone runs, then in interactive mode the
+            // data is refreshed.
             if (!UpdateProject())
             {
+                CloseProject();
                 SubmitChangesDone(SUBMITRESULT.FAILED);                
                 if(InteractiveUpdate)
                     DMP.Refresh(true);
@@ -401,6 +404,10 @@ namespace DashBoard
                 result = MessageBoxPlus.Show(message, "Failed to open MS Project file", MessageBoxButtons.RetryCancel, MessageBoxIcon.Exclamation);
                 if (result != DialogResult.Retry)
                 {
+                    // The plan never opened, so the failed walk must not close whatever file is
+                    // active.
+                    PP.Dispose();
+                    PP = null;
                     return false;
                 }
             }
@@ -588,11 +595,11 @@ namespace DashBoard
 
                     case UserActions.PREV:
                         index++;	// Cannot go back from the first screen since this is the frist
-                        // Stepping back past the first screen resets to index 0 with action NEXT,
-                        // since there is no earlier phase to return to.
+                        // Stepping back past the first screen resets to the last index with action
+                        // NEXT, since there is no earlier phase to return to.
                         if (index >= Resources.Count)
                         {
-                            index = 0;
+                            index = Resources.Count - 1;
                             action = UserActions.NEXT;
                         }
                         break;
