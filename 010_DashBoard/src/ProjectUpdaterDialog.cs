@@ -270,7 +270,9 @@ namespace DashBoard {
                 if ((keyData & Keys.KeyCode) == Keys.N) {
                     Next();
                 } else if ((keyData & Keys.KeyCode) == Keys.P) {
-                    Previous();
+                    if (previousButton.Enabled) {
+                        Previous();
+                    }
                 } else if ((keyData & Keys.KeyCode) == Keys.A) {
                     // Setting Checked raises CheckedChanged, which goes through Accept and signals
                     // the worker.
