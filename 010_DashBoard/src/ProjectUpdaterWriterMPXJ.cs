@@ -1733,7 +1733,7 @@ namespace DashBoard
                 }
                 else if (constraintType == ConstraintType.FINISH_NO_EARLIER_THAN)
                 {
-                    if (constraintDate != null && constraintDate.compareTo(earlyFinish) < 0)
+                    if (constraintDate != null && constraintDate.compareTo(earlyFinish) > 0)
                     {
                         earlyFinish = constraintDate;
                     }
@@ -1760,7 +1760,7 @@ namespace DashBoard
                 }
                 else if (constraintType == ConstraintType.START_NO_EARLIER_THAN)
                 {
-                    if (constraintDate != null && constraintDate.compareTo(earlyStart) < 0)
+                    if (constraintDate != null && constraintDate.compareTo(earlyStart) > 0)
                     {
                         earlyStart = constraintDate;
                     }
@@ -2822,7 +2822,7 @@ namespace DashBoard
                 currentCount = currentAssignments.size();
                     
                 //Remove all old assignments we need to..
-                for (int i = 0; i < currentAssignments.size(); i++)
+                for (int i = currentAssignments.size() - 1; i >= 0; i--)
                 {
                     ResourceAssignment oldAssignment = (ResourceAssignment)currentAssignments.get(i);
                     // Matching is by resource unique ID, so one assignment per resource is
