@@ -87,7 +87,12 @@ namespace DashBoard
 			{
 				// A null value is ignored and the current settings are kept.
 				if (value != null)
+				{
 					this.printerSettings = value;
+					this.printDoc.PrinterSettings = value;
+					this.printDialog.PrinterSettings = value;
+					this.pageSetupDialog.PrinterSettings = value;
+				}
 			}
 		}
 
