@@ -175,9 +175,13 @@ namespace DashBoard
                                     return dat2.CompareTo(dat1);
                                 }
                             }
-                            // A row whose date does not parse compares equal to every other row.
-                            // List.Sort is not stable, so such rows keep no fixed place, and their
-                            // order among the others is not defined.
+                            // A row whose date does not parse is placed after every row with a date,
+                            // and compares equal to other such rows. List.Sort is not stable, so
+                            // their order among themselves is not defined.
+                            if (val1 != val2)
+                            {
+                                return val1 ? -1 : 1;
+                            }
                             return 0;
                         });
 
