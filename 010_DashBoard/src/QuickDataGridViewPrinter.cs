@@ -39,13 +39,13 @@ namespace DashBoard
         }
 
         /// <summary>
-        /// A tree cell is as wide as its text plus the branch offset. Expects the cell value to be
-        /// a TreeBranch.
+        /// A tree cell is as wide as its text plus the branch offset. A cell whose value is not
+        /// a TreeBranch is measured as plain text.
         /// </summary>
         protected override SizeF CalculateCellSize(Graphics g, int columnIndex, int rowIndex, Font font)
         {
             object cell = DGV.Rows[rowIndex].Cells[columnIndex];
-            if (cell != null && cell is DataGridViewTreeBranchCell)
+            if (cell != null && cell is DataGridViewTreeBranchCell && ((DataGridViewTreeBranchCell)cell).Value is TreeBranch)
             {
                 DataGridViewTreeBranchCell tbc = cell as DataGridViewTreeBranchCell;
                 TreeBranch tb = tbc.Value as TreeBranch;
@@ -56,7 +56,7 @@ namespace DashBoard
             } 
             else
             {
-                return g.MeasureString(DGV.Rows[rowIndex].Cells[columnIndex].Value.ToString(), font); 
+                return g.MeasureString((DGV.Rows[rowIndex].Cells[columnIndex].Value ?? "").ToString(), font); 
             }
         }
 
