@@ -379,7 +379,7 @@ namespace DashBoard
             DMPResource resource = GetResource(rowIndex);
 
             // Rejected resources and group header rows cannot be edited.
-            if (resource.IsRejected || resource.IsGroupHeader) return false;
+            if (resource == null || resource.IsRejected || resource.IsGroupHeader) return false;
 
             SetupResourceForEditing(resource);
 
