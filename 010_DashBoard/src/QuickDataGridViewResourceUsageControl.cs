@@ -644,9 +644,9 @@ namespace DashBoard
             if ( UIResources != null )
             {
                 CleanTransactions();
-                // RowCount is reset to the number of resources left after the new ones were
+                // RowCount is reset to the number of rows left after the new ones were
                 // removed.
-                this.RowCount = UIResources.Count;
+                this.RowCount = RowItems.Count;
             }
         }
 
@@ -658,17 +658,24 @@ namespace DashBoard
             }
 
             // Walks backwards so RemoveAt does not shift entries still to be visited. New
-            // resources are removed from every list at index i. Existing resources with changes
-            // keep their row but have their transactions cleared.
+            // resources are removed from the resource lists at index i and from the row-indexed
+            // lists at their rows. Existing resources with changes keep their row but have their
+            // transactions cleared.
             for ( int i = UIResources.Count - 1; i >= 0; i-- )
             {
                 if ( UIResources[i].DMPR.isNew )
                 {
+                    DMPResourceUI removedResource = UIResources[i];
+                    int row = GetRowIndex( removedResource );
                     UIResources.RemoveAt( i );
                     resources.RemoveAt( i );
-                    DGVHelpers.RemoveAt( i );
-                    QuickRowStyles.RemoveAt( i );
-                    this.Rows.RemoveAt( i );
+                    while ( row != -1 && row < RowItems.Count && RowItems[row].Resource == removedResource )
+                    {
+                        RowItems.RemoveAt( row );
+                        DGVHelpers.RemoveAt( row );
+                        QuickRowStyles.RemoveAt( row );
+                        this.Rows.RemoveAt( row );
+                    }
                 }
                 else if ( UIResources[i].DMPR.HasChanges )
                 {
@@ -1844,7 +1851,7 @@ namespace DashBoard
 
             if ( assignment != null )
             {
-                ttip.Append( "Assignment: " + assignment.Task.TaskName );
+                ttip.Append( "Assignment: " + ( assignment.Task != null ? assignment.Task.TaskName : string.Empty ) );
             }
             else
             {
@@ -2399,6 +2406,7 @@ namespace DashBoard
                     }
                 }
 
+                if ( task != null )
                 foreach ( ChangeListDescriptor CD in task.changes )
                 {
                     cellChange = new RowTagInfo.CellChange();
