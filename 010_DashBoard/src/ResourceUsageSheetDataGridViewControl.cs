@@ -28,7 +28,12 @@ namespace DashBoard
 
 		public List<ResourceUsageRowItem> GetRowItems()
 		{
-			return new List<ResourceUsageRowItem>(RowItems.ToArray() as ResourceUsageRowItem[]);
+			List<ResourceUsageRowItem> items = new List<ResourceUsageRowItem>();
+			foreach (ResourceUsageRowItem item in RowItems)
+			{
+				items.Add(item);
+			}
+			return items;
 		}
 
 		public ResourceUsageRowItem FirstDisplayedRowItem
@@ -954,6 +959,10 @@ namespace DashBoard
 
 		public override object GetRowItem(int rowIndex)
 		{
+			if (rowIndex < 0)
+			{
+				return null;
+			}
 			if (this.RowItems.Count > 0 && Details.Count > 0)
 			{
 				// Each row item takes a block of Details.Count grid rows, so the item is the
