@@ -35,6 +35,7 @@ namespace DashBoard.SharePoint
             DataManagerSharePointData.Instance.DMDataModifiedEvent += new DataManagerBase.DMDataModifiedEventHandler(OnSharePointDataModifiedEvent);
             DataManagerSharePointData.Instance.SharePointDataRefreshStartedEvent += new DataManagerSharePointData.SharePointDataRefreshStartedEventHandler(OnSharePointRefreshStartedEvent);
             DataManagerSharePointData.Instance.SharePointDataRefreshCompletedEvent += new DataManagerSharePointData.SharePointDataRefreshCompletedEventHandler(OnSharePointRefreshCompletedEvent);
+            this.Disposed += new EventHandler(OnControlDisposed);
 
             refresh();
         }
@@ -122,6 +123,13 @@ namespace DashBoard.SharePoint
             }
         }
 
+        private void OnControlDisposed(object sender, EventArgs e)
+        {
+            DataManagerSharePointData.Instance.DMDataModifiedEvent -= new DataManagerBase.DMDataModifiedEventHandler(OnSharePointDataModifiedEvent);
+            DataManagerSharePointData.Instance.SharePointDataRefreshStartedEvent -= new DataManagerSharePointData.SharePointDataRefreshStartedEventHandler(OnSharePointRefreshStartedEvent);
+            DataManagerSharePointData.Instance.SharePointDataRefreshCompletedEvent -= new DataManagerSharePointData.SharePointDataRefreshCompletedEventHandler(OnSharePointRefreshCompletedEvent);
+        }
+
         private void RefreshSharePoint_CancelClicked(object sender, EventArgs e)
         {
             DataManagerSharePointData.Instance.CancelRefresh();
@@ -134,6 +142,10 @@ namespace DashBoard.SharePoint
             if (InvokeRequired && IsHandleCreated)
             {
                 this.BeginInvoke(new DataManagerSharePointData.SharePointDataRefreshCompletedEventHandler(OnSharePointRefreshCompletedEvent), new object[] { sender, result, types });
+                return;
+            }
+            if (this.IsDisposed)
+            {
                 return;
             }
             // A finished refresh rebuilds the tabs against the current site list.
