@@ -134,7 +134,7 @@ namespace DashBoard
 						fieldName = (string)mi.Invoke(null, new object[] { Field });
 					}
 
-					propertyInfo = type.GetProperty(Field);
+					propertyInfo = type.GetProperty(fieldName);
 				}
 
 				// Returns empty when the property isn't found or its value is null.
@@ -166,7 +166,7 @@ namespace DashBoard
 						fieldName = (string)mi.Invoke(null, new object[] { Field });
 					}
 
-					propertyInfo = type.GetProperty(Field);
+					propertyInfo = type.GetProperty(fieldName);
 				}
 
 				if (propertyInfo != null)
