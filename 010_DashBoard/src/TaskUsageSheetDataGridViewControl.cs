@@ -153,7 +153,10 @@ namespace DashBoard
             {
                 try
                 {
-                    InvalidateRow(row);
+                    for (int j = 0; j < Math.Max(1, Details.Count); j++)
+                    {
+                        InvalidateRow(row * Math.Max(1, Details.Count) + j);
+                    }
                 }
                 catch
                 {
@@ -413,8 +416,12 @@ namespace DashBoard
                     // only refresh task rows
                     if (TR.Assignment == null)
                     {
-                        SetTaskStyle(TR, i);
-                        InvalidateRow(i);
+                        for (int j = 0; j < Math.Max(1, Details.Count); j++)
+                        {
+                            int rowIndex = i * Math.Max(1, Details.Count) + j;
+                            SetTaskStyle(TR, rowIndex);
+                            InvalidateRow(rowIndex);
+                        }
                     }
                     i++;
                 }
@@ -849,8 +856,8 @@ namespace DashBoard
             {
                 // Since we have multiple levels of information for a single task, we need to divide the row index
                 // by the number of details to ensure we only get one TaskRowItem for each detail.
-                int testIndex = (int)Math.Floor((double)(rowIndex / Details.Count));
-                if (RowItems.Count > testIndex)
+                int testIndex = (int)Math.Floor((double)rowIndex / Details.Count);
+                if (testIndex >= 0 && RowItems.Count > testIndex)
                 {
                     return RowItems[testIndex];
                 }
