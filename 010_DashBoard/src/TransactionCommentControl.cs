@@ -20,6 +20,8 @@ namespace DashBoard
 
         private bool allowReply = true;
 
+        private int replyTextBoxWidth;
+
         /// <summary>
         /// Treated as a task until Initialize supplies the real object.
         /// </summary>
@@ -71,6 +73,15 @@ namespace DashBoard
             this.resourceId = resourceId;
             this.taskUniqueId = taskUniqueId;
             this.transactionId = transactionId;
+            if (this.allowReply && !allowReply)
+            {
+                replyTextBoxWidth = replyTextBox.Width;
+            }
+            else if (!this.allowReply && allowReply)
+            {
+                sendReplyButton.Visible = true;
+                replyTextBox.Width = replyTextBoxWidth;
+            }
             this.allowReply = allowReply;
             this.dmbObj = dmbObj;
 
