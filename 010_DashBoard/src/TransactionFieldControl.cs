@@ -249,6 +249,8 @@ namespace DashBoard
         private void plusMinusTreeControl_ToggleExpansionEvent(bool Expanded)
         {
             this.expanded = Expanded;
+            if (this.plusMinusTreeControl.Expanded != Expanded)
+                this.plusMinusTreeControl.Expanded = Expanded;
 
             if (!Expanded)
             {
