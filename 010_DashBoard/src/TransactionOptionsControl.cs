@@ -151,6 +151,10 @@ namespace DashBoard
       // ArgumentOutOfRangeException.
       showEditedDaysNumericUpDown1.Value = (int)(settings.MaxShowChangedChangeAge / 1440);
       showEditedHoursNumericUpDown.Value = Math.Max(0, (int)((settings.MaxShowChangedChangeAge - showEditedDaysNumericUpDown1.Value * 1440) / 60));
+      if (settings.ShowChangedChanges && (showEditedDaysNumericUpDown1.Value != 0 || showEditedHoursNumericUpDown.Value != 0))
+      {
+        showEditedChangesCheckBox.Checked = true;
+      }
       if (settings.ShowSuggestedValue)
       {
         showSuggestedValuesRadioButton.Checked = true;
