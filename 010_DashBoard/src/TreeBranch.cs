@@ -51,7 +51,7 @@ namespace DashBoard
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return Text == null ? 0 : Text.GetHashCode();
         }
 
         public TreeBranch(int indentation, string text, bool Expanded, bool ShowGraphics)
