@@ -224,7 +224,7 @@ namespace DashBoard
         }
         public void SetEndDate(DateTime date)
         {
-            int newColumnCount = 0;
+            int newColumnCount = 1;
             // Counts periods from StartDate until one reaches date. Columns are only ever added
             // here, never removed, and are named from the current ColumnCount on.
             for (DateTime columnFinish = this.StartDate; columnFinish < date; columnFinish = GetColumnFinishDate(columnFinish))
@@ -243,7 +243,7 @@ namespace DashBoard
             {
                 DateTime columnStart, columnFinish;
                 this.GetColumnDates(col, out columnStart, out columnFinish);
-                if (start > columnStart)
+                if (start >= columnStart && start < columnFinish)
                 {
                     // A failure to move the current cell, for example to a row out of range, is
                     // logged and ignored.
