@@ -253,7 +253,7 @@ namespace LiveProjectClassLibrary
 							}
 							else
 							{
-								key.DeleteValue("DefaultConfiguration");
+								key.DeleteValue("DefaultConfiguration", false);
 							}
 							key.Close();
 						}
@@ -333,7 +333,7 @@ namespace LiveProjectClassLibrary
 							}
 							else
 							{
-								key.DeleteValue("SimplifiedLookAndFeel");
+								key.DeleteValue("SimplifiedLookAndFeel", false);
 							}
 							key.Close();
 						}
@@ -358,10 +358,10 @@ namespace LiveProjectClassLibrary
 								object o = key.GetValue("ShowProjectStatusBarByDefault");
 								if (o != null)
 								{
-									// This reader differs from the other TriState readers. Only
-									// the string "0" gives FALSE, and any other string, "False"
-									// included, gives TRUE.
-									if ("0".Equals((string)o))
+									// This reader differs from the other TriState readers. The
+									// string "0" or "False" gives FALSE, and any other string
+									// gives TRUE.
+									if ("0".Equals((string)o) || "False".Equals((string)o))
 									{
 										retVal = TriState.FALSE;
 									}
@@ -399,7 +399,7 @@ namespace LiveProjectClassLibrary
 							}
 							else
 							{
-								key.DeleteValue("ShowProjectStatusBarByDefault");
+								key.DeleteValue("ShowProjectStatusBarByDefault", false);
 							}
 							key.Close();
 						}
@@ -462,7 +462,7 @@ namespace LiveProjectClassLibrary
 							}
 							else
 							{
-								key.DeleteValue("HideCollaborationMenus");
+								key.DeleteValue("HideCollaborationMenus", false);
 							}
 							key.Close();
 						}
@@ -525,7 +525,7 @@ namespace LiveProjectClassLibrary
 							}
 							else
 							{
-								key.DeleteValue("HideBugzillaMenus");
+								key.DeleteValue("HideBugzillaMenus", false);
 							}
 							key.Close();
 						}
@@ -588,7 +588,7 @@ namespace LiveProjectClassLibrary
 							}
 							else
 							{
-								key.DeleteValue("HideSharePointMenus");
+								key.DeleteValue("HideSharePointMenus", false);
 							}
 							key.Close();
 						}
@@ -651,7 +651,7 @@ namespace LiveProjectClassLibrary
 							}
 							else
 							{
-								key.DeleteValue("HidePortfolioMenus");
+								key.DeleteValue("HidePortfolioMenus", false);
 							}
 							key.Close();
 						}
@@ -716,7 +716,7 @@ namespace LiveProjectClassLibrary
 							}
 							else
 							{
-								key.DeleteValue("DisableFeatureUsageStatistics");
+								key.DeleteValue("DisableFeatureUsageStatistics", false);
 							}
 							key.Close();
 						}
