@@ -76,9 +76,9 @@ namespace LiveProjectCustomInstaller
                 string getOnlyAssocIfNoProj = Context.Parameters["OnlyAssocIfNoProject"].ToString();
                 bool onlyAssocIfNoProj = getOnlyAssocIfNoProj == "1";
 
-                // Any one of the three flags triggers registration, so PerMachine or
-                // OnlyAssocIfNoProject set alone still registers the file types.
-                if (fileAssociation || asssocPerMachine || onlyAssocIfNoProj)
+                // Only FileAssociation triggers registration; PerMachine and
+                // OnlyAssocIfNoProject just change how the file types are registered.
+                if (fileAssociation)
                 {
                     string targetDir = Context.Parameters["TargetDir"].ToString();
                     string pathToLiveProjectExe = Path.Combine(targetDir, "LiveProject.exe");
