@@ -27,6 +27,14 @@ namespace Tests.Libraries
             installer.Context.Parameters["TargetDir"] = targetDir;
             Hashtable state = new Hashtable();
 
+            // Declining file association registers nothing, whatever the other two flags say.
+            installer.Context.Parameters["FileAssociation"] = "0";
+            installer.Context.Parameters["OnlyAssocIfNoProject"] = "1";
+            installer.Install(new Hashtable());
+            Assert.Null(RegistryManagement.GetExecutableLocation());
+            installer.Context.Parameters["FileAssociation"] = "1";
+            installer.Context.Parameters["OnlyAssocIfNoProject"] = "0";
+
             installer.Install(state);
             Assert.Equal("\"" + exe + "\" \"%1\"", RegistryManagement.GetExecutableLocation());
             using (RegistryKey mpp = Registry.CurrentUser.OpenSubKey(@"Software\Classes\.mpp"))
