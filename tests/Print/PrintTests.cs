@@ -322,6 +322,13 @@ namespace Tests.Print
         public void APageRangePrintsOnlyItsPagesWithTheirOwnTitleAndNumber()
         {
             Assert.True(Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW).Count > 2);
+            // The page range of a print request's own printer settings, on the same landscape pages.
+            List<Image> requested = Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW, null, a =>
+                a.PrinterSettings = new PrinterSettings { PrintRange = PrintRange.SomePages, FromPage = 2, ToPage = 2 });
+            Assert.Single(requested);
+            Assert.True(requested[0].Width > requested[0].Height);
+            Assert.Contains("Page 2", PrintedText()[2]);
+
             PrinterSettings printer = Field<PrintDocument>(monitor, "printDoc").PrinterSettings;
             printer.PrintRange = PrintRange.SomePages;
             printer.FromPage = 2;
