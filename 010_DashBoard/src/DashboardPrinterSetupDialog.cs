@@ -396,13 +396,14 @@ namespace DashBoard
 
 		private void printButton_Click(object sender, System.EventArgs e)
 		{
-			// Printing starts only when the user confirms the print dialog. A failure is logged,
-			// whereas preview and page setup failures are shown in a message box.
+			// Printing starts only when the user confirms the print dialog. A failure is logged
+			// and shown in a message box, as preview and page setup failures are.
 			if(printDialog.ShowDialog() == DialogResult.OK) {
 				try {
 					printDoc.Print();
 				} catch (Exception ex) {
                     Logging.Log(ex);
+					MessageBoxes.PrintingFailed(this, ex.Message);
 				}
 			}
 		}
