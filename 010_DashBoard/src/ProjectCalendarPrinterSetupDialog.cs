@@ -922,9 +922,10 @@ namespace DashBoard
 		            }
 		            catch (Exception exc)
 		            {
-		                // Print failures are only logged. Unlike preview and page setup, the user
-		                // sees no message.
+		                // Print failures are logged and shown in a message box, as in preview and
+		                // page setup.
 		                Logging.Log(exc);
+		                MelnoTia.LiveProject.UI.MessageBoxes.PrintingFailed(this, exc.Message);
 		            }
 		        }
 		    }
