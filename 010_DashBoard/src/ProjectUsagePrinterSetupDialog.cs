@@ -515,8 +515,9 @@ namespace DashBoard
 				}
 				catch (Exception ex)
 				{
-					// Print failures are only logged here, and no message is shown.
+					// Print failures are logged and shown in a message box.
 					Logging.Log(ex);
+					MessageBoxes.PrintingFailed(this, ex.Message);
 				}
 			}
 		}
