@@ -300,6 +300,9 @@ namespace Tests.Grids
             sheet.SetStartDate(new DateTime(2024, 3, 7));
             Assert.Equal("16 hrs", sheet.GetCellValue(sheet.GetRowIndex(rows[unpack]), 1).ToString());
             Assert.Equal(string.Empty, sheet.GetCellValue(sheet.GetRowIndex(rows[unpack]), 3).ToString());
+            // A date after the sheet's start selects the day that holds it.
+            sheet.SelectCell(sheet.GetRowIndex(rows[unpack]), new DateTime(2024, 3, 8, 12, 0, 0));
+            Assert.Equal(2, sheet.CurrentCell.ColumnIndex);
         }
 
         [Fact]
