@@ -482,7 +482,7 @@ namespace DashBoard.Controls
 		{
 			// The local list shadows the field. Drilled into a project, a hit slice opens the
 			// filtered staff list for that project alone.
-			if (source != null && contextMenuHitIndex != -1)
+			if (source != null && !CombineValues && contextMenuHitIndex != -1)
 			{
 				List<DashBoard.Controls.Dashboards.IProjectDashboardSource> sources = new List<IProjectDashboardSource>();
 				sources.Add(source);
