@@ -125,12 +125,20 @@ namespace Tests.Charts
             made.Add(dashboard);
             ToolStripMenuItem cost = (ToolStripMenuItem)typeof(ProjectDashboard).GetField("costLoadTimelineChartToolStripMenuItem", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dashboard);
             Assert.True(cost.Checked);
+            // Each column count keeps its own layout, here one for one column and one for three.
+            ToolStripButton one = (ToolStripButton)typeof(DashboardBaseControl).GetField("oneColumnToolStripButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dashboard);
+            ToolStripButton three = (ToolStripButton)typeof(DashboardBaseControl).GetField("threeColumnsToolStripButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dashboard);
+            one.PerformClick();
+            three.PerformClick();
 
             cost.PerformClick();
             Assert.Null(Find<ProjectCostLoadTimelineChart>(dashboard));
             Assert.False(cost.Checked);
+            one.PerformClick();
+            Assert.Null(Find<ProjectCostLoadTimelineChart>(dashboard));
 
             cost.PerformClick();
+            three.PerformClick();
             Assert.NotNull(Find<ProjectCostLoadTimelineChart>(dashboard));
             Assert.True(cost.Checked);
         }
