@@ -26,6 +26,7 @@ namespace Tests.Bugzilla
     {
         private const string Bugs = @"<bugzilla requirelogin=""true"">
   <user login=""ann@example.org"" password=""pw"" realname=""Ann"" />
+  <user login=""bob+bugs@example.org"" password=""fish&amp;chips"" realname=""Bob"" />
   <bug id=""1"" product=""Viewer"" bug_status=""NEW"" resolution="""" priority=""P1"" assigned_to=""ann@example.org"" short_desc=""Bars drawn late"" opendate=""2024-03-01 09:15:00"">
     <comment who=""ann@example.org"" when=""2024-03-01 09:15:00"">Starts on Monday.</comment>
     <attachment id=""7"" filename=""steps.txt"" type=""text/plain"" desc=""Steps"">open the plan</attachment>
@@ -108,6 +109,16 @@ namespace Tests.Bugzilla
             Assert.True(dmb.IsDataLoaded);
             Assert.False(dmb.IsValid);
             Assert.Equal(DataEncapsulator.DataAvailabilityStates.UNAVAILABLE, dmb.GetDataAvailability());
+        }
+
+        [Fact]
+        public void ALoginAndPasswordWithReservedCharactersGetTheBugList()
+        {
+            BugzillaAccount account = Account("fish&chips");
+            account.Login = "bob+bugs@example.org";
+            DataManagerBugzilla dmb = Load(account, OpenViewerBugs());
+
+            Assert.True(dmb.IsValid);
         }
 
         [Fact]
