@@ -286,6 +286,24 @@ namespace Tests.Suggestions
         }
 
         [Fact]
+        public void ALinkThatJoinsAChainAtTwoPointsIsWrittenIntoThePlan()
+        {
+            // "Move in" follows "Pack the boxes", which follows "Plan the move": also linking it
+            // to "Plan the move" makes no loop.
+            LogIn("member@example.com", "member");
+            Assert.True(SendSuggestion(3, "TaskPredecessorList", ";2;", ";2;,;1;", false).Success);
+            LogIn("owner@example.com", "owner");
+            ListView projects;
+            ProjectTransactionOverviewControl overview = OpenSuggestions(out projects);
+
+            Find<Button>(overview, "SelectWithoutConflictButton").PerformClick();
+            Update(overview);
+
+            net.sf.mpxj.ProjectFile written = new net.sf.mpxj.mspdi.MSPDIReader().read(plan);
+            Assert.Equal(2, written.getTaskByUniqueID(java.lang.Integer.valueOf(3)).getPredecessors().size());
+        }
+
+        [Fact]
         public void ManagerRejectsSuggestionAndThePlanStays()
         {
             LogIn("owner@example.com", "owner");
