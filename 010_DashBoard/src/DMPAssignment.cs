@@ -2289,6 +2289,10 @@ namespace DashBoard
             // A template name such as "T:Work" is matched, after its prefix, against the column's
             // original display name. The column's property is then mapped to the assignment field.
             DGVColumnsHelper.ColumnHelper column = MailTemplateColumns.Find(delegate(DGVColumnsHelper.ColumnHelper CH) { return CH.ColOriginalDisplayName == property.Substring(prefix.Length); } );
+            if (column == null)
+            {
+                return string.Empty;
+            }
 
             PropertyInfo pi = this.GetType().GetProperty(DMPAssignment.MapFromTaskProperty(column.ColPropertyName));
             if (pi == null)
