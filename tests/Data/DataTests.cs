@@ -274,5 +274,38 @@ namespace Tests.Data
             read.UnpackString(set.PackString(), null);
             Assert.Equal(set, read);
         }
+
+        [Fact]
+        public void UntickingCompleteTakesTheTaskBackToNoProgress()
+        {
+            DataManagerProject dmp = Open(Write("plan.xml", Plan));
+            DMPTask packDesks = dmp.GetTasks(false).Find(t => t.TaskName == "Pack desks");
+            Assert.True(packDesks.TaskComplete);
+
+            Assert.True(packDesks.SetProperty("TaskComplete", false));
+            Assert.False(packDesks.TaskComplete);
+            Assert.Equal(0.0, packDesks.TaskPercentComplete);
+        }
+
+        [Fact]
+        public void RatesPackBackWithTheirAmountAndUnitInAnyCulture()
+        {
+            System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                DMPResourceRate yearly = new DMPResourceRate(DMPResourceRate.RATEUNIT.YEARS);
+                yearly.Amount = 12.5;
+                DMPResourceRate read = new DMPResourceRate();
+                read.UnpackString(yearly.PackString(), null);
+
+                Assert.Equal(DMPResourceRate.RATEUNIT.YEARS, read.RateUnit);
+                Assert.Equal(12.5, read.Amount);
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
     }
 }
