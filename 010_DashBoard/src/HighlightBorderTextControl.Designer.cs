@@ -50,7 +50,7 @@ namespace DashBoard
             if (System.Windows.Forms.TextBoxRenderer.IsSupported)
             {
                 System.Windows.Forms.TextBoxRenderer.DrawTextBox(
-                e.Graphics, e.ClipRectangle, this.Text, this.Font,
+                e.Graphics, this.ClientRectangle, this.Text, this.Font,
                 System.Windows.Forms.VisualStyles.TextBoxState.Readonly);
             }
 
