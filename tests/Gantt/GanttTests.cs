@@ -266,6 +266,11 @@ namespace Tests.Gantt
             calendar.GotoDate(new DateTime(2024, 3, 20));
             calendar.ZoomIn();
             calendar.CalendarTaskStyles[(int)CalendarControl.TaskType.CRITICALTASK].Type = CalendarTaskStyle.BarType.LINE;
+            // A colour the font dialog gives back from RGB values has no name of its own.
+            Color brown = Color.FromArgb(153, 102, 51);
+            calendar.CalendarTaskStyles[(int)CalendarControl.TaskType.CRITICALTASK].TextColor = brown;
+            calendar.CalendarStyle.MonthColor = brown;
+            calendar.CalendarDayStyles[0].TopLeftColor = brown;
             ArrayList record = new ArrayList();
             calendar.StoreCalendar(record);
 
@@ -275,6 +280,9 @@ namespace Tests.Gantt
                 Assert.Equal(calendar.VisibleWeeks, copy.VisibleWeeks);
                 Assert.Equal(new DateTime(2024, 3, 17), copy.FirstVisibleWeek);
                 Assert.Equal(CalendarTaskStyle.BarType.LINE, copy.CalendarTaskStyles[(int)CalendarControl.TaskType.CRITICALTASK].Type);
+                Assert.Equal(brown.ToArgb(), copy.CalendarTaskStyles[(int)CalendarControl.TaskType.CRITICALTASK].TextColor.ToArgb());
+                Assert.Equal(brown.ToArgb(), copy.CalendarStyle.MonthColor.ToArgb());
+                Assert.Equal(brown.ToArgb(), copy.CalendarDayStyles[0].TopLeftColor.ToArgb());
             }
         }
 
