@@ -389,9 +389,12 @@ namespace Tests.MainWindow
             // Behind the gate: the dialog the Customize colors item opens.
             DashboardController before = DashboardController.Instance;
             DashboardController.Instance = new DashboardController();
+            CustomColorRule mine = new CustomColorRule { Name = "Late work" };
             try
             {
                 settings.TaskOnTimeColor = System.Drawing.Color.Red;
+                ProjectOrganizer.CustomColorRules.Add(mine);
+                List<CustomColorRule> live = new List<CustomColorRule>(ProjectOrganizer.CustomColorRules);
                 using (CustomizeLPColorsDialog dialog = new CustomizeLPColorsDialog())
                 {
                     Click(dialog, "resetButton_Click");
@@ -402,9 +405,12 @@ namespace Tests.MainWindow
                 // The dialog saved the red colour on opening, which Cancel returns to.
                 Assert.Equal(System.Drawing.Color.Red.ToArgb(), settings.TaskOnTimeColor.ToArgb());
                 Assert.Equal(settings.TaskLateColorDefault, settings.TaskLateColor);
+                // The colour rules the viewers use stay as they were.
+                Assert.Equal(live, ProjectOrganizer.CustomColorRules);
             }
             finally
             {
+                ProjectOrganizer.CustomColorRules.Remove(mine);
                 DashboardController.Instance = before;
                 settings.Reset();
             }
