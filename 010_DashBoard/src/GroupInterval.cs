@@ -23,7 +23,7 @@ namespace DashBoard
 
 		public const string NoValueString = "No Value";
 
-		protected GroupOnType jz = GroupOnType.EACH_VALUE;
+		protected GroupOnType groupOn = GroupOnType.EACH_VALUE;
 		public double StartAt = 0;
 		public double Interval = 1;
 
@@ -35,7 +35,7 @@ namespace DashBoard
 		{
 			if (copy != null)
 			{
-				this.jz = copy.jz;
+				this.groupOn = copy.groupOn;
 				this.StartAt = copy.StartAt;
 				this.Interval = copy.Interval;
 			}
@@ -69,12 +69,12 @@ namespace DashBoard
 
 		public virtual bool StartAtEnabled
 		{
-			get { return jz == GroupOnType.INTERVAL; }
+			get { return groupOn == GroupOnType.INTERVAL; }
 		}
 
 		public virtual bool IntervalEnabled
 		{
-			get { return jz == GroupOnType.INTERVAL; }
+			get { return groupOn == GroupOnType.INTERVAL; }
 		}
 
 		public virtual bool IntervalSupported
@@ -82,7 +82,7 @@ namespace DashBoard
 			get { return true; }
 		}
 
-		public virtual object GetGroupOn() { return new EnumWrapper<GroupOnType>(jz); }
+		public virtual object GetGroupOn() { return new EnumWrapper<GroupOnType>(groupOn); }
 		public virtual Array GetGroupOnEnums() { return EnumWrapper<GroupOnType>.GetEnums().ToArray(); }
 
 		/// <summary>
@@ -91,14 +91,14 @@ namespace DashBoard
 		public virtual void SetGroupOn(object obj)
 		{
 			if (obj is EnumWrapper<GroupOnType>)
-				jz = ((EnumWrapper<GroupOnType>)obj).obj;
+				groupOn = ((EnumWrapper<GroupOnType>)obj).obj;
 			else if (obj is GroupOnType)
-				jz = (GroupOnType)obj;
+				groupOn = (GroupOnType)obj;
 		}
 
 		private bool GroupsNumbers(IComparable value)
 		{
-			return jz == GroupOnType.INTERVAL && Interval > 0 && value != null && IsNumber(value.GetType());
+			return groupOn == GroupOnType.INTERVAL && Interval > 0 && value != null && IsNumber(value.GetType());
 		}
 
 		/// <summary>
@@ -256,7 +256,7 @@ namespace DashBoard
 		public override IComparable GetIntervalStart(IComparable value)
 		{
 			string text = value == null ? string.Empty : value.ToString();
-			if (jz != GroupOnType.INTERVAL || Interval < 1) return text;
+			if (groupOn != GroupOnType.INTERVAL || Interval < 1) return text;
 			if (text.Length > (int)Interval)
 				text = text.Substring(0, (int)Interval);
 			return text.ToUpperInvariant();
@@ -271,7 +271,7 @@ namespace DashBoard
 		{
 			string text = value == null ? string.Empty : value.ToString();
 			if (text.Length == 0) return NoValueString;
-			if (jz == GroupOnType.INTERVAL && Interval >= 1 && text.Length > (int)Interval)
+			if (groupOn == GroupOnType.INTERVAL && Interval >= 1 && text.Length > (int)Interval)
 				return text.Substring(0, (int)Interval) + "...";
 			return text;
 		}
@@ -280,7 +280,7 @@ namespace DashBoard
 		{
 			AL.Add(GetType().ToString());
 			base.Store(AL);
-			AL.Add(jz);
+			AL.Add(groupOn);
 		}
 
 		public override int Restore(ArrayList AL, int index)
@@ -289,7 +289,7 @@ namespace DashBoard
 			if (AL[i++].ToString() != GetType().ToString())
 				return index;
 			i = base.Restore(AL, i);
-			jz = (GroupOnType)AL[i++];
+			groupOn = (GroupOnType)AL[i++];
 			return i;
 		}
 	}

@@ -28,7 +28,7 @@ namespace DashBoard
 			base.Store(AL);
 
 			AL.Add((int)StoreEnumerations.GROUPON);
-			AL.Add(jz);
+			AL.Add(groupOn);
 
 			AL.Add((int)StoreEnumerations.ENDLIST);
 		}
@@ -54,7 +54,7 @@ namespace DashBoard
 				switch(Value)
 				{
 					case (int)StoreEnumerations.GROUPON:
-						jz = (GroupInterval.GroupOnType)AL[ix++];
+						groupOn = (GroupInterval.GroupOnType)AL[ix++];
 						break;
 					case (int)StoreEnumerations.ENDLIST:
 						done = true;
