@@ -17,9 +17,7 @@ namespace DashBoard
         private List<TaskFieldRule> Rules = new List<TaskFieldRule>();
 
         /// <summary>
-        /// These are the cells of each rule row. The handlers find a row's controls by cell, and
-        /// some of them use the literal indexes 0 to 3, so those literals must stay equal to these
-        /// constants.
+        /// These are the cells of each rule row. The handlers find a row's controls by cell.
         /// </summary>
         private const int EnableColumnIndex = 0;
         private const int ConditionColumnIndex = 1;
@@ -98,7 +96,7 @@ namespace DashBoard
             int index = conditionsTableLayoutPanel.GetPositionFromControl((Control)sender).Row;
 
             TaskFieldRule rule = (TaskFieldRule)conditionsTableLayoutPanel.GetControlFromPosition(
-                                                                                                1, index).Tag;
+                                                                                                ConditionColumnIndex, index).Tag;
             rule.RuleEnabled = ((CheckBox)sender).Checked;   
         }
 
@@ -106,7 +104,7 @@ namespace DashBoard
         {
             int index = conditionsTableLayoutPanel.GetPositionFromControl((Control)sender).Row;
 
-            Label nameLabel = (Label)conditionsTableLayoutPanel.GetControlFromPosition(1, index);
+            Label nameLabel = (Label)conditionsTableLayoutPanel.GetControlFromPosition(ConditionColumnIndex, index);
 			TaskFieldRule rule = (TaskFieldRule)nameLabel.Tag;
             // The dialog works on the rule object itself, and on OK only the label text needs
             // refreshing.
@@ -127,10 +125,10 @@ namespace DashBoard
 
             int index = conditionsTableLayoutPanel.GetPositionFromControl((Control)sender).Row;
 
-            CheckBox enableCheckBox = (CheckBox)conditionsTableLayoutPanel.GetControlFromPosition(0, index);
-            Label conditionLabel = (Label)conditionsTableLayoutPanel.GetControlFromPosition(1, index);
-            Button editButton = (Button)conditionsTableLayoutPanel.GetControlFromPosition(2, index);
-            Button deleteButton = (Button)conditionsTableLayoutPanel.GetControlFromPosition(3, index);
+            CheckBox enableCheckBox = (CheckBox)conditionsTableLayoutPanel.GetControlFromPosition(EnableColumnIndex, index);
+            Label conditionLabel = (Label)conditionsTableLayoutPanel.GetControlFromPosition(ConditionColumnIndex, index);
+            Button editButton = (Button)conditionsTableLayoutPanel.GetControlFromPosition(EditColumnIndex, index);
+            Button deleteButton = (Button)conditionsTableLayoutPanel.GetControlFromPosition(DeleteColumnIndex, index);
 
             TaskFieldRule rule = (TaskFieldRule)conditionLabel.Tag;
 
