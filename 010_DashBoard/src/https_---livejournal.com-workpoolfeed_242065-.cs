@@ -91,12 +91,12 @@ namespace DashBoard
                 this.userManagementControl.HideToolStrip();
                 this.userManagementControl.Activated();
             }
-            else if (object.ReferenceEquals((object)this.tabControl.SelectedTab, (object)this.HelpTabPage))
+            else if (this.tabControl.SelectedTab == this.HelpTabPage)
             {
                 this.printToolStripButton.Enabled = false;
                 this.printToolStripMenuItem.Enabled = false;
             }
-            else if (object.ReferenceEquals((object)this.tabControl.SelectedTab, (object)this.notevaultTabPage))
+            else if (this.tabControl.SelectedTab == this.notevaultTabPage)
             {
                 this.printToolStripButton.Enabled = false;
                 this.printToolStripMenuItem.Enabled = false;
@@ -133,7 +133,7 @@ namespace DashBoard
             {
                 this.userManagementControl.DeActivating(e);
             }
-            else if (object.ReferenceEquals(e.TabPage, (object)this.notevaultTabPage))
+            else if (e.TabPage == this.notevaultTabPage)
             {
                 noteVaultMessagesControl1.DeActivating(e);
             }
