@@ -36,7 +36,7 @@ namespace ExplorerControlLibrary
             // offered.
             if (format == DataFormats.FileDrop)
             {
-                return (object) GetData();
+                return GetData();
             }
 
             return null;
@@ -46,7 +46,7 @@ namespace ExplorerControlLibrary
         {
             if (format == typeof(string[]))
             {
-                return (object) GetData();
+                return GetData();
             }
 
             return null;
