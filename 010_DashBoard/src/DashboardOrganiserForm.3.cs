@@ -986,7 +986,7 @@ namespace DashBoard
             for (int i = 0; i < projectMonitorsTabControl.TabPages.Count; i++)
             {
                 TabPage MonitorTabPage = projectMonitorsTabControl.TabPages[i];
-                if (MonitorTabPage.Tag == (object)MC)
+                if (MonitorTabPage.Tag == MC)
                 {
                     return MonitorTabPage;
                 }
@@ -994,7 +994,7 @@ namespace DashBoard
             for (int i = 0; i < bugzillaMonitorsTabControl.TabPages.Count; i++)
             {
                 TabPage MonitorTabPage = bugzillaMonitorsTabControl.TabPages[i];
-                if (MonitorTabPage.Tag == (object)MC)
+                if (MonitorTabPage.Tag == MC)
                 {
                     return MonitorTabPage;
                 }

@@ -69,7 +69,7 @@ namespace DashBoard
             string name = GetTableColumn(e.ColumnIndex);
             DataRow row = GetRowItem(e.RowIndex) as DataRow;
             if (name != null && row != null)
-                row[name] = e.Value == null ? (object)DBNull.Value : e.Value;
+                row[name] = e.Value == null ? DBNull.Value : e.Value;
         }
 
         protected override void SetQuickStyles()

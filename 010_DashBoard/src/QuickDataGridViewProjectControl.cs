@@ -187,7 +187,7 @@ namespace DashBoard
             {
                 if (!Rows[i].Visible)
                     continue;
-                if (item == (object)tasks[i] || item == (object)UITasks[i])
+                if (item == tasks[i] || item == UITasks[i])
                 {
                     int newIndex = GetNextVisibleRowIndex(Math.Max(0, i - offset) - 1, true);
                     if (newIndex < 0 || newIndex > i)

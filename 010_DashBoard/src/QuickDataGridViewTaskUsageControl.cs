@@ -229,7 +229,7 @@ namespace DashBoard
                 if (!Rows[i].Visible)
                     continue;
                 TaskUsageRowItem rowItem = RowItems[i];
-                if (item == (object)rowItem || (rowItem.Assignment == null && (item == (object)rowItem.Task || item == (object)rowItem.Task.DMPT)))
+                if (item == rowItem || (rowItem.Assignment == null && (item == rowItem.Task || item == rowItem.Task.DMPT)))
                 {
                     int top = Math.Max(0, i - offset);
                     if (i < FirstDisplayedScrollingRowIndex || i >= FirstDisplayedScrollingRowIndex + DisplayedRowCount(false))
