@@ -397,9 +397,9 @@ namespace DashBoard
                 // paired with a false.
                 if (value && this.IsHandleCreated && this.Visible)
                 {
-                    int num;
-                    this.paintFrozen = (num = this.paintFrozen) + 1;
-                    if (num == 0)
+                    int previousCount;
+                    this.paintFrozen = (previousCount = this.paintFrozen) + 1;
+                    if (previousCount == 0)
                         MelnoTia.Windows.PInvokes.Win32.SetRedraw(this.Handle, false);
                 }
                 if (!value)

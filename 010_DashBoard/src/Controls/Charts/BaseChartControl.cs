@@ -1849,49 +1849,49 @@ namespace DashBoard.Controls.Charts
         protected virtual void UpdateTimelineUnitsAndCount()
         {
             DateTimeIntervalType type = DateTimeIntervalType.Auto;
-            int num = 0;
+            int unitCount = 0;
 
             switch (TimelineUnits)
             {
                 case IntervalUnits.Auto:
                     type = DateTimeIntervalType.Auto;
-                    num = 0;
+                    unitCount = 0;
                     break;
                 case IntervalUnits.Days:
                     type = DateTimeIntervalType.Days;
-                    num = TimelineUnitCount;
+                    unitCount = TimelineUnitCount;
                     break;
                 case IntervalUnits.Weeks:
                     type = DateTimeIntervalType.Weeks;
-                    num = TimelineUnitCount;
+                    unitCount = TimelineUnitCount;
                     break;
                 case IntervalUnits.Months:
                     type = DateTimeIntervalType.Months;
-                    num = TimelineUnitCount;
+                    unitCount = TimelineUnitCount;
                     break;
                 case IntervalUnits.Years:
                     type = DateTimeIntervalType.Years;
-                    num = TimelineUnitCount;
+                    unitCount = TimelineUnitCount;
                     break;
             }
 
             TimelineAxis.IntervalType = type;
-            TimelineAxis.Interval = num;
+            TimelineAxis.Interval = unitCount;
 
             TimelineAxis.IntervalOffsetType = type;
-            TimelineAxis.IntervalOffset = num;
+            TimelineAxis.IntervalOffset = unitCount;
 
             TimelineAxis.MajorGrid.IntervalType = type;
-            TimelineAxis.MajorGrid.Interval = num;
+            TimelineAxis.MajorGrid.Interval = unitCount;
 
             TimelineAxis.MajorGrid.IntervalOffsetType = type;
-            TimelineAxis.MajorGrid.IntervalOffset = num;
+            TimelineAxis.MajorGrid.IntervalOffset = unitCount;
 
             TimelineAxis.LabelStyle.IntervalType = type;
-            TimelineAxis.LabelStyle.Interval = num;
+            TimelineAxis.LabelStyle.Interval = unitCount;
 
             TimelineAxis.LabelStyle.IntervalOffsetType = type;
-            TimelineAxis.LabelStyle.IntervalOffset = num;
+            TimelineAxis.LabelStyle.IntervalOffset = unitCount;
         }
 
         /// <summary>
