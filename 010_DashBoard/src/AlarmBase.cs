@@ -114,34 +114,34 @@ namespace DashBoard {
                   // read back this way keeps its ARGB value but is no longer a named colour.
                   AL.Add(this.HighlightColor.ToArgb());
                   AL.Add(StoreEnumerations.FULLROWHIGHLIGHT);
-                  AL.Add((bool)this.FullRowHighlight);
+                  AL.Add(this.FullRowHighlight);
                   AL.Add(StoreEnumerations.SOUNDFILE);
-                  AL.Add((string)this.SoundFile);
+                  AL.Add(this.SoundFile);
 
                   if (AndConditions != null) {
                       AL.Add(StoreEnumerations.ANDCONDITIONS);
-                      AL.Add((int)AndConditions.Count);
+                      AL.Add(AndConditions.Count);
                       for (int i = 0; i < AndConditions.Count; i++) {
                           AndConditions[i].Store(AL);
                       }
                   }
                   if (OrConditions != null) {
                       AL.Add(StoreEnumerations.ORCONDITIONS);
-                      AL.Add((int)OrConditions.Count);
+                      AL.Add(OrConditions.Count);
                       for (int i = 0; i < OrConditions.Count; i++) {
                           OrConditions[i].Store(AL);
                       }
                   }
                   if (ApplyToAndConditions != null) {
                       AL.Add(StoreEnumerations.APPLYTOANDCONDITIONS);
-                      AL.Add((int)ApplyToAndConditions.Count);
+                      AL.Add(ApplyToAndConditions.Count);
                       for (int i = 0; i < ApplyToAndConditions.Count; i++) {
                           ApplyToAndConditions[i].Store(AL);
                       }
                   }
                   if (ApplyToOrConditions != null) {
                       AL.Add(StoreEnumerations.APPLYTOORCONDITIONS);
-                      AL.Add((int)ApplyToOrConditions.Count);
+                      AL.Add(ApplyToOrConditions.Count);
                       for (int i = 0; i < ApplyToOrConditions.Count; i++) {
                           ApplyToOrConditions[i].Store(AL);
                       }

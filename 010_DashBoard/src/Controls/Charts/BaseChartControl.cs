@@ -251,7 +251,7 @@ namespace DashBoard.Controls.Charts
         {
             get
             {
-                return (double)Math.Floor(Chart.Width / 20d);
+                return Math.Floor(Chart.Width / 20d);
             }
         }       
         #endregion

@@ -297,7 +297,7 @@ namespace DashBoard.Controls.Charts {
 					// This is the position of the milestone finish along the start-to-finish span,
 					// capped at 100. A 30-day span with a milestone finishing 12 days after the
 					// start gives 40.
-					double value = (double)Math.Min(100, (milestoneLen.TotalDays / projLength.TotalDays * 100));
+					double value = Math.Min(100, (milestoneLen.TotalDays / projLength.TotalDays * 100));
 					int pointIndex = this.chart1.Series["GanttMilestone"].Points.AddXY(index, Math.Max(0.01, value), Math.Max(0.01, value));
 					this.chart1.Series["GanttMilestone"].Points[pointIndex].Label = String.Empty;
 					this.chart1.Series["GanttMilestone"].Points[pointIndex].ToolTip = t.ToString();
