@@ -744,14 +744,14 @@ namespace DashBoard
         /// </summary>
         public static bool Ping(string URL, ref IPStatus status)
         {
-            bool b = false;
+            bool succeeded = false;
             try
             {
                 int timeout = 4000; //awhile
                 PingReply reply = ping.Send(URL, timeout);
-                b = (reply.Status == IPStatus.Success);
+                succeeded = (reply.Status == IPStatus.Success);
                 status = reply.Status;
-                if (!b)
+                if (!succeeded)
                 {
                     Logging.Log(reply);
                     Logging.Log(reply.Status);
@@ -763,7 +763,7 @@ namespace DashBoard
                 status = IPStatus.Unknown;
                 Logging.Log(eek);
             }
-            return b;
+            return succeeded;
         }
 
         public static bool Ping(string URL)
