@@ -90,8 +90,7 @@ namespace DashBoard
         public MonitorContainer FindMonitorContainer(string file)
         {
             List<MonitorContainer> LMC = DashboardController.GetMonitorList();
-            MonitorContainer mcontainer = LMC.Find(delegate(MonitorContainer mc) { return mc.IsProjectMonitor && ((MonitorControlProjectBase)mc.Monitor).FileNames.Contains(file); }); 
-            return mcontainer;
+            return LMC.Find(delegate(MonitorContainer mc) { return mc.IsProjectMonitor && ((MonitorControlProjectBase)mc.Monitor).FileNames.Contains(file); }); 
         }
         #endregion
         #region events

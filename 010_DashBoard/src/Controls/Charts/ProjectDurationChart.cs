@@ -483,8 +483,7 @@ namespace DashBoard.Controls.Charts
 
         protected override int AddContextMenuItems()
         {
-            int items = base.AddContextMenuItems();
-            return items;
+            return base.AddContextMenuItems();
         }
 
         protected override void ContextMenuOpening(object sender, System.ComponentModel.CancelEventArgs e)
