@@ -25,8 +25,7 @@ namespace DashBoard
 
         ~ColorComboBox()
         {
-            this.Dispose();
-            Dispose(true);
+            Dispose(false);
         }
 
         public List<Color> Colors = new List<Color>();
