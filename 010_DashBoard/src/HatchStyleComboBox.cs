@@ -33,8 +33,7 @@ namespace DashBoard
 
         ~HatchStyleComboBox()
         {
-            this.Dispose();
-            this.Dispose(true);
+            this.Dispose(false);
         }
 
         public void InitializeDropDown(bool addDefault)
