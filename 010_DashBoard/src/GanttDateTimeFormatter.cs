@@ -559,7 +559,7 @@ namespace DashBoard
 			double HoursFromStart = Math.Floor (HowLongSince.TotalHours) + 1;
 			double HoursFromEnd = HowLongTill.TotalHours;
 			
-			double MinutesFromStart = HowLongSince.TotalMinutes;
+			double MinutesFromStart = Math.Floor (HowLongSince.TotalMinutes) + 1;
 			double MinutesFromEnd= HowLongTill.TotalMinutes;			
 			
 			// Format strings in FormatInfos refer to these arguments by position, so the order
