@@ -151,7 +151,12 @@ namespace DashBoard {
 					i = this.Style.RestoreBrushStyle(AL, i);
 					break;
 				case StoreEnumerations.COLOR:
-					this.Color = System.Drawing.Color.FromName((string)AL[i++]);
+					string colorName = (string)AL[i++];
+					Color c = System.Drawing.Color.FromName(colorName);
+					int argb;
+					if (!c.IsKnownColor && int.TryParse(colorName, System.Globalization.NumberStyles.HexNumber, null, out argb))
+						c = System.Drawing.Color.FromArgb(argb);
+					this.Color = c;
 					break;
 				case StoreEnumerations.ENDLIST:
 					done = true;
