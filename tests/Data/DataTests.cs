@@ -247,6 +247,19 @@ namespace Tests.Data
         }
 
         [Fact]
+        public void DurationIntervalsByWeeksAndMonthsSpanFiveAndThirtyDays()
+        {
+            GroupIntervalDuration interval = new GroupIntervalDuration();
+            interval.GroupOn = GroupIntervalDuration.GroupOnType.WEEKS;
+
+            Assert.Equal(TimeSpan.FromDays(5), interval.GetIntervalStart(TimeSpan.FromDays(7)));
+            Assert.Equal("1 wks < 2 wks", interval.GetIntervalDescriptor(TimeSpan.FromDays(7)));
+
+            interval.GroupOn = GroupIntervalDuration.GroupOnType.MONTHS;
+            Assert.Equal("1 mons < 2 mons", interval.GetIntervalDescriptor(TimeSpan.FromDays(45)));
+        }
+
+        [Fact]
         public void TheOrganizersGroupsRestoreAsTheyWereStored()
         {
             foreach (GroupBy stored in ProjectOrganizer.AllGroups)
