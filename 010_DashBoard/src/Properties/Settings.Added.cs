@@ -1,4 +1,4 @@
-// Settings the program reads that neither Settings.Designer.cs nor Settings.2.Designer.cs declares.
+// Settings the program reads that neither Settings.Designer.cs nor Settings.DefaultAndExport.Designer.cs declares.
 // Each type is the one its callers imply; each default is a plain starting value. Addresses are
 // settings so that they can be pointed at another machine, this one included.
 namespace DashBoard.Properties {
