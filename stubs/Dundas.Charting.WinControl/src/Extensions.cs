@@ -1,5 +1,5 @@
 // Stand-in for the Dundas chart control (renderer not available here): the threshold overlay
-// helpers the program's charts take from Dundas.Extensions (missing from 001_DundasExtensions).
+// helpers the program's charts take from Dundas.Extensions (missing from the Dundas.Extensions folder).
 // From a chart's PostPaint they draw a horizontal threshold line and recolour the part of a line
 // or area series that lies below (Down) or above (Up) the threshold.
 using System.Collections.Generic;
