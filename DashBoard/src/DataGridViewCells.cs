@@ -36,9 +36,9 @@ namespace DashBoard
                cf.Values.Count == 0)
             {
 	            DataGridViewDateTimeEditingControl ctl = this.DataGridView.EditingControl as DataGridViewDateTimeEditingControl;
-	            // The cell value must be a DMPDateTime here. An invalid one shows as an unchecked
-	            // picker with its text cleared.
-	            DMPDateTime dateTime = (DMPDateTime) this.Value;
+	            // The cell value is a DMPDateTime from the plan, or a DateTime (ValueType, and the
+	            // new row's default). An invalid date shows as an unchecked picker with its text cleared.
+	            DMPDateTime dateTime = this.Value as DMPDateTime ?? new DMPDateTime(Convert.ToDateTime(this.Value));
 	            ctl.Checked = dateTime.isValid;
 	            if(ctl.Checked)
 	            {
