@@ -753,9 +753,8 @@ namespace DashBoard
 
 			cachedParentTask = null;
 
-			// A parent transaction is searched in the supplied list first, and the DMP is searched
-			// by unique ID only if that fails. This overload does not check DMP for null before
-			// that fallback.
+			// A parent transaction is searched in the supplied list first, and the DMP, if any, is
+			// searched by unique ID only if that fails.
 			if ((TaskParentTransactionUniqueID != 0) && (tasks != null))
 			{
 				cachedParentTask = tasks.Find(delegate(DMPTask t)
@@ -764,7 +763,7 @@ namespace DashBoard
 				});
 			}
 
-			if ((cachedParentTask == null) && (TaskParentUniqueID != TaskUniqueID))
+			if ((cachedParentTask == null) && (TaskParentUniqueID != TaskUniqueID) && (DMP != null))
 				cachedParentTask = DMP.GetTask(TaskParentUniqueID);
 
 			cachedParentTaskUniqueID = TaskParentUniqueID;

@@ -301,6 +301,15 @@ namespace Tests.Data
         }
 
         [Fact]
+        public void ATaskOutsideAPlanFindsNoParentInAListWithoutIt()
+        {
+            DMPTask task = new DMPTask();
+            task.TaskUniqueID = 2;
+            task.TaskParentUniqueID = 1;
+            Assert.Null(task.GetParentTask(new List<DMPTask>()));
+        }
+
+        [Fact]
         public void RatesPackBackWithTheirAmountAndUnitInAnyCulture()
         {
             System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
