@@ -619,6 +619,8 @@ namespace DashBoard
             task.TaskResourceAssignments = (DMPAssignmentSeparatorList)this.TaskResourceAssignments.Clone();
             task.SubProjectName = (string)this.SubProjectName.Clone();
             task.TaskSuccessorList = (DMPRelationSeparatorList)this.TaskSuccessorList.Clone();
+            task.SuggestedTimephasedCompleted = new DMPTimephasedAssignmentSeparatorList(this.SuggestedTimephasedCompleted);
+            task.SuggestedTimephasedPlanned = new DMPTimephasedAssignmentSeparatorList(this.SuggestedTimephasedPlanned);
 
             // Copy the basic information.
             CopyBasicInfoToTask(task);

@@ -301,6 +301,18 @@ namespace Tests.Data
         }
 
         [Fact]
+        public void TimephasedWorkSuggestedOnACloneStaysOffTheTask()
+        {
+            DataManagerProject dmp = Open(Write("plan.xml", Plan));
+            DMPTask packDesks = dmp.GetTasks(false).Find(t => t.TaskName == "Pack desks");
+            DateTime start = new DateTime(2024, 3, 4), finish = new DateTime(2024, 3, 5);
+            string planned = packDesks.GetTimephasedCompletedWork(start, finish, false).PackString();
+
+            ((DMPTask)packDesks.Clone()).SetSuggestedCompletedWork(new DMPDuration(TimeSpan.FromHours(3)), start, finish);
+            Assert.Equal(planned, packDesks.GetTimephasedCompletedWork(start, finish, true).PackString());
+        }
+
+        [Fact]
         public void ATaskOutsideAPlanFindsNoParentInAListWithoutIt()
         {
             DMPTask task = new DMPTask();
