@@ -147,7 +147,7 @@ namespace DashBoard
 		/// <summary>
 		/// Like the tables above, this must stay in ascending order with no duplicates. ZoomOut
 		/// takes the first entry larger than the current count and ZoomIn the last smaller one.
-		/// HalfYearsTable is read only by ZoomIn's step from years to half years.
+		/// HalfYearsTable is read by ZoomIn's step from years to half years and ZoomOut's back.
 		/// </summary>
 		private static int[] HalfYearsTable = new int[]
 			{1};
@@ -497,9 +497,8 @@ namespace DashBoard
 						}
 						break;
 					case ZOOMUNIT.HALFYEAR:
-						// Only a count of 2 or more becomes YEAR. A count of 1 keeps its bottom
-						// tier and only the tiers above are reset.
-						if (countBottom >= 2)
+						// HalfYearsTable holds no count above 1, so the bottom tier becomes YEAR.
+						if (countBottom >= HalfYearsTable[HalfYearsTable.Length - 1])
 						{
 							bottomUnits = ZOOMUNIT.YEAR;
 							countBottom = 1;

@@ -230,6 +230,14 @@ namespace Tests.Gantt
         }
 
         [Fact]
+        public void ZoomOutGoesOnFromHalfYearsToYears()
+        {
+            for (int step = 0; step < 30 && gantt.BottomTimeline.Zoom != GanttInterfaceHelperClass.ZOOMUNIT.YEAR; step++)
+                gantt.ZoomOut();
+            Assert.Equal(GanttInterfaceHelperClass.ZOOMUNIT.YEAR, gantt.BottomTimeline.Zoom);
+        }
+
+        [Fact]
         public void LayoutAndZoomDialogsApplyTheirSettings()
         {
             AnswerDialog<GanttLayoutDialog>(d => d.LinkStyle = GanttInterfaceHelperClass.LinkStyle.END_START, () => gantt.ShowGanttDialog(3));
