@@ -113,13 +113,14 @@ namespace DashBoard
                     break;
 
                 case ZOOMUNIT.WEEK:
+                    // The count goes in first: its ValueChanged handler checks Custom.
+                    CustomNumericUpDown.Value = ZoomUnits;
                     if (ZoomUnits == 1)
                         Week1RadioButton.Checked = true;
                     else if (ZoomUnits == 2)
                         Week2RadioButton.Checked = true;
                     else
                         CustomRadioButton.Checked = true;
-                    CustomNumericUpDown.Value = ZoomUnits;
                     CustomComboBox.SelectedIndex = 5;
                     break;
                 case ZOOMUNIT.TRIMONTH:
@@ -129,13 +130,13 @@ namespace DashBoard
                     break;
 
                 case ZOOMUNIT.MONTH:
+                    CustomNumericUpDown.Value = ZoomUnits;
                     if (ZoomUnits == 1)
                         Month1RadioButton.Checked = true;
                     else if (ZoomUnits == 3)
                         Month3RadioButton.Checked = true;
                     else
                         CustomRadioButton.Checked = true;
-                    CustomNumericUpDown.Value = ZoomUnits;
                     CustomComboBox.SelectedIndex = 3;
                     break;
 

@@ -238,6 +238,15 @@ namespace Tests.Gantt
         }
 
         [Fact]
+        public void ZoomDialogOpensOnTheTwoWeekAndThreeMonthPresets()
+        {
+            using (GanttZoomDialog d = new GanttZoomDialog(GanttInterfaceHelperClass.ZOOMSELECTION.REGULARZOOM, GanttInterfaceHelperClass.ZOOMUNIT.WEEK, 2))
+                Assert.True(Field<RadioButton>(d, "Week2RadioButton").Checked);
+            using (GanttZoomDialog d = new GanttZoomDialog(GanttInterfaceHelperClass.ZOOMSELECTION.REGULARZOOM, GanttInterfaceHelperClass.ZOOMUNIT.MONTH, 3))
+                Assert.True(Field<RadioButton>(d, "Month3RadioButton").Checked);
+        }
+
+        [Fact]
         public void LayoutAndZoomDialogsApplyTheirSettings()
         {
             AnswerDialog<GanttLayoutDialog>(d => d.LinkStyle = GanttInterfaceHelperClass.LinkStyle.END_START, () => gantt.ShowGanttDialog(3));
