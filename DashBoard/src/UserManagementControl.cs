@@ -554,10 +554,9 @@ namespace DashBoard
                 // user's own properties are sent.
                 if (cache != null && cache.Account != null)
                 {
-                    // When the server accepts the promotion, the user is added to the cached roots
-                    // and the loop moves to the next user, so UpdateUser is not called for that
-                    // user in this pass. When it fails, Administrator is reset so the grid matches
-                    // the server, and the update below still runs.
+                    // When the server accepts the promotion, the user is added to the cached roots.
+                    // When it fails, Administrator is reset so the grid matches the server. Either
+                    // way the update below runs, so the user's other edits are sent too.
                     if (cache.IsRoot(obj.User) == false && obj.Administrator == true)
                     {
                         status = lps.AddRootUser(cache.Account, obj.User);
@@ -566,7 +565,6 @@ namespace DashBoard
                         if (status.Success)
                         {
                             cache.Roots.Add(obj.User);
-                            continue;
                         }
                         else
                         {

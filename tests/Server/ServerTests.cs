@@ -428,6 +428,39 @@ namespace Tests.Server
             Assert.Equal("1", mail("member@example.com"));
         }
 
+        // Making a user administrator sends the user's other edits of the same apply as well.
+        [Fact]
+        public void AnAdministratorIsMadeWithTheUsersOtherEdits()
+        {
+            LogInBehindTheCheck("owner@example.com", "owner");
+            UserManagementControl users = new UserManagementControl();
+            host.Controls.Add(users);
+            users.Activated();
+            ListView list = Find<ListView>(users, "listView");
+            WaitFor(() => users.Enabled && list.Items.Count > 1, 60);
+            Func<LPSUser> cached = () => UserAccountServer.Cache.Users.Find(u => u.user_data.email == "member@example.com");
+            Func<UserManagementObj> select = () =>
+            {
+                foreach (ListViewItem i in list.Items) i.Selected = i.Text == "member@example.com";
+                return (UserManagementObj)Find<PropertyGrid>(users, "propertyGrid").SelectedObject;
+            };
+
+            UserManagementObj member = select();
+            member.UserLicenseType = UserManagementObj.USER_LICENSE_TYPE.COLLABORATION;
+            member.SomethingChanged();
+            Click(users, "updateUserToolStripButton_Click");
+            WaitFor(() => users.Enabled && cached().user_data.license_type == 2, 60);
+
+            member = select();
+            member.Administrator = true;
+            member.FirstName = "Mia";
+            member.SomethingChanged();
+            Click(users, "updateUserToolStripButton_Click");
+            WaitFor(() => users.Enabled && UserAccountServer.Cache.IsRoot(cached()), 60);
+            Assert.True(UserAccountServer.Cache.IsRoot(cached()));
+            Assert.Equal("Mia", cached().user_data.first_name);
+        }
+
         [Fact]
         public void NoteVaultTabComesWithACollaborationLicence()
         {
