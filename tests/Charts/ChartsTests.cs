@@ -69,10 +69,10 @@ namespace Tests.Charts
             Directory.Delete(dir, true);
         }
 
-        private DataManagerProject Open(string name)
+        private DataManagerProject Open(string name, string plan = Plan)
         {
             string path = Path.Combine(dir, name + ".xml");
-            File.WriteAllText(path, Plan);
+            File.WriteAllText(path, plan);
             DataManagerProject dmp = DataManagerProject.Creator(path, null);
             opened.Add(dmp);
             ManualResetEvent loaded = new ManualResetEvent(false);
@@ -116,6 +116,22 @@ namespace Tests.Charts
             Assert.Equal(2720.0, Points(Find<ProjectCostChart>(dashboard), "Actual").Single().YValues[0]);
             Assert.Equal(2.0, Points(Find<ProjectTasksOpenClosedChart>(dashboard), "Closed").Last().YValues[0]);
             Assert.Equal(4.0, Points(Find<ProjectTasksOpenClosedChart>(dashboard), "Open").Last().YValues[0]);
+        }
+
+        [Fact]
+        public void ProgressRowsAreColouredByTheirOwnTasksLateness()
+        {
+            // All is past its finish but "Set up IT", moved to finish in 2099: only its row stays unmarked.
+            ProjectDashboard dashboard = new ProjectDashboard { Dock = DockStyle.Fill };
+            Form form = new Form();
+            made.Add(form);
+            form.Controls.Add(dashboard);
+            form.Show();
+            dashboard.Reload(new List<IProjectDashboardSource> { Open("office", Plan.Replace("2024-03-14T17", "2099-03-14T17")) });
+
+            ProjectProgressChart progress = Find<ProjectProgressChart>(dashboard);
+            var rows = Points(progress, "Completed").Zip(Points(progress, "Remaining"), (c, r) => c.AxisLabel + ":" + r.Color.Name);
+            Assert.Equal(new[] { "(6) Moved in:Red", "(5) Unpack:Red", "(4) Set up IT:Khaki", "(3) Move furniture:Red", "(2) Pack desks:Red", "(1) Plan move:Red" }, rows);
         }
 
         [Fact]

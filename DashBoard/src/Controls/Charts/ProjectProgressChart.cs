@@ -96,12 +96,12 @@ namespace DashBoard.Controls.Charts {
 						if (summaryTasks != null) {
 							foreach (DMPTask t in summaryTasks) {
 								Color color = System.Drawing.Color.Khaki;
-								if (task != null && task.TaskBaselineStart.isValid && task.TaskBaselineFinish.isValid) {
-									TimeSpan dur = task.TaskFinish.Date - task.TaskBaselineFinish.Date;
+								if (t.TaskBaselineStart.isValid && t.TaskBaselineFinish.isValid) {
+									TimeSpan dur = t.TaskFinish.Date - t.TaskBaselineFinish.Date;
 									if (dur > TimeSpan.FromDays(1.0))
 										color = System.Drawing.Color.Red;
 								}
-								if (task != null && System.DateTime.Today > task.TaskFinish.Date)
+								if (System.DateTime.Today > t.TaskFinish.Date)
 									color = System.Drawing.Color.Red;
 
 								string axisLabel = TruncateLabels ? CommonFunctions.GetTruncatedString(t.ToString(), 20, true) : t.ToString();
