@@ -34,6 +34,7 @@ namespace Tests.Suggestions
         private readonly HashSet<Form> answered = new HashSet<Form>();
         private string detailsShown;
         private string noticeShown;
+        private string asked;
         private readonly ServerLocation programsServer = ServerLocationCache.Instance.SelectedServerLocation;
         private readonly int busyAtStart = BusyWorkers();
 
@@ -191,6 +192,11 @@ namespace Tests.Suggestions
                         noticeShown = ((NotifyForm)dialog).AlertControl.Controls[0].Text;
                         dialog.Close();
                     }
+                    else if (dialog is MelnoTia.LiveProject.UI.MessageCheckBox)
+                    {
+                        asked = ((MelnoTia.LiveProject.UI.MessageCheckBox)dialog).Message;
+                        dialog.DialogResult = DialogResult.Cancel;
+                    }
                     else if (dialog.GetType().Name.Contains("MessageBox"))
                     {
                         dialog.DialogResult = DialogResult.OK;
@@ -213,11 +219,11 @@ namespace Tests.Suggestions
         /// A team member's change suggestion, sent as the task editor sends it once its checks
         /// pass; offline keeps it here when the server can't be reached.
         /// </summary>
-        private LPSReturnStatus SendSuggestion(uint taskUniqueId, string property, string before, string after, bool offline)
+        private LPSReturnStatus SendSuggestion(uint taskUniqueId, string property, string before, string after, bool offline, TRANSACTION_TYPES type = TRANSACTION_TYPES.PROJECT_CHANGE)
         {
             LPSTransaction suggestion = new LPSTransaction();
             suggestion.transaction_data.resource_id = 11;
-            suggestion.transaction_data.transaction_type = TRANSACTION_TYPES.PROJECT_CHANGE;
+            suggestion.transaction_data.transaction_type = type;
             LPSTransactionDetails detail = new LPSTransactionDetails();
             detail.transaction_data.unique_task_id = taskUniqueId;
             detail.transaction_data.property = property;
@@ -301,6 +307,22 @@ namespace Tests.Suggestions
 
             net.sf.mpxj.ProjectFile written = new net.sf.mpxj.mspdi.MSPDIReader().read(plan);
             Assert.Equal(2, written.getTaskByUniqueID(java.lang.Integer.valueOf(3)).getPredecessors().size());
+        }
+
+        [Fact]
+        public void AcceptAllAsksAboutTheResourceSuggestionsOfTheOtherTab()
+        {
+            File.WriteAllText(plan, File.ReadAllText(plan).Replace("</Tasks>", "</Tasks><Resources><Resource><UID>1</UID><ID>1</ID><Name>Ann</Name></Resource></Resources>"));
+            LogIn("member@example.com", "member");
+            Assert.True(SendSuggestion(1, "ResourceName", "Ann", "Anna", false, TRANSACTION_TYPES.PROJECT_CHANGE_RESOURCE).Success);
+            LogIn("owner@example.com", "owner");
+            ListView projects;
+            ProjectTransactionOverviewControl overview = OpenSuggestions(out projects);
+
+            // The task tab is shown; the resource grid's suggestion is asked about.
+            Find<Button>(overview, "SelectWithoutConflictButton").PerformClick();
+
+            Assert.Equal("Accept all resource suggestions as well?", asked);
         }
 
         [Fact]

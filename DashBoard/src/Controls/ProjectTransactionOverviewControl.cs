@@ -1893,7 +1893,7 @@ namespace DashBoard.Controls
 					{
 						using (MessageCheckBox C = MessageCheckBox.CreateYesNoAndRememberCheckBox(ApplicationIcons.favicon))
 						{
-							C.Message = strings.questionAcceptAllTaskSuggestionsAsWell;
+							C.Message = strings.questionAcceptAllResourceSuggestionsAsWell;
 
 							DialogResult R = C.ShowDialog(this);
 							if (R == DialogResult.OK)
