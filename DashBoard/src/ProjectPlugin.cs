@@ -452,7 +452,7 @@ namespace DashBoard
 											change.SelectedValue = change.GetSuggestedValue();
 											change.UserMadeSelection = true;
 										}
-										if(!AddTask(dmpTask, subProject, ref task, ref results)){
+										if(task == null && !AddTask(dmpTask, subProject, ref task, ref results)){
 											return false;
 										}
 										action = ProjectUpdater.UserActions.NONE;
