@@ -670,8 +670,8 @@ namespace DashBoard
 
         #region Notes
         /// <summary>
-        /// Draws one notes page inside r and returns true while rows remain. It first prints any
-        /// overflow text, then continues from continuedRowIndex.
+        /// Draws one notes page inside r and returns true while rows or overflow text remain. It
+        /// first prints any overflow text, then continues from continuedRowIndex.
         /// </summary>
         private bool DrawNotes(Graphics g, RectangleF r)
         {
@@ -753,7 +753,7 @@ namespace DashBoard
                 }
             }
             g.DrawRectangle(Pens.Black, r.X, r.Y, r.Width, r.Height);
-            result = continuedRowIndex < DGV.RowCount;
+            result = continuedRowIndex < DGV.RowCount || overflowText != null;
             return result;
         }
 

@@ -264,6 +264,30 @@ namespace Tests.Print
         }
 
         /// <summary>
+        /// The text of a printout as a printer gets it, read back with Ghostscript.
+        /// </summary>
+        private static string PrintoutText(PrintDocument doc)
+        {
+            System.Diagnostics.Process gs = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("gs",
+                "-q -dNOPAUSE -dBATCH -sDEVICE=txtwrite -sOutputFile=- " + doc.PrinterSettings.PrintFileName) { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = gs.StandardOutput.ReadToEnd();
+            gs.WaitForExit();
+            return text;
+        }
+
+        [Fact]
+        public void ALongNoteOnTheLastRowPrintsWholeAcrossNotesPages()
+        {
+            QuickDataGridViewProjectControl table = Field<QuickDataGridViewProjectControl>(monitor, "QDV");
+            string[] words = Enumerable.Range(1, 2500).Select(i => "w" + i.ToString("D4")).ToArray();
+            table.GetTask(table.RowCount - 1).TaskNotes.Text = string.Join(" ", words);
+
+            string text = PrintoutText(PrintTasksToFile(a => a.PrintNotes = true));
+
+            Assert.Empty(words.Where(w => !text.Contains(w)));
+        }
+
+        /// <summary>
         /// Presses the buttons one after another as the forms that hold them are shown.
         /// </summary>
         private static void Press(params string[] buttons)
@@ -395,14 +419,16 @@ namespace Tests.Print
         /// The tasks printed as a printer job to tasks.ps. The print options, built for a preview
         /// first, share their printer settings with the document.
         /// </summary>
-        private PrintDocument PrintTasksToFile()
+        private PrintDocument PrintTasksToFile(Action<PrintProjectRequestArgs> setup = null)
         {
             Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW);
             PrintDocument doc = Field<PrintDocument>(monitor, "printDoc");
             doc.PrintController = new StandardPrintController();
             doc.PrinterSettings.PrintToFile = true;
             doc.PrinterSettings.PrintFileName = Path.Combine(folder, "tasks.ps");
-            monitor.Print(new PrintProjectRequestArgs { PrintView = PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW });
+            PrintProjectRequestArgs args = new PrintProjectRequestArgs { PrintView = PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW };
+            if (setup != null) setup(args);
+            monitor.Print(args);
             return doc;
         }
     }
