@@ -733,7 +733,7 @@ namespace DashBoard
                         GetRowNotesInfo(rowIndex, out id, out name, out notes);
                         if (!string.IsNullOrEmpty(notes))
                         {
-                            size = g.MeasureString(notes, notesRowFont, new SizeF(maxNotesWidth, r.Bottom - currentY), notesFormat, out charactersOnPage, out linesOnPage);
+                            size = g.MeasureString(notes, notesRowFont, new SizeF(maxNotesWidth, r.Bottom - currentY - notesPadding - rowHeight), notesFormat, out charactersOnPage, out linesOnPage);
                             // A row needs room for its name line, at least one note line and
                             // padding, or it is deferred whole to the next page.
                             if (currentY + (rowHeight * 2) + notesPadding > r.Bottom) break;
