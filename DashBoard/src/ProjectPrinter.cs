@@ -1406,6 +1406,7 @@ namespace DashBoard
                                     g.Clear(Color.White);
                                     return false;
                                 }
+                                pageNumber++;
                             }
                             g.Clear(Color.White);
                         }

@@ -366,6 +366,27 @@ namespace Tests.Print
         }
 
         [Fact]
+        public void APageRangeAmongTheGanttPagesAfterTheTablePrintsThosePages()
+        {
+            Action<PrintProjectRequestArgs> year = a =>
+            {
+                a.PrintNotes = false;
+                a.TimescaleEntireProject = false;
+                a.TimescaleSelectedDates = true;
+                a.TimescaleFromDate = new DateTime(2024, 3, 4);
+                a.TimescaleToDate = new DateTime(2025, 2, 28);
+            };
+            Assert.True(Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW, null, year).Count > 3);
+
+            List<Image> pages = Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW, null, year + (a =>
+                a.PrinterSettings = new PrinterSettings { PrintRange = PrintRange.SomePages, FromPage = 3, ToPage = 3 }));
+
+            Assert.Single(pages);
+            Assert.True(Ink(pages[0]) > 100);
+            Assert.Contains("Page 3", PrintedText()[3]);
+        }
+
+        [Fact]
         public void FitToOnePageScalesTheTaskViewOntoOnePage()
         {
             Assert.True(Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW).Count > 1);
