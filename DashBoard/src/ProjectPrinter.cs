@@ -711,8 +711,8 @@ namespace DashBoard
             else
             {
 
-                TimeSpan firstPageRange = TimeSpan.FromTicks((long)(ganttFirstPageWidth * TimePerPixel.Ticks));
-                TimeSpan otherPageRange = TimeSpan.FromTicks((long)(clientAreaWidth * TimePerPixel.Ticks));
+                TimeSpan firstPageRange = TimeSpan.FromTicks((long)(ganttFirstPageWidth / this.ScaleFactor * TimePerPixel.Ticks));
+                TimeSpan otherPageRange = TimeSpan.FromTicks((long)(clientAreaWidth / this.ScaleFactor * TimePerPixel.Ticks));
 
                 if (!PrintGanttOnSeparatePage)
                 {
@@ -818,8 +818,8 @@ namespace DashBoard
 
                     TimePerPixel = TimeSpan.FromTicks((long)(TimePerPixel.Ticks * factor));
 
-                    firstPageRange = (long)(ganttFirstPageWidth * TimePerPixel.Ticks);
-                    otherPageRange = (long)(clientAreaWidth * TimePerPixel.Ticks);
+                    firstPageRange = (long)(ganttFirstPageWidth / this.ScaleFactor * TimePerPixel.Ticks);
+                    otherPageRange = (long)(clientAreaWidth / this.ScaleFactor * TimePerPixel.Ticks);
                 }
 
                 if (!PrintGanttOnSeparatePage)

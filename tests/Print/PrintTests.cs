@@ -387,6 +387,30 @@ namespace Tests.Print
         }
 
         [Fact]
+        public void AtHalfScaleEachGanttPageStartsWhereTheOneBeforeEnds()
+        {
+            Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW, null, a =>
+            {
+                a.PrintNotes = false;
+                a.ScaleFactor = 0.5f;
+                a.TimescaleEntireProject = false;
+                a.TimescaleSelectedDates = true;
+                a.TimescaleFromDate = new DateTime(2024, 3, 4);
+                a.TimescaleToDate = new DateTime(2025, 2, 28);
+            });
+
+            ProjectPrinter printer = Field<ProjectPrinter>(monitor, "projectPrinter");
+            FieldInfo page = typeof(ProjectPrinter).GetField("ganttHorizontalPage", BindingFlags.Instance | BindingFlags.NonPublic);
+            for (int i = 0; i < 3; i++)
+            {
+                page.SetValue(printer, i);
+                DateTime end = printer.GetVisibleEndDate();
+                page.SetValue(printer, i + 1);
+                Assert.Equal(end, printer.GetVisibleStartDate());
+            }
+        }
+
+        [Fact]
         public void FitToOnePageScalesTheTaskViewOntoOnePage()
         {
             Assert.True(Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW).Count > 1);
