@@ -35,20 +35,15 @@ namespace DashBoard
             }
 
             /// <summary>
-            /// Prints the next sheet page and returns whether another follows. When a stretch of
-            /// dates has run out of rows, the next page starts at the following dates.
+            /// Prints the next sheet page, with its own title, footer and legend, and returns
+            /// whether another follows.
             /// </summary>
             public bool PrintSheetPage(Graphics g, DateTime endDate, int stretches)
             {
                 titlePrintedForPage = false;
                 footerPrintedForPage = false;
                 legendPrintedForPage = false;
-                int stretch = numberOfHorizontalPages;
-                if (!PrintGridPage(g)) return false;
-                if (numberOfHorizontalPages == stretch) return true;
-                ScrollToNextPage(g);
-                if (TimescaleXPagesWide) return numberOfHorizontalPages <= stretches;
-                return CurrentPageStartDate < endDate;
+                return PrintNextGridPage(g, endDate, stretches);
             }
         }
 

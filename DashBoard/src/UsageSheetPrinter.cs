@@ -607,7 +607,7 @@ namespace DashBoard
                 // large files but keeps things consistent...
                 do
                 {
-                } while (PrintGridPage(g));
+                } while (PrintNextGridPage(g, TimescaleToDate, PrintUsageSheetPagesWide));
                 // The loop above lays out every page without drawing cells, so all page state
                 // advances to the end. Its drawing is then wiped, and false ends the job.
                 g.Clear(Color.White); // blank the buffer page
@@ -623,7 +623,7 @@ namespace DashBoard
                 while (!PrintThisPage())
                 {
                     // Print it because we didnt increment the page number, we just continued
-                    if (!PrintGridPage(g))
+                    if (!PrintNextGridPage(g, TimescaleToDate, PrintUsageSheetPagesWide))
                     {
                         g.Clear(Color.White); // blank the buffer page
                         return false; // no more pages to print...
@@ -634,7 +634,21 @@ namespace DashBoard
 
             // This draws the requested page. The job continues only while this page left more to
             // draw and the base reports more pages.
-            return PrintGridPage(g) && MorePagesToPrint();
+            return PrintNextGridPage(g, TimescaleToDate, PrintUsageSheetPagesWide) && MorePagesToPrint();
+        }
+
+        /// <summary>
+        /// Prints the next page and returns whether another follows. When a stretch of dates has
+        /// run out of rows, the next page starts at the following dates.
+        /// </summary>
+        protected bool PrintNextGridPage(Graphics g, DateTime endDate, int stretches)
+        {
+            int stretch = numberOfHorizontalPages;
+            if (!PrintGridPage(g)) return false;
+            if (numberOfHorizontalPages == stretch) return true;
+            ScrollToNextPage(g);
+            if (TimescaleXPagesWide) return numberOfHorizontalPages <= stretches;
+            return CurrentPageStartDate < endDate;
         }
     }
 }

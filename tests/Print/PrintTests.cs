@@ -193,6 +193,33 @@ namespace Tests.Print
             Assert.True(Ink(pages[0]) > 100);
         }
 
+        [Fact]
+        public void AUsageSheetWiderThanThePageEndsAtItsLastDatesWithOrWithoutTheGrid()
+        {
+            Print(PrintProjectRequestArgs.PrintViews.TASK_USAGE_VIEW);
+            DashBoard.Controls.TaskUsageControl usage = Field<DashBoard.Controls.TaskUsageControl>(monitor, "taskUsageControl1");
+            Func<bool, UsageSheetPrinter> sheet = grid => new UsageSheetPrinter(new TaskUsageSheetDataGridViewControl(usage.TUSDGV),
+                new CalendarHeaderControl(usage.BottomHeader), new CalendarHeaderControl(usage.MiddleHeader), new CalendarHeaderControl(usage.TopHeader),
+                Field<PrintDocument>(monitor, "printDoc"), "Sheet")
+            {
+                PrintGrid = grid,
+                TimescaleEntireProject = false,
+                TimescaleSelectedDates = true,
+                TimescaleFromDate = new DateTime(2024, 3, 4),
+                TimescaleToDate = new DateTime(2024, 6, 28)
+            };
+            Graphics g = Graphics.FromImage(new Bitmap(1100, 850));
+
+            UsageSheetPrinter printer = sheet(true);
+            int pages = 1;
+            while (printer.PrintPage(g) && pages < 50) pages++;
+            Assert.InRange(pages, 2, 49);
+            Assert.True(printer.CurrentPageStartDate >= printer.TimescaleToDate);
+
+            // Without the grid the whole sheet is laid out in one call.
+            Assert.False(sheet(false).PrintPage(g));
+        }
+
         private XElement Title()
         {
             return XDocument.Load(TextFile).Root.Element("Page").Element("Text");
