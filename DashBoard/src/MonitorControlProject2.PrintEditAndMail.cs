@@ -495,6 +495,15 @@ namespace DashBoard
                     projectPrinter.PrintResourceView = true;
                     projectPrinter.PrintGanttLegend = false;
                 }
+                else if (View == ProjectViews.CUSTOMER_VIEW)
+                {
+                    // The customer table is a task table without a Gantt chart.
+                    projectPrinter = new ProjectPrinter(CustomerQDV, this, printDoc, MonitorMenuName);
+                    projectPrinter.PrintGrid = true;
+                    projectPrinter.PrintGantt = false;
+                    projectPrinter.PrintResourceView = false;
+                    projectPrinter.PrintGanttLegend = false;
+                }
                 projectPrinter.PrintAllColumns = printDialog.PrintAllColumns;
                 projectPrinter.ScaleFactor = scaleFactor;
                 projectPrinter.PrintTableLegend = printDialog.PrintTableLegend;

@@ -151,6 +151,29 @@ namespace Tests.Print
         }
 
         [Fact]
+        public void TheCustomerViewPrintsItsOwnTableAfterTheTaskView()
+        {
+            Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW);
+            ProjectPrinter tasks = Field<ProjectPrinter>(monitor, "projectPrinter");
+            // The customer tab, as shown when the customer view is enabled.
+            TabControl tabs = Field<TabControl>(monitor, "tabControl1");
+            tabs.TabPages.Add(Field<TabPage>(monitor, "customerTabPage"));
+            tabs.SelectedTab = Field<TabPage>(monitor, "customerTabPage");
+            WaitFor(() => Field<QuickDataGridViewProjectControl>(monitor, "CustomerQDV").RowCount > 0);
+            PrintDocument doc = Field<PrintDocument>(monitor, "printDoc");
+            doc.PrintController = new PreviewPrintController();
+
+            // The print preview of File > Print preview.
+            doc.Print();
+
+            ProjectPrinter customer = Field<ProjectPrinter>(monitor, "projectPrinter");
+            Assert.NotSame(tasks, customer);
+            Assert.False(customer.PrintGantt);
+            customer.SaveTextOutput();
+            Assert.Contains(PrintedText()[1], s => s.EndsWith("Design"));
+        }
+
+        [Fact]
         public void CalendarPrintsAMonthWithItsTaskBarsAndLegend()
         {
             List<Image> pages = Print(PrintProjectRequestArgs.PrintViews.CALENDAR_VIEW);
