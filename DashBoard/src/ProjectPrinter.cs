@@ -1375,8 +1375,12 @@ namespace DashBoard
                         }
                         else
                         {
-                            return (this.MorePagesToPrint()
-                                && (this.PrintGantt || this.printingGrid || (this.PrintNotes && ContainsNotes())));
+                            // When the table ran out on pages left out of the page range, the
+                            // wiped page takes the first page after the table instead.
+                            PrinterSettings range = printDoc.PrinterSettings;
+                            if (this.printingGrid || range.PrintRange != PrintRange.SomePages || pageNumber >= range.FromPage)
+                                return (this.MorePagesToPrint()
+                                    && (this.PrintGantt || this.printingGrid || (this.PrintNotes && ContainsNotes())));
                         }
                     }
                 }
@@ -1402,9 +1406,11 @@ namespace DashBoard
                                 if (!PrintGanttPage(g))
                                 {
                                     // The gantt ran out while skipping, so the page is blanked and
-                                    // the job ends.
+                                    // the pages after the gantt are printed on it.
                                     g.Clear(Color.White);
-                                    return false;
+                                    pageNumber++;
+                                    ganttPrinted = true;
+                                    return PrintPage(g);
                                 }
                                 pageNumber++;
                             }
@@ -1428,8 +1434,17 @@ namespace DashBoard
                 }
                 
 
-                if (PrintNotes)
+                if (PrintNotes && ContainsNotes())
                 {
+                    // Notes pages outside the printed range are drawn and wiped, as the gantt
+                    // pages are.
+                    while (!PrintThisPage())
+                    {
+                        bool more = PrintNotesPage(g);
+                        g.Clear(Color.White);
+                        if (!more) return false;
+                        pageNumber++;
+                    }
                     if (PrintThisPage() && PrintNotesPage(g))
                     {
                         pageNumber++;

@@ -437,6 +437,27 @@ namespace Tests.Print
         }
 
         [Fact]
+        public void APageRangeOfOnlyTheNotesPagePrintsTheNotes()
+        {
+            Assert.Equal(3, Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW).Count);
+
+            List<Image> pages = Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW, null, a =>
+                a.PrinterSettings = new PrinterSettings { PrintRange = PrintRange.SomePages, FromPage = 3, ToPage = 3 });
+            Assert.Single(pages);
+            Assert.True(Ink(pages[0]) > 100);
+            Assert.Contains("Sketch first", PrintedText()[3]);
+
+            // Without the Gantt the notes are page 2.
+            pages = Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW, null, a =>
+            {
+                a.PrintGantt = false;
+                a.PrinterSettings = new PrinterSettings { PrintRange = PrintRange.SomePages, FromPage = 2, ToPage = 2 };
+            });
+            Assert.Single(pages);
+            Assert.True(Ink(pages[0]) > 100);
+        }
+
+        [Fact]
         public void AtHalfScaleEachGanttPageStartsWhereTheOneBeforeEnds()
         {
             Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW, null, a =>
