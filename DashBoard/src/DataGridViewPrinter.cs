@@ -887,11 +887,13 @@ namespace DashBoard
                 legendPrintedForPage = false;
 
 
-                // Runs every grid page through pagination, then clears the page to white and ends
-                // the job.
+                // Runs every grid page through pagination, then clears the page to white, takes
+                // back the page numbers those pages counted and ends the job.
                 if (!PrintGrid)
                 {
+                    int firstPage = pageNumber;
                     while (PrintGridPage(g));
+                    pageNumber = firstPage;
                     g.Clear(Color.White);
                     return false;
                 }

@@ -458,6 +458,20 @@ namespace Tests.Print
         }
 
         [Fact]
+        public void WithoutTheTableTheFirstGanttPageIsPageOne()
+        {
+            List<Image> pages = Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW, null, a =>
+            {
+                a.PrintGrid = false;
+                a.PrinterSettings = new PrinterSettings { PrintRange = PrintRange.SomePages, FromPage = 1, ToPage = 1 };
+            });
+
+            Assert.Single(pages);
+            Assert.True(Ink(pages[0]) > 100);
+            Assert.Contains("Ann", PrintedText()[1]);
+        }
+
+        [Fact]
         public void AtHalfScaleEachGanttPageStartsWhereTheOneBeforeEnds()
         {
             Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW, null, a =>
