@@ -99,15 +99,21 @@ namespace Tests.Charts
             return Find<Dundas.Charting.WinControl.Chart>(chart).Series[series].Points;
         }
 
-        [Fact]
-        public void DashboardChartsShowValuesComputedFromThePlan()
+        private ProjectDashboard ShowDashboard(IProjectDashboardSource source)
         {
             ProjectDashboard dashboard = new ProjectDashboard { Dock = DockStyle.Fill };
             Form form = new Form();
             made.Add(form);
             form.Controls.Add(dashboard);
             form.Show();
-            dashboard.Reload(new List<IProjectDashboardSource> { Open("office") });
+            dashboard.Reload(new List<IProjectDashboardSource> { source });
+            return dashboard;
+        }
+
+        [Fact]
+        public void DashboardChartsShowValuesComputedFromThePlan()
+        {
+            ProjectDashboard dashboard = ShowDashboard(Open("office"));
 
             var work = Points(Find<ResourcesChart>(dashboard), "Work");
             Assert.Equal(new[] { "Bob:64", "Ann:48" }, work.Select(p => p.AxisLabel + ":" + p.YValues[0]));
@@ -122,12 +128,7 @@ namespace Tests.Charts
         public void ProgressRowsAreColouredByTheirOwnTasksLateness()
         {
             // All is past its finish but "Set up IT", moved to finish in 2099: only its row stays unmarked.
-            ProjectDashboard dashboard = new ProjectDashboard { Dock = DockStyle.Fill };
-            Form form = new Form();
-            made.Add(form);
-            form.Controls.Add(dashboard);
-            form.Show();
-            dashboard.Reload(new List<IProjectDashboardSource> { Open("office", Plan.Replace("2024-03-14T17", "2099-03-14T17")) });
+            ProjectDashboard dashboard = ShowDashboard(Open("office", Plan.Replace("2024-03-14T17", "2099-03-14T17")));
 
             ProjectProgressChart progress = Find<ProjectProgressChart>(dashboard);
             var rows = Points(progress, "Completed").Zip(Points(progress, "Remaining"), (c, r) => c.AxisLabel + ":" + r.Color.Name);
