@@ -201,7 +201,7 @@ namespace ObraRo
 						if (ReplaceSpecialChars(filename, x.LineNumber, x.LinePosition))
 							continue;
 						else
-							break;
+							return x;
 					}
 
 					return x;
@@ -212,9 +212,6 @@ namespace ObraRo
 					return x;
 				}
 			}
-			// Reached only when a repair attempt fails; that still returns null, the same as a
-			// successful load.
-			return null;
 		}
 
 		static private bool ReplaceSpecialChars(string filename, long lineNumber, int linePosition)
