@@ -2124,7 +2124,7 @@ namespace DashBoard
 				// finish-anchored ones uncheck the start, so the unchecked date is left to be
 				// recalculated.
 				case LAST_TOUCH_FIELD.DURATION:
-					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.AS_LATE_AS_POSSIBLE_VALUE ||
+					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.AS_SOON_AS_POSSIBLE_VALUE ||
 						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.START_NO_EARLIER_THAN_VALUE ||
 						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.MUST_START_ON_VALUE ||
 						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.START_NO_LATER_THAN_VALUE)
@@ -2132,7 +2132,7 @@ namespace DashBoard
 						finishDateTimePicker.Checked = false;
 					}//end if
 
-					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.AS_SOON_AS_POSSIBLE_VALUE ||
+					if (ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.AS_LATE_AS_POSSIBLE_VALUE ||
 						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.FINISH_NO_LATER_THAN_VALUE ||
 						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.MUST_FINISH_ON_VALUE ||
 						ConstraintCombobox.SelectedIndex == (int)DMPTaskConstraintType.CONSTRAINTTYPES.FINISH_NO_EARLIER_THAN_VALUE)

@@ -257,6 +257,21 @@ namespace Tests.Grids
         }
 
         [Fact]
+        public void EditingTheDurationOfAnAsSoonAsPossibleTaskKeepsItsStartAndFreesTheFinish()
+        {
+            DMPTask task = Tasks.GetAllTasks().Single(t => t.TaskName == "Pack files");
+            using (EditTaskDialog dialog = new EditTaskDialog(dmp, task, DataManagerProject.TASKCHANGETYPE.CHANGE_TO_TASK, new List<DMPTask>()))
+            {
+                Assert.Equal((int)DMPTaskConstraintType.CONSTRAINTTYPES.AS_SOON_AS_POSSIBLE_VALUE, Tests.TestSupport.Field<ComboBox>(dialog, "ConstraintCombobox").SelectedIndex);
+                Tests.TestSupport.Field<DurationTextField>(dialog, "DurationNumericUpDown").Text = "2 days";
+
+                Assert.True(Tests.TestSupport.Field<DateTimePicker>(dialog, "startDateTimePicker").Checked);
+                Assert.False(Tests.TestSupport.Field<DateTimePicker>(dialog, "finishDateTimePicker").Checked);
+                Assert.True(dialog.Task.isStartValid);
+            }
+        }
+
+        [Fact]
         public void ResourceTableListsThePlansResources()
         {
             QuickDataGridViewProjectResourceControl resources = new QuickDataGridViewProjectResourceControl();
