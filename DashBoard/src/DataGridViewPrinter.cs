@@ -39,8 +39,8 @@ namespace DashBoard
         /// </summary>
         protected List<float> columnWidths;
         /// <summary>
-        /// The first entry is always 0. Each further entry is the grid index of the column that
-        /// starts a new horizontal page.
+        /// The first entry is the grid index of the first printable column (0 when there is none).
+        /// Each further entry is the grid index of the column that starts a new horizontal page.
         /// </summary>
         protected List<int> columnStartIndexes = new List<int>();
         /// <summary>
@@ -558,8 +558,8 @@ namespace DashBoard
             float currentWidth;
             float totalWidth = 0;
 
-            columnStartIndexes.Add(0);
             DataGridViewColumn column = GetFirstColumn(ValidDataGridViewElementStates);
+            columnStartIndexes.Add(column != null ? column.Index : 0);
 
             if (column != null && ValidatePrintArea)
             {

@@ -337,6 +337,17 @@ namespace Tests.Print
             Assert.Empty(words.Where(w => !text.Contains(w)));
         }
 
+        [Fact]
+        public void WithItsFirstColumnMovedLastTheTableStillPrintsItsOtherColumns()
+        {
+            DataGridViewColumn first = Field<QuickDataGridViewProjectControl>(monitor, "QDV").Columns[0];
+            first.DisplayIndex = first.DataGridView.Columns.Count - 1;
+
+            Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW);
+
+            Assert.Contains("Task Name", PrintedText()[1]);
+        }
+
         /// <summary>
         /// Presses the buttons one after another as the forms that hold them are shown.
         /// </summary>
