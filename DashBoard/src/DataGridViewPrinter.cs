@@ -627,8 +627,9 @@ namespace DashBoard
         }
         protected virtual float GetNotesRowHeight(Graphics g, Font font)
         {
-            // "Wy" spans ascenders and descenders, giving a full line height.
-            return (float)((CalculateTextSize(g, "Wy", font).Height + 2) * ScaleFactor);
+            // "Wy" spans ascenders and descenders, giving a full line height. The font comes in
+            // already scaled, so only the padding is scaled here.
+            return (float)(CalculateTextSize(g, "Wy", font).Height + 2 * ScaleFactor);
         }
         protected virtual float GetNotesPadding(Graphics g)
         {

@@ -348,6 +348,19 @@ namespace Tests.Print
             Assert.Contains("Task Name", PrintedText()[1]);
         }
 
+        [Fact]
+        public void AtHalfScaleANoteStartsHalfAsFarBelowItsTaskName()
+        {
+            Func<float, int> gap = scale =>
+            {
+                Print(PrintProjectRequestArgs.PrintViews.TASK_GANTT_VIEW, null, a => a.ScaleFactor = scale);
+                List<XElement> notes = XDocument.Load(TextFile).Root.Elements("Page").Last().Elements("Text").ToList();
+                return (int)notes.Single(t => t.Value == "Sketch first").Attribute("Y") - (int)notes.Single(t => t.Value == "Design").Attribute("Y");
+            };
+
+            Assert.InRange(gap(0.5f) * 2, gap(1) - 2, gap(1) + 2);
+        }
+
         /// <summary>
         /// Presses the buttons one after another as the forms that hold them are shown.
         /// </summary>
