@@ -259,19 +259,18 @@ namespace DashBoard
                             isTimephased = true;
                             isAssignmentProperty = true;
 
-                            // This call replaces propertyName by ref, and the result is then
-                            // compared with the assignment timephased names. Both timephased
-                            // branches set isAssignmentProperty, so they are shown in the Task
-                            // Usage view.
+                            // This call replaces propertyName by ref with the plain task
+                            // timephased name. Both timephased branches set isAssignmentProperty,
+                            // so they are shown in the Task Usage view.
                             DMPTask.ParseTimephasedProperty(changeDescriptor.PropertyName, ref propertyName, ref start, ref finish);
 
-                            if (propertyName == "AssignmentTimephasedCompleted")
+                            if (propertyName == "TaskTimephasedCompleted")
                             {
                                 values = task.TimeScaleData(
                                     start, finish, PjTaskTimescaledData.pjTaskTimescaledActualWork,
                                     PjTimescaleUnit.pjTimescaleDays, 1);
                             }
-                            else if (propertyName == "AssignmentTimephasedPlanned")
+                            else if (propertyName == "TaskTimephasedPlanned")
                             {
                                 values = task.TimeScaleData(
                                     start, finish, PjTaskTimescaledData.pjTaskTimescaledWork,
@@ -391,7 +390,7 @@ namespace DashBoard
                                         changeDescriptor.SelectedValue = null;
                                         changeDescriptor.UserMadeSelection = true;
                                         ResetToOriginalValue(task, assignment, fieldType, propertyName, originalValue,
-                                                             isTimephased);
+                                                             isTimephased, start, finish);
 
                                         action = ProjectUpdater.UserActions.NONE;
                                         break;
@@ -401,7 +400,7 @@ namespace DashBoard
                                         changeDescriptor.SelectedValue = null;
                                         changeDescriptor.UserMadeSelection = false;
                                         ResetToOriginalValue(task, assignment, fieldType, propertyName, originalValue,
-                                                             isTimephased);
+                                                             isTimephased, start, finish);
 
                                         action = ProjectUpdater.UserActions.NONE;
                                         break;
@@ -1027,10 +1026,11 @@ namespace DashBoard
         private void ResetToOriginalValue(Microsoft.Office.Interop.MSProject.Task task,
                                           Microsoft.Office.Interop.MSProject.Assignment assignment,
                                           PjField fieldType, string propertyName, object originalValue,
-                                          bool isTimephased)
+                                          bool isTimephased, DateTime start, DateTime finish)
         {
             // A null original value leaves the plan unchanged. Non-timephased fields are written
-            // back as text through SetField.
+            // back as text through SetField, timephased values to the first day of the change's
+            // range.
             if (originalValue != null)
             {
                 if (isTimephased == false)
@@ -1039,9 +1039,6 @@ namespace DashBoard
                 }
                 else
                 {
-                    DateTime start = DateTime.Today;
-                    DateTime finish = DateTime.Today;
-
                     Microsoft.Office.Interop.MSProject.TimeScaleValues values = null;
                     if (propertyName == "AssignmentTimephasedCompleted")
                     {
@@ -1055,13 +1052,13 @@ namespace DashBoard
                             start, finish, PjAssignmentTimescaledData.pjAssignmentTimescaledWork,
                             PjTimescaleUnit.pjTimescaleDays, 1);
                     }
-                    else if (propertyName == "AssignmentTimephasedCompleted")
+                    else if (propertyName == "TaskTimephasedCompleted")
                     {
                         values = task.TimeScaleData(
                             start, finish, PjTaskTimescaledData.pjTaskTimescaledActualWork,
                             PjTimescaleUnit.pjTimescaleDays, 1);
                     }
-                    else if (propertyName == "AssignmentTimephasedPlanned")
+                    else if (propertyName == "TaskTimephasedPlanned")
                     {
                         values = task.TimeScaleData(
                             start, finish, PjTaskTimescaledData.pjTaskTimescaledWork,
@@ -1072,7 +1069,7 @@ namespace DashBoard
                     {
                         if (values.Count > 0)
                         {
-                            originalValue = values[1].Value;
+                            values[1].Value = originalValue;
                         }
                         values = null;
 

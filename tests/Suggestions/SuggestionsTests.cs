@@ -366,6 +366,48 @@ namespace Tests.Suggestions
         }
 
         [Fact]
+        public void RejectingATimephasedSuggestionInTheReviewPutsThePlansValueBack()
+        {
+            DashBoard.Properties.Settings.Default.UseLPToUpdateProjectPlans = false;
+            DashBoard.Properties.Settings.Default.IRAutoAcceptTPChangesByDefault = true;
+            // As the program's start leaves it: the grid looks the rejected change up there afterwards.
+            DashBoard.Properties.Settings.Default.ClearedTransactionDetailIDs = new System.Collections.ArrayList();
+            Microsoft.Office.Interop.MSProject.ApplicationClass msProject = new Microsoft.Office.Interop.MSProject.ApplicationClass();
+            msProject.FileOpen(plan);
+            Microsoft.Office.Interop.MSProject.Project open = msProject.ActiveProject;
+            foreach (string name in new string[] { "Plan the move", "Pack the boxes", "Move in" })
+                open.Tasks.Add(name);
+            DateTime day = new DateTime(2024, 3, 4);
+            Microsoft.Office.Interop.MSProject.TimeScaleValue work = open.Tasks.UniqueID[1].TimeScaleData(day, day,
+                Microsoft.Office.Interop.MSProject.PjTaskTimescaledData.pjTaskTimescaledWork, Microsoft.Office.Interop.MSProject.PjTimescaleUnit.pjTimescaleDays, 1)[1];
+            work.Value = 240.0;
+            LogIn("member@example.com", "member");
+            Assert.True(SendSuggestion(1, "TaskTimephasedPlanned:" + day.Ticks + ":" + day.Ticks, "0.4:0:0", "0.8:0:0", false).Success);
+            LogIn("owner@example.com", "owner");
+            ListView projects;
+            ProjectTransactionOverviewControl overview = OpenSuggestions(out projects);
+            bool done = false;
+            overview.UpdateCompletedEvent += delegate { done = true; };
+
+            // The review accepts the change by default and writes it; the user then rejects it.
+            Find<Button>(overview, "interactiveUpdateButton").PerformClick();
+            WaitFor(() => Convert.ToDouble(work.Value) == 480, 60);
+            ProjectUpdaterDialog review = ProjectUpdaterDialog.Instance;
+            FieldInfo action = typeof(ProjectUpdaterDialog).GetField("userAction", BindingFlags.Instance | BindingFlags.NonPublic);
+            review.Invoke((MethodInvoker)delegate { Find<CheckBox>(review, "rejectCheckBox").Checked = true; });
+            // The review has taken the rejection once the dialog's answer is back to none.
+            WaitFor(() => (ProjectUpdater.UserActions)action.GetValue(review) == ProjectUpdater.UserActions.NONE, 60);
+            review.Invoke((MethodInvoker)delegate { Find<Button>(review, "doneButton").PerformClick(); });
+            WaitFor(() => done, 60);
+
+            msProject.Quit();
+            // Disposing the usage sheet with a timephased row resizes its header after the grid
+            // beside it is gone (TaskUsageControl.Dispose), so the tab is taken off undisposed.
+            host.Controls.Clear();
+            Assert.Equal(240.0, Convert.ToDouble(work.Value));
+        }
+
+        [Fact]
         public void CommentIsAddedToSuggestion()
         {
             LogIn("member@example.com", "member");
